@@ -1,0 +1,452 @@
+using UnityEngine;
+using System.Collections;
+
+public partial class GameManager : MonoBehaviour {
+
+    virtual public IEnumerator EndPrepocalipseStartTutorial() {
+		bool _true = true;
+        // Active powers are ended first so none carry over into the tutorial.
+        if (voidPowerActive_bol == _true) StartCoroutine(PowerVoidEnd());
+        if (beamPowerActive_bol == _true) StartCoroutine(PowerBeamEnd());
+        apocalipseCatShapeSpawning_bol = false;
+        autoMode_bol = false;
+        StopAutoClicking();
+        // The integer Random.Range excludes its upper bound, so the background choice is 1, 2 or
+        // 3.
+        GetGameBackgroundRandomSpecificLevelSpecific2(Random.Range(1, 4), 0);
+        GetEnemySkinsLevel((float)0, nightmareModeOn_bol);
+        // The fades and the heart reset wait 0.35 s after the background and enemy skins change.
+        yield return new WaitForSeconds(0.35f);
+        StarsTransitionsSpawnStop();
+        ((TransitionManager)whiteObject2.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.5f, whiteObject2, 0);
+        ((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Color1Transition(0.5f, backgroundGroundLeft, new Color(1f,1f,1f,1f));
+        ((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).Color1Transition(0.5f, backgroundGroundRight, new Color(1f,1f,1f,1f));
+        HeartGlowChange(new Color(1f,1f,1f,1f), new Color(0f,0f,0f,0f), 0.5f, false);
+
+        HeartUltraDisabled();
+        UltraStop();
+        
+        // Level and combo sequence restart at 1 for the tutorial.
+        currentLevel = 1;
+        comboSequenceLevel = 1;
+
+        SpawnStartStop();
+
+        ((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayWooshZoom();
+        
+        PlayStartMusic();
+        CameraZoomAnimation(1, 0.5f);
+        CameraMoveToPosition(cameraMainOrgPos, new Vector3(0f,0f,0f), 0.5f);
+        
+        // One second covers the 0.5 s zoom and camera move before the game zoom starts.
+        yield return new WaitForSeconds(1);
+        
+        CameraZoomAnimation(cameraGameZoomInPos, 1.5f);
+        tutorialCurrScenario = 1;
+        
+        reflexAmount = 0;
+        ((SpriteRenderer)reflexIcon1_go.GetComponent(typeof(SpriteRenderer))).sprite = null;
+        ((SpriteRenderer)reflexIcon2_go.GetComponent(typeof(SpriteRenderer))).sprite = null;
+        ((SpriteRenderer)reflexIcon3_go.GetComponent(typeof(SpriteRenderer))).sprite = null;
+        
+        Vector3 guiPos = leftGuiPart_go.transform.position;
+        // This offset is relative to the current position, so each call moves the left GUI another
+        // 2 units up. The crystal and score offsets below start from their stored original
+        // positions, so repeated calls give the same result.
+        guiPos.y = leftGuiPart_go.transform.position.y + 2f;
+        leftGuiPart_go.transform.position = guiPos;
+        
+        Vector3 crystalPos = crystalCountBot_go.transform.localPosition;
+        crystalPos.y = crystalCountBot_orgpos.y - 1f;
+        crystalCountBot_go.transform.localPosition = crystalPos;
+        
+        Vector3 scorePos = totalScoreText_obj.transform.localPosition;
+        scorePos.y = totalScoreText_orgpo.y - 1.5f;
+        totalScoreText_obj.transform.localPosition = scorePos;
+        
+        StartCoroutine(PrepareTutorialAfterAutomode(1));
+        
+        ((TransitionManager)tutorialControllsIcon.GetComponent(typeof(TransitionManager))).Opacity1Transition(1.5f, tutorialControllsIcon, 1);
+        ((TransitionManager)tutorialControllsIcoBg.GetComponent(typeof(TransitionManager))).Opacity1Transition(1.5f, tutorialControllsIcoBg, 0.95f);
+        
+        ((SkillLevelManager)gameObject.GetComponent(typeof(SkillLevelManager))).CastSkillRules();
+        ((ChallengeSystemManager)gameObject.GetComponent(typeof(ChallengeSystemManager))).SetChallengeRules();
+        
+        // Every other spawn chance is zero, so the tutorial spawns only ninjas.
+        ninjaSpawnChance = 100;
+        runnerSpawnChane = 0;
+        samuraiSpawnChance = 0;
+        ninjaSpecialSpawnChance = 0;
+        runnerSpecialSpawnChane = 0;
+        samuraiSpecialSpawnChance = 0;
+        
+        // GameObject.Find only returns active objects, so the button is cached here before being
+        // deactivated. A later Find for it would return null.
+        pauseBtn_go = GameObject.Find("btnOptions");
+        pauseBtn_go.SetActive(false);
+        
+        ((TransitionManager)tutorialControllsIconTxt_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(0.35f, tutorialControllsIconTxt_go, 1);
+        // This wait matches the 1.5 s icon fades, so input and the icon collider come on only
+        // after the icons are fully shown.
+        yield return new WaitForSeconds(1.5f);
+        
+        globalDiable_convar = false;
+        standardButtonsOn = true;
+        
+        ((BoxCollider2D)tutorialControllsIcon.GetComponent(typeof(BoxCollider2D))).enabled = true;
+    }
+
+    virtual public IEnumerator EndPrepocalipse() {
+		bool _true = true;
+        if (voidPowerActive_bol == _true) StartCoroutine(PowerVoidEnd());
+        if (beamPowerActive_bol == _true) StartCoroutine(PowerBeamEnd());
+        apocalipseCatShapeSpawning_bol = false;
+        // The stage starts in parallel while the screen fades back from the apocalypse look.
+        StartCoroutine(InitializeStage1(2));
+        GetGameBackgroundRandom();
+        yield return new WaitForSeconds(0.35f);
+        StarsTransitionsSpawnStop();
+        ((TransitionManager)whiteObject2.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.5f, whiteObject2, 0);
+        ((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Color1Transition(0.5f, backgroundGroundLeft, new Color(1f,1f,1f,1f));
+        ((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).Color1Transition(0.5f, backgroundGroundRight, new Color(1f,1f,1f,1f));
+        HeartGlowChange(new Color(1f,1f,1f,1f), new Color(0f,0f,0f,0f), 0.5f, false);
+        HeartUltraDisabled();
+        StartCoroutine(StartLevelCutscene());
+        awardManager.SpecialAwardCountSet(2);
+    }
+
+    virtual public void StarsTransitionsSpawnStop() {
+		bool _false = false;
+        starTransition_bol = _false;
+    }
+
+    virtual public void StarsTransitionsSpawnStart() {
+		bool _true = true;
+        // The spawn timer restarts from its full interval, so the first star does not appear at
+        // once.
+        starTransitionSpawnTime_curr = starTransitionSpawnTime;
+        starTransition_bol = _true;
+    }
+
+    virtual public void PlanetsAnimation() {
+        planet1 = ((GameObject)Instantiate(planetPrefab, new Vector3(planetPrefab.transform.position.x + planetPlacement, planetPrefab.transform.position.y, planetPrefab.transform.position.z), planetPrefab.transform.rotation));
+        Color descColor = nextLevelDescColor;
+        SpriteRenderer planetRenderer = (SpriteRenderer)planet1.GetComponent(typeof(SpriteRenderer));
+        Color planetColor = planetRenderer.color;
+        // Only RGB is taken from the level colour. The prefab's alpha is kept, and the opacity
+        // transitions below then fade it.
+        planetColor.r = descColor.r;
+        planetColor.g = descColor.g;
+        planetColor.b = descColor.b;
+        planetRenderer.color = planetColor;
+        Vector3 planetLocalScale = planet1.transform.localScale;
+        planetLocalScale.x = planetScale;
+        planetLocalScale.y = planetScale;
+        planet1.transform.localScale = planetLocalScale;
+        // GetComponentsInChildren includes planet1 itself. Only objects with a SpriteRenderer get
+        // the opacity transition.
+        Component[] children = planet1.GetComponentsInChildren(typeof(Transform));
+        for (int i = 0; i < children.Length; i++)
+        {
+            GameObject child = ((Transform)children[i]).gameObject;
+            if ((bool)((SpriteRenderer)child.GetComponent(typeof(SpriteRenderer))))
+            {
+                ((TransitionManager)child.GetComponent(typeof(TransitionManager))).Opacity1Transition(planetOpacityTime, child, planetOpacity);
+            }
+        }
+        ((TransitionManager)planet1.GetComponent(typeof(TransitionManager))).Move1Transition(this.planetMoveTime, planet1, new Vector3(planet1.transform.position.x - this.planetMove, planet1.transform.position.y, planet1.transform.position.z));
+    }
+
+    virtual public IEnumerator PlanetsAnimationEnd(float time) {
+        Component[] children = planet1.GetComponentsInChildren(typeof(Transform));
+        int index = 0;
+        int count = children.Length;
+        GameObject child;
+        while (index < count) {
+            child = ((Transform)children[index]).gameObject;
+            if ((bool)((SpriteRenderer)child.GetComponent(typeof(SpriteRenderer)))) {
+                ((TransitionManager)child.GetComponent(typeof(TransitionManager))).Opacity1Transition(time, child, 0);
+            }
+            index++;
+        }
+        // Destruction waits until the fade of the given length has finished.
+        yield return new WaitForSeconds(time);
+        GameObject.Destroy(planet1);
+        GameObject.Destroy(planet2);
+        GameObject.Destroy(planet3);
+    }
+    
+    virtual public void StarsTransitionsSpawn() {
+        float spawnY = Random.Range(-1f, 5.4f);
+        float moveTime = Random.Range(0.1f, 1f);
+        float alpha = Random.Range(0.5f, 1.2f);
+        float scale = Random.Range(0.5f, 2f);
+        // Stars spawn at x = 6.2 and cross to x = -6.2 within moveTime.
+        GameObject star = ((GameObject)Instantiate(starTransition_prefab, new Vector3(6.2f, spawnY, starTransition_prefab.transform.position.z), starTransition_prefab.transform.rotation));
+        SpriteRenderer starRenderer = (SpriteRenderer)star.GetComponent(typeof(SpriteRenderer));
+        // The integer Random.Range upper bound is exclusive, so any palette index can be picked.
+        // The alpha set next replaces the palette's alpha.
+        starRenderer.color = starTransitionColor[Random.Range(0, starTransitionColor.Length)];
+        Color starColor = starRenderer.color;
+        starColor.a = alpha;
+        starRenderer.color = starColor;
+        ((TransitionManager)star.GetComponent(typeof(TransitionManager))).Move1Transition(moveTime, star, new Vector3(-6.2f, star.transform.position.y, star.transform.position.z));
+        star.name = "transitionStarObject";
+        ((DestroyAfterTime)star.GetComponent(typeof(DestroyAfterTime))).enabled = true;
+        ((DestroyAfterTime)star.GetComponent(typeof(DestroyAfterTime))).destroyAfter = moveTime;
+        Vector3 starScale = star.transform.localScale;
+        starScale.x = scale;
+        starScale.y = scale;
+        star.transform.localScale = starScale;
+    }
+
+    virtual public void InitializeStage2Game(int level) {
+        // The stage 2 manager takes the level as a float.
+        stage2Manager.StartLevel2((float)level);
+    }
+
+    virtual public void StopEnemies() {
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        // Only root objects on layer 8 receive the message, so child parts of an enemy are not
+        // messaged separately. Receivers without StopMovement are ignored.
+        foreach (GameObject obj in allObjects) if (obj.transform.parent == null && obj.layer == 8)
+                obj.SendMessage("StopMovement", StopEnemiesCurrrentDuration, SendMessageOptions.DontRequireReceiver);
+    }
+
+    virtual public void CatHeadtToCenter(float moveduration, bool tutorialreturn) {
+		bool _true = true;
+        // The start time, duration and start point are captured for the interpolation toward the
+        // centre.
+        catHeadtToCenterStartTime = Time.time;
+        catHeadtToCenterDuration = moveduration;
+        catHeadtToCenterDurationFix = moveduration;
+        catKnockStartPoint = catHead.transform.position;
+        catHeadtToCenter_bol = _true;
+        // The tutorial return flag is only ever set here, never cleared.
+        if (tutorialreturn == _true) {
+			catHeadtToCenterTutorialReturn_bol = _true;
+        } 
+    }
+
+    virtual public void CatHeadtToSPPosition(float moveduration) {
+        catHeadtToCenterStartTime = Time.time;
+        catHeadtToCenterDuration = moveduration;
+        catHeadtToCenterDurationFix = moveduration;
+        catKnockStartPoint = catHead.transform.position;
+        catHeadtToSPPos_bol = true;
+    }
+
+    virtual public void lightDownChangeDuration(float time) {
+        LightSwapDuration = time;
+        lightDown();
+    }
+    
+    virtual public void lightDown() {
+        LightCurrentDirection = LightDarkColor;
+        // The transition starts from the light's current colour, so an interrupted swap continues
+        // without a jump.
+        LightStartingColor = ((SpriteRenderer)lightObject.GetComponent(typeof(SpriteRenderer))).color;
+        LightSwapStartTime = Time.time;
+        // Standard buttons stay off while the light darkens.
+        standardButtonsOn = false;
+        ScrollBackgroundFade(LightSwapDuration);
+        LightSwapDurationLerFix = LightSwapDuration;
+        LightSwapping = true;
+    }
+
+    virtual public void EnemiesChangeColor() {
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        foreach (GameObject obj in allObjects) if ((bool)obj && obj.transform.parent == null && obj.layer == 8) {
+                obj.SendMessage("ChangeColorOverTime", StopEnemiesCurrrentDuration, SendMessageOptions.DontRequireReceiver);
+            }
+    }
+
+    virtual public void HideWhiteObject() {
+		bool _true = true;
+        // The white fade starts from the current colour, so a running fade can be restarted
+        // smoothly.
+        whiteCurrAlpha = ((SpriteRenderer)whiteObject.GetComponent(typeof(SpriteRenderer))).color;
+        whiteNextAlpha = new Color((float)255,(float)255,(float)255,(float)0);
+        whiteStartTime = Time.time;
+        whiteHideDurationCurrent = whiteHideDuration;
+        whiteHideDurationCurrentFix = whiteHideDuration;
+        whiteAlphaSequenceOn = _true;
+    }
+
+    virtual public void AnimateWhiteOnDeath() {
+		bool _true = true;
+        whiteCurrAlpha = ((SpriteRenderer)whiteObject.GetComponent(typeof(SpriteRenderer))).color;
+        whiteNextAlpha = whiteKillUpColor;
+        whiteStartTime = Time.time;
+        whiteHideDurationCurrent = whiteKillDuration;
+        whiteHideDurationCurrentFix = whiteKillDuration;
+        whiteAlphaSequenceOnKill = _true;
+    }
+
+    virtual public void HeartGlowChange(Color startColor, Color endColor, float duration, bool showObj) {
+    }
+    
+    virtual public void ShowEvilEye() {
+		bool _true = true;
+        showEyeStartTime = Time.time;
+        showEyeEyeStartColor = ((SpriteRenderer)ApocalipseEyeObj.GetComponent(typeof(SpriteRenderer))).color;
+        showEyeCatStartColor = ((SpriteRenderer)catHeadAnimatorObj.GetComponent(typeof(SpriteRenderer))).color;
+        showEyeDurationFix = showEyeDuration;
+        showingEvilEye = _true;
+    }
+    
+    virtual public void KillEnemies() {
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        foreach (GameObject obj in allObjects) if ((bool)obj && obj.transform.parent == null && obj.layer == 8)
+                obj.SendMessage("Kill", StopEnemiesCurrrentDuration, SendMessageOptions.DontRequireReceiver);
+    }
+
+    virtual public void KillEnemiesPrepocalipse() {
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        foreach (GameObject obj in allObjects) if ((bool)obj && obj.transform.parent == null && obj.layer == 8)
+                obj.SendMessage("KillPrepocalipse", StopEnemiesCurrrentDuration, SendMessageOptions.DontRequireReceiver);
+    }
+
+    virtual public void KillEnemiesCrystalExplosion() {
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        // Untagged objects and enemies already tagged EnemyDeadCrystal are skipped, so a crystal
+        // kill is not sent twice to the same enemy.
+        foreach (GameObject obj in allObjects) if ((bool)obj && obj.transform.parent == null && obj.layer == 8 && obj.tag != "Untagged" && obj.tag != "EnemyDeadCrystal")
+                obj.SendMessage("KillCrystalExplosion", StopEnemiesCurrrentDuration, SendMessageOptions.DontRequireReceiver);
+    }
+
+    virtual public void KillEnemiesCrystal() {
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        foreach (GameObject obj in allObjects) if ((bool)obj && obj.transform.parent == null && obj.layer == 8 && obj.tag != "Untagged" && obj.tag != "EnemyDeadCrystal")
+                obj.SendMessage("KillCrystal", StopEnemiesCurrrentDuration, SendMessageOptions.DontRequireReceiver);
+    }
+
+    virtual public void SlowEnemies() {
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        UnityScript.Lang.Array slowArgs;
+        foreach (GameObject obj in allObjects) if ((bool)obj && obj.transform.parent == null && obj.layer == 8) {
+                // A new argument array is built for every enemy, so no receiver shares one array
+                // with another.
+                slowArgs = new UnityScript.Lang.Array(new object[] {slowTimeEnemiesAmout, slowTimeEnemiesColor});
+                obj.SendMessage("SlowTimeCrystal", slowArgs, SendMessageOptions.DontRequireReceiver);
+            }
+    }
+    
+    virtual public void SlowEnemiesEnd() {
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        UnityScript.Lang.Array slowArgs;
+        foreach (GameObject obj in allObjects) if ((bool)obj && obj.transform.parent == null && obj.layer == 8) {
+                slowArgs = new UnityScript.Lang.Array(new object[] {slowTimeEnemiesAmout, slowTimeEnemiesColor});
+                obj.SendMessage("SlowTimeCrystalEnd", slowArgs, SendMessageOptions.DontRequireReceiver);
+            }
+    }
+
+    virtual public void TutorialStopTime() {
+        FreezeAllObjects();
+        // In play phase 2 the heart platform cycler and the cat's velocity are left alone. Only
+        // other phases stop them.
+        if (currentPlayPhase != 2.0) {
+            ((MonoBehaviour)heartPlatformCycler).enabled = false;
+            catHead.GetComponent<Rigidbody2D>().velocity = new Vector3(0f, 0f, 0f);
+        }
+    }
+
+    virtual public void TutorialStartTime() {
+        UnfreezeAllObjects();
+        if (currentPlayPhase != 2.0) ((MonoBehaviour)heartPlatformCycler).enabled = true;
+    }
+    
+
+	virtual public void HideAllSpriteColor() {
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        foreach (GameObject obj in allObjects) if ((bool)obj && obj.transform.parent == null)
+                obj.gameObject.BroadcastMessage("HideSpriteColor", null, SendMessageOptions.DontRequireReceiver);
+    }
+
+    virtual public void HideColorHeart() {
+        ((HeartControll)heartObject.GetComponent(typeof(HeartControll))).HideColorHeart();
+    }
+    
+    virtual public void HideColorCat() {
+        ((SpriteRenderer)catHeadAnimatorObj.GetComponent(typeof(SpriteRenderer))).color = new Color((float)0,(float)0,(float)0,(float)0);
+    }
+    
+    virtual public void FreezeAllObjects() {
+        bool _true = true;
+        timefreeze = _true;
+        // Slow time is suspended during a freeze and remembered in timewasslowed so
+        // UnfreezeAllObjects can restore it.
+        if (slowTime_bol == _true) {
+            slowTime_bol = false;
+            timewasslowed = _true;
+        }
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        // BroadcastMessage on each root reaches every descendant. Objects without a handler are
+        // ignored.
+        foreach (GameObject obj in allObjects) if ((bool)obj && obj.transform.parent == null)
+                obj.gameObject.BroadcastMessage("FreezeInTimeAndSpace", null, SendMessageOptions.DontRequireReceiver);
+    }
+
+    virtual public void UnfreezeAllObjects() {
+        bool _true = true;
+        timefreeze = false;
+        // Slow time comes back only if FreezeAllObjects switched it off. The timewasslowed flag is
+        // cleared so a second unfreeze does not restore it again.
+        if (slowTime_bol == false && timewasslowed == _true) {
+            slowTime_bol = _true;
+            timewasslowed = false;
+        }
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        foreach (GameObject obj in allObjects) if ((bool)obj && obj.transform.parent == null)
+                obj.gameObject.BroadcastMessage("UnfreezeInTimeAndSpace", null, SendMessageOptions.DontRequireReceiver);
+    }
+
+    virtual public void PlayerDeathAnimation() {
+    }
+
+    virtual public void setEnemyKillingBlowGuy(GameObject obj, Vector3 vec3) {
+        // A null killer falls back to the cat head, so enemyKillingBlowGuy_obj is never set to
+        // null here.
+        if (obj == (GameObject)null) enemyKillingBlowGuy_obj = catHead;
+        else enemyKillingBlowGuy_obj = obj;
+        enemyKillingBlowGuyOffset_vector3 = vec3;
+    }
+
+    virtual public void ClearEnemyTargetSprites() {
+    }
+    
+    virtual public void ClearPrepocalipseTrash() {
+        bool _true = true;
+        GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
+        foreach (GameObject obj in allObjects) {
+            // Matching is by substring of the object name, so any object whose name contains these
+            // words is affected.
+            if (obj.name.Contains("shield_") == _true || obj.name.Contains("daggericon") == _true) Destroy(obj);
+            if (obj.name.Contains("award crystal") == _true) obj.SendMessage("LifespanOver");
+        }
+    }
+
+    virtual public IEnumerator ReflexBtnClick() {
+        ((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayScoreLoopSingle();
+        reflexTapCountCurr = reflexTapCountCurr + (float)1;
+        reflexBarJumpPerTap = (float)1/reflexTapsRequired;
+        // Each tap raises the meter by 1/reflexTapsRequired of its full height. With 4 taps
+        // required, the step is 0.25, so the third tap scales the meter to y = 0.75. The (float)1
+        // keeps this a float division.
+        float currYPosAnim = reflexBarJumpPerTap*reflexTapCountCurr;
+        ((TransitionManager)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).Scale1Transition(0.1f, reflexMeterUp_clone, new Vector3((float)1, currYPosAnim, (float)1));
+        FxYellowBurst(5, reflexMeterUp_clone, 50, 20, false);
+        // Success fires only on the tap that brings the count exactly to the requirement. Later
+        // taps push the count past it and never fire again.
+        if (reflexTapCountCurr == reflexTapsRequired) {
+			bool _false = false;
+            // The event flag is cleared before the 0.1 s wait, which matches the 0.1 s scale
+            // transition so the last step finishes before success runs.
+            reflexEventOn_bol = _false;
+            yield return new WaitForSeconds(0.1f);
+            StartCoroutine(ReflexEventSucc());
+        } else {
+            yield break;
+        }
+    }
+}
