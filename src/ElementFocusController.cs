@@ -60,10 +60,10 @@ public class ElementFocusController : MonoBehaviour
             bgObj.GetComponent<SpriteRenderer>().color = b;
             // Saved before the z change so HideFocus can put the element back at its original
             // depth.
-            preFocusZPos = ((Component)focusElement.transform).position.z; // to store where it was
+            preFocusZPos = (focusElement.transform).position.z; // to store where it was
             // Example: with the background at z 0, the element goes to z -0.2 and the cat to z
             // -0.5, so the order is background, then element, then cat.
-            float f = ((Component)bgObj.transform).position.z - 0.2f;
+            float f = (bgObj.transform).position.z - 0.2f;
             Vector3 c = focusElement.transform.position;
             c.z = f;
             focusElement.transform.position = c;
@@ -78,13 +78,13 @@ public class ElementFocusController : MonoBehaviour
             // Any value other than "left" sends the cat in from the right.
             if (side == "left") { catSpawnXPos = -6; catEndXPos = -1.62f; }
             else { catSpawnXPos = 6; catEndXPos = 1.62f; }
-            catObj = (GameObject)Instantiate(catPrefab, new Vector3(catSpawnXPos, ((Component)catPrefab.transform).position.y, ((Component)bgObj_prefab.transform).position.z - 0.5f), catPrefab.transform.rotation);
+            catObj = (GameObject)Instantiate(catPrefab, new Vector3(catSpawnXPos, (catPrefab.transform).position.y, (bgObj_prefab.transform).position.z - 0.5f), catPrefab.transform.rotation);
             catObj.name = "focusCatMaster";
             // These are looked up after the cat is spawned so the new cat's parts can be found,
             // and only active objects are returned.
             laserHeadObj = GameObject.Find("cat_head_focus");
             laserMask = GameObject.Find("laserMaskFocus");
-            catObj.GetComponent<TransitionManager>().Move1Transition(0.2f, catObj, new Vector3(catEndXPos, ((Component)catObj.transform).position.y, ((Component)catObj.transform).position.z));
+            catObj.GetComponent<TransitionManager>().Move1Transition(0.2f, catObj, new Vector3(catEndXPos, (catObj.transform).position.y, (catObj.transform).position.z));
 
             // The wait matches the 0.2 s slide, so the laser fires once the cat has arrived.
             yield return new WaitForSeconds(0.2f);
@@ -159,7 +159,7 @@ public class ElementFocusController : MonoBehaviour
     {
         bool on = true;
         bgObj.GetComponent<TransitionManager>().Opacity1Transition(0.2f, bgObj, 0f);
-        catObj.GetComponent<TransitionManager>().Move1Transition(0.2f, catObj, new Vector3(catSpawnXPos, ((Component)catObj.transform).position.y, ((Component)catObj.transform).position.z));
+        catObj.GetComponent<TransitionManager>().Move1Transition(0.2f, catObj, new Vector3(catSpawnXPos, (catObj.transform).position.y, (catObj.transform).position.z));
         // Depth and visibility are restored and the objects destroyed only after the fade-out and
         // slide-out finish.
         yield return new WaitForSeconds(0.2f);

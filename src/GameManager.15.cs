@@ -1,4 +1,5 @@
 public partial class GameManager : UnityEngine.MonoBehaviour {
+#if false // Boo generator only half there; nothing creates it
     internal sealed partial class ef : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
         internal sealed partial class eg : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
             /// <summary>
@@ -137,6 +138,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
         }
 
     }
+#endif
 
     /// <summary>
     /// Generator for a tutorial start. Each GetEnumerator call creates a new enumerator, so every

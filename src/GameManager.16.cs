@@ -518,6 +518,7 @@ public partial class GameManager : MonoBehaviour
 		}
 	}
 
+#if false // Boo generator only half there; nothing creates it
 	[System.Serializable]
 	internal sealed partial class ez : Boo.Lang.GenericGenerator<object>
 	{
@@ -554,4 +555,5 @@ public partial class GameManager : MonoBehaviour
 			}
 		}
 	}
+#endif
 }

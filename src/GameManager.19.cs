@@ -8,6 +8,12 @@ using Array = UnityScript.Lang.Array;
 
 public partial class GameManager : MonoBehaviour
 {
+    public virtual IEnumerator EnemyKillRange()
+    {
+        return new PlayerGameOverSequenceGenerator(this).GetEnumerator();
+    }
+
+#if false // Boo generator only half there; nothing creates it
     internal sealed partial class fu : GenericGenerator<System.Object>
     {
         internal sealed partial class fv : GenericGeneratorEnumerator<System.Object>, IEnumerator
@@ -158,11 +164,13 @@ public partial class GameManager : MonoBehaviour
             }
         }
     }
+#endif
 
     /// <summary>
     /// Runs when the reflex minigame resolves on the enemy's side: the killing-blow enemy plays its
     /// kill animation and all minigame objects fade out.
     /// </summary>
+#if false // Boo generator that nothing creates; it names members no file declares
     [Serializable]
     internal sealed class ReflexMinigameFinishedGenerator : GenericGenerator<WaitForSeconds>
     {
@@ -221,11 +229,13 @@ public partial class GameManager : MonoBehaviour
             }
         }
     }
+#endif
 
     /// <summary>
     /// Resumes play after a won minigame: restores counters, camera and controls, then bursts the
     /// shield around the cat.
     /// </summary>
+#if false // Boo generator that nothing creates; it names members no file declares
     [Serializable]
     internal sealed class ContinueGameGenerator : GenericGenerator<WaitForSeconds>
     {
@@ -378,6 +388,7 @@ public partial class GameManager : MonoBehaviour
             }
         }
     }
+#endif
 
     /// <summary>
     /// Runs when the player takes a killing blow. A reflex left starts another minigame. With none
@@ -599,6 +610,7 @@ public partial class GameManager : MonoBehaviour
         }
     }
 
+#if false // Boo generator only half there; nothing creates it
     [Serializable]
     internal sealed partial class gc : GenericGenerator<WaitForSeconds>
     {
@@ -613,4 +625,5 @@ public partial class GameManager : MonoBehaviour
             return new gd(manager);
         }
     }
+#endif
 }

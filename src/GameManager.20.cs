@@ -137,15 +137,6 @@ public partial class GameManager : MonoBehaviour
         }
     }
 
-    IEnumerator StopStartMusic()
-    {
-        StopMusic();
-        // The half-second gap between stopping and starting keeps the new track from overlapping
-        // the old one as it fades.
-        yield return new WaitForSeconds(0.5f);
-        StartGameMusic();
-    }
-
     IEnumerator TouchOnObject(object pos)
     {
         if (standardButtonsOn == true)

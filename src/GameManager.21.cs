@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
-[Serializable]
 public partial class GameManager : MonoBehaviour
 {
     /// <summary>

@@ -524,7 +524,7 @@ public partial class GameManager : MonoBehaviour {
 			if(showEyeDurationFix<0) {
 				showingEvilEye = false;
 				// Stage 2 begins with the next level number once the evil-eye fade has run out.
-				InitializeStage2Game(currentLevel+1);
+				InitializeStage2Game((int)currentLevel+1);
 			}
 		}
 		if(catKnockOn==djj) {

@@ -128,7 +128,7 @@ public partial class GameManager : MonoBehaviour
 
             // This must load before any crystal is counted, because GameDifficultyCrystalPlusOne
             // compares against these thresholds.
-            spikesGameDifficulty_arr = (UnityScript.Lang.Array)gameObject.GetComponent<DataManager>().SetDifficultySpikes(currentLevel);
+            spikesGameDifficulty_arr = (UnityScript.Lang.Array)gameObject.GetComponent<DataManager>().SetDifficultySpikes((int)currentLevel);
 
             // GameDifficultyUp adds enemiesSpeedLevelDecay again. With a decay of 0.1, each stage
             // start raises levelMultiplier by 0.2 in total.
@@ -427,9 +427,9 @@ public partial class GameManager : MonoBehaviour
         if (currentLevel <= backgroundSpritesArray.Length - 1)
         {
 
-            backgroundObj.GetComponent<SpriteRenderer>().sprite = (Sprite)backgroundSpritesArray[currentLevel];
+            backgroundObj.GetComponent<SpriteRenderer>().sprite = (Sprite)backgroundSpritesArray[(int)currentLevel];
 
-            scrollingBgObj.GetComponent<MeshRenderer>().material = backgroundCloudMaterialsArray[currentLevel];
+            scrollingBgObj.GetComponent<MeshRenderer>().material = backgroundCloudMaterialsArray[(int)currentLevel];
 
         }
         else {
@@ -447,7 +447,7 @@ public partial class GameManager : MonoBehaviour
     {
 
         // levelCapArray needs an entry at currentLevel. Its value is cast to int.
-        ninjaCapOnThisLevel = (int)gameObject.GetComponent<DataManager>().levelCapArray[currentLevel];
+        ninjaCapOnThisLevel = (int)gameObject.GetComponent<DataManager>().levelCapArray[(int)currentLevel];
 
         print("ninjaCapOnThisLevel 多少 :" + ninjaCapOnThisLevel);
 

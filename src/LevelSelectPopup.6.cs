@@ -680,6 +680,7 @@ public partial class LevelSelectPopup : MonoBehaviour
 		}
 	}
 
+#if false // Boo generator only half there; nothing creates it
 	[System.Serializable]
 	internal sealed partial class jh : GenericGenerator<WaitForSeconds>
 	{
@@ -720,4 +721,5 @@ public partial class LevelSelectPopup : MonoBehaviour
 			}
 		}
 	}
+#endif
 }

@@ -3,6 +3,7 @@ using System.Collections;
 
 public partial class LevelSelectPopup : MonoBehaviour
 {
+#if false // Boo generator only half there; nothing creates it
 	internal sealed partial class jn : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal sealed partial class jo : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
@@ -116,6 +117,7 @@ public partial class LevelSelectPopup : MonoBehaviour
 			}
 		}
 	}
+#endif
 
 	[System.Serializable]
 	internal sealed class jp : Boo.Lang.GenericGenerator<WaitForSeconds>

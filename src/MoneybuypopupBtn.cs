@@ -90,7 +90,7 @@ public class MoneybuypopupBtn : MonoBehaviour
 		popupgo.SendMessage("SetUpPopup", null, SendMessageOptions.DontRequireReceiver);
 		// Without DontRequireReceiver, Unity logs an error if no component on the main camera
 		// handles this message.
-		Camera.main.SendMessage("SetExitGamePlayerPrefas", (0));
+		Camera.main.SendMessage("SetExitGamePlayerPrefas", (object)0);
 	}
 	
 	virtual public void ShowShopPopupPlayAD(string tmp)

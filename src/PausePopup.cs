@@ -261,7 +261,7 @@ public class PausePopup : MonoBehaviour
 				if(PlayerPrefs.GetInt("MuteSound") == 1)
 				{
 					soundTick.SetActive(true);
-					audioSourceObj.SendMessage("MuteFx", 0);
+					audioSourceObj.SendMessage("MuteFx", (object)0);
 					PlayerPrefs.SetInt("MuteSound", 0);
 					PlayerPrefs.Save();
 				}
@@ -279,7 +279,7 @@ public class PausePopup : MonoBehaviour
 				if(PlayerPrefs.GetInt("MuteMusic") == 1)
 				{
 					musicTick.SetActive(true);
-					audioSourceObj.SendMessage("MuteMusic", 0);
+					audioSourceObj.SendMessage("MuteMusic", (object)0);
 					PlayerPrefs.SetInt("MuteMusic", 0);
 					PlayerPrefs.Save();
 				}

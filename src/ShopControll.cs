@@ -510,7 +510,7 @@ public class ShopControll : MonoBehaviour {
 					StartCoroutine(gameObject.GetComponent<VendorCutsceneController>().BackToShop());
 					FishInfoUpdate();
 					gameObject.GetComponent<VendorCutsceneController>().HideSkinInfoPopup();
-					audioSourceObj.SendMessage("VendorMusicSwap", 0);
+					audioSourceObj.SendMessage("VendorMusicSwap", (object)0);
 					if (tutorialClickBlock && tutorialClickBlock != null) {
 						Destroy(tutorialClickBlock);
 					}
@@ -564,7 +564,7 @@ public class ShopControll : MonoBehaviour {
 					audioSourceObj.GetComponent<AudioSourceController>().PlayClick();
 					StartCoroutine(gameObject.GetComponent<VendorCutsceneController>().BackToShop());
 					FishInfoUpdate();
-					audioSourceObj.SendMessage("VendorMusicSwap", 0);
+					audioSourceObj.SendMessage("VendorMusicSwap", (object)0);
 					if (tutorialClickBlock && tutorialClickBlock != null) {
 						Destroy(tutorialClickBlock);
 					}
@@ -585,7 +585,7 @@ public class ShopControll : MonoBehaviour {
 		StartCoroutine(gameObject.GetComponent<VendorCutsceneController>().BackToShop());
 		FishInfoUpdate();
 		gameObject.GetComponent<VendorCutsceneController>().HideSkinInfoPopup();
-		audioSourceObj.SendMessage("VendorMusicSwap", 0);
+		audioSourceObj.SendMessage("VendorMusicSwap", (object)0);
 		if (tutorialClickBlock && tutorialClickBlock != null) {
 			Destroy(tutorialClickBlock);
 		}

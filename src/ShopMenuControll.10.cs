@@ -3,7 +3,7 @@ using System.Collections;
 
 public partial class ShopMenuControll : MonoBehaviour
 {
-    public virtual IEnumerator Start()
+    public virtual IEnumerator SetMenuLevelState()
     {
         int currentLevel = ((LevelProgressManager)gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel;
         if (PlayerPrefs.GetInt("SkinMenuExcShow") == 1 && currentLevel >= 3)

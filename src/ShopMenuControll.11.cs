@@ -8,6 +8,7 @@ using UnityScript.Lang;
 
 public partial class ShopMenuControll : MonoBehaviour
 {
+#if false // Boo generator only half there; nothing creates it
 	internal sealed partial class nb : GenericGenerator<WaitForSeconds>
 	{
 		internal sealed partial class nc : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
@@ -38,6 +39,7 @@ public partial class ShopMenuControll : MonoBehaviour
 			}
 		}
 	}
+#endif
 
 	[Serializable]
 	internal sealed class nd : GenericGenerator<WaitForSeconds>

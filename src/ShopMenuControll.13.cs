@@ -174,17 +174,4 @@ public partial class ShopMenuControll : MonoBehaviour
 		startMenuBtnsOn_bol = true;
 	}
 
-	/// <summary>
-	/// Spawns at the skill button's x and y on the prefab's own z, moves to the buy button's x and
-	/// y, and is destroyed once the move time has passed.
-	/// </summary>
-	IEnumerator PlaceFlyingObject( int btnNum ){
-		GameObject flyingObj;
-		flyingObj = Instantiate (flyingObjShop_prefab, new Vector3(skillBtns_goa[btnNum].transform.position.x, skillBtns_goa[btnNum].transform.position.y, flyingObjShop_prefab.transform.position.z) , new Quaternion(0, 0, 0, 0) );
-        flyingObj.GetComponent <TransitionManager> ().Move1Transition (flyingObjShop_time, flyingObj, new Vector3(buyBtn.transform.position.x, buyBtn.transform.position.y, flyingObjShop_prefab.transform.position.z) );
-
-		yield return new WaitForSeconds (flyingObjShop_time);
-
-		Destroy (flyingObj);
-	}
 }

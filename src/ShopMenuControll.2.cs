@@ -81,12 +81,12 @@ public partial class ShopMenuControll : MonoBehaviour
 
     public virtual void UnMuteSoundGlobal()
     {
-        audioSourceObj.SendMessage("MuteFx", 0);
+        audioSourceObj.SendMessage("MuteFx", (object)0);
     }
 
     public virtual void UnMuteMusicGlobal()
     {
-        audioSourceObj.SendMessage("MuteMusic", 0);
+        audioSourceObj.SendMessage("MuteMusic", (object)0);
     }
 
     public virtual void LanguageGridReceived(UnityScript.Lang.Array arr)

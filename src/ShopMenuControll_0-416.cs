@@ -7,6 +7,7 @@ using UnityScript.Lang;
 
 public partial class ShopMenuControll : MonoBehaviour
 {
+#if false // Boo generator only half there; nothing creates it
     internal sealed partial class mh : GenericGenerator<WaitForSeconds>
     {
         public mh(ShopMenuControll self_)
@@ -409,7 +410,9 @@ public partial class ShopMenuControll : MonoBehaviour
             }
         }
     }
+#endif
 
+#if false // Boo generator only half there; nothing creates it
     [Serializable]
     internal sealed partial class mj : GenericGenerator<WaitForSeconds>
     {
@@ -446,4 +449,5 @@ public partial class ShopMenuControll : MonoBehaviour
             }
         }
     }
+#endif
 }

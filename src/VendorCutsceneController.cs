@@ -446,8 +446,8 @@ public class VendorCutsceneController : MonoBehaviour {
 	public virtual void MuteMusicGlobal(){ audioSourceObj.SendMessage("MuteMusic",1); }
 	
 
-	public virtual void UnMuteSoundGlobal(){ audioSourceObj.SendMessage("MuteFx",0); }
-	public virtual void UnMuteMusicGlobal(){audioSourceObj.SendMessage("MuteMusic",0); }
+	public virtual void UnMuteSoundGlobal(){ audioSourceObj.SendMessage("MuteFx",(object)0); }
+	public virtual void UnMuteMusicGlobal(){audioSourceObj.SendMessage("MuteMusic",(object)0); }
 
 	/// <summary>
 	/// The last stage. It spawns the prize, plays the roll and burst, opens the curtains, and

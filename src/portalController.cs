@@ -2,13 +2,34 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// Carries no state or behaviour; the constructor and Main do nothing.
+/// The space portal in a level. When the cat head comes within rangeDistance of it, the portal
+/// starts GameManager.SpacePortalReached once and removes itself.
 /// </summary>
 [Serializable]
 public class portalController : MonoBehaviour
 {
+	public float rangeDistance;
+
+	private GameObject[] rangeObject;
+
 	public portalController()
 	{
+	}
+
+	public virtual void Start()
+	{
+		rangeObject = GameObject.FindGameObjectsWithTag("catHead");
+	}
+
+	public virtual void Update()
+	{
+		// Distance in x and y only, so the portal's own z does not count.
+		if (Vector2.Distance(gameObject.transform.position, rangeObject[0].transform.position) < rangeDistance)
+		{
+			GameManager gameManager = (GameManager)Camera.main.GetComponent(typeof(GameManager));
+			gameManager.StartCoroutine(gameManager.SpacePortalReached());
+			UnityEngine.Object.Destroy(gameObject);
+		}
 	}
 
 	public virtual void Main()

@@ -1,0 +1,87 @@
+// Stands in for FMOD (RESULT), FMOD.Studio (EventInstance, ParameterInstance, STOP_MODE, Bank) and FMODUnity.RuntimeManager: events are logged by path, nothing is played.
+namespace FMOD
+{
+	public enum RESULT
+	{
+		OK = 0
+	}
+}
+
+namespace FMOD.Studio
+{
+	public enum STOP_MODE
+	{
+		ALLOWFADEOUT,
+		IMMEDIATE
+	}
+
+	public class Bank
+	{
+	}
+
+	public class EventInstance
+	{
+		public EventInstance(string path)
+		{
+			this.path = path;
+		}
+
+		public string path { get; }
+		public bool playing { get; private set; }
+
+		public RESULT start()
+		{
+			playing = true;
+			return RESULT.OK;
+		}
+
+		public RESULT stop(STOP_MODE mode)
+		{
+			playing = false;
+			return RESULT.OK;
+		}
+
+		public RESULT getParameter(string name, out ParameterInstance instance)
+		{
+			instance = new ParameterInstance(name);
+			return RESULT.OK;
+		}
+	}
+
+	public class ParameterInstance
+	{
+		public ParameterInstance(string name)
+		{
+			this.name = name;
+		}
+
+		public string name { get; }
+		public float value { get; private set; }
+
+		public RESULT setValue(float value)
+		{
+			this.value = value;
+			return RESULT.OK;
+		}
+	}
+}
+
+namespace FMODUnity
+{
+	using FMOD.Studio;
+	using UnityEngine;
+
+	public static class RuntimeManager
+	{
+		public static void PlayOneShot(string path, Vector3 position = default(Vector3))
+		{
+			Debug.Log("FMOD one-shot " + path);
+		}
+
+		public static EventInstance CreateInstance(string path)
+		{
+			Debug.Log("FMOD instance " + path);
+			return new EventInstance(path);
+		}
+	}
+}
