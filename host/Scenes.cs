@@ -24,6 +24,11 @@ public static partial class Scenes
         switch (name)
         {
             case Intro: BuildIntro(); break;
+            case "main-menu2": BuildMainMenu(); break;
+            case "level6": BuildLevel6(); break;
+            case "shop": BuildShop(); break;
+            case "space": BuildSpace(); break;
+            case "temple": BuildTemple(); break;
             default: Debug.Log("host: no scene " + name); break;
         }
     }
