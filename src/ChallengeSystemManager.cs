@@ -30,7 +30,7 @@ public partial class ChallengeSystemManager : MonoBehaviour
 	public virtual void Awake()
 	{
 		currChallengeIteration = PlayerPrefs.GetInt("ChallengeIteration");
-		// The level select saves the stage it started, counted from 1.
+		// The level select saves the chosen stage, counted from 1.
 		if (PlayerPrefs.HasKey("CurrentLevel")) selectdStage = PlayerPrefs.GetInt("CurrentLevel") - 1;
 	}
 
