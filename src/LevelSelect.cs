@@ -147,6 +147,7 @@ public class LevelSelect : MonoBehaviour
         Camera.main.GetComponent<TransitionManager>().CameraZoomAnimation(1f, Camera.main, 1.6f);
         guiCamera.GetComponent<TransitionManager>().CameraZoomAnimation(1f, guiCamera, 1.6f);
         laserMask = GameObject.Find("laserMask");
+        audioSourceObj = GameObject.Find("AudioSource");
     }
 
     public void Update()
