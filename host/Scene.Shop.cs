@@ -19,18 +19,17 @@ public static partial class Scenes
         Obj("UnityHelper", typeof(JsCallUnityHelperCs));
 
         // Tap targets seen by the GUI camera, apart from each other and from the stage in the middle.
-        GuiButton("moneyCountObj_go", "SCORE", 7, 4.5f).GetComponent<BoxCollider2D>().enabled = false;
-        made["moneyCounterTxt"] = made["globalCoinsCounterTxt"] = made["moneyCountObj_go"];
+        made["moneyCountObj_go"] = made["moneyCounterTxt"] = made["globalCoinsCounterTxt"] = Art("SCORE");
         made["buyBtn_go"] = made["buyBtn"] = made["shopBuyRollBtn_go"] = GuiButton("buyBtn", "buyBtn", 3, -3);
         made["globalCoinsCounter"] = (GameObject)Make("coinsCounter_go", typeof(GameObject));
         made["playBtn"] = GuiButton("playBtn", "play_btn", -1.843f, -4);
         GuiButton("rollSecBtn", "rollSecBtn", -1.843f, -2.5f);
         GuiButton("buySecBtn", "buySecBtn", -1.843f, -1);
         GuiButton("skipBtn_go", "skipBtn", 8, -1);
-        GuiButton("shopBtnRight", "shop-btn-right", 6, -1);
-        GuiButton("shopBtnLeft", "shop-btn-left", 4, -1);
-        GuiButton("exitIcon", "exit-icon", -7, 4);
-        GuiButton("closeSkinPop", "closebtnskinpop", 7, 3);
+        GuiButton(null, "shop-btn-right", 6, -1);
+        GuiButton(null, "shop-btn-left", 4, -1);
+        GuiButton(null, "exit-icon", -7, 4);
+        GuiButton(null, "closebtnskinpop", 7, 3);
         // The reveal popup's buttons: the cutscene turns them on.
         GuiButton("bpopSelectBtn", "bpop_selectbtn", 3, -2).GetComponent<BoxCollider2D>().enabled = false;
         GuiButton("bpopBackBtn", "backBtn2", -3, -2).GetComponent<BoxCollider2D>().enabled = false;
@@ -98,12 +97,12 @@ public static partial class Scenes
         vendor.torchLight_obj.SetActive(false);
     }
 
-    // A tap target made for the field, under the name the code looks for, at its own place.
+    // A tap target (for the field, if any) under the name the code looks for, at its own place.
     static GameObject GuiButton(string field, string name, float x, float y)
     {
         var go = Button(name);
         go.transform.position = new Vector3(x, y, 0);
-        made[field] = go;
+        if (field != null) made[field] = go;
         return go;
     }
 
