@@ -169,4 +169,45 @@ public class ClassesTests
         Assert.Equal("A B C\nD E F\nG", splitter.SpliceText("A B C D E F G", 3));
         Assert.Equal("WATCH A VIDEO", splitter.SpliceText("WATCH A VIDEO", 7));
     }
+
+    // The level6 camera's GameManager with what the reflex minigame's opening touches; the scripts
+    // stay off so that only the killing blow runs.
+    [Fact]
+    public void AKillingBlowWithReflexesLeftStartsTheReflexMinigame()
+    {
+        FreshPrefs();
+        Scenes.Persistent();
+        var cam = Scenes.MakeCamera("Main Camera", "MainCamera").gameObject;
+        var game = cam.AddComponent<GameManager>();
+        game.enabled = false;
+        foreach (var t in new[] { typeof(GUIManager), typeof(AwardManager) })
+            ((Behaviour)cam.AddComponent(t)).enabled = false;
+        cam.AddComponent<LevelProgressManager>();
+        Scenes.Fill(game);
+        Scenes.Fill(cam.GetComponent<GUIManager>());
+        Fields.Set(game, "guiManager", cam.GetComponent<GUIManager>());
+        Fields.Set(game, "awardManager", cam.GetComponent<AwardManager>());
+        var enemy = game.enemyKillingBlowGuy_obj;
+        enemy.AddComponent<Rigidbody2D>();
+        enemy.AddComponent<Animation>();
+        enemy.AddComponent<EnemyManager>().enabled = false;
+        enemy.GetComponent<EnemyManager>().moveAnimation = enemy.GetComponent<EnemyManager>().dangerAnimation = new AnimationClip();
+        Fields.Set(game, "catHeadAnimator", Scenes.Art("catHead").GetComponent<Animator>());
+        Fields.Set(game, "laserMask", Scenes.Art("laserMask"));
+        game.catHead.AddComponent<Rigidbody2D>();
+        Fields.Set(game, "catHeadLineRenderersObjL", new GameObject[0]);
+        Fields.Set(game, "catHeadLineRenderersObj", new GameObject[0]);
+        Fields.Set(game, "catEyeR", new[] { Scenes.Art("eyeR") });
+        Fields.Set(game, "catEyeL", new[] { Scenes.Art("eyeL") });
+        foreach (var button in new[] { game.optionsBtn, game.btnR_GObj, game.btnL_GObj }) button.AddComponent<BoxCollider2D>();
+        game.reflexIcon2_go.GetComponent<SpriteRenderer>().sprite = new Sprite();
+        game.reflexAmount = 2;
+        Engine.Frame();
+        game.StartCoroutine(game.EnemyKillRange());
+        Engine.Run(2);
+        Assert.Equal(1, game.reflexAmount);
+        Assert.Null(game.reflexIcon2_go.GetComponent<SpriteRenderer>().sprite);
+        Assert.True(Fields.Get<bool>(game, "reflexEventOn_bol"));
+        NoErrors();
+    }
 }
