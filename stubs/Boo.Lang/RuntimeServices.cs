@@ -11,6 +11,12 @@ namespace Boo.Lang.Runtime
 		public static object Coerce(object value, Type toType)
 		{
 			if (value == null || toType.IsInstanceOfType(value)) return value;
+			if (value is UnityScript.Lang.Array list && toType.IsArray)
+			{
+				System.Array typed = System.Array.CreateInstance(toType.GetElementType(), list.length);
+				for (int i = 0; i < list.length; i++) typed.SetValue(list[i], i);
+				return typed;
+			}
 			MethodInfo op = FindConversion(toType, value.GetType(), toType) ?? FindConversion(value.GetType(), value.GetType(), toType);
 			if (op != null) return op.Invoke(null, new object[] { value });
 			if (value is IConvertible && (toType.IsPrimitive || toType == typeof(string) || toType == typeof(decimal)))
