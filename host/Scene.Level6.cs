@@ -18,7 +18,8 @@ public static partial class Scenes
         var cam = MakeCamera("Main Camera", "MainCamera");
         var go = cam.gameObject;
         made["mainCamera"] = made["cameraMainObj"] = cam;
-        GuiCamera();
+        var guiCam = GuiCamera();
+        made["cameraGUIObj"] = made["cameraGui"] = guiCam;
         var types = new[] { typeof(GameManager), typeof(GUIManager), typeof(ComboManager), typeof(AwardManager),
             typeof(ShopMenuControll), typeof(DataManager), typeof(Stage2Manager), typeof(TutorialManager), typeof(FoxesManager),
             typeof(EndGUIControll), typeof(StaminaManager), typeof(AchievmentsManager), typeof(SkillLevelManager),
@@ -32,7 +33,9 @@ public static partial class Scenes
         // The coin counter's label; its scene text is "0" until the save answers.
         var score = Art("SCORE");
         score.GetComponent<TextMesh>().text = "0";
-        made["globalMoneyCount_txt"] = score;
+        made["globalMoneyCount_txt"] = made["globalCoinsCounterTxt"] = score;
+        foreach (var n in new[] { "coinPrefab", "starPrefab" })
+            ((GameObject)Make(n, typeof(GameObject))).AddComponent<Rigidbody2D>();
         made["optionsBtn"] = Button("btnOptions");
         foreach (var n in new[] { "laserHolderTL", "laserHolderTR", "laserHolderBL", "laserHolderBR" })
             ((GameObject)Make(n, typeof(GameObject))).AddComponent<LineRenderer>();
@@ -54,9 +57,13 @@ public static partial class Scenes
             cat.AddComponent<V_Pos_Cycler>();
             Art("cathead").transform.parent = cat.transform;
         }
+        // A stamina pool per skin.
+        go.GetComponent<StaminaManager>().skinAmount = SkinCount;
         go.GetComponent<CampaingUnlocksManager>().skinMenu = skins.gameObject;
 
         var menu = go.GetComponent<ShopMenuControll>();
+        // The menu's buttons take taps from the start (startMenuBtnsOn_bol still gates them).
+        menu.buttonsActive_bol = true;
         Sized(menu, 8, "fancyButtonsIcons_arr", "fancyButtonsOrgPos_arr", "fancyButtonsOrgScale_arr", "infoFishes_goa",
             "skillMasks_goa", "skillInfo_goa", "selectIcons_arr", "selectBgs_arr", "fancyAnimations_arr", "skillIcons_goa");
         Sized(menu, 8, "skillBtns_goa");
