@@ -30,11 +30,16 @@ public static partial class Scenes
         foreach (var t in types) go.AddComponent(t);
         go.GetComponent<TranslationManager>().csv = DataFile("translations.csv");
         Obj("heart").tag = "heart";
+        // Menu labels that TranslationManager fills from the language table.
+        foreach (var n in new[] { "playTxt_1", "playTxt_2", "skinmenutxt1", "skinmenutxt2", "Skillstxt1", "Skillstxt2", "Vendorbtn1", "Vendorbtn2" })
+            Art(n);
         // The coin counter's label; its scene text is "0" until the save answers.
         var score = Art("SCORE");
         score.GetComponent<TextMesh>().text = "0";
         made["globalMoneyCount_txt"] = made["globalCoinsCounterTxt"] = score;
-        foreach (var n in new[] { "coinPrefab", "starPrefab" })
+        // Burst particles are pushed by physics.
+        foreach (var n in new[] { "coinPrefab", "starPrefab", "fxBeamParticle_prefab", "fxBlueStar_prefab", "fxCoin_prefab",
+            "fxRedStar_prefab", "fxShieldStar_prefab", "fxSplashParticle_prefab", "fxYellowStar_prefab" })
             ((GameObject)Make(n, typeof(GameObject))).AddComponent<Rigidbody2D>();
         made["optionsBtn"] = Button("btnOptions");
         foreach (var n in new[] { "laserHolderTL", "laserHolderTR", "laserHolderBL", "laserHolderBR" })
@@ -137,10 +142,12 @@ public static partial class Scenes
 
         // The crystal chest: the popup, and the cool-down notice with its "chestTimerCD" label.
         var chest = Prefab("chestrewardPopup_prefab", typeof(DailyChestPopupController));
-        MakeTap(Child(chest, "moneyPile_go"));
+        foreach (var f in new[] { "moneyPile_go", "chestObj", "chestObjBot" }) MakeTap(Child(chest, f));
         menu.chestrewardPopup_prefab = chest;
         var chestInfo = Prefab("chestInfo_prefab");
-        Art("chestTimerCD").AddComponent<ColorSwapperTxtmesh>().transform.parent = chestInfo.transform;
+        var timer = Art("chestTimerCD");
+        timer.transform.parent = chestInfo.transform;
+        Sized(timer.AddComponent<ColorSwapperTxtmesh>(), 2, "swapperColors");
         menu.chestInfo_prefab = chestInfo;
 
         // Achievements: 13 achievements of 3 tiers, one item each.
