@@ -75,6 +75,8 @@ public static partial class Scenes
         foreach (var b in menu.skillBtns_goa) b.AddComponent<BoxCollider2D>();
         Sized(menu, 8, "locks_goa");
         for (int i = 0; i < 8; i++) Fill(menu.locks_goa[i].AddComponent<LockController>()).lockId = i;
+        foreach (var f in new[] { "lockSkillUpgrade", "lockSkinsShop" })
+            Fill(((GameObject)Make(f, typeof(GameObject))).AddComponent<LockController>());
         Sized(menu, 10, "levelIcons");
         Sized(menu, 9, "levelBars");
         // One entry per hub colour motive (SetHubColorMotive 0..6).

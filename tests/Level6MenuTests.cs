@@ -49,6 +49,16 @@ public class Level6MenuTests
     }
 
     [Fact]
+    public void LevelTwoFocusesTheSkillLock()
+    {
+        var run = new HostRun("level6", Player("PlayerLvl", 2, "BeforeSkill1Focus", 1)).Steps("wait", "4");
+        var lockSkill = Engine.Objects.Last(o => o.name == "lockSkillUpgrade").GetComponent<LockController>();
+        Assert.True(lockSkill.lockIsEnabled_bol);
+        Assert.Contains(Engine.Objects, o => o.name == "focusCatMaster");
+        Assert.Empty(run.Errors());
+    }
+
+    [Fact]
     public void OptionsMuteSoundAndMusic()
     {
         var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "sic_optionsbtn", "wait", "1",
