@@ -1,0 +1,106 @@
+// The level6 menu's economy: the skill shop, the coin shop, the skin popup, the out-of-stamina
+// popup and the way to the vendor (what the scene file held for them).
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void Level6Economy()
+    {
+        var cam = ((Camera)made["mainCamera"]).gameObject;
+        var menu = cam.GetComponent<ShopMenuControll>();
+
+        // Skill shop: the eight skill buttons and the buy button, found by name.
+        for (int i = 0; i < 8; i++) Place(menu.skillBtns_goa[i]).name = "sic_skillbtn" + (i + 1);
+        Place(menu.buyBtn).name = "buy_btn";
+        // The coin and star bursts of a purchase are pushed by physics.
+        var game = cam.GetComponent<GameManager>();
+        foreach (var p in new[] { game.fxCoin_prefab, game.fxYellowStar_prefab, game.fxShieldStar_prefab, game.fxRedStar_prefab, game.fxBlueStar_prefab })
+            if (p.GetComponent<Rigidbody2D>() == null) p.AddComponent<Rigidbody2D>();
+        var lvlUp = Prefab("popupSkLvlUp_prefab", typeof(SkillLvlUpPopup));
+        MakeTap(lvlUp.GetComponent<SkillLvlUpPopup>().okBtn);
+        menu.popupSkLvlUp_prefab = lvlUp;
+
+        // Coin shop: the plus button opens the store popup; seven products, the video coins.
+        var shop = Prefab("popupMoneybuy", typeof(popupMoneyBuyController));
+        var pm = shop.GetComponent<popupMoneyBuyController>();
+        Sized(pm, 7, "priceButtons_goa", "titlesTxt_goa");
+        Sized(pm, 8, "loadersIcons_goa");
+        Sized(pm, 5, "itemsBuy_arr");
+        Sized(pm, 3, "itemsBig_arr");
+        foreach (var a in new[] { pm.priceButtons_goa, pm.titlesTxt_goa, pm.loadersIcons_goa, pm.itemsBuy_arr, pm.itemsBig_arr })
+            foreach (var e in a) e.transform.parent = shop.transform;
+        // The popup slides sideways when shown, so its buttons keep to a row of their own.
+        var taps = new[] { pm.itemRestoreBtnTxt, pm.closeBtn, pm.likeUsBtn };
+        for (int i = 0; i < 10; i++)
+        {
+            var b = i < 7 ? pm.priceButtons_goa[i] : taps[i - 7];
+            b.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+            b.transform.position = new Vector3(-1f + 0.3f * i, -2.5f, 0);
+        }
+        var star = Art("starTransition_prefab");
+        Engine.MakeAsset(star);
+        star.AddComponent<DestroyAfterTime>().enabled = false;
+        pm.starTransition_prefab = star;
+        pm.starTransitionSpawnTime = 0.5f;
+        var plus = menu.moneyPlusBtn.AddComponent<MoneybuypopupBtn>();
+        plus.PopupPrefab = shop;
+
+        // The skin popup's buttons, each with its own parts.
+        var skins = menu.skinBuyBigObj.GetComponent<SkinMenuPopupController>();
+        foreach (var b in skins.skinBtns_goa)
+        {
+            if (b.GetComponent<SkinBtn>() == null) Parts(b.AddComponent<SkinBtn>());
+            Place(b);
+        }
+        Place(skins.randomCatBtn_go);
+        Place(skins.buyCatBtn_go);
+        MakeTap(Child(menu.skinBuyBigObj, "vendorBtnSkinpopup"));
+        // GameManager closes the random-cat offer through a copy on the camera.
+        if (cam.GetComponent<SkinMenuPopupController>() == null)
+        {
+            var copy = cam.AddComponent<SkinMenuPopupController>();
+            Sized(copy, SkinCount, "catPrefabs", "skinNames_sta", "skinDescriptions_sta", "skinRarity_inta");
+            Fill(copy);
+        }
+
+        // Out of stamina: its video, change-cat, close and vendor buttons.
+        var nostamina = Prefab("nostaminaPopup", typeof(NostaminaPopup), typeof(StringBreak));
+        var np = nostamina.GetComponent<NostaminaPopup>();
+        np.animTime = 0.4f;
+        MakeTap(np.addBtn_go).name = "staminaAdd";
+        MakeTap(np.closeBtnNostaminaPop);
+        MakeTap(np.okBtn);
+        MakeTap(Child(nostamina, "changeCatStaminaBtn"));
+        MakeTap(Child(nostamina, "staminavendorBtn"));
+        menu.nostaminaPopup = nostamina;
+
+        // The vendor: the menu's button and the loading screen shown on the way.
+        TapTarget("menuGuiBtnTimmy");
+        var loading = Prefab("loadingScreenPrefab", typeof(LoadingScreen));
+        Sized(loading.GetComponent<LoadingScreen>(), 3, "dots_arr", "eyes");
+        menu.loadingScreenPrefab = loading;
+    }
+
+    // Puts an object that may already have a collider at its own tap spot.
+    static GameObject Place(GameObject go)
+    {
+        var box = go.GetComponent<BoxCollider2D>();
+        if (box == null) return MakeTap(go);
+        int k = spot++;
+        box.size = new Vector2(0.2f, 0.2f);
+        go.transform.position = new Vector3(-2f + 0.25f * (k % 17), 1.25f - 0.25f * (k / 17 % 11), 0);
+        return go;
+    }
+
+    // Gives every unset GameObject field of the script a part of its own, a child named after the field.
+    static void Parts(Component script)
+    {
+        foreach (var f in script.GetType().GetFields())
+        {
+            if (f.FieldType != typeof(GameObject) || f.GetValue(script) is GameObject g && g) continue;
+            var child = Art(f.Name);
+            child.transform.parent = script.transform;
+            f.SetValue(script, child);
+        }
+    }
+}
