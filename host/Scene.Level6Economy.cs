@@ -9,8 +9,13 @@ public static partial class Scenes
         var cam = ((Camera)made["mainCamera"]).gameObject;
         var menu = cam.GetComponent<ShopMenuControll>();
 
-        // Skill shop: the eight skill buttons and the buy button, found by name.
-        for (int i = 0; i < 8; i++) Place(menu.skillBtns_goa[i]).name = "sic_skillbtn" + (i + 1);
+        // Skill shop: the eight skill buttons, shut until the player's level opens them, and the
+        // buy button, found by name.
+        for (int i = 0; i < 8; i++)
+        {
+            Place(menu.skillBtns_goa[i]).name = "sic_skillbtn" + (i + 1);
+            menu.skillBtns_goa[i].GetComponent<BoxCollider2D>().enabled = false;
+        }
         Place(menu.buyBtn).name = "buy_btn";
         // The coin and star bursts of a purchase are pushed by physics.
         var game = cam.GetComponent<GameManager>();
@@ -74,8 +79,10 @@ public static partial class Scenes
         MakeTap(Child(nostamina, "staminavendorBtn"));
         menu.nostaminaPopup = nostamina;
 
-        // The vendor: the menu's button and the loading screen shown on the way.
+        // The vendor: the menu's button and the loading screen shown on the way; the coins saved
+        // on leaving are read from the "SCORE" counter.
         TapTarget("menuGuiBtnTimmy");
+        menu.moneyCounterTxt = menu.globalMoneyCount_txt;
         var loading = Prefab("loadingScreenPrefab", typeof(LoadingScreen));
         Sized(loading.GetComponent<LoadingScreen>(), 3, "dots_arr", "eyes");
         menu.loadingScreenPrefab = loading;

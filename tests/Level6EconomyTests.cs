@@ -1,0 +1,237 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The level6 menu's economy jobs, each from a player at level 16 with every tutorial and focus
+// done and 5000 coins saved.
+public class Level6EconomyTests
+{
+    static readonly string[] Flags = { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial",
+        "BeforeSkill1Focus", "BeforeSkill2Focus", "BeforeSkill3Focus", "BeforeSkill4Focus", "BeforeSkill5Focus",
+        "BeforeSkill6Focus", "BeforeSkill7Focus", "BeforeSkill8Focus", "BeforeSkill9Focus" };
+
+    static Action<string> Player(params object[] more)
+    {
+        return file =>
+        {
+            PlayerPrefs.SetInt("PlayerLvl", 16);
+            foreach (var f in Flags) PlayerPrefs.SetInt(f, 0);
+            PlayerPrefs.SetString("TotalCoin2", "5000");
+            for (int i = 0; i + 1 < more.Length; i += 2)
+            {
+                if (more[i + 1] is int n) PlayerPrefs.SetInt((string)more[i], n);
+                else PlayerPrefs.SetString((string)more[i], (string)more[i + 1]);
+            }
+            Engine.SavePrefs();
+        };
+    }
+
+    // Cat 3 (not a campaign cat) owned and chosen, with its stamina and refill date.
+    static Action<string> CatThree(int stamina, double refillInSeconds)
+    {
+        return Player("SkinOwned3", 1, "SelectedSkin", 3, "Stamina3", stamina,
+            "StaminaCd3", DateTime.Now.AddSeconds(refillInSeconds).ToString());
+    }
+
+    static GameObject Last(string name)
+    {
+        return Engine.Objects.LastOrDefault(o => o.name == name);
+    }
+
+    static string Text(string name)
+    {
+        return Last(name).GetComponent<TextMesh>().text;
+    }
+
+    static StaminaManager Stamina()
+    {
+        return Camera.main.GetComponent<StaminaManager>();
+    }
+
+    [Fact]
+    public void UpgradeASkill()
+    {
+        var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "skillBtn_go", "wait", "1.5",
+            "tap", "sic_skillbtn1", "wait", "1", "tap", "buy_btn", "wait", "3");
+        Assert.Equal(1, PlayerPrefs.GetInt("redLaserLvl"));
+        Assert.Equal(1, PlayerPrefs.GetInt("upgradeCounter"));
+        Assert.Equal("4850", Text("SCORE"));
+        Assert.NotNull(Last("popupSkLvlUp_prefab(Clone)"));
+        run.Steps("tap", "okBtn", "wait", "1");
+        Assert.Null(Last("popupSkLvlUp_prefab(Clone)"));
+        Assert.Empty(run.Errors());
+    }
+
+    [Fact]
+    public void TooFewCoinsOpensTheCoinShop()
+    {
+        var run = new HostRun("level6", Player("TotalCoin2", "100")).Steps("wait", "3", "tap", "skillBtn_go", "wait", "1.5",
+            "tap", "sic_skillbtn1", "wait", "1", "tap", "buy_btn", "wait", "1");
+        Assert.NotNull(Last("popupMoneybuy"));
+        Assert.Equal(0, PlayerPrefs.GetInt("redLaserLvl"));
+        Assert.Equal("100", PlayerPrefs.GetString("TotalCoin2"));
+        Assert.Empty(run.Errors());
+    }
+
+    [Fact]
+    public void SkillAtLevelTenIsNotBought()
+    {
+        var run = new HostRun("level6", Player("blueSphereLvl", 10)).Steps("wait", "3", "tap", "skillBtn_go", "wait", "1.5",
+            "tap", "sic_skillbtn2", "wait", "1", "tap", "buy_btn", "wait", "2");
+        Assert.Equal(10, PlayerPrefs.GetInt("blueSphereLvl"));
+        Assert.Equal("5000", Text("SCORE"));
+        Assert.Null(Last("popupSkLvlUp_prefab(Clone)"));
+        Assert.Null(Last("popupMoneybuy"));
+        Assert.Empty(run.Errors());
+    }
+
+    // Skill buttons open by player level: at level 5 the fifth (level 8) is still shut.
+    [Fact]
+    public void SkillLocksOpenByPlayerLevel()
+    {
+        var run = new HostRun("level6", Player("PlayerLvl", 5)).Steps("wait", "3");
+        Assert.True(Last("sic_skillbtn1").GetComponent<BoxCollider2D>().enabled);
+        Assert.False(Last("sic_skillbtn5").GetComponent<BoxCollider2D>().enabled);
+        Assert.Empty(run.Errors());
+    }
+
+    [Fact]
+    public void ChooseASkin()
+    {
+        var run = new HostRun("level6", Player("SkinOwned3", 1)).Steps("wait", "3", "tap", "sic_skins-icon", "wait", "1",
+            "tap", "skinBtns_goa3", "wait", "1", "tap", "skinPopupCloseBtn", "wait", "1");
+        Assert.Equal(3, PlayerPrefs.GetInt("SelectedSkin"));
+        Assert.Equal(3, Stamina().skinFocusId);
+        Assert.Equal("2/2", Text("staminaCounter_go"));
+        Assert.NotNull(Last("menuSkinPrefabTempObj"));
+        Assert.False(Last("popupHolder_go").activeSelf);
+        Assert.Empty(run.Errors());
+    }
+
+    // A cat not owned is not chosen.
+    [Fact]
+    public void ASkinNotOwnedIsNotChosen()
+    {
+        var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "sic_skins-icon", "wait", "1",
+            "tap", "skinBtns_goa4", "wait", "1");
+        Assert.Equal(0, PlayerPrefs.GetInt("SelectedSkin"));
+        Assert.Equal(0, Stamina().skinFocusId);
+        Assert.Empty(run.Errors());
+    }
+
+    [Fact]
+    public void StaminaComesBackAfterItsPeriod()
+    {
+        var run = new HostRun("level6", CatThree(0, -60)).Steps("wait", "2");
+        Assert.Equal(1, PlayerPrefs.GetInt("Stamina3"));
+        Assert.True(DateTime.Parse(PlayerPrefs.GetString("StaminaCd3")) > DateTime.Now);
+        Assert.Equal("1/2", Text("staminaCounter_go"));
+        Assert.Empty(run.Errors());
+    }
+
+    [Fact]
+    public void OutOfStaminaPopupAndItsButtons()
+    {
+        var run = new HostRun("level6", CatThree(0, 60)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "1.5");
+        var popup = Last("nostaminaPopup(Clone)");
+        Assert.NotNull(popup);
+        // No video is ready: the video button stays dim and pays nothing.
+        Assert.Equal(0.5f, Last("staminaAdd").GetComponent<SpriteRenderer>().color.r, 3);
+        run.Steps("tap", "staminaAdd", "wait", "0.5");
+        Assert.Equal(0, PlayerPrefs.GetInt("Stamina3"));
+        run.Steps("tap", "changeCatStaminaBtn", "wait", "1");
+        Assert.Null(Last("nostaminaPopup(Clone)"));
+        Assert.True(Last("popupHolder_go").activeSelf);
+        Assert.Empty(run.Errors());
+    }
+
+    [Fact]
+    public void OutOfStaminaPopupCloses()
+    {
+        var run = new HostRun("level6", CatThree(0, 60)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "1.5",
+            "tap", "closeBtnNostaminaPop", "wait", "1");
+        Assert.Null(Last("nostaminaPopup(Clone)"));
+        Assert.Empty(run.Errors());
+    }
+
+    [Fact]
+    public void FreeCoinsNeedAVideo()
+    {
+        var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "s-ui-freemoney", "wait", "4");
+        Assert.False(Last("s-ui-freemoney").GetComponent<BoxCollider2D>().enabled);
+        Assert.Equal("5000", PlayerPrefs.GetString("TotalCoin2"));
+        Assert.Empty(run.Errors());
+    }
+
+    [Fact]
+    public void FreeCoinsWithAVideoReady()
+    {
+        JsCallUnityHelperCs.VideoReady = true;
+        try
+        {
+            var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "s-ui-freemoney", "wait", "4");
+            Assert.InRange(int.Parse(PlayerPrefs.GetString("TotalCoin2")), 5200, 5449);
+            Assert.Empty(run.Errors());
+        }
+        finally { JsCallUnityHelperCs.VideoReady = false; }
+    }
+
+    [Fact]
+    public void StoreUnpaidChangesNothing()
+    {
+        var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "sic_home-sm", "wait", "1.5",
+            "tap", "priceButtons_goa0", "tap", "priceButtons_goa5", "tap", "priceButtons_goa6", "wait", "3");
+        Assert.Equal("5000", PlayerPrefs.GetString("TotalCoin2"));
+        Assert.False(PlayerPrefs.HasKey("ShopDoubleCoin"));
+        Assert.False(PlayerPrefs.HasKey("ShopNotADS"));
+        run.Steps("tap", "closeBtn", "wait", "1");
+        Assert.Null(Last("popupMoneybuy"));
+        Assert.Empty(run.Errors());
+    }
+
+    [Fact]
+    public void StorePaid()
+    {
+        JsCallUnityHelperCs.Paid = true;
+        try
+        {
+            var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "sic_home-sm", "wait", "1.5",
+                "tap", "priceButtons_goa0", "wait", "4", "tap", "priceButtons_goa5", "wait", "0.5", "tap", "priceButtons_goa6", "wait", "3");
+            Assert.Equal("15000", PlayerPrefs.GetString("TotalCoin2"));
+            Assert.Equal(1, PlayerPrefs.GetInt("ShopDoubleCoin"));
+            Assert.Equal(1, PlayerPrefs.GetInt("ShopNotADS"));
+            Assert.Empty(run.Errors());
+        }
+        finally { JsCallUnityHelperCs.Paid = false; }
+    }
+
+    [Fact]
+    public void LeaderboardReachesTheService()
+    {
+        var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "LeaderboardsBtn_obj", "wait", "0.5");
+        Assert.Contains("leaderboard shown: CatScore", run.Log);
+        Assert.Empty(run.Errors());
+    }
+
+    [Theory]
+    [InlineData("menuGuiBtnTimmy")]
+    [InlineData("vendorBtnSkinpopup")]
+    public void GoToTheVendor(string button)
+    {
+        var steps = button == "menuGuiBtnTimmy" ? new[] { "wait", "3" } : new[] { "wait", "3", "tap", "sic_skins-icon", "wait", "1" };
+        var run = new HostRun("level6", Player()).Steps(steps).Steps("tap", button, "wait", "2");
+        Assert.Equal("shop", Engine.CurrentScene);
+        Assert.Equal("5000", PlayerPrefs.GetString("TotalCoin2"));
+        Assert.Empty(run.Errors());
+    }
+
+    [Fact]
+    public void GoToTheVendorWhenOutOfStamina()
+    {
+        var run = new HostRun("level6", CatThree(0, 60)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "1.5",
+            "tap", "staminavendorBtn", "wait", "2");
+        Assert.Equal("shop", Engine.CurrentScene);
+        Assert.Empty(run.Errors());
+    }
+}
