@@ -86,7 +86,8 @@ public static partial class Scenes
         var audio = Obj("AudioSource", typeof(AudioSource), typeof(AudioSourceController));
         Fill(audio.GetComponent<AudioSourceController>());
         made["audioController"] = made["audioSourceObj"] = made["musicSourceObj"] = audio;
-        Obj("SaveLoadHq", typeof(SaveManager));
+        // The save object is in the first scene only; it is kept from there.
+        if (GameObject.Find("SaveLoadHq") == null) Obj("SaveLoadHq", typeof(SaveManager));
     }
 
     // Points every unset public field of the script at the scene's object of that name, made on

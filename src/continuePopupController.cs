@@ -294,7 +294,7 @@ public class continuePopupController : MonoBehaviour
 
             audioSourceObj.GetComponent<AudioSourceController>().PlayCoinsMany();
 
-            Camera.main.SendMessage("SaveMoneyFixAmount", 400);
+            Camera.main.SendMessage("SaveMoneyFixAmount", -400);
 
             Camera.main.GetComponent<GameManager>().FxCoinBurst(30, payBtn, 300, 50, true);
 
