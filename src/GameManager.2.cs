@@ -502,6 +502,8 @@ public partial class GameManager : MonoBehaviour
 		// A tutorial mode of 1 begins the tutorial. Any other value opens the shop menu.
 		if (pref_tutorialMode == 1)
 		{
+			GetCatHeadSpecific(baseCatHead);
+			GetEnemySkinsLevel(0, nightmareModeOn_bol);
 			StartCoroutine(PrepareTutorial(1));
 		} else {
 			((ShopMenuControll)gameObject.GetComponent(typeof(ShopMenuControll))).ShowMenu();

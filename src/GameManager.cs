@@ -274,7 +274,7 @@ public partial class GameManager : MonoBehaviour
 	private float Stage2CurrentCountdown;
 	public float Stage2Countdown = 5;
 	private bool Stage2CountdownOn = false;
-	private float currentPlayPhase;
+	private float currentPlayPhase = 1;
 	public GameObject heartObject;
 	public GameObject heartObjectRenderer;
 	public GameObject heartBackShape;

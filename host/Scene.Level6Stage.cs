@@ -1,0 +1,89 @@
+// The level6 scene, continued: what the tutorial, the stage end, the bosses, the pause popup and
+// the space portal take from the scene file.
+using System.Linq;
+using UnityEngine;
+
+public static partial class Scenes
+{
+    static void Level6Stage()
+    {
+        var cam = Camera.main.gameObject;
+        var game = cam.GetComponent<GameManager>();
+        var skins = GameObject.Find("SKIN_MENU").GetComponent<SkinMenuPopupController>();
+        foreach (var cat in skins.catPrefabs) CatParts(cat);
+        game.baseCatHead = skins.catPrefabs[0];
+
+        // The enemy sets DataManager hands out: prefabs that walk in from the spawn points.
+        var data = cam.GetComponent<DataManager>();
+        foreach (var f in typeof(DataManager).GetFields())
+            if (f.FieldType == typeof(GameObject) && (f.Name.Contains("Ninja") || f.Name.Contains("Runner") || f.Name.Contains("Samurai")))
+                Enemy((GameObject)f.GetValue(data));
+
+        if (!game.heartPlatform.GetComponent<V_Pos_Cycler>()) game.heartPlatform.AddComponent<V_Pos_Cycler>();
+
+        // Tutorial: the controls icon starts the scenario; its collider is on once it has faded in.
+        game.tutorialControllsIcon.name = "tutorialBigIco1";
+        Tap(game.tutorialControllsIcon, 0f, 0f).GetComponent<BoxCollider2D>().enabled = false;
+        Carry(game.starTransition_prefab, typeof(DestroyAfterTime));
+        Carry(game.ultraCatShapeSpawn_prefab, typeof(UltraShapeController));
+        foreach (var script in cam.GetComponentsInChildren<MonoBehaviour>()) Colors(script);
+        // The side buttons; the tutorial lets one of them through at a time.
+        if (game.btnR_GObj.name != "btnR") { game.btnR_GObj.name = "btnR"; Tap(game.btnR_GObj, 3f, -2f); }
+        if (game.btnL_GObj.name != "btnL") { game.btnL_GObj.name = "btnL"; Tap(game.btnL_GObj, -3f, -2f); }
+    }
+
+    // Colour tables the code cycles through: a few plain colours where the scene gave none.
+    static void Colors(Component script)
+    {
+        foreach (var f in script.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
+            if (f.FieldType == typeof(Color[]) && (f.GetValue(script) == null || ((Color[])f.GetValue(script)).Length == 0))
+                f.SetValue(script, Enumerable.Repeat(new Color(1, 1, 1, 1), 7).ToArray());
+    }
+
+    static void Enemy(GameObject prefab)
+    {
+        if (prefab.GetComponent<EnemyManager>()) return;
+        Engine.MakeAsset(prefab);
+        prefab.AddComponent<Rigidbody2D>();
+        prefab.AddComponent<BoxCollider2D>();
+        prefab.AddComponent<Animation>();
+        Fill(prefab.AddComponent<EnemyManager>());
+    }
+
+    // A tap target at its own place.
+    static GameObject Tap(GameObject go, float x, float y)
+    {
+        if (!go.GetComponent<BoxCollider2D>()) go.AddComponent<BoxCollider2D>();
+        go.transform.position = new Vector3(x, y, go.transform.position.z);
+        return go;
+    }
+
+    // The scripts the game takes from a prefab's copies.
+    static void Carry(GameObject prefab, params System.Type[] scripts)
+    {
+        foreach (var t in scripts)
+            if (!prefab.GetComponent(t)) Fill((Component)prefab.AddComponent(t) as Component);
+    }
+
+    // A cat prefab: the head the game takes its parts from by tag and name.
+    static void CatParts(GameObject cat)
+    {
+        if (cat.GetComponentsInChildren<Transform>().Any(t => t.gameObject.tag == "catHeadAnimator")) return;
+        cat.tag = "catHead";
+        if (!cat.GetComponent<Rigidbody2D>()) cat.AddComponent<Rigidbody2D>();
+        foreach (var tag in new[] { "catHeadShield", "catHeadPowSpawn", "catHeadAnimator", "eyeL", "eyeR" })
+        {
+            var part = Art(tag);
+            part.tag = tag;
+            part.transform.parent = cat.transform;
+        }
+        foreach (var tag in new[] { "knockbackLRenderer", "knockbackLRendererL" })
+        {
+            var part = Obj(tag, typeof(LineRenderer));
+            part.tag = tag;
+            part.transform.parent = cat.transform;
+        }
+        foreach (var name in new[] { "cloudMain", "catBody", "laserMask" })
+            Art(name).transform.parent = cat.transform;
+    }
+}
