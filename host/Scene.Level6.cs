@@ -160,6 +160,7 @@ public static partial class Scenes
         menu.rateUsPopup = rate;
 
         foreach (var t in types) Fill(go.GetComponent(t));
+        Level6Stage();
     }
 
     static int spot;

@@ -12,12 +12,38 @@ public static partial class Scenes
         var skins = GameObject.Find("SKIN_MENU").GetComponent<SkinMenuPopupController>();
         foreach (var cat in skins.catPrefabs) CatParts(cat);
         game.baseCatHead = skins.catPrefabs[0];
+        // The spawn distance the enemies' speeds were tuned for (GameManager.SetObjectOnEdges).
+        if (game.distanceToSpawnOrg == 0f) game.distanceToSpawnOrg = 5f;
 
         // The enemy sets DataManager hands out: prefabs that walk in from the spawn points.
         var data = cam.GetComponent<DataManager>();
         foreach (var f in typeof(DataManager).GetFields())
             if (f.FieldType == typeof(GameObject) && (f.Name.Contains("Ninja") || f.Name.Contains("Runner") || f.Name.Contains("Samurai")))
                 Enemy((GameObject)f.GetValue(data));
+
+        // The crystals AwardManager hands out fly to the cat and are collected near it.
+        var award = cam.GetComponent<AwardManager>();
+        foreach (var f in typeof(AwardManager).GetFields())
+            if (f.FieldType == typeof(GameObject) && (f.Name.StartsWith("awardObj") || f.Name == "specialAwardObj"))
+                Crystal((GameObject)f.GetValue(award));
+
+        // Burst particles are pushed out by a force.
+        foreach (var f in typeof(GameManager).GetFields())
+            if (f.FieldType == typeof(GameObject) && f.Name.StartsWith("fx") && f.GetValue(game) is GameObject fx && !fx.GetComponent<Rigidbody2D>())
+                fx.AddComponent<Rigidbody2D>();
+
+        foreach (var bar in new[] { game.cinemaBlockTop, game.cinemaBlockBot, game.levelDescObj2, game.levelDescObj4, game.levelInfoObj2 })
+            if (!bar.GetComponent<MoveManager>()) bar.AddComponent<MoveManager>();
+
+        // The birds and the like that cross the sky now and then.
+        if (game.flyingObjects == null || game.flyingObjects.Length == 0)
+        {
+            var bird = Art("flyingObject");
+            Engine.MakeAsset(bird);
+            bird.AddComponent<Rigidbody2D>().gravityScale = 0f;
+            Fill(bird.AddComponent<FlyingObjController>());
+            game.flyingObjects = new[] { bird };
+        }
 
         if (!game.heartPlatform.GetComponent<V_Pos_Cycler>()) game.heartPlatform.AddComponent<V_Pos_Cycler>();
 
@@ -50,6 +76,22 @@ public static partial class Scenes
         Fill(prefab.AddComponent<EnemyManager>());
     }
 
+    static void Crystal(GameObject prefab)
+    {
+        if (prefab.GetComponent<AwardController>()) return;
+        Engine.MakeAsset(prefab);
+        prefab.AddComponent<V_Pos_Cycler>();
+        prefab.AddComponent<Rigidbody2D>().gravityScale = 0f;
+        var swapper = prefab.AddComponent<ColorSwapper>();
+        swapper.swapperColors = Enumerable.Repeat(new Color(1, 1, 1, 1), 3).ToArray();
+        swapper.enabled = false;
+        var crystal = Fill(prefab.AddComponent<AwardController>());
+        if (!crystal.h_laserRendererObj.GetComponent<LineRenderer>()) crystal.h_laserRendererObj.AddComponent<LineRenderer>();
+        crystal.moveToHeart_bol = true;
+        crystal.rangeDistance = 1f;
+        crystal.crystalLifespan = 10f;
+    }
+
     // A tap target at its own place.
     static GameObject Tap(GameObject go, float x, float y)
     {
@@ -70,7 +112,7 @@ public static partial class Scenes
     {
         if (cat.GetComponentsInChildren<Transform>().Any(t => t.gameObject.tag == "catHeadAnimator")) return;
         cat.tag = "catHead";
-        if (!cat.GetComponent<Rigidbody2D>()) cat.AddComponent<Rigidbody2D>();
+        if (!cat.GetComponent<Rigidbody2D>()) cat.AddComponent<Rigidbody2D>().gravityScale = 0f;
         foreach (var tag in new[] { "catHeadShield", "catHeadPowSpawn", "catHeadAnimator", "eyeL", "eyeR" })
         {
             var part = Art(tag);
