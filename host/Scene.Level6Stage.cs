@@ -47,6 +47,10 @@ public static partial class Scenes
 
         if (!game.heartPlatform.GetComponent<V_Pos_Cycler>()) game.heartPlatform.AddComponent<V_Pos_Cycler>();
 
+        // Lanterns and bushes of each area, swapped in with the background.
+        foreach (var n in new[] { "laternsPrefabsArray", "bushesPrefabsArray" })
+            if (typeof(DataManager).GetField(n).GetValue(data) == null) Sized(data, 9, n);
+
         // Tutorial: the controls icon starts the scenario; its collider is on once it has faded in.
         game.tutorialControllsIcon.name = "tutorialBigIco1";
         Tap(game.tutorialControllsIcon, 0f, 0f).GetComponent<BoxCollider2D>().enabled = false;
