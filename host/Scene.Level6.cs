@@ -170,6 +170,7 @@ public static partial class Scenes
 
         foreach (var t in types) Fill(go.GetComponent(t));
         Level6Economy();
+        Level6Stage();
     }
 
     static int spot;
