@@ -153,6 +153,8 @@ public static partial class Scenes
         menu.rateUsPopup = rate;
 
         foreach (var t in types) Fill(go.GetComponent(t));
+
+        Level6Play();
     }
 
     static int spot;

@@ -18,8 +18,8 @@ public partial class GameManager : MonoBehaviour {
 		currentBackgroundNumber = Random.Range(1, 4);
 		
 		UnityScript.Lang.Array arraySprites = this.gameObject.GetComponent<DataManager>  ().SetGameBackgroundsSpecific (currentBackgroundNumber);
-		this.backgroundSpritesArray = (Sprite[])arraySprites[0];
-		backgroundCloudMaterialsArray = (Material[])arraySprites[1];
+		this.backgroundSpritesArray = (Sprite[])Boo.Lang.Runtime.RuntimeServices.Coerce(arraySprites[0], typeof(Sprite[]));
+		backgroundCloudMaterialsArray = (Material[])Boo.Lang.Runtime.RuntimeServices.Coerce(arraySprites[1], typeof(Material[]));
 		levelDescriptionsArray = (UnityScript.Lang.Array)arraySprites[2];
 		// Selects the ground layout branch below. Only 1, 2 and 3 are handled; any other value
 		// leaves the ground, lanterns and bushes exactly as they were.
