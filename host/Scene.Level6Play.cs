@@ -80,6 +80,15 @@ public static partial class Scenes
             Fill(enemy.AddComponent<EnemyManager>());
         }
 
+        // Colour sets the level picks from; the flying objects crossing the sky.
+        Sized(game, 3, "starTransitionColor", "deathBgColors", "ultraCatShapesColor_arr", "apocalipseCatShapesColor_arr1");
+        Sized(game, 3, "flyingObjects");
+        foreach (var f in game.flyingObjects)
+        {
+            Engine.MakeAsset(f);
+            Fill(f.AddComponent<FlyingObjController>());
+        }
+
         // The cats' parts the level finds by tag (each cat prefab carries them).
         foreach (var cat in cam.GetComponent<ShopMenuControll>().skinBuyBigObj.GetComponent<SkinMenuPopupController>().catPrefabs)
         {

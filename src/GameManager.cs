@@ -532,7 +532,7 @@ public partial class GameManager : MonoBehaviour
 	 
 	private bool minibossLevel_bol;
 	private Color gameplayParticleColor;
-	private int comboSequenceLevel;
+	private int comboSequenceLevel = 1;
 	private int spawnDelayMinusLevelCounter = 0;
 	 
 	public UnityScript.Lang.Array spikesGameDifficulty_arr;

@@ -507,7 +507,7 @@ namespace UnityEngine
 			if (!string.IsNullOrEmpty(trace))
 			{
 				int nl = trace.IndexOf('\n');
-				top = (nl < 0 ? trace : trace.Substring(0, nl)).Trim();
+				top = (nl < 0 ? trace : trace.Substring(0, nl)).Trim(); if (Environment.GetEnvironmentVariable("FULLTRACE") != null) top = trace;
 			}
 			Write(e.GetType().Name + ": " + e.Message + (top.Length > 0 ? " (" + top + ")" : ""));
 		}
