@@ -63,7 +63,9 @@ public static partial class Scenes
         Carry<UltraShapeController>("ultraCatShapeSpawn_prefab");
         Carry<DestroyAfterTime>("starTransition_prefab");
         Carry<V_Pos_Cycler>("heartPlatform");
-        Fill(GameObject.FindGameObjectsWithTag("heart")[0].AddComponent<HeartControll>());
+        var heart = GameObject.FindGameObjectsWithTag("heart")[0].AddComponent<HeartControll>();
+        Sized(heart, 3, "rainbowObjects");
+        Fill(heart);
         // The laser shot: it flies with a push and hits what it carries.
         var bullet = Carry<BulletManager>("laserBullet");
         bullet.AddComponent<Rigidbody2D>();

@@ -1,0 +1,31 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Level6PlayTests
+{
+    // A player past the first run and its tutorials, with five stages won.
+    static void Veteran(string file)
+    {
+        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
+            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
+        File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
+            .Concat(new[] { "i\tPlayerLvl\t3", "i\tChallengeIteration\t5" }));
+    }
+
+    // Fight, the stage before the newest (item2: stage 5), go: the stage is saved, stamina spent,
+    // the cat placed and the level started.
+    [Fact]
+    public void FightChoosesAStageAndStartsTheLevel()
+    {
+        var run = new HostRun("level6", Veteran).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1",
+            "tap", "goBtn", "wait", "8");
+        Assert.Equal(5, PlayerPrefs.GetInt("CurrentLevel"));
+        Assert.Equal(3, PlayerPrefs.GetInt("Stamina0"));
+        Assert.Equal(4, Camera.main.GetComponent<ChallengeSystemManager>().selectdStage);
+        Assert.Contains(Engine.Objects, o => o.tag == "catHead" && o.name.EndsWith("(Clone)"));
+        Assert.Equal(1f, Fields.Get<float>(Camera.main.GetComponent<GameManager>(), "currentLevel"));
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
+}
