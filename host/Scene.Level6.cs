@@ -18,7 +18,8 @@ public static partial class Scenes
         var cam = MakeCamera("Main Camera", "MainCamera");
         var go = cam.gameObject;
         made["mainCamera"] = made["cameraMainObj"] = cam;
-        GuiCamera();
+        var guiCam = GuiCamera();
+        made["cameraGUIObj"] = made["cameraGui"] = guiCam;
         var types = new[] { typeof(GameManager), typeof(GUIManager), typeof(ComboManager), typeof(AwardManager),
             typeof(ShopMenuControll), typeof(DataManager), typeof(Stage2Manager), typeof(TutorialManager), typeof(FoxesManager),
             typeof(EndGUIControll), typeof(StaminaManager), typeof(AchievmentsManager), typeof(SkillLevelManager),
@@ -29,10 +30,17 @@ public static partial class Scenes
         foreach (var t in types) go.AddComponent(t);
         go.GetComponent<TranslationManager>().csv = DataFile("translations.csv");
         Obj("heart").tag = "heart";
+        // Menu labels that TranslationManager fills from the language table.
+        foreach (var n in new[] { "playTxt_1", "playTxt_2", "skinmenutxt1", "skinmenutxt2", "Skillstxt1", "Skillstxt2", "Vendorbtn1", "Vendorbtn2" })
+            Art(n);
         // The coin counter's label; its scene text is "0" until the save answers.
         var score = Art("SCORE");
         score.GetComponent<TextMesh>().text = "0";
-        made["globalMoneyCount_txt"] = score;
+        made["globalMoneyCount_txt"] = made["globalCoinsCounterTxt"] = score;
+        // Burst particles are pushed by physics.
+        foreach (var n in new[] { "coinPrefab", "starPrefab", "fxBeamParticle_prefab", "fxBlueStar_prefab", "fxCoin_prefab",
+            "fxRedStar_prefab", "fxShieldStar_prefab", "fxSplashParticle_prefab", "fxYellowStar_prefab" })
+            ((GameObject)Make(n, typeof(GameObject))).AddComponent<Rigidbody2D>();
         made["optionsBtn"] = Button("btnOptions");
         foreach (var n in new[] { "laserHolderTL", "laserHolderTR", "laserHolderBL", "laserHolderBR" })
             ((GameObject)Make(n, typeof(GameObject))).AddComponent<LineRenderer>();
@@ -54,15 +62,21 @@ public static partial class Scenes
             cat.AddComponent<V_Pos_Cycler>();
             Art("cathead").transform.parent = cat.transform;
         }
+        // A stamina pool per skin.
+        go.GetComponent<StaminaManager>().skinAmount = SkinCount;
         go.GetComponent<CampaingUnlocksManager>().skinMenu = skins.gameObject;
 
         var menu = go.GetComponent<ShopMenuControll>();
+        // The menu's buttons take taps from the start (startMenuBtnsOn_bol still gates them).
+        menu.buttonsActive_bol = true;
         Sized(menu, 8, "fancyButtonsIcons_arr", "fancyButtonsOrgPos_arr", "fancyButtonsOrgScale_arr", "infoFishes_goa",
             "skillMasks_goa", "skillInfo_goa", "selectIcons_arr", "selectBgs_arr", "fancyAnimations_arr", "skillIcons_goa");
         Sized(menu, 8, "skillBtns_goa");
         foreach (var b in menu.skillBtns_goa) b.AddComponent<BoxCollider2D>();
         Sized(menu, 8, "locks_goa");
         for (int i = 0; i < 8; i++) Fill(menu.locks_goa[i].AddComponent<LockController>()).lockId = i;
+        foreach (var f in new[] { "lockSkillUpgrade", "lockSkinsShop" })
+            Fill(((GameObject)Make(f, typeof(GameObject))).AddComponent<LockController>());
         Sized(menu, 10, "levelIcons");
         Sized(menu, 9, "levelBars");
         // One entry per hub colour motive (SetHubColorMotive 0..6).
@@ -130,10 +144,12 @@ public static partial class Scenes
 
         // The crystal chest: the popup, and the cool-down notice with its "chestTimerCD" label.
         var chest = Prefab("chestrewardPopup_prefab", typeof(DailyChestPopupController));
-        MakeTap(Child(chest, "moneyPile_go"));
+        foreach (var f in new[] { "moneyPile_go", "chestObj", "chestObjBot" }) MakeTap(Child(chest, f));
         menu.chestrewardPopup_prefab = chest;
         var chestInfo = Prefab("chestInfo_prefab");
-        Art("chestTimerCD").AddComponent<ColorSwapperTxtmesh>().transform.parent = chestInfo.transform;
+        var timer = Art("chestTimerCD");
+        timer.transform.parent = chestInfo.transform;
+        Sized(timer.AddComponent<ColorSwapperTxtmesh>(), 2, "swapperColors");
         menu.chestInfo_prefab = chestInfo;
 
         // Achievements: 13 achievements of 3 tiers, one item each.
