@@ -10,10 +10,6 @@ public static partial class Scenes
     {
         var cam = Camera.main.gameObject;
         var menu = cam.GetComponent<ShopMenuControll>();
-        // The hub's buttons answer from the start (the scene's value).
-        menu.buttonsActive_bol = true;
-        foreach (var b in menu.skillBtns_goa) b.GetComponent<BoxCollider2D>().size = new Vector2(0.1f, 0.1f); // TEMP
-        menu.cameraGUIObj = (Camera)made["guiCamera"]; // TEMP
 
         // The stage popup (J7).
         var ls = Prefab("LevelSelectPopup_prefab", typeof(LevelSelectPopup));
@@ -53,7 +49,6 @@ public static partial class Scenes
         game.btnR_GObj.name = "btnR";
         MakeTap(game.btnL_GObj).transform.position = new Vector3(-3f, 0f, 0f);
         MakeTap(game.btnR_GObj).transform.position = new Vector3(3f, 0f, 0f);
-        game.cameraGUIObj = (Camera)made["guiCamera"]; // TEMP
 
         // Scripts the level takes from its scene objects and prefabs.
         foreach (var n in new[] { "cinemaBlockTop", "cinemaBlockBot", "levelDescObj2", "levelDescObj4", "levelInfoObj2" }) Carry<MoveManager>(n);

@@ -22,7 +22,8 @@ public class Level6PlayTests
         var run = new HostRun("level6", Veteran).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1",
             "tap", "goBtn", "wait", "8");
         Assert.Equal(5, PlayerPrefs.GetInt("CurrentLevel"));
-        Assert.Equal(3, PlayerPrefs.GetInt("Stamina0"));
+        // The first run fills the pool to 15; one point is spent.
+        Assert.Equal(14, PlayerPrefs.GetInt("Stamina0"));
         Assert.Equal(4, Camera.main.GetComponent<ChallengeSystemManager>().selectdStage);
         Assert.Contains(Engine.Objects, o => o.tag == "catHead" && o.name.EndsWith("(Clone)"));
         Assert.Equal(1f, Fields.Get<float>(Camera.main.GetComponent<GameManager>(), "currentLevel"));
