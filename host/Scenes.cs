@@ -20,6 +20,7 @@ public static partial class Scenes
     public static void Build(string name)
     {
         made.Clear();
+        spot = 0;
         gui = null;
         switch (name)
         {
