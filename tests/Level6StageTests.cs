@@ -9,25 +9,14 @@ public class Level6StageTests
         return new HostRun("level6", f => System.IO.File.WriteAllText(f, "i\tTutorialMode\t1\n"));
     }
 
-    // Taps the side button the tutorial lets through, every half second.
-    static void PlayTutorial(HostRun run, float seconds)
-    {
-        var game = Camera.main.GetComponent<GameManager>();
-        for (float t = 0; t < seconds; t += 0.5f)
-        {
-            run.Steps("wait", "0.5");
-            var side = Fields.Get<string>(game, "tutorialBtnOnSide");
-            if (side == "right_btn") run.Steps("tap", "btnR");
-            if (side == "left_btn") run.Steps("tap", "btnL");
-        }
-    }
-
     // J6: the controls icon starts scenario 1; at its end the first-run flag is cleared and saved.
     [Fact]
     public void TutorialRunsToItsEnd()
     {
-        var run = TutorialRun().Steps("wait", "4", "tap", "tutorialBigIco1");
-        PlayTutorial(run, 95);
+        var run = TutorialRun().Steps("wait", "4", "tap", "tutorialBigIco1", "wait", "4", "tap", "btnR", "wait", "3", "tap", "btnL",
+            "wait", "12", "tap", "btnR", "wait", "2", "tap", "btnR", "wait", "10", "tap", "btnL", "wait", "2", "tap", "btnL",
+            "wait", "6", "tap", "btnL", "wait", "2", "tap", "btnR", "wait", "2", "tap", "btnL", "wait", "2", "tap", "btnR",
+            "wait", "2", "tap", "btnL", "wait", "2", "tap", "btnR", "wait", "15");
         Assert.Contains("151 : end", run.Log);
         Assert.Equal(0, PlayerPrefs.GetInt("BeforeTutorial1"));
         Assert.False(Camera.main.GetComponent<GameManager>().tutorialMode_global);
