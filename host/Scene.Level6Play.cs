@@ -62,9 +62,8 @@ public static partial class Scenes
         Sized(heart, 3, "rainbowObjects");
         Fill(heart);
         // The laser shot: it flies with a push and hits what it carries.
-        var bullet = Carry<BulletManager>("laserBullet");
-        bullet.AddComponent<Rigidbody2D>();
-        Carry<BulletManager>("laserBulletGreen").AddComponent<Rigidbody2D>();
+        foreach (var n in new[] { "laserBullet", "laserBulletGreen" })
+            Carry<BulletManager>(n).AddComponent<Rigidbody2D>().gravityScale = 0f;
         // The enemies, a ninja, runner and samurai per look (DataManager), each a prefab.
         var data = cam.GetComponent<DataManager>();
         foreach (var f in typeof(DataManager).GetFields().Where(f => f.FieldType == typeof(GameObject)
@@ -73,9 +72,14 @@ public static partial class Scenes
             var enemy = (GameObject)f.GetValue(data);
             Engine.MakeAsset(enemy);
             enemy.AddComponent<Rigidbody2D>();
+            enemy.AddComponent<BoxCollider2D>();
             enemy.AddComponent<Animation>();
-            Fill(enemy.AddComponent<EnemyManager>());
+            enemy.AddComponent<Ground>();
+            var em = Fill(enemy.AddComponent<EnemyManager>());
+            em.type = f.Name.Contains("Ninja") ? "ninja" : f.Name.Contains("Runner") ? "runner" : "samurai";
+            TuneEnemy(em);
         }
+        TuneGame(game);
 
         // Colour sets the level picks from; the flying objects crossing the sky.
         Sized(game, 3, "starTransitionColor", "deathBgColors", "ultraCatShapesColor_arr", "apocalipseCatShapesColor_arr1");
@@ -98,6 +102,92 @@ public static partial class Scenes
                 if (t.StartsWith("knockback")) part.AddComponent<LineRenderer>();
                 part.transform.parent = cat.transform;
             }
+        }
+    }
+
+    // The inspector numbers of the camera's GameManager, read from how the code uses them. Speeds
+    // given as forces are for the stand-in body (mass 1: a force adds force*0.02 to the velocity).
+    static void TuneGame(GameManager game)
+    {
+        // Spawn delay starts at medium and falls 0.01 per difficulty step down to the hard 0.45.
+        game.spawnDeleay = game.spawnDeleay_medium;
+        game.enemiesSpeedLevelDecay = 0.1f;
+        game.hyperESpwanCount = 10;
+        game.hyperLevelAddCount = 2;
+        game.superPowerLevelAdd = 1;
+        // Crystals fly to the cat in 3.7 s at the first level (the clamp stops at 1.5).
+        game.awardFlySpeed = 4f;
+        // Laser: a 0.3 s burst of bullets at 30 units/s.
+        game.laserShootTime = 0.3f;
+        game.laserBulletsSpeed = 1500f;
+        game.powSpawnDuration = 0.3f;
+        game.powSpawnFrequency = 0.1f;
+        // Cat knockback: about 2 units/s, damped quickly (both scaled by the spawn distance).
+        game.catHeadKnockbackForceAmount = 100f;
+        game.catHeadKnockbackVelocityMax = 2f;
+        game.catHeadRigidBLinearDrag = 5f;
+        game.knockBackLinesFadeOutDelay = 1f;
+        game.scrollingBgSpeed = 0.0005f;
+        game.crosshairMoveTime = 0.2f;
+        game.crosshairRange = 9f;
+        game.shieldExplosionRange = 2f;
+        game.splashDmgRange = 1.5f;
+        game.btnUltraAttackSpawnTime = 0.1f;
+        game.btnUltraSlowSpawnTime = 0.1f;
+        game.slowSphere_AnimDuration = 0.5f;
+        game.slowSphere_Scale = 1f;
+        // Bullet time: under 2 units from the cat time slows to distance/4, no slower than 0.3.
+        game.bulletTimeTriggerDistance = 2f;
+        game.buTiTimescaleDivider = 4f;
+        game.buTiMinTimescale = 0.3f;
+        game.bulletTimeOnCameraTime = 0.3f;
+        game.bulletTimeOffCameraTime = 0.3f;
+        game.startSpawnDelayFast = 0.5f;
+        game.startSpawnDelaySlow = 1.5f;
+        game.knockbackSpawnTime = 0.3f;
+        game.knockbackSpawnDelay = 0.05f;
+        game.ss_animTime = 0.3f;
+        game.ss_Duration = 5f;
+    }
+
+    // An enemy prefab's numbers: it walks in at about 2 units/s (maxVelocity 1 times the spawn
+    // distance factor), strikes at the heart or cat within half a unit, is pushed back by a hit
+    // and falls off the screen when dead.
+    static void TuneEnemy(EnemyManager em)
+    {
+        em.enemyId = em.type == "ninja" ? 0 : em.type == "runner" ? 1 : 2;
+        // A samurai takes two hits.
+        em.health = em.type == "samurai" ? 1 : 0;
+        em.forceKnockBack = 150f;
+        em.knockBackTime = 0.3f;
+        em.destroyY = -6f;
+        em.changingColorOverTime_duration = 0.3f;
+        em.killRangeDistance = 0.5f;
+        em.killRangeDistance2 = 0.6f;
+        em.rotationDeathSpeed = 300f;
+        em.smokeElements = 3;
+        em.smokeMinScale = 0.5f;
+        em.smokeMaxScale = 1f;
+        em.smokePlaceDiff = new Vector3(0.2f, 0.2f, 0f);
+        em.hitAnimOffset_v3 = new Vector3(0.1f, 0.1f, 0f);
+        foreach (var clip in new[] { em.moveAnimation, em.attackAnimation, em.blockAnimation, em.blockSwallAnimation,
+            em.idleAnimation, em.idleAnimation2, em.dangerAnimation })
+            clip.length = 0.5f;
+    }
+
+    // The ground the enemies walk on (a collider in the scene file; the stand-in body has none):
+    // a body with its collider on stays at the height it came in at; a dead one falls through.
+    public class Ground : MonoBehaviour
+    {
+        float y = float.NaN;
+
+        public virtual void FixedUpdate()
+        {
+            var body = GetComponent<Rigidbody2D>();
+            if (float.IsNaN(y)) y = transform.position.y;
+            if (!GetComponent<BoxCollider2D>().enabled || transform.position.y > y || body.velocity.y > 0f) return;
+            transform.position = new Vector3(transform.position.x, y, transform.position.z);
+            body.velocity = new Vector2(body.velocity.x, 0f);
         }
     }
 
