@@ -61,9 +61,14 @@ public static partial class Scenes
         var heart = GameObject.FindGameObjectsWithTag("heart")[0].AddComponent<HeartControll>();
         Sized(heart, 3, "rainbowObjects");
         Fill(heart);
-        // The laser shot: it flies with a push and hits what it carries.
+        // The laser shot, a prefab: it flies with a push and hits the enemy GameManager gives it.
         foreach (var n in new[] { "laserBullet", "laserBulletGreen" })
-            Carry<BulletManager>(n).AddComponent<Rigidbody2D>().gravityScale = 0f;
+        {
+            var shot = (GameObject)Make(n, typeof(GameObject));
+            Engine.MakeAsset(shot);
+            shot.AddComponent<BulletManager>();
+            shot.AddComponent<Rigidbody2D>().gravityScale = 0f;
+        }
         // The enemies, a ninja, runner and samurai per look (DataManager), each a prefab.
         var data = cam.GetComponent<DataManager>();
         foreach (var f in typeof(DataManager).GetFields().Where(f => f.FieldType == typeof(GameObject)
@@ -75,11 +80,28 @@ public static partial class Scenes
             enemy.AddComponent<BoxCollider2D>();
             enemy.AddComponent<Animation>();
             enemy.AddComponent<Ground>();
-            var em = Fill(enemy.AddComponent<EnemyManager>());
+            var em = enemy.AddComponent<EnemyManager>();
+            // Its weapons leave a trail of sprites while it strikes; the shield takes the hand's arm.
+            em.weaponObj1 = Part(enemy, "weapon1");
+            em.weaponObj2 = Part(enemy, "weapon2");
+            foreach (var w in new[] { em.weaponObj1, em.weaponObj2 })
+                Fill(w.AddComponent<SpriteSpawner>()).enabled = false;
+            Part(Part(enemy, "arm"), "hand");
+            Fill(em);
             em.type = f.Name.Contains("Ninja") ? "ninja" : f.Name.Contains("Runner") ? "runner" : "samurai";
             TuneEnemy(em);
         }
         TuneGame(game);
+        // A ninja's shield is knocked off upwards and spins away.
+        var shield = Carry<ShieldController>("shield_prefab");
+        shield.AddComponent<Rigidbody2D>().gravityScale = 0f;
+        var sc = shield.GetComponent<ShieldController>();
+        sc.shieldForceUpMin = 150f;
+        sc.shieldForceUpMax = 250f;
+        sc.shieldForceSideMin = 50f;
+        sc.shieldForceSideMax = 150f;
+        sc.rotationDeathSpeed = 300f;
+        Carry<ShieldiconController>("shieldicon_prefab");
 
         // Colour sets the level picks from; the flying objects crossing the sky.
         Sized(game, 3, "starTransitionColor", "deathBgColors", "ultraCatShapesColor_arr", "apocalipseCatShapesColor_arr1");
@@ -109,6 +131,13 @@ public static partial class Scenes
     // given as forces are for the stand-in body (mass 1: a force adds force*0.02 to the velocity).
     static void TuneGame(GameManager game)
     {
+        // A 16:9 screen keeps these (SetObjectOnEdges sets them for 3:2 and 4:3 only): the game
+        // view is a bit narrower than at 3:2. The mark camera's edges are where enemies spawn.
+        game.cameraGameZoomInPos = game.cameraZoomInFocusPos = 1.6f;
+        game.cameraZoomOutUltraPos = 2.2f;
+        game.markCamera.GetComponent<Camera>().orthographicSize = game.cameraZoomInFocusPos;
+        // The enemies' speeds were set for a spawn 2.5 from the heart.
+        game.distanceToSpawnOrg = 2.5f;
         // Spawn delay starts at medium and falls 0.01 per difficulty step down to the hard 0.45.
         game.spawnDeleay = game.spawnDeleay_medium;
         game.enemiesSpeedLevelDecay = 0.1f;
@@ -197,6 +226,14 @@ public static partial class Scenes
         var go = (GameObject)Make(field, typeof(GameObject));
         if (!go.GetComponent<T>()) Fill(go.AddComponent<T>());
         return go;
+    }
+
+    // A blank art part under the object.
+    static GameObject Part(GameObject parent, string name)
+    {
+        var part = Art(name);
+        part.transform.parent = parent.transform;
+        return part;
     }
 
     // Objects made by `build` at the root are parts of the prefab.

@@ -29,4 +29,26 @@ public class Level6PlayTests
         Assert.Equal(1f, Fields.Get<float>(Camera.main.GetComponent<GameManager>(), "currentLevel"));
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
+
+    // The level as far as the fight: Fight, stage 5, go.
+    static HostRun Level(params string[] more)
+    {
+        return new HostRun("level6", Veteran).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1",
+            "tap", "goBtn", "wait", "4.5").Steps(more);
+    }
+
+    // J8: the side buttons and keys shoot the nearest enemy on that side; kills count on the score
+    // text and in the achievements.
+    [Fact]
+    public void SideButtonsShootEnemies()
+    {
+        var run = Level("tap", "btnL", "wait", "0.4", "tap", "btnR", "wait", "0.4", "key", "a", "wait", "0.4", "key", "d", "wait", "0.4",
+            "tap", "btnL", "wait", "0.4", "tap", "btnR", "wait", "0.4");
+        var gui = Camera.main.GetComponent<GUIManager>();
+        var ach = Camera.main.GetComponent<AchievmentsManager>();
+        Assert.Contains(run.Log, l => l.Contains("Laser2"));
+        Assert.True(ach.gruntsCounter + ach.runnersCounter + ach.heavyCounter > 0);
+        Assert.NotEqual("0", gui.totalScoreText_obj.GetComponent<TextMesh>().text);
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
 }
