@@ -50,6 +50,12 @@ public static partial class Scenes
         MakeTap(game.btnL_GObj).transform.position = new Vector3(-3f, 0f, 0f);
         MakeTap(game.btnR_GObj).transform.position = new Vector3(3f, 0f, 0f);
 
+        // The power buttons (ultra attack, slow sphere), found by name under the tap.
+        game.buttonAttackObj.name = "btnAttack";
+        game.buttonSlowObj.name = "btnSlow";
+        MakeTap(game.buttonAttackObj).transform.position = new Vector3(-3f, -1.5f, 0f);
+        MakeTap(game.buttonSlowObj).transform.position = new Vector3(3f, -1.5f, 0f);
+
         // Scripts the level takes from its scene objects and prefabs.
         foreach (var n in new[] { "cinemaBlockTop", "cinemaBlockBot", "levelDescObj2", "levelDescObj4", "levelInfoObj2" }) Carry<MoveManager>(n);
         foreach (var n in new[] { "crosshair_obj", "crosshair_obj_r" }) Carry<crosshairControll>(n);

@@ -51,4 +51,15 @@ public class Level6PlayTests
         Assert.NotEqual("0", gui.totalScoreText_obj.GetComponent<TextMesh>().text);
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
+
+    // J9: the power buttons: the ultra attack fires a red laser crystal, the slow button slows the enemies.
+    [Fact]
+    public void PowerButtonsStartTheirPowers()
+    {
+        var run = Level("tap", "btnAttack", "wait", "0.5");
+        Assert.Contains(run.Log, l => l.Contains("RedCrystalUse"));
+        run.Steps("tap", "btnSlow", "wait", "0.5");
+        Assert.True(Fields.Get<bool>(Camera.main.GetComponent<GameManager>(), "globalSlowOn_convar"));
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
 }
