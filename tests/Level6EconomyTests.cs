@@ -99,13 +99,17 @@ public class Level6EconomyTests
     [Fact]
     public void ChooseASkin()
     {
-        var run = new HostRun("level6", Player("SkinOwned3", 1)).Steps("wait", "3", "tap", "sic_skins-icon", "wait", "1",
+        var run = new HostRun("level6", Player("SkinOwned3", 1, "ChallengeIteration", 5)).Steps("wait", "3", "tap", "sic_skins-icon", "wait", "1",
             "tap", "skinBtns_goa3", "wait", "1", "tap", "skinPopupCloseBtn", "wait", "1");
         Assert.Equal(3, PlayerPrefs.GetInt("SelectedSkin"));
         Assert.Equal(3, Stamina().skinFocusId);
         Assert.Equal("2/2", Text("staminaCounter_go"));
         Assert.NotNull(Last("menuSkinPrefabTempObj"));
         Assert.False(Last("popupHolder_go").activeSelf);
+        // The next game is the chosen cat's: its stamina pays for the fight.
+        run.Steps("tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1", "tap", "goBtn", "wait", "3");
+        Assert.Equal(1, PlayerPrefs.GetInt("Stamina3"));
+        Assert.Equal(15, PlayerPrefs.GetInt("Stamina0"));
         Assert.Empty(run.Errors());
     }
 
