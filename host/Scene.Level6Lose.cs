@@ -14,6 +14,30 @@ public static partial class Scenes
         // The reflex minigame: a button the enemy's side (tapped through the main camera) and a meter.
         if (!game.reflexBtn_pref.GetComponent<BoxCollider2D>()) game.reflexBtn_pref.AddComponent<BoxCollider2D>();
         Engine.MakeAsset(game.reflexMeter_go);
+        game.reflexTapsRequired = 5f;
+        game.reflexDecay = 0.1f;
+
+        // The enemies are on layer 8, where the death sequence and the shield burst reach them.
+        var data = cam.GetComponent<DataManager>();
+        foreach (var f in typeof(DataManager).GetFields())
+            if (f.FieldType == typeof(GameObject) && (f.Name.Contains("Ninja") || f.Name.Contains("Runner") || f.Name.Contains("Samurai")))
+            {
+                var enemy = (GameObject)f.GetValue(data);
+                enemy.layer = 8;
+                // The hand the ninja's shield follows.
+                if (!Array.Exists(enemy.GetComponentsInChildren<Transform>(), t => t.name == "hand")) Art("hand").transform.parent = enemy.transform;
+            }
+
+        // The shield a ninja may carry, and its icon.
+        var shield = Carry<ShieldController>("shield_prefab");
+        if (!shield.GetComponent<Rigidbody2D>()) shield.AddComponent<Rigidbody2D>().gravityScale = 0f;
+        Carry<ShieldiconController>("shieldicon_prefab");
+
+        // The crystals are named as the death sequence's clean-up (ClearTrash) looks for them.
+        var award = cam.GetComponent<AwardManager>();
+        foreach (var f in typeof(AwardManager).GetFields())
+            if (f.FieldType == typeof(GameObject) && (f.Name.StartsWith("awardObj") || f.Name == "specialAwardObj"))
+                ((GameObject)f.GetValue(award)).name = "award crystal " + f.Name;
 
         // The global coin counter the popups and the end screen move about.
         foreach (var n in new[] { "s-ui-coincounter", "s-ui-coincounterbg", "coin_ico_dummy" })
@@ -28,6 +52,15 @@ public static partial class Scenes
 
         // The end screen: the parts EndGUIControll finds by name once it is shown.
         var end = cam.GetComponent<EndGUIControll>();
+        foreach (var n in new[] { "starTransition_prefab", "starTransition2_prefab", "starTransition3_prefab" }) Carry<DestroyAfterTime>(n);
+        end.quickAnimTime = 0.4f;
+        end.delaySection = 0.2f;
+        end.ScoreAnimTime = 1f;
+        end.coinSpawnTime = 1f;
+        end.coinSpawnDelay = 0.1f;
+        end.coinFlyingTime = 0.5f;
+        end.expBarFillTime = 1f;
+        end.starTransitionSpawnTime = end.starTransition2SpawnTime = end.starTransition3SpawnTime = 0.2f;
         var endGui = Prefab("endGuiPrefab");
         foreach (var n in new[] { "BEST_COUNT", "BEST_DESC", "CHALLENGE DESC", "CHALLENGE TXT", "COINS COUNT", "COINS_DESC",
             "CURREXP", "EXPGOAL", "HIGHSCORE", "HIGHSCORE2", "InfoIcoEndguiDouble", "LVL1", "LVL2", "LVLdesc1", "LVLdesc2",
