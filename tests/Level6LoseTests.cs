@@ -2,31 +2,93 @@ using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 public class Level6LoseTests
 {
-    readonly ITestOutputHelper output;
-    public Level6LoseTests(ITestOutputHelper o) { output = o; }
-
-    static void Veteran(string file)
+    // A player past the first run and its tutorials (level 3: one reflex), with five stages won,
+    // and whatever else the job starts from.
+    static System.Action<string> Veteran(params string[] more)
     {
         var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
             .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
-        File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
-            .Concat(new[] { "i\tPlayerLvl\t3", "i\tChallengeIteration\t5", "s\tTotalCoin2\t500" }));
+        return file => File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
+            .Concat(new[] { "i\tPlayerLvl\t3", "i\tChallengeIteration\t5" }).Concat(more));
     }
 
-    [Fact]
-    public void Scratch()
+    // Stage 5 started; the first enemy reaches the cat about 10 s in.
+    static readonly string[] Fight = { "wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1", "tap", "goBtn", "wait", "10" };
+
+    static HostRun Run(System.Action<string> prefs, params string[] steps)
     {
-        System.Environment.SetEnvironmentVariable("FULLTRACE", "1");
-        var run = new HostRun("level6", Veteran).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1",
-            "tap", "goBtn", "wait", "8");
-        for (int i = 0; i < 1200 && !run.Errors().Any(); i++) Engine.Frame();
-        foreach (var o in Engine.Objects.Where(o => o.GetComponent<EnemyManager>() != null))
-            output.WriteLine(o.name + " " + o.layer + " dead " + Fields.Get<bool>(o.GetComponent<EnemyManager>(), "isDead") + " " + o.activeInHierarchy + " " + o.transform.position);
-        File.WriteAllLines("/tmp/lose/scratch.txt", run.Log);
-        foreach (var e in run.Errors().Take(2)) output.WriteLine(e);
+        return new HostRun("level6", prefs).Steps(Fight).Steps(steps);
+    }
+
+    static GameManager Game { get { return Camera.main.GetComponent<GameManager>(); } }
+
+    // J10: an enemy reaches the cat; five presses of space in the reflex minigame save it and play goes on.
+    [Fact]
+    public void ReflexTapsSaveTheCat()
+    {
+        var run = Run(Veteran(), "key", "space", "key", "space", "key", "space", "key", "space", "key", "space", "wait", "1");
+        Assert.Equal(0, Game.reflexAmount);
+        Assert.False(Fields.Get<bool>(Game, "gameEnded_bol"));
+        Assert.True(Game.catHead);
+        Assert.Null(GameObject.Find("continuePopup_prefab(Clone)"));
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
+
+    // J10, J11: with no taps the reflex runs out, the cat dies and the continue popup counts down,
+    // its video button dim (no video ready); paying 400 of 500 coins continues the game.
+    [Fact]
+    public void DeathThenPayToContinue()
+    {
+        var run = Run(Veteran("s\tTotalCoin2\t500"), "wait", "6");
+        Assert.True(Fields.Get<bool>(Game, "gameEnded_bol"));
+        Assert.False(Game.catHead);
+        var popup = GameObject.Find("continuePopup_prefab(Clone)").GetComponent<continuePopupController>();
+        Assert.False(popup.addBtn.GetComponent<BoxCollider2D>().enabled);
+        Assert.Equal(0.5f, popup.addBtn.GetComponent<SpriteRenderer>().color.a);
+        run.Steps("tap", "payBtn", "wait", "3");
+        Assert.Equal("100", PlayerPrefs.GetString("TotalCoin2"));
+        Assert.Equal("100", GameObject.Find("SCORE").GetComponent<TextMesh>().text);
+        Assert.Null(GameObject.Find("continuePopup_prefab(Clone)"));
+        Assert.Null(GameObject.Find("endGuiPrefab(Clone)"));
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
+
+    // J11, J12: the countdown runs out, the end screen shows time, stage, score, the new best,
+    // coins and experience (the bar fills: level up); next saves and reloads level6.
+    [Fact]
+    public void EndScreenThenNext()
+    {
+        var run = Run(Veteran("i\tExpCurrent\t199"), "wait", "20");
+        Assert.NotNull(GameObject.Find("endGuiPrefab(Clone)"));
+        int score = PlayerPrefs.GetInt("CurrBest");
+        Assert.True(score > 0);
+        Assert.Equal("" + score, PlayerPrefs.GetString("highestBestScoreString"));
+        Assert.Equal("" + score, GameObject.Find("SCORE COUNT").GetComponent<TextMesh>().text);
+        Assert.Matches("^00:[0-9][0-9]$", GameObject.Find("TIME").GetComponent<TextMesh>().text);
+        Assert.Equal("STAGE 5:", GameObject.Find("CHALLENGE DESC").GetComponent<TextMesh>().text);
+        Assert.Equal(0, PlayerPrefs.GetInt("ExpCurrent"));
+        Assert.Equal(4, PlayerPrefs.GetInt("PlayerLvl"));
+        run.Steps("tap", "srp_okBtn", "wait", "1", "tap", "next-btn", "wait", "1");
+        Assert.Equal("level6", Engine.CurrentScene);
+        Assert.Null(GameObject.Find("endGuiPrefab(Clone)"));
+        Assert.Equal(1, PlayerPrefs.GetInt("UnityHelperExitGame"));
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
+
+    // J40: every third end screen offers a video for coins; none is ready, so its button is
+    // locked, and close takes the offer away.
+    [Fact]
+    public void ThirdEndScreenOffersAVideo()
+    {
+        var run = Run(Veteran("i\tplayADGUIPrefab\t2"), "wait", "15");
+        var offer = GameObject.Find("playADGuiPrefab(Clone)").GetComponent<PlayADPopupGUI>();
+        Assert.Equal(0, PlayerPrefs.GetInt("playADGUIPrefab"));
+        Assert.False(offer.playADBtn.GetComponent<BoxCollider2D>().enabled);
+        run.Steps("tap", "PlayADClose", "wait", "1");
+        Assert.Null(GameObject.Find("playADGuiPrefab(Clone)"));
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 }
