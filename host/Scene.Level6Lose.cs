@@ -11,7 +11,7 @@ public static partial class Scenes
         var cam = Camera.main.gameObject;
         var game = cam.GetComponent<GameManager>();
 
-        // The reflex minigame: a button the enemy's side (tapped through the main camera) and a meter.
+        // The reflex minigame: a button by the enemy (hit through the main camera, or key space) and a meter.
         if (!game.reflexBtn_pref.GetComponent<BoxCollider2D>()) game.reflexBtn_pref.AddComponent<BoxCollider2D>();
         Engine.MakeAsset(game.reflexMeter_go);
         game.reflexTapsRequired = 5f;
