@@ -15,8 +15,8 @@ public class Level6LoseTests
             .Concat(new[] { "i\tPlayerLvl\t3", "i\tChallengeIteration\t5" }).Concat(more));
     }
 
-    // Stage 5 started; the first enemy reaches the cat about 10 s in.
-    static readonly string[] Fight = { "wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1", "tap", "goBtn", "wait", "10" };
+    // Stage 5 started; the first enemy reaches the cat about 7 s in.
+    static readonly string[] Fight = { "wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1", "tap", "goBtn", "wait", "7" };
 
     static HostRun Run(System.Action<string> prefs, params string[] steps)
     {

@@ -224,6 +224,7 @@ namespace UnityEngine
 			pendingOperations.Clear();
 			currentScene = null;
 			QuitRequested = false;
+			Random.EngineSeed();
 			ScaledTime = 0;
 			UnscaledTime = 0;
 			FixedTime = 0;

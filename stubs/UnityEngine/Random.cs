@@ -5,7 +5,13 @@ namespace UnityEngine
 {
 	public static class Random
 	{
-		static System.Random rng = new System.Random();
+		static System.Random rng = new System.Random(0);
+
+		// Engine.Reset starts each run from the same seed, so a run of the host can be replayed.
+		internal static void EngineSeed()
+		{
+			rng = new System.Random(0);
+		}
 
 		// A float in [0, 1], both ends included.
 		public static float value { get { return rng.Next(0x1000001) / (float)0x1000000; } }
