@@ -74,6 +74,7 @@ public class Level6LoseTests
         run.Steps("tap", "srp_okBtn", "wait", "1", "tap", "next-btn", "wait", "1");
         Assert.Equal("level6", Engine.CurrentScene);
         Assert.Null(GameObject.Find("endGuiPrefab(Clone)"));
+        Assert.Equal(4, Camera.main.GetComponent<LevelProgressManager>().currentLevel);
         Assert.Equal(1, PlayerPrefs.GetInt("UnityHelperExitGame"));
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
