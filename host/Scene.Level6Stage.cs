@@ -112,11 +112,12 @@ public static partial class Scenes
     }
 
     // A cat prefab: the head the game takes its parts from by tag and name.
+    // The head floats: gravity is off until the death sequence turns it on (GameManager.4/.17).
     static void CatParts(GameObject cat)
     {
+        (cat.GetComponent<Rigidbody2D>() ?? cat.AddComponent<Rigidbody2D>()).gravityScale = 0f;
         if (cat.GetComponentsInChildren<Transform>().Any(t => t.gameObject.tag == "catHeadAnimator")) return;
         cat.tag = "catHead";
-        if (!cat.GetComponent<Rigidbody2D>()) cat.AddComponent<Rigidbody2D>().gravityScale = 0f;
         foreach (var tag in new[] { "catHeadShield", "catHeadPowSpawn", "catHeadAnimator", "eyeL", "eyeR" })
         {
             var part = Art(tag);
