@@ -15,8 +15,12 @@ public static partial class Scenes
         // The spawn distance the enemies' speeds were tuned for (GameManager.SetObjectOnEdges).
         if (game.distanceToSpawnOrg == 0f) game.distanceToSpawnOrg = 5f;
 
-        // The enemy sets DataManager hands out: prefabs that walk in from the spawn points.
+        // The last level, whose end plays the outro: the last one DataManager has rules for. Stages end
+        // at level 6 or their challenge stage first; a restart's level 0 is not it (InitializeStage1).
         var data = cam.GetComponent<DataManager>();
+        if (game.endLevel == 0) game.endLevel = data.endlessRulesArrays.length;
+
+        // The enemy sets DataManager hands out: prefabs that walk in from the spawn points.
         foreach (var f in typeof(DataManager).GetFields())
             if (f.FieldType == typeof(GameObject) && (f.Name.Contains("Ninja") || f.Name.Contains("Runner") || f.Name.Contains("Samurai")))
                 Enemy((GameObject)f.GetValue(data));
@@ -60,6 +64,18 @@ public static partial class Scenes
         // The side buttons; the tutorial lets one of them through at a time.
         if (game.btnR_GObj.name != "btnR") { game.btnR_GObj.name = "btnR"; Tap(game.btnR_GObj, 3f, -2f); }
         if (game.btnL_GObj.name != "btnL") { game.btnL_GObj.name = "btnL"; Tap(game.btnL_GObj, -3f, -2f); }
+
+        // The pause popup's restart and home buttons (GUIManager / GameManager.checkTouch find them by name).
+        var pause = cam.GetComponent<GUIManager>().guiPopup.GetComponent<PausePopup>();
+        pause.startAgainObj.name = "StartAgain";
+        pause.HomeObj.name = "Home";
+        MakeTap(pause.startAgainObj);
+        MakeTap(pause.HomeObj);
+        // Home asks the camera's own skin popup controller (the skin tables as on SKIN_MENU) to drop the random-cat video offer.
+        var camSkins = cam.AddComponent<SkinMenuPopupController>();
+        foreach (var f in typeof(SkinMenuPopupController).GetFields())
+            if (f.FieldType.IsArray) f.SetValue(camSkins, f.GetValue(skins));
+        Fill(camSkins);
     }
 
     // Colour tables the code cycles through: a few plain colours where the scene gave none.

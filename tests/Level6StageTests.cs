@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -44,6 +46,62 @@ public class Level6StageTests
         Assert.DoesNotContain("8 : hide_finger_r", run.Log);
         run.Steps("tap", "btnR", "wait", "1");
         Assert.Contains("8 : hide_finger_r", run.Log);
+        Assert.Empty(run.Errors());
+    }
+
+    // A returning player (level 3, tutorials seen, five stages won) in a fight on stage 5.
+    static HostRun Fight(params string[] prefs)
+    {
+        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
+            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
+        var lines = keys.Select(k => "i\t" + k + "\t0").Concat(new[] { "i\tPlayerLvl\t3", "i\tChallengeIteration\t5" }).Concat(prefs);
+        return new HostRun("level6", f => File.WriteAllLines(f, lines)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2",
+            "tap", "item2", "wait", "1", "tap", "goBtn", "wait", "8");
+    }
+
+    static bool Paused()
+    {
+        return Fields.Get<bool>(Camera.main.GetComponent<GameManager>(), "timePaused_globalvar");
+    }
+
+    // J15: the third options tap brings the interstitial and starts the count again; the popup pauses
+    // the fight and its close button resumes it.
+    [Fact]
+    public void PauseAndResume()
+    {
+        var run = Fight("i\tUnityHelperPopAD\t2").Steps("tap", "btnOptions", "wait", "1");
+        Assert.True(Paused());
+        Assert.Contains("interstitial ad", run.Log);
+        Assert.Equal(0, PlayerPrefs.GetInt("UnityHelperPopAD"));
+        Assert.Contains(Engine.Objects, o => o.name == "guiPopup(Clone)");
+        run.Steps("tap", "close_suare", "wait", "1");
+        Assert.False(Paused());
+        Assert.DoesNotContain(Engine.Objects, o => o.name == "guiPopup(Clone)");
+        Assert.Empty(run.Errors());
+    }
+
+    // J16: restart from the pause popup: a stamina point is spent and the level count starts again at 1.
+    [Fact]
+    public void RestartSpendsStaminaAndStartsAgain()
+    {
+        var run = Fight().Steps("tap", "btnOptions", "wait", "1", "tap", "StartAgain", "wait", "10");
+        Assert.Equal(13, PlayerPrefs.GetInt("Stamina0"));
+        Assert.Equal(1f, Fields.Get<float>(Camera.main.GetComponent<GameManager>(), "currentLevel"));
+        Assert.Equal(0, PlayerPrefs.GetInt("StartAgainGame"));
+        Assert.False(Paused());
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
+
+    // J17: home from the pause popup saves the coin counter and reloads the level6 menu.
+    [Fact]
+    public void HomeSavesTheCoinsAndReloadsTheMenu()
+    {
+        var run = Fight().Steps("tap", "btnOptions", "wait", "1");
+        GameObject.Find("SCORE").GetComponent<TextMesh>().text = "120";
+        run.Steps("tap", "Home", "wait", "3");
+        Assert.Equal("120", PlayerPrefs.GetString("TotalCoin2"));
+        Assert.Equal(2, run.Log.Count(l => l == "scene: level6"));
+        Assert.Equal(0f, Fields.Get<float>(Camera.main.GetComponent<GameManager>(), "currentLevel"));
         Assert.Empty(run.Errors());
     }
 }
