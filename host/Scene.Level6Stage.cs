@@ -19,6 +19,8 @@ public static partial class Scenes
         // at level 6 or their challenge stage first; a restart's level 0 is not it (InitializeStage1).
         var data = cam.GetComponent<DataManager>();
         if (game.endLevel == 0) game.endLevel = data.endlessRulesArrays.length;
+        // Levels that end in the evil eye (GUIManager.UpdateGUIAwardIcons reads six): none here.
+        if (data.bossLevels == null) data.bossLevels = new int[6];
 
         // The enemy sets DataManager hands out: prefabs that walk in from the spawn points.
         foreach (var f in typeof(DataManager).GetFields())
@@ -54,6 +56,9 @@ public static partial class Scenes
         // Lanterns and bushes of each area, swapped in with the background.
         foreach (var n in new[] { "laternsPrefabsArray", "bushesPrefabsArray" })
             if (typeof(DataManager).GetField(n).GetValue(data) == null) Sized(data, 9, n);
+
+        // The first run's demo fight: its "auto" caption fades in and is hidden at the stage end.
+        game.autoWaitTxt_prefab = Prefab("autoWaitTxt_prefab", typeof(autoWaitTxtControll));
 
         // Tutorial: the controls icon starts the scenario; its collider is on once it has faded in.
         game.tutorialControllsIcon.name = "tutorialBigIco1";

@@ -104,4 +104,36 @@ public class Level6StageTests
         Assert.Equal(0f, Fields.Get<float>(Camera.main.GetComponent<GameManager>(), "currentLevel"));
         Assert.Empty(run.Errors());
     }
+
+    // J5: a new player's first menu plays the demo fight by itself; at its end the controls icon of
+    // tutorial 1 is shown, and a tap on it starts scenario 1.
+    [Fact]
+    public void FirstRunDemoLeadsIntoTutorial1()
+    {
+        var run = new HostRun("level6").Steps("wait", "3");
+        var game = Camera.main.GetComponent<GameManager>();
+        Assert.True(game.autoMode_bol);
+        run.Steps("wait", "17");
+        Assert.Contains("prepocaipse STARTED", run.Log);
+        Assert.False(game.autoMode_bol);
+        Assert.Equal(1, PlayerPrefs.GetInt("InterfaceTutorial1"));
+        run.Steps("tap", "tutorialBigIco1", "wait", "1");
+        Assert.Equal(1, Fields.Get<int>(Camera.main.GetComponent<TutorialManager>(), "activeTutorialScenario"));
+        Assert.Contains("0 : disable_btns", run.Log);
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
+
+    // J6: the skill tutorials (scenarios 2, 3, 4) start with the fight at player levels 1, 2 and the
+    // skin-skill level (3), while their flag is still set.
+    [Theory]
+    [InlineData(1, "BeforeSkill1Tutorial")]
+    [InlineData(2, "BeforeSkill2Tutorial")]
+    [InlineData(3, "BeforeSkill3Tutorial")]
+    public void SkillTutorialStartsAtItsLevel(int level, string flag)
+    {
+        var run = Fight("i\tPlayerLvl\t" + level, "i\t" + flag + "\t1").Steps("tap", "tutorialBigIco1", "wait", "1");
+        Assert.Equal(level + 1, Fields.Get<int>(Camera.main.GetComponent<TutorialManager>(), "activeTutorialScenario"));
+        Assert.Equal(1, PlayerPrefs.GetInt("TutorialPause"));
+        Assert.Empty(run.Errors());
+    }
 }
