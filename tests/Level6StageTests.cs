@@ -45,7 +45,7 @@ public class Level6StageTests
             .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
         var lines = keys.Select(k => "i\t" + k + "\t0").Concat(new[] { "i\tPlayerLvl\t3", "i\tChallengeIteration\t5" }).Concat(prefs);
         return new HostRun("level6", f => File.WriteAllLines(f, lines)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2",
-            "tap", "item2", "wait", "1", "tap", "goBtn", "wait", "8");
+            "tap", "item2", "wait", "1", "tap", "goBtn", "wait", "5");
     }
 
     static bool Paused()
