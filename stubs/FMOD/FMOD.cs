@@ -11,7 +11,6 @@ namespace FMOD.Studio
 {
 	public enum STOP_MODE
 	{
-		ALLOWFADEOUT,
 		IMMEDIATE
 	}
 
@@ -21,46 +20,27 @@ namespace FMOD.Studio
 
 	public class EventInstance
 	{
-		public EventInstance(string path)
-		{
-			this.path = path;
-		}
-
-		public string path { get; }
-		public bool playing { get; private set; }
-
 		public RESULT start()
 		{
-			playing = true;
 			return RESULT.OK;
 		}
 
 		public RESULT stop(STOP_MODE mode)
 		{
-			playing = false;
 			return RESULT.OK;
 		}
 
 		public RESULT getParameter(string name, out ParameterInstance instance)
 		{
-			instance = new ParameterInstance(name);
+			instance = new ParameterInstance();
 			return RESULT.OK;
 		}
 	}
 
 	public class ParameterInstance
 	{
-		public ParameterInstance(string name)
-		{
-			this.name = name;
-		}
-
-		public string name { get; }
-		public float value { get; private set; }
-
 		public RESULT setValue(float value)
 		{
-			this.value = value;
 			return RESULT.OK;
 		}
 	}
@@ -81,7 +61,7 @@ namespace FMODUnity
 		public static EventInstance CreateInstance(string path)
 		{
 			Debug.Log("FMOD instance " + path);
-			return new EventInstance(path);
+			return new EventInstance();
 		}
 	}
 }

@@ -5,40 +5,20 @@ namespace UnityEngine
 {
 	public class Animator : Behaviour
 	{
-		// Replaced, never changed in place, so a cloned Animator does not share its values.
-		Dictionary<string, bool> bools = new Dictionary<string, bool>();
-		string stateName = "";
-
 		public float speed { get; set; } = 1f;
-		public string lastTrigger { get; private set; }
 
 		public void SetBool(string name, bool value)
 		{
-			Dictionary<string, bool> copy = new Dictionary<string, bool>(bools);
-			copy[name] = value;
-			bools = copy;
-		}
-
-		public bool GetBool(string name)
-		{
-			bool value;
-			return bools.TryGetValue(name, out value) && value;
 		}
 
 		public void SetTrigger(string name)
 		{
-			lastTrigger = name;
-		}
-
-		public void Play(string stateName)
-		{
-			this.stateName = stateName;
 		}
 
 		// Nothing animates, so a played state counts as finished.
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
-			return new AnimatorStateInfo(stateName, 1f);
+			return new AnimatorStateInfo("", 1f);
 		}
 	}
 
@@ -62,10 +42,8 @@ namespace UnityEngine
 
 	public class Animation : Behaviour
 	{
-		// Replaced, never changed in place (see Animator).
+		// Replaced, never changed in place, so a cloned Animation does not share its values.
 		Dictionary<string, float> speeds = new Dictionary<string, float>();
-
-		public string playing { get; private set; }
 
 		public AnimationState this[string name]
 		{
@@ -79,18 +57,15 @@ namespace UnityEngine
 
 		public bool Play(string animation)
 		{
-			playing = animation;
 			return true;
 		}
 
 		public void CrossFade(string animation)
 		{
-			playing = animation;
 		}
 
 		public void Stop()
 		{
-			playing = null;
 		}
 
 		internal float GetSpeed(string name)

@@ -7,8 +7,7 @@ namespace UnityEngine
 
 	public enum TextureWrapMode
 	{
-		Repeat = 0,
-		Clamp = 1
+		Repeat = 0
 	}
 
 	public class Texture : Object

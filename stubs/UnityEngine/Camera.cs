@@ -47,7 +47,7 @@ namespace UnityEngine
 		// Starts on the near plane (0.3) and points along +z.
 		public Ray ScreenPointToRay(Vector3 position)
 		{
-			return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, 0.3f)), new Vector3(0f, 0f, 1f));
+			return new Ray(ScreenToWorldPoint(new Vector3(position.x, position.y, 0.3f)));
 		}
 	}
 }

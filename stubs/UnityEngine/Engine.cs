@@ -197,13 +197,6 @@ namespace UnityEngine
 			pendingKeys.Add(key.ToLowerInvariant());
 		}
 
-		// Calls OnApplicationPause(paused) on the live scripts.
-		public static void SendApplicationPause(bool paused)
-		{
-			foreach (MonoBehaviour mb in scripts.ToArray())
-				if (mb.engineLive) CallScript(mb, "OnApplicationPause", paused);
-		}
-
 		// Forgets all objects (they become destroyed), the clock, input and pending loads. Prefs stay.
 		public static void Reset()
 		{

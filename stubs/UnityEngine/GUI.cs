@@ -39,18 +39,12 @@ namespace UnityEngine
 
 	public class GUIContent
 	{
-		public string text;
-		public Texture image;
-
 		public GUIContent(string text)
 		{
-			this.text = text;
 		}
 
 		public GUIContent(string text, Texture image)
 		{
-			this.text = text;
-			this.image = image;
 		}
 	}
 

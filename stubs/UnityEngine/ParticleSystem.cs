@@ -6,11 +6,9 @@ namespace UnityEngine
 		public Color startColor { get; set; } = new Color(1f, 1f, 1f, 1f);
 		public float startLifetime { get; set; } = 5f;
 		public float gravityModifier { get; set; }
-		public bool isPlaying { get; private set; } = true;
 
 		public void Stop()
 		{
-			isPlaying = false;
 		}
 	}
 }

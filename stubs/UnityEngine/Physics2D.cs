@@ -27,18 +27,11 @@ namespace UnityEngine
 	public class BoxCollider2D : Collider2D
 	{
 		Vector2 sizeValue = new Vector2(1f, 1f);
-		Vector2 offsetValue;
 
 		public Vector2 size
 		{
 			get { return sizeValue; }
 			set { sizeValue = value; }
-		}
-
-		public Vector2 offset
-		{
-			get { return offsetValue; }
-			set { offsetValue = value; }
 		}
 
 		// The box, scaled by the lossy scale, around the transform position; rotation is ignored.
@@ -47,7 +40,7 @@ namespace UnityEngine
 			Transform t = engineGameObject.engineTransform;
 			Vector3 p = t.position;
 			Vector3 s = t.LossyScale();
-			float cx = p.x + offsetValue.x * s.x, cy = p.y + offsetValue.y * s.y;
+			float cx = p.x, cy = p.y;
 			float hx = System.Math.Abs(sizeValue.x * s.x) * 0.5f, hy = System.Math.Abs(sizeValue.y * s.y) * 0.5f;
 			return point.x >= cx - hx && point.x <= cx + hx && point.y >= cy - hy && point.y <= cy + hy;
 		}

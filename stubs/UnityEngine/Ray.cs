@@ -1,15 +1,13 @@
-// Stands in for UnityEngine.Ray: an origin and a direction.
+// Stands in for UnityEngine.Ray: an origin.
 namespace UnityEngine
 {
 	public struct Ray
 	{
 		public Vector3 origin;
-		public Vector3 direction;
 
-		public Ray(Vector3 origin, Vector3 direction)
+		public Ray(Vector3 origin)
 		{
 			this.origin = origin;
-			this.direction = direction;
 		}
 	}
 }

@@ -50,9 +50,6 @@ namespace UnityEngine
 	{
 		Vector3[] positions = new Vector3[0];
 
-		public Color startColor { get; private set; } = new Color(1f, 1f, 1f, 1f);
-		public Color endColor { get; private set; } = new Color(1f, 1f, 1f, 1f);
-
 		public void SetVertexCount(int count)
 		{
 			Vector3[] resized = new Vector3[count];
@@ -70,8 +67,6 @@ namespace UnityEngine
 
 		public void SetColors(Color start, Color end)
 		{
-			startColor = start;
-			endColor = end;
 		}
 	}
 }
