@@ -11,7 +11,7 @@ public static partial class Scenes
         var game = cam.GetComponent<GameManager>();
 
         // The skin skill: a cool-down and a button colour per cat rarity (common .. legendary).
-        game.ssCooldownTimes_arr = new[] { 20f, 18f, 16f, 14f, 12f };
+        game.ssCooldownTimes_arr = new[] { 3f, 2.75f, 2.5f, 2.25f, 2f };
         game.ss_btnColors = new[] { new Color(1f, 1f, 1f, 1f), new Color(0.3f, 0.9f, 0.3f, 1f), new Color(0.3f, 0.5f, 1f, 1f),
             new Color(0.7f, 0.3f, 1f, 1f), new Color(1f, 0.7f, 0.1f, 1f) };
         game.ss_visiblePosY_fl = -1f;

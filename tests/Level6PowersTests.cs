@@ -1,0 +1,62 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class Level6PowersTests
+{
+    static void Veteran(string file, int level, bool doubleCoin)
+    {
+        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
+            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
+        File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
+            .Concat(new[] { "i\tPlayerLvl\t" + level, "i\tChallengeIteration\t5" })
+            .Concat(doubleCoin ? new[] { "i\tShopDoubleCoin\t1" } : new string[0]));
+    }
+
+    static HostRun Level(int level, bool doubleCoin, params string[] more)
+    {
+        return new HostRun("level6", f => Veteran(f, level, doubleCoin)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2",
+            "wait", "1", "tap", "goBtn", "wait", "4.5").Steps(more);
+    }
+
+    // The skin skill: from its unlock level (3) key q fires it: a skin-skill crystal at the cat,
+    // counted as a special power used.
+    // Shooting both ways for about 3.5 s: the skill's 3 s cool-down runs out while the enemies are held off.
+    static string[] Shoot()
+    {
+        return Enumerable.Range(0, 5).SelectMany(i => new[] { "tap", "btnL", "wait", "0.35", "tap", "btnR", "wait", "0.35" }).ToArray();
+    }
+
+    [Fact]
+    public void KeyQFiresTheSkinSkill()
+    {
+        var run = Level(3, false, Shoot()).Steps("key", "q", "wait", "0.2");
+        Assert.Contains(run.Log, l => l.Contains("RedCrystalUse"));
+        Assert.Equal(1, Camera.main.GetComponent<AchievmentsManager>().specialusedCounter);
+        Assert.Contains(Engine.Objects, o => o.GetComponent<AwardController>() is AwardController a && a.crystalIsSkinSkill && o.name.EndsWith("(Clone)"));
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
+
+    // Below the unlock level the skill's buttons never come and q does nothing.
+    [Fact]
+    public void SkinSkillWaitsForItsLevel()
+    {
+        var run = Level(2, false, Shoot()).Steps("key", "q", "wait", "0.2");
+        Assert.DoesNotContain(run.Log, l => l.Contains("RedCrystalUse") || l.Contains("skinSkillReady"));
+        Assert.Equal(0, Camera.main.GetComponent<AchievmentsManager>().specialusedCounter);
+    }
+
+    // The fox: it comes up with a crystal; a tap on foxBtn takes it (the crystal's power starts).
+    [Fact]
+    public void FoxBtnTakesTheFoxCrystal()
+    {
+        var run = Level(3, false);
+        Camera.main.GetComponent<FoxesManager>().SpawnFox();
+        run.Steps("wait", "0.6");
+        run.Steps("tap", "foxBtn", "wait", "0.6");
+        Assert.Contains(run.Log, l => l.StartsWith("FOX IS:"));
+        Assert.Equal(1, Camera.main.GetComponent<AchievmentsManager>().pickuppowersCounter);
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
+}
