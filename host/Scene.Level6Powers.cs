@@ -28,11 +28,10 @@ public static partial class Scenes
         Kind(award.awardObjLaser).crystalIsLaser = true;
         Kind(award.awardObjSlowLaser).crystalIsLaserSlow = true;
         Kind(award.awardObjSkinSkill).crystalIsSkinSkill = true;
-        // The first crystal after a second, then one every 2 s and a coin row every 4 s, at the cat's height.
+        // The first crystal after a second, then one every 2 s and a coin row every 4 s.
         award.spawnCooldownInitial = 1f;
         award.spawnCooldown = 2f;
         award.spawnCoinCooldown = 4f;
-        award.spawnPointY = 0.7f;
 
         // The fox: it slides up out of the ground for a while with a crystal (red: attack, blue:
         // slow, violet: void) in its holder; a tap on it takes the crystal.
