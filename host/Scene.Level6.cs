@@ -173,6 +173,7 @@ public static partial class Scenes
         Level6Play();
         Level6Stage();
         Level6Lose();
+        Level6Powers();
     }
 
     static int spot;
