@@ -108,6 +108,8 @@ public static partial class Scenes
         sc.shieldForceSideMax = 150f;
         sc.rotationDeathSpeed = 300f;
         Carry<ShieldiconController>("shieldicon_prefab");
+        Carry<ShieldiconController>("swallicon_prefab");
+        Carry<ShieldiconController>("assBlinking_pref");
 
         // Colour sets the level picks from; the flying objects crossing the sky.
         Sized(game, 3, "starTransitionColor", "deathBgColors", "ultraCatShapesColor_arr", "apocalipseCatShapesColor_arr1");

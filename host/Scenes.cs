@@ -85,6 +85,7 @@ public static partial class Scenes
     public static void Persistent()
     {
         var audio = Obj("AudioSource", typeof(AudioSource), typeof(AudioSourceController));
+        audio.tag = "AudioSource";
         Fill(audio.GetComponent<AudioSourceController>());
         made["audioController"] = made["audioSourceObj"] = made["musicSourceObj"] = audio;
         // The save object is in the first scene only; it is kept from there.

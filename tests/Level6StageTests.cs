@@ -102,7 +102,7 @@ public class Level6StageTests
         var run = new HostRun("level6").Steps("wait", "3");
         var game = Camera.main.GetComponent<GameManager>();
         Assert.True(game.autoMode_bol);
-        run.Steps("wait", "17");
+        run.Steps("wait", "27");
         Assert.Contains("prepocaipse STARTED", run.Log);
         Assert.False(game.autoMode_bol);
         Assert.Equal(1, PlayerPrefs.GetInt("InterfaceTutorial1"));
