@@ -172,6 +172,7 @@ public static partial class Scenes
         Level6Economy();
         Level6Play();
         Level6Stage();
+        Level6Win();
     }
 
     static int spot;
