@@ -13,6 +13,9 @@ public static partial class Scenes
             if (f.FieldType == typeof(int) && f.Name.StartsWith("level") && f.Name.EndsWith("Cap") && (int)f.GetValue(data) == 0)
                 f.SetValue(data, 6);
         if (data.bossLevels == null) data.bossLevels = new int[6];
+        // The cats float: gravity is only turned on when one dies or jumps in the space stage.
+        foreach (var cat in GameObject.Find("SKIN_MENU").GetComponent<SkinMenuPopupController>().catPrefabs)
+            cat.GetComponent<Rigidbody2D>().gravityScale = 0f;
 
         // The challenge popup: its OK button, shown at the end of the reveal, sits in the bottom part.
         var chall = Prefab("challengePopup_prefab", typeof(ChallengePopupController));

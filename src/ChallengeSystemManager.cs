@@ -80,6 +80,12 @@ public partial class ChallengeSystemManager : MonoBehaviour
 		StartCoroutine(ShowChallengePopup());
 	}
 
+	// The area-unlocked popup's OK asks the camera for the coin reward; the challenge popup under it gives it.
+	public virtual void EndChallengePopup()
+	{
+		challengePopup_go.SendMessage("EndChallengePopup");
+	}
+
 	private IEnumerator ShowChallengePopup()
 	{
 		challengePopup_go = (GameObject)Instantiate(challengePopup_prefab, challengePopup_prefab.transform.position, challengePopup_prefab.transform.rotation);
