@@ -27,7 +27,7 @@ public class Level6WinTests
 
     // Stage 1 has one sub-stage: its six crystals complete the challenge; the popup's OK leads to
     // the coin pile (50 for the first band), and the pile to the end screen.
-    [Fact(Skip = "the cat must shoot to live through the stage: waits for the shooting of branch play2")]
+    [Fact]
     public void CollectingTheStagesCrystalsCompletesTheChallenge()
     {
         var run = Fight(Player(1), 30).Steps("tap", "challpop_okBtn", "wait", "3", "tap", "moneyPile_go", "wait", "5");
@@ -37,7 +37,7 @@ public class Level6WinTests
     }
 
     // Stage 8 (its skin already won) opens area 2: the area popup's OK goes on to the coin reward.
-    [Fact(Skip = "the cat must shoot to live through the stage: waits for the shooting of branch play2")]
+    [Fact]
     public void TheEighthStageUnlocksAnArea()
     {
         var run = Fight(Player(8, "i\tskinCampaingUnlockedStatus0\t0"), 45).Steps("tap", "challpop_okBtn", "wait", "3",
