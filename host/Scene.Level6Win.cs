@@ -1,5 +1,6 @@
 // The level6 scene, the winning part: the level caps and boss list, the challenge popup, the coin
 // reward, the area and skin popups, the boss popup and the space portal stage.
+using System.Linq;
 using UnityEngine;
 
 public static partial class Scenes
@@ -8,6 +9,7 @@ public static partial class Scenes
     {
         var cam = Camera.main.gameObject;
         var data = cam.GetComponent<DataManager>();
+        var game = cam.GetComponent<GameManager>();
         // Six crystals a level (the stage goal is six a sub-stage); no level ends in the evil eye.
         foreach (var f in typeof(DataManager).GetFields())
             if (f.FieldType == typeof(int) && f.Name.StartsWith("level") && f.Name.EndsWith("Cap") && (int)f.GetValue(data) == 0)
@@ -56,5 +58,41 @@ public static partial class Scenes
         au.animTime = 0.5f;
         cp.areaunlockedPopupPrefab = area;
         cam.GetComponent<ChallengeSystemManager>().challengePopup_prefab = chall;
+
+        // The campaign skin popup: its OK is on once it has faded in.
+        var skin = Prefab("skinUnlockedPopup_pref", typeof(SkinUnlockedPopup));
+        var su = skin.GetComponent<SkinUnlockedPopup>();
+        su.okBtn.name = "skinpop_okBtn";
+        MakeTap(su.okBtn).GetComponent<BoxCollider2D>().enabled = false;
+        su.animTime = 0.5f;
+        game.skinUnlockedPopup_pref = skin;
+
+        // The boss: a black knight walking in like the enemies, that takes more hits.
+        var bossEnemy = game.bossPrefab_pref;
+        Engine.MakeAsset(bossEnemy);
+        bossEnemy.layer = 8;
+        bossEnemy.AddComponent<Rigidbody2D>();
+        bossEnemy.AddComponent<BoxCollider2D>();
+        bossEnemy.AddComponent<Animation>();
+        bossEnemy.AddComponent<Ground>();
+        var bm = bossEnemy.AddComponent<EnemyManager>();
+        bm.weaponObj1 = Part(bossEnemy, "weapon1");
+        bm.weaponObj2 = Part(bossEnemy, "weapon2");
+        foreach (var w in new[] { bm.weaponObj1, bm.weaponObj2 }) Fill(w.AddComponent<SpriteSpawner>()).enabled = false;
+        Part(Part(bossEnemy, "arm"), "hand");
+        Fill(bm);
+        bm.type = "samurai";
+        TuneEnemy(bm);
+        bm.bossEnemy_bol = true;
+        bm.health = 3;
+
+        // The assassin's blink marker follows it as the shield icon does.
+        foreach (var em in Engine.Objects.Select(o => o.GetComponent<EnemyManager>()).Where(e => e != null).ToList())
+            if (!em.assBlinking_pref.GetComponent<ShieldiconController>()) Fill(em.assBlinking_pref.AddComponent<ShieldiconController>());
+
+        // The boss and miniboss banner shown before a boss stage's last level.
+        var boss = Prefab("bossAnimPopup_pref", typeof(BossAnimPopup));
+        boss.GetComponent<BossAnimPopup>().showTime = 4.5f;
+        game.bossAnimPopup_pref = boss;
     }
 }
