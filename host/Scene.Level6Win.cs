@@ -14,6 +14,10 @@ public static partial class Scenes
         foreach (var f in typeof(DataManager).GetFields())
             if (f.FieldType == typeof(int) && f.Name.StartsWith("level") && f.Name.EndsWith("Cap") && (int)f.GetValue(data) == 0)
                 f.SetValue(data, 6);
+        // A crystal about every two seconds (a little longer with each one), a coin every four.
+        var award = cam.GetComponent<AwardManager>();
+        award.spawnCooldownInitial = award.spawnCooldown = 2f;
+        award.spawnCoinCooldown = 4f;
         if (data.bossLevels == null) data.bossLevels = new int[6];
         // The cats float: gravity is only turned on when one dies or jumps in the space stage.
         foreach (var cat in GameObject.Find("SKIN_MENU").GetComponent<SkinMenuPopupController>().catPrefabs)

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -15,34 +14,57 @@ public class Level6WinTests
             .Concat(new[] { "i\tPlayerLvl\t10", "i\tChallengeIteration\t" + won }).Concat(extra));
     }
 
-    // Fight, item2 (the last stage won), go, then shoot both ways for `seconds`.
-    static HostRun Fight(System.Action<string> prefs, int seconds)
+    // Fight, item1 (the newest stage), go.
+    static HostRun Fight(System.Action<string> prefs)
     {
-        var run = new HostRun("level6", prefs).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1",
+        return new HostRun("level6", prefs).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item1", "wait", "1",
             "tap", "goBtn", "wait", "3");
-        var shots = new List<string>();
-        for (int i = 0; i < seconds * 2; i++) shots.AddRange(new[] { "tap", "btnL", "wait", "0.25", "tap", "btnR", "wait", "0.25" });
-        return run.Steps(shots.ToArray());
     }
 
-    // Stage 1 has one sub-stage: its six crystals complete the challenge; the popup's OK leads to
-    // the coin pile (50 for the first band), and the pile to the end screen.
-    [Fact]
-    public void CollectingTheStagesCrystalsCompletesTheChallenge()
+    // Shoots both ways until the game logs `mark`.
+    static HostRun ShootUntil(HostRun run, string mark)
     {
-        var run = Fight(Player(1), 30).Steps("tap", "challpop_okBtn", "wait", "3", "tap", "moneyPile_go", "wait", "5");
-        Assert.Contains("unlock check:0/1", run.Log);
+        for (int i = 0; i < 2000 && !run.Log.Any(l => l.Contains(mark)); i++)
+            run.Steps("tap", i % 2 == 0 ? "btnL" : "btnR", "wait", "0.1");
+        return run;
+    }
+
+    // Stage 2 (the newest) has two sub-stages: the first level's crystals lead to the next level,
+    // the second's complete the challenge; the popup's OK leads to the coin pile (50 for the first
+    // band), and the pile to the end screen. The next stage is unlocked.
+    [Fact]
+    public void WinningTheNewestStageCompletesTheChallenge()
+    {
+        var run = ShootUntil(Fight(Player(1)), "CHECKING FOR SKIN UNLOCK").Steps("wait", "8", "tap", "challpop_okBtn", "wait", "3",
+            "tap", "moneyPile_go", "wait", "5");
+        Assert.Equal(2, run.Log.Count(l => l.Contains("prepocaipse STARTED")));
+        Assert.Contains("unlock check:1/2", run.Log);
+        Assert.Equal(2, PlayerPrefs.GetInt("ChallengeIteration"));
         Assert.Equal("50", PlayerPrefs.GetString("TotalCoin2"));
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors().Take(5)));
     }
 
-    // Stage 8 (its skin already won) opens area 2: the area popup's OK goes on to the coin reward.
+    // Stage 8, played from its fifth level: the last level is the boss level (its banner); its end
+    // unlocks the block's skin (the skin popup), then the challenge popup, the area popup (area 2)
+    // and the coin reward.
     [Fact]
-    public void TheEighthStageUnlocksAnArea()
+    public void TheEighthStageHasABossASkinAndAnArea()
     {
-        var run = Fight(Player(8, "i\tskinCampaingUnlockedStatus0\t0"), 45).Steps("tap", "challpop_okBtn", "wait", "3",
+        var run = Fight(Player(7));
+        var game = Camera.main.GetComponent<GameManager>();
+        game.currentLevel = 5;
+        ShootUntil(run, "prepocaipse STARTED");
+        // The sixth level starts with the last six of the 36 crystals to collect.
+        Fields.Set(Camera.main.GetComponent<GUIManager>(), "awardCount", 30f);
+        run.Steps("wait", "5");
+        Assert.True(Fields.Get<bool>(game, "bossLevel_bol"));
+        Assert.Contains(Engine.Objects, o => o.GetComponent<BossAnimPopup>() && o.name.EndsWith("(Clone)"));
+        ShootUntil(run, "CHECKING FOR SKIN UNLOCK").Steps("wait", "3", "tap", "skinpop_okBtn", "wait", "8", "tap", "challpop_okBtn", "wait", "3",
             "tap", "areapop_okBtn", "wait", "3", "tap", "moneyPile_go", "wait", "5");
+        Assert.True(PlayerPrefs.HasKey("skinCampaingUnlockedStatus0"));
+        Assert.Equal(0, PlayerPrefs.GetInt("skinCampaingUnlockedStatus0"));
         Assert.Contains("area unlock num is: 7", run.Log);
+        Assert.Equal(8, PlayerPrefs.GetInt("ChallengeIteration"));
         Assert.Equal("50", PlayerPrefs.GetString("TotalCoin2"));
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors().Take(5)));
     }
