@@ -174,6 +174,7 @@ public static partial class Scenes
         Level6Stage();
         Level6Lose();
         Level6Powers();
+        Level6Win();
     }
 
     static int spot;
