@@ -207,6 +207,8 @@ public static partial class Scenes
         em.smokeMaxScale = 1f;
         em.smokePlaceDiff = new Vector3(0.2f, 0.2f, 0f);
         em.hitAnimOffset_v3 = new Vector3(0.1f, 0.1f, 0f);
+        // A samurai's shield wall shows one colour for each hit it has left.
+        em.swallColors = new[] { new Color(1f, 0.5f, 0.5f, 1f), new Color(1f, 1f, 1f, 1f) };
         foreach (var clip in new[] { em.moveAnimation, em.attackAnimation, em.blockAnimation, em.blockSwallAnimation,
             em.idleAnimation, em.idleAnimation2, em.dangerAnimation })
             clip.length = 0.5f;

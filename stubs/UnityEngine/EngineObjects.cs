@@ -502,12 +502,12 @@ namespace UnityEngine
 
 		internal static void LogException(Exception e)
 		{
+			// The first frame outside the framework: where the script went wrong.
 			string top = "";
-			string trace = e.StackTrace;
-			if (!string.IsNullOrEmpty(trace))
+			foreach (string line in (e.StackTrace ?? "").Split('\n'))
 			{
-				int nl = trace.IndexOf('\n');
-				top = (nl < 0 ? trace : trace.Substring(0, nl)).Trim(); if (Environment.GetEnvironmentVariable("FULLTRACE") != null) top = trace;
+				top = line.Trim();
+				if (!top.StartsWith("at System.")) break;
 			}
 			Write(e.GetType().Name + ": " + e.Message + (top.Length > 0 ? " (" + top + ")" : ""));
 		}
