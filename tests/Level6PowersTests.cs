@@ -59,4 +59,19 @@ public class Level6PowersTests
         Assert.Equal(1, Camera.main.GetComponent<AchievmentsManager>().pickuppowersCounter);
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
+
+    // A coin row (five coins at in-game level 1) comes in while the shots hold the enemies off; each
+    // coin picked adds one to the coin counter, two with the bought double.
+    [Theory]
+    [InlineData(false, 5)]
+    [InlineData(true, 10)]
+    public void CoinsAreCounted(bool doubleCoin, int coins)
+    {
+        var run = Level(3, doubleCoin, Enumerable.Repeat(Shoot(), 4).SelectMany(s => s).ToArray());
+        Assert.Equal(5, run.Log.Count(l => l.Contains("blackCrysPickup")));
+        Assert.Equal(coins.ToString(), GameObject.Find("SCORE").GetComponent<TextMesh>().text);
+        Assert.Equal(coins, PlayerPrefs.GetInt("StartAnginCoins"));
+        Assert.Equal(coins, Fields.Get<int>(Camera.main.GetComponent<GUIManager>(), "coinsCount"));
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
 }
