@@ -5,18 +5,23 @@ using Xunit;
 
 public class Level6PowersTests
 {
-    static void Veteran(string file, int level, bool doubleCoin)
+    static void Veteran(string file, int level, bool doubleCoin, int stages = 5)
     {
         var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
             .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
         File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
-            .Concat(new[] { "i\tPlayerLvl\t" + level, "i\tChallengeIteration\t5" })
+            .Concat(new[] { "i\tPlayerLvl\t" + level, "i\tChallengeIteration\t" + stages })
             .Concat(doubleCoin ? new[] { "i\tShopDoubleCoin\t1" } : new string[0]));
     }
 
     static HostRun Level(int level, bool doubleCoin, params string[] more)
     {
-        return new HostRun("level6", f => Veteran(f, level, doubleCoin)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2",
+        return Level(level, doubleCoin, 5, more);
+    }
+
+    static HostRun Level(int level, bool doubleCoin, int stages, params string[] more)
+    {
+        return new HostRun("level6", f => Veteran(f, level, doubleCoin, stages)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2",
             "wait", "1", "tap", "goBtn", "wait", "4.5").Steps(more);
     }
 
@@ -72,6 +77,53 @@ public class Level6PowersTests
         Assert.Equal(coins.ToString(), GameObject.Find("SCORE").GetComponent<TextMesh>().text);
         Assert.Equal(coins, PlayerPrefs.GetInt("StartAnginCoins"));
         Assert.Equal(coins, Fields.Get<int>(Camera.main.GetComponent<GUIManager>(), "coinsCount"));
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
+
+    // Stage 60 (item2 is the stage before the newest, 61) at in-game level 2: the tenth enemy
+    // spawned brings a hyper ninja; it rises, then flies at the heart for 1.5 s. The shots and keys
+    // hold the others off meanwhile. Returns the hyper enemy in its flight.
+    static EnemyManager HyperInFlight(out HostRun run)
+    {
+        run = Level(3, false, 60);
+        Assert.True(Camera.main.GetComponent<GameManager>().spawnHyperNinja_bol);
+        // As after winning the stage's first level.
+        Fields.Set(Camera.main.GetComponent<GameManager>(), "currentLevel", 2f);
+        run.Steps(Enumerable.Range(0, 8).SelectMany(i => new[] { "tap", "btnL", "wait", "0.3", "tap", "btnR", "wait", "0.3" }).ToArray());
+        run.Steps(Enumerable.Range(0, 5).SelectMany(i => new[] { "key", "a", "wait", "0.1", "key", "d", "wait", "0.1" }).ToArray());
+        var hyper = Engine.Objects.Single(o => o.name.StartsWith("hyperEnemy(Clone)")).GetComponent<EnemyManager>();
+        Assert.True(Fields.Get<bool>(hyper, "hyperTouchActive_bol"));
+        return hyper;
+    }
+
+    // A tap on hyperBtn in the flight kills the hyper enemy: counted in the achievements 2.5 s on.
+    // The tap is aimed through the GUI camera and read through the main camera; both stand at the
+    // game's zoom here, so they agree.
+    [Fact]
+    public void HyperBtnKillsTheHyperEnemy()
+    {
+        var hyper = HyperInFlight(out var run);
+        Assert.Equal(Camera.main.orthographicSize, Scenes.TapCamera().orthographicSize);
+        Assert.Equal(Camera.main.transform.position, Scenes.TapCamera().transform.position);
+        run.Steps("tap", "hyperBtn", "key", "a", "wait", "0.3", "key", "d", "wait", "0.3");
+        Assert.Contains(run.Log, l => l.Contains("blackKnightDie"));
+        Assert.DoesNotContain(run.Log, l => l.Contains("blackKnightPlayerKill"));
+        run.Steps(Shoot());
+        Assert.Equal(1, Camera.main.GetComponent<AchievmentsManager>().hypersCounter);
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
+    }
+
+    // The hyper enemy's trail is on for its flight: sprites spawn where it flies. Untapped, it
+    // strikes the heart and the trail goes off.
+    [Fact]
+    public void HyperTrailSpawnsSpritesInFlight()
+    {
+        var hyper = HyperInFlight(out var run);
+        Assert.True(hyper.GetComponent<SpriteSpawner>().enabled);
+        Assert.Contains(Engine.Objects, o => o.name == "spriteShape" && o.GetComponent<ExplosionSmokeControll>());
+        run.Steps("wait", "1.5");
+        Assert.Contains(run.Log, l => l.Contains("blackKnightPlayerKill"));
+        Assert.False(hyper.GetComponent<SpriteSpawner>().enabled);
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 }
