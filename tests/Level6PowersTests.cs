@@ -65,18 +65,26 @@ public class Level6PowersTests
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 
-    // A coin row (five coins at in-game level 1) comes in while the shots hold the enemies off; each
-    // coin picked adds one to the coin counter, two with the bought double.
-    [Theory]
-    [InlineData(false, 5)]
-    [InlineData(true, 10)]
-    public void CoinsAreCounted(bool doubleCoin, int coins)
+    // Shots and keys both ways, 0.6 s a round: the enemies are held off longer than by Shoot alone.
+    static string[] Hold(int rounds)
     {
-        var run = Level(3, doubleCoin, Enumerable.Repeat(Shoot(), 4).SelectMany(s => s).ToArray());
-        Assert.Equal(5, run.Log.Count(l => l.Contains("blackCrysPickup")));
-        Assert.Equal(coins.ToString(), GameObject.Find("SCORE").GetComponent<TextMesh>().text);
-        Assert.Equal(coins, PlayerPrefs.GetInt("StartAnginCoins"));
-        Assert.Equal(coins, Fields.Get<int>(Camera.main.GetComponent<GUIManager>(), "coinsCount"));
+        return Enumerable.Range(0, rounds).SelectMany(i => new[] { "tap", "btnL", "wait", "0.25", "key", "a", "wait", "0.05",
+            "tap", "btnR", "wait", "0.25", "key", "d", "wait", "0.05" }).ToArray();
+    }
+
+    // Coin rows (five coins at in-game level 1) come in while the cat is kept alive; each coin
+    // picked adds one to the coin counter, two with the bought double.
+    [Theory]
+    [InlineData(false, 1)]
+    [InlineData(true, 2)]
+    public void CoinsAreCounted(bool doubleCoin, int each)
+    {
+        var run = Level(3, doubleCoin, Hold(18)).Steps("wait", "1");
+        int picked = run.Log.Count(l => l.Contains("blackCrysPickup"));
+        Assert.True(picked >= 5, "coins picked: " + picked);
+        Assert.Equal((picked * each).ToString(), GameObject.Find("SCORE").GetComponent<TextMesh>().text);
+        Assert.Equal(picked * each, PlayerPrefs.GetInt("StartAnginCoins"));
+        Assert.Equal(picked * each, Fields.Get<int>(Camera.main.GetComponent<GUIManager>(), "coinsCount"));
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 
