@@ -32,8 +32,6 @@ public static partial class Scenes
         award.spawnCooldownInitial = 1f;
         award.spawnCooldown = 2f;
         award.spawnCoinCooldown = 4f;
-        // A picked coin is added to the coin counter's label, "SCORE".
-        cam.GetComponent<GUIManager>().globalCoinsCountObj = (GameObject)made["globalCoinsCounterTxt"];
 
         // The fox: it slides up out of the ground for a while with a crystal (red: attack, blue:
         // slow, violet: void) in its holder; a tap on it takes the crystal.
