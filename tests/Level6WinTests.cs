@@ -21,33 +21,69 @@ public class Level6WinTests
             "tap", "goBtn", "wait", "3");
     }
 
-    // Shoots both ways until the game logs `mark`.
+    // Plays as a player would until the game logs `mark`: shoots the side of the enemy nearest to
+    // striking the heart or the cat (a new enemy at once, the same one again after 0.3 s), and with
+    // no enemy near steers the cat by its knockback towards a crystal (else the centre); space wins
+    // the reflex minigame.
     static HostRun ShootUntil(HostRun run, string mark)
     {
-        for (int i = 0; i < 2000 && !run.Log.Any(l => l.Contains(mark)); i++)
-            run.Steps("tap", i % 2 == 0 ? "btnL" : "btnR", "wait", "0.1");
+        var game = Camera.main.GetComponent<GameManager>();
+        float last = -1;
+        GameObject lastEnemy = null;
+        for (int i = 0; i < 4000 && !run.Log.Any(l => l.Contains(mark)); i++)
+        {
+            if (Fields.Get<bool>(game, "reflexEventOn_bol")) { run.Steps("key", "space", "wait", "0.05"); continue; }
+            float cx = game.catHead ? game.catHead.transform.position.x : 0;
+            var enemy = new[] { "EnemyLeft", "EnemyRight" }.SelectMany(GameObject.FindGameObjectsWithTag)
+                .Where(e => Near(e, cx) < 2.5f).OrderBy(e => Near(e, cx)).FirstOrDefault();
+            string side = null;
+            if (enemy != null)
+            {
+                if (enemy != lastEnemy || Time.time - last > 0.3f) side = enemy.tag == "EnemyLeft" ? "btnL" : "btnR";
+                lastEnemy = enemy;
+            }
+            else if (Time.time - last > 0.3f)
+            {
+                var crystal = Engine.Objects.Select(o => o.GetComponent<AwardController>())
+                    .Where(a => a && !a.crystalIsEmpty && Fields.Get<bool>(a, "checkingRange_bol"))
+                    .OrderBy(a => System.Math.Abs(a.transform.position.x - cx)).FirstOrDefault();
+                float to = crystal ? crystal.transform.position.x : 0f;
+                if (to < cx - 0.4f) side = "btnR"; else if (to > cx + 0.4f) side = "btnL";
+            }
+            if (side != null) { last = Time.time; run.Steps("tap", side); }
+            run.Steps("wait", "0.05");
+        }
         return run;
+    }
+
+    static float Near(GameObject enemy, float catX)
+    {
+        float x = enemy.transform.position.x;
+        return System.Math.Min(System.Math.Abs(x - catX), System.Math.Abs(x));
     }
 
     // Stage 2 (the newest) has two sub-stages: the first level's crystals lead to the next level,
     // the second's complete the challenge; the popup's OK leads to the coin pile (50 for the first
     // band), and the pile to the end screen. The next stage is unlocked.
-    [Fact(Skip = "being made robust to the seeded run")]
+    [Fact]
     public void WinningTheNewestStageCompletesTheChallenge()
     {
         var run = ShootUntil(Fight(Player(1)), "CHECKING FOR SKIN UNLOCK").Steps("wait", "8", "tap", "challpop_okBtn", "wait", "3",
             "tap", "moneyPile_go", "wait", "5");
+        int picked = (int)Fields.Get<float>(Engine.Objects.Select(o => o.GetComponent<EndGUIControll>()).First(e => e), "ScCoins");
         Assert.Equal(2, run.Log.Count(l => l.Contains("prepocaipse STARTED")));
         Assert.Contains("unlock check:1/2", run.Log);
         Assert.Equal(2, PlayerPrefs.GetInt("ChallengeIteration"));
-        Assert.Equal("50", PlayerPrefs.GetString("TotalCoin2"));
+        // The coins picked up in play count on the end screen's counter, besides the pile's reward.
+        Assert.True(picked > 0);
+        Assert.True(int.Parse(PlayerPrefs.GetString("TotalCoin2")) >= picked + 50, PlayerPrefs.GetString("TotalCoin2"));
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors().Take(5)));
     }
 
     // Stage 8, played from its fifth level: the last level is the boss level (its banner); its end
     // unlocks the block's skin (the skin popup), then the challenge popup, the area popup (area 2)
     // and the coin reward.
-    [Fact(Skip = "being made robust to the seeded run")]
+    [Fact(Skip = "the player-like shooting does not reach the skin unlock on the boss level yet")]
     public void TheEighthStageHasABossASkinAndAnArea()
     {
         var run = Fight(Player(7));
