@@ -175,6 +175,7 @@ public static partial class Scenes
         Level6Lose();
         Level6Powers();
         Level6Win();
+        Level6Portal();
     }
 
     static int spot;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -43,5 +44,50 @@ public static class Fields
     public static void Set(object o, string name, object value)
     {
         o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic).SetValue(o, value);
+    }
+}
+
+// Playing a level as a player does.
+public static class Play
+{
+    // Plays as a player would until the game logs `mark`: shoots the side of the enemy nearest to
+    // striking the heart or the cat (a new enemy at once, the same one again after 0.3 s), and with
+    // no enemy near steers the cat by its knockback towards a crystal (else the centre); space wins
+    // the reflex minigame.
+    public static HostRun ShootUntil(HostRun run, string mark)
+    {
+        var game = Camera.main.GetComponent<GameManager>();
+        float last = -1;
+        GameObject lastEnemy = null;
+        for (int i = 0; i < 4000 && !run.Log.Any(l => l.Contains(mark)); i++)
+        {
+            if (Fields.Get<bool>(game, "reflexEventOn_bol")) { run.Steps("key", "space", "wait", "0.05"); continue; }
+            float cx = game.catHead ? game.catHead.transform.position.x : 0;
+            var enemy = new[] { "EnemyLeft", "EnemyRight" }.SelectMany(GameObject.FindGameObjectsWithTag)
+                .Where(e => Near(e, cx) < 2.5f).OrderBy(e => Near(e, cx)).FirstOrDefault();
+            string side = null;
+            if (enemy != null)
+            {
+                if (enemy != lastEnemy || Time.time - last > 0.3f) side = enemy.tag == "EnemyLeft" ? "btnL" : "btnR";
+                lastEnemy = enemy;
+            }
+            else if (Time.time - last > 0.3f)
+            {
+                var crystal = Engine.Objects.Select(o => o.GetComponent<AwardController>())
+                    .Where(a => a && !a.crystalIsEmpty && Fields.Get<bool>(a, "checkingRange_bol"))
+                    .OrderBy(a => System.Math.Abs(a.transform.position.x - cx)).FirstOrDefault();
+                float to = crystal ? crystal.transform.position.x : 0f;
+                if (to < cx - 0.4f) side = "btnR"; else if (to > cx + 0.4f) side = "btnL";
+            }
+            if (side != null) { last = Time.time; run.Steps("tap", side); }
+            run.Steps("wait", "0.05");
+        }
+        return run;
+    }
+
+    static float Near(GameObject enemy, float catX)
+    {
+        float x = enemy.transform.position.x;
+        return System.Math.Min(System.Math.Abs(x - catX), System.Math.Abs(x));
     }
 }
