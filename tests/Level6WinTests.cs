@@ -35,7 +35,7 @@ public class Level6WinTests
             if (Fields.Get<bool>(game, "reflexEventOn_bol")) { run.Steps("key", "space", "wait", "0.05"); continue; }
             float cx = game.catHead ? game.catHead.transform.position.x : 0;
             var enemy = new[] { "EnemyLeft", "EnemyRight" }.SelectMany(GameObject.FindGameObjectsWithTag)
-                .Where(e => Near(e, cx) < 2.5f).OrderBy(e => Near(e, cx)).FirstOrDefault();
+                .Where(e => Near(e, cx) < 2.5f && Seen(e)).OrderBy(e => Near(e, cx)).FirstOrDefault();
             string side = null;
             if (enemy != null)
             {
@@ -54,6 +54,13 @@ public class Level6WinTests
             run.Steps("wait", "0.05");
         }
         return run;
+    }
+
+    // On screen: the game fires only at an enemy the main camera sees.
+    static bool Seen(GameObject enemy)
+    {
+        var cam = Camera.main;
+        return System.Math.Abs(enemy.transform.position.x - cam.transform.position.x) < cam.orthographicSize * cam.aspect;
     }
 
     static float Near(GameObject enemy, float catX)
@@ -83,7 +90,7 @@ public class Level6WinTests
     // Stage 8, played from its fifth level: the last level is the boss level (its banner); its end
     // unlocks the block's skin (the skin popup), then the challenge popup, the area popup (area 2)
     // and the coin reward.
-    [Fact(Skip = "the player-like shooting does not reach the skin unlock on the boss level yet")]
+    [Fact]
     public void TheEighthStageHasABossASkinAndAnArea()
     {
         var run = Fight(Player(7));
@@ -95,13 +102,20 @@ public class Level6WinTests
         run.Steps("wait", "5");
         Assert.True(Fields.Get<bool>(game, "bossLevel_bol"));
         Assert.Contains(Engine.Objects, o => o.GetComponent<BossAnimPopup>() && o.name.EndsWith("(Clone)"));
-        ShootUntil(run, "CHECKING FOR SKIN UNLOCK").Steps("wait", "3", "tap", "skinpop_okBtn", "wait", "8", "tap", "challpop_okBtn", "wait", "3",
+        // Five seconds into the level a black knight walks in on each side; both fall before the level ends.
+        ShootUntil(run, "blackKnightStart");
+        var knights = Engine.Objects.Where(o => o.GetComponent<EnemyManager>() && o.GetComponent<EnemyManager>().bossEnemy_bol).ToList();
+        Assert.Equal(new[] { "EnemyLeft", "EnemyRight" }, knights.Select(k => k.tag).OrderBy(t => t));
+        ShootUntil(run, "CHECKING FOR SKIN UNLOCK");
+        Assert.All(knights, k => Assert.True(!k || Fields.Get<bool>(k.GetComponent<EnemyManager>(), "isDead")));
+        run.Steps("wait", "3", "tap", "skinpop_okBtn", "wait", "8", "tap", "challpop_okBtn", "wait", "3",
             "tap", "areapop_okBtn", "wait", "3", "tap", "moneyPile_go", "wait", "5");
+        int picked = (int)Fields.Get<float>(Engine.Objects.Select(o => o.GetComponent<EndGUIControll>()).First(e => e), "ScCoins");
         Assert.True(PlayerPrefs.HasKey("skinCampaingUnlockedStatus0"));
         Assert.Equal(0, PlayerPrefs.GetInt("skinCampaingUnlockedStatus0"));
         Assert.Contains("area unlock num is: 7", run.Log);
         Assert.Equal(8, PlayerPrefs.GetInt("ChallengeIteration"));
-        Assert.Equal("50", PlayerPrefs.GetString("TotalCoin2"));
+        Assert.True(int.Parse(PlayerPrefs.GetString("TotalCoin2")) >= picked + 50, PlayerPrefs.GetString("TotalCoin2"));
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors().Take(5)));
     }
 }
