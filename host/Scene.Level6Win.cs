@@ -1,5 +1,5 @@
-// The level6 scene, the winning part: the level caps and boss list, the challenge popup, the coin
-// reward, the area and skin popups, the boss popup and the space portal stage.
+// The level6 scene, the winning part: the level caps, the challenge popup, the coin reward, the
+// area and skin popups, the boss knight and its banner.
 using System.Linq;
 using UnityEngine;
 
@@ -10,19 +10,10 @@ public static partial class Scenes
         var cam = Camera.main.gameObject;
         var data = cam.GetComponent<DataManager>();
         var game = cam.GetComponent<GameManager>();
-        // Six crystals a level (the stage goal is six a sub-stage); no level ends in the evil eye.
+        // Six crystals a level (the stage goal is six a sub-stage).
         foreach (var f in typeof(DataManager).GetFields())
             if (f.FieldType == typeof(int) && f.Name.StartsWith("level") && f.Name.EndsWith("Cap") && (int)f.GetValue(data) == 0)
                 f.SetValue(data, 6);
-        // A crystal about every two seconds (a little longer with each one), a coin every four.
-        var award = cam.GetComponent<AwardManager>();
-        award.spawnCooldownInitial = award.spawnCooldown = 2f;
-        award.spawnCoinCooldown = 4f;
-        if (data.bossLevels == null) data.bossLevels = new int[6];
-        // The cats float: gravity is only turned on when one dies or jumps in the space stage.
-        foreach (var cat in GameObject.Find("SKIN_MENU").GetComponent<SkinMenuPopupController>().catPrefabs)
-            cat.GetComponent<Rigidbody2D>().gravityScale = 0f;
-
         // The challenge popup: its OK button, shown at the end of the reveal, sits in the bottom part.
         var chall = Prefab("challengePopup_prefab", typeof(ChallengePopupController));
         var cp = chall.GetComponent<ChallengePopupController>();
