@@ -64,7 +64,7 @@ public static class Play
             if (Fields.Get<bool>(game, "reflexEventOn_bol")) { run.Steps("key", "space", "wait", "0.05"); continue; }
             float cx = game.catHead ? game.catHead.transform.position.x : 0;
             var enemy = new[] { "EnemyLeft", "EnemyRight" }.SelectMany(GameObject.FindGameObjectsWithTag)
-                .Where(e => Near(e, cx) < 2.5f).OrderBy(e => Near(e, cx)).FirstOrDefault();
+                .Where(e => Near(e, cx) < 2.5f && Seen(e)).OrderBy(e => Near(e, cx)).FirstOrDefault();
             string side = null;
             if (enemy != null)
             {
@@ -83,6 +83,13 @@ public static class Play
             run.Steps("wait", "0.05");
         }
         return run;
+    }
+
+    // On screen: the game fires only at an enemy the main camera sees.
+    static bool Seen(GameObject enemy)
+    {
+        var cam = Camera.main;
+        return System.Math.Abs(enemy.transform.position.x - cam.transform.position.x) < cam.orthographicSize * cam.aspect;
     }
 
     static float Near(GameObject enemy, float catX)
