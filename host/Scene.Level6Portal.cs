@@ -18,6 +18,8 @@ public static partial class Scenes
         floor.transform.position = new Vector3(0, -1f, 0);
         floor.AddComponent<spaceFloorController>().catHeadOffsetY = 0.3f;
         game.spJump_forceUp = 300;
+        // The cat's spot in the space stage: this far in from the left edge of the view.
+        game.spacePortalCatHeadPosXOffset_fl = 1f;
         var space = cam.GetComponent<SpacePortalLevelController>();
         Crystal(space.crystalPrefab);
         space.enemyPosY = -0.7f;

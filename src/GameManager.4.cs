@@ -494,6 +494,12 @@ public partial class GameManager : MonoBehaviour {
 				}
 			}
 		}
+		if(catHeadtToSPPos_bol==djj) {
+			catHeadtToCenter_t = Mathf.Lerp(0f, 1f, (Time.time-catHeadtToCenterStartTime)/catHeadtToCenterDuration);
+			catHead.transform.position = Vector3.Lerp(catKnockStartPoint, new Vector3(spacePortalCatHeadPosX_fl, catHeadInitialPos.y, catHeadInitialPos.z), catHeadtToCenter_t);
+			catHeadtToCenterDurationFix -= 1*Time.deltaTime;
+			if(catHeadtToCenterDurationFix<0) catHeadtToSPPos_bol = false;
+		}
 		if(LightSwapping==djj) {
 			Light_t = Mathf.Lerp(0f, 1f, (Time.time-LightSwapStartTime)/LightSwapDuration);
 			lightObject.GetComponent<SpriteRenderer>().color = Color.Lerp(LightStartingColor, LightCurrentDirection, Light_t);

@@ -12,6 +12,8 @@ public class portalController : MonoBehaviour
 
 	private GameObject[] rangeObject;
 
+	private bool checkingRange_bol;
+
 	public portalController()
 	{
 	}
@@ -19,17 +21,30 @@ public class portalController : MonoBehaviour
 	public virtual void Start()
 	{
 		rangeObject = GameObject.FindGameObjectsWithTag("catHead");
+		checkingRange_bol = true;
 	}
 
 	public virtual void Update()
 	{
 		// Distance in x and y only, so the portal's own z does not count.
-		if (Vector2.Distance(gameObject.transform.position, rangeObject[0].transform.position) < rangeDistance)
+		if (checkingRange_bol && Vector2.Distance(gameObject.transform.position, rangeObject[0].transform.position) < rangeDistance)
 		{
 			GameManager gameManager = (GameManager)Camera.main.GetComponent(typeof(GameManager));
 			gameManager.StartCoroutine(gameManager.SpacePortalReached());
 			UnityEngine.Object.Destroy(gameObject);
 		}
+	}
+
+	// Like a crystal, the portal cannot be entered while GameManager.FreezeAllObjects holds the
+	// game (the reflex minigame, the player's death).
+	public virtual void FreezeInTimeAndSpace()
+	{
+		checkingRange_bol = false;
+	}
+
+	public virtual void UnfreezeInTimeAndSpace()
+	{
+		checkingRange_bol = true;
 	}
 
 	public virtual void Main()
