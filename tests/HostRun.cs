@@ -56,10 +56,15 @@ public static class Play
     // the reflex minigame.
     public static HostRun ShootUntil(HostRun run, string mark)
     {
+        return ShootUntil(run, () => run.Log.Any(l => l.Contains(mark)));
+    }
+
+    public static HostRun ShootUntil(HostRun run, System.Func<bool> done)
+    {
         var game = Camera.main.GetComponent<GameManager>();
         float last = -1;
         GameObject lastEnemy = null;
-        for (int i = 0; i < 4000 && !run.Log.Any(l => l.Contains(mark)); i++)
+        for (int i = 0; i < 4000 && !done(); i++)
         {
             if (Fields.Get<bool>(game, "reflexEventOn_bol")) { run.Steps("key", "space", "wait", "0.05"); continue; }
             float cx = game.catHead ? game.catHead.transform.position.x : 0;

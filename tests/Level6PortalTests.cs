@@ -14,7 +14,7 @@ public class Level6PortalTests
             .Concat(new[] { "i\tPlayerLvl\t10", "i\tChallengeIteration\t" + won }));
     }
 
-    // J34: stage 5 (five sub-stages) rolls for a portal; on its second level the roll (9) opens it.
+    // J34: stage 5 (five sub-stages) rolls for a portal at each level; a roll over 5 opens it.
     // The cat steers into it (winning the reflex on the way), the space stage starts, the cat goes
     // to its spot at the left; jumping over its enemies the cat picks up the space crystals, which
     // count, and the stage ends in the level's prepocalypse.
@@ -23,8 +23,8 @@ public class Level6PortalTests
     {
         var run = new HostRun("level6", Player(4)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item1", "wait", "1",
             "tap", "goBtn", "wait", "3");
-        Play.ShootUntil(run, "LKPP/ShieldUp");
-        Assert.Contains("SP randomRoll: 9", run.Log);
+        Play.ShootUntil(run, () => GameObject.Find("spacePortalObject"));
+        Assert.NotNull(GameObject.Find("spacePortalObject"));
         var game = Camera.main.GetComponent<GameManager>();
         var gui = Camera.main.GetComponent<GUIManager>();
         for (int i = 0; i < 200 && GameObject.Find("spacePortalObject"); i++)

@@ -43,12 +43,15 @@ public class Level6WinTests
     // Stage 8, played from its fifth level: the last level is the boss level (its banner); its end
     // unlocks the block's skin (the skin popup), then the challenge popup, the area popup (area 2)
     // and the coin reward.
-    [Fact(Skip = "the space portal's stage kills the cat on this path; waits for the portal's mend")]
+    [Fact]
     public void TheEighthStageHasABossASkinAndAnArea()
     {
         var run = Fight(Player(7));
         var game = Camera.main.GetComponent<GameManager>();
         game.currentLevel = 5;
+        // This run's portal was used on an earlier level: none comes on the last two.
+        Fields.Set(game, "spacePortalWasUsed", true);
+        Camera.main.GetComponent<AwardManager>().SpacePortalDisabled();
         ShootUntil(run, "prepocaipse STARTED");
         // The sixth level starts with the last six of the 36 crystals to collect.
         Fields.Set(Camera.main.GetComponent<GUIManager>(), "awardCount", 30f);

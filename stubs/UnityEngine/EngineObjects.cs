@@ -502,12 +502,12 @@ namespace UnityEngine
 
 		internal static void LogException(Exception e)
 		{
-			// The first frame outside the framework: where the script went wrong.
+			// The first frame outside the framework and the engine: where the script went wrong.
 			string top = "";
 			foreach (string line in (e.StackTrace ?? "").Split('\n'))
 			{
 				top = line.Trim();
-				if (!top.StartsWith("at System.")) break;
+				if (!top.StartsWith("at System.") && !top.StartsWith("at UnityEngine.")) break;
 			}
 			Write(e.GetType().Name + ": " + e.Message + (top.Length > 0 ? " (" + top + ")" : ""));
 		}
