@@ -36,7 +36,7 @@ public static partial class Scenes
         // The coin counter's label; its scene text is "0" until the save answers.
         var score = Art("SCORE");
         score.GetComponent<TextMesh>().text = "0";
-        made["globalMoneyCount_txt"] = made["globalCoinsCounterTxt"] = score;
+        made["globalMoneyCount_txt"] = made["globalCoinsCounterTxt"] = made["globalCoinsCountObj"] = score;
         // Burst particles are pushed by physics.
         foreach (var n in new[] { "coinPrefab", "starPrefab", "fxBeamParticle_prefab", "fxBlueStar_prefab", "fxCoin_prefab",
             "fxRedStar_prefab", "fxShieldStar_prefab", "fxSplashParticle_prefab", "fxYellowStar_prefab" })

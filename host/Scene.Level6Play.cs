@@ -16,7 +16,7 @@ public static partial class Scenes
         var lsp = ls.GetComponent<LevelSelectPopup>();
         Owned(ls, () =>
         {
-            Sized(lsp, 6, "headIcons_spra", "headNightmareIcons_spra", "glowColors_cola", "bgColors_cola", "stageColors");
+            Sized(lsp, 7, "headIcons_spra", "headNightmareIcons_spra", "glowColors_cola", "bgColors_cola", "stageColors");
             Sized(lsp, 1, "i1_HeadIcons", "i1_HeadColors", "i2_HeadIcons", "i2_HeadColors", "i3_HeadIcons", "i3_HeadColors");
             Sized(lsp, 3, "i1_Stars", "i2_Stars", "i3_Stars");
         });
