@@ -22,6 +22,8 @@ public static partial class Scenes
         });
         foreach (var t in new[] { lsp.item1, lsp.item2, lsp.item3, lsp.arrowL, lsp.arrowR, lsp.goBtn, Child(ls, "closeBtnLevelSelect") })
             MakeTap(t);
+        // The cat-unlock icon shows for the twelve campaign blocks (CampaingUnlocksManager): stages below 108.
+        lsp.skinUnlockBiggestNum_int = 108;
         menu.LevelSelectPopup_prefab = ls;
         Sized(cam.GetComponent<ChallengeSystemManager>(), 1, "challengeMedalsIcons_SpriteArr");
 
@@ -38,6 +40,9 @@ public static partial class Scenes
         }
         // A lantern and a bush look per area colour.
         Sized(cam.GetComponent<DataManager>(), 6, "laternsPrefabsArray", "bushesPrefabsArray");
+        // The crystals each of the sixteen levels asks for before the next (levelNCap): 4, 4, 5, 5, ...
+        for (int i = 1; i <= 16; i++)
+            typeof(DataManager).GetField("level" + i + "Cap").SetValue(cam.GetComponent<DataManager>(), 4 + (i - 1) / 2);
 
         // The skin skill's two side buttons; a cool-down per rarity.
         var game = cam.GetComponent<GameManager>();
