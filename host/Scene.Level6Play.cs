@@ -40,9 +40,6 @@ public static partial class Scenes
         }
         // A lantern and a bush look per area colour.
         Sized(cam.GetComponent<DataManager>(), 6, "laternsPrefabsArray", "bushesPrefabsArray");
-        // The crystals each of the sixteen levels asks for before the next (levelNCap): 4, 4, 5, 5, ...
-        for (int i = 1; i <= 16; i++)
-            typeof(DataManager).GetField("level" + i + "Cap").SetValue(cam.GetComponent<DataManager>(), 4 + (i - 1) / 2);
 
         // The skin skill's two side buttons; a cool-down per rarity.
         var game = cam.GetComponent<GameManager>();
