@@ -176,6 +176,7 @@ public static partial class Scenes
         Level6Powers();
         Level6Win();
         Level6Portal();
+        Level6Eye();
     }
 
     static int spot;

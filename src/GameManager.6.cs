@@ -482,6 +482,9 @@ public partial class GameManager : MonoBehaviour {
 
 		bool positive = true;
 
+		// The eye of this fight: Normal, Spider or Robot by the eye fight's number (0-5).
+		GetEvilEyeSkinLevel(stage2Manager.currentLevelStage2);
+
 		//gameManager stops spawning enemies at the call
 		globalDiable_convar = true; //tmp changed placement from before sound fx
 		

@@ -511,6 +511,7 @@ public class Stage2Manager : MonoBehaviour
 		cameraMainOrgPos = Camera.main.transform.position;
 		
 		musicEv = FMODUnity.RuntimeManager.CreateInstance ("event:/LKPP/Music2");
+		Main();
 		
 		comboManager = (ComboManager)gameObject.GetComponent(typeof(ComboManager));
 		
@@ -1739,7 +1740,7 @@ public class Stage2Manager : MonoBehaviour
 		attack2Time = 0.3f;
 		
 		// The index uses the level number before the increment at the end of this method.
-		numberOfAttacks = (float)((DataManager)gameObject.GetComponent(typeof(DataManager))).levelCapArrayS2[currentLevelStage2];
+		numberOfAttacks = System.Convert.ToSingle(((DataManager)gameObject.GetComponent(typeof(DataManager))).levelCapArrayS2[currentLevelStage2]);
 		
 		MonoBehaviour.print("LEVEL 2 CAP: " + numberOfAttacks);
 		

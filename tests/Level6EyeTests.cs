@@ -1,0 +1,63 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using static Play;
+
+public class Level6EyeTests
+{
+    // A player past the tutorials with one stage won.
+    static System.Action<string> Player()
+    {
+        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
+            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
+        return file => File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
+            .Concat(new[] { "i\tPlayerLvl\t10", "i\tChallengeIteration\t1" }));
+    }
+
+    // Taps, as Camera.main sees them (Stage2Manager.checkTouch2), the button of each tentacle that
+    // lunges at the heart (a tap during its wind-up is too early: the lunge follows all the same), until `done`.
+    static void FightEye(HostRun run, System.Func<bool> done)
+    {
+        var buttons = new System.Collections.Generic.Dictionary<string, string> { { "TL", "btnTL" }, { "TR", "btnTR" }, { "BL", "btnL" }, { "BR", "btnR" } };
+        for (int i = 0; i < 2000 && !done(); i++)
+        {
+            foreach (var t0 in Engine.Objects.Select(o => o.GetComponent<TentacleManager>()).Where(t => t).ToList())
+                run.Log.Add("DBG " + Time.time + " " + t0.tentacleID + " a" + t0.tentacleIsAttacking + " k" + t0.tentacleIsDuringKnockback + " d" + t0.tentacleIsDisabled + " p1" + Fields.Get<bool>(t0, "attackPhase1")+ " p2" + Fields.Get<bool>(t0, "attackPhase2")+ " p3" + Fields.Get<bool>(t0, "attackPhase3") + " " + t0.transform.position + " ts" + Time.timeScale);
+            foreach (var t in Engine.Objects.Select(o => o.GetComponent<TentacleManager>()).Where(t => t && t.gameObject.activeInHierarchy).ToList())
+            {
+                if (!Fields.Get<bool>(t, "attackPhase2")) continue;
+                var b = GameObject.Find(buttons[t.tentacleID]);
+                var screen = Camera.main.WorldToScreenPoint(b.transform.position);
+                run.Log.Add("DBG tap " + b.name);
+                Engine.Press(screen);
+                Engine.Frame();
+                Engine.Release(screen);
+                Engine.Frame();
+            }
+            run.Steps("wait", "0.05");
+        }
+    }
+
+    // The first level of stage 2 listed as an eye level: its crystals bring the apocalypse; the eye
+    // fight is won by tapping the lunging tentacles, and the game goes on to the next level.
+    [Fact]
+    public void AnEyeLevelEndsInTheEvilEyeFight()
+    {
+        var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item1", "wait", "1",
+            "tap", "goBtn", "wait", "3");
+        var cam = Camera.main.gameObject;
+        int level = Fields.Get<int>(cam.GetComponent<GUIManager>(), "currentLevel");
+        cam.GetComponent<DataManager>().bossLevels[0] = level;
+        ShootUntil(run, "开始进入下一次游戏了1111");
+        var s2 = cam.GetComponent<Stage2Manager>();
+        run.Steps("wait", "8");
+        File.WriteAllLines("/tmp/eye.log", run.Log);
+        Assert.Contains("LEVEL 2 CAP: 6", run.Log);
+        FightEye(run, () => s2.levelEnded || s2.playerIsDead);
+        File.WriteAllLines("/tmp/eye2.log", run.Log);
+        Assert.True(s2.levelEnded);
+        run.Steps("wait", "6");
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors().Take(5)));
+    }
+}
