@@ -22,14 +22,11 @@ public class Level6EyeTests
         var buttons = new System.Collections.Generic.Dictionary<string, string> { { "TL", "btnTL" }, { "TR", "btnTR" }, { "BL", "btnL" }, { "BR", "btnR" } };
         for (int i = 0; i < 2000 && !done(); i++)
         {
-            foreach (var t0 in Engine.Objects.Select(o => o.GetComponent<TentacleManager>()).Where(t => t).ToList())
-                run.Log.Add("DBG " + Time.time + " " + t0.tentacleID + " a" + t0.tentacleIsAttacking + " k" + t0.tentacleIsDuringKnockback + " d" + t0.tentacleIsDisabled + " p1" + Fields.Get<bool>(t0, "attackPhase1")+ " p2" + Fields.Get<bool>(t0, "attackPhase2")+ " p3" + Fields.Get<bool>(t0, "attackPhase3") + " " + t0.transform.position + " ts" + Time.timeScale);
             foreach (var t in Engine.Objects.Select(o => o.GetComponent<TentacleManager>()).Where(t => t && t.gameObject.activeInHierarchy).ToList())
             {
                 if (!Fields.Get<bool>(t, "attackPhase2")) continue;
                 var b = GameObject.Find(buttons[t.tentacleID]);
                 var screen = Camera.main.WorldToScreenPoint(b.transform.position);
-                run.Log.Add("DBG tap " + b.name);
                 Engine.Press(screen);
                 Engine.Frame();
                 Engine.Release(screen);
@@ -52,12 +49,11 @@ public class Level6EyeTests
         ShootUntil(run, "开始进入下一次游戏了1111");
         var s2 = cam.GetComponent<Stage2Manager>();
         run.Steps("wait", "8");
-        File.WriteAllLines("/tmp/eye.log", run.Log);
         Assert.Contains("LEVEL 2 CAP: 6", run.Log);
         FightEye(run, () => s2.levelEnded || s2.playerIsDead);
-        File.WriteAllLines("/tmp/eye2.log", run.Log);
         Assert.True(s2.levelEnded);
-        run.Steps("wait", "6");
+        // The white fade ends the fight: the next level starts (InitializeStage1).
+        ShootUntil(run, () => run.Log.Contains("初始化游戏") || run.Errors().Any());
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors().Take(5)));
     }
 }
