@@ -39,12 +39,13 @@ public static partial class Scenes
             typeof(GameManager).GetField(f).SetValue(game, tap);
         }
 
-        // The upper tap targets of the eye fight, above the side buttons (SetGameBtns2 halves those).
+        // The upper tap targets of the eye fight, above the side buttons (SetGameBtns2 halves those),
+        // clear of the side buttons' centres in their tall layout.
         foreach (var n in new[] { "btnTL", "btnTR" })
         {
             var b = Art(n);
-            b.AddComponent<BoxCollider2D>().size = new Vector2(1, 2);
-            b.transform.position = new Vector3(n == "btnTL" ? -3f : 3f, 2.974f, 0);
+            b.AddComponent<BoxCollider2D>().size = new Vector2(1, 1.8f);
+            b.transform.position = new Vector3(n == "btnTL" ? -3f : 3f, 3f, 0);
         }
 
         // The stars a hit tentacle bursts into: three kinds, pushed out by a force.
