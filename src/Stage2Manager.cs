@@ -511,7 +511,6 @@ public class Stage2Manager : MonoBehaviour
 		cameraMainOrgPos = Camera.main.transform.position;
 		
 		musicEv = FMODUnity.RuntimeManager.CreateInstance ("event:/LKPP/Music2");
-		Main();
 		
 		comboManager = (ComboManager)gameObject.GetComponent(typeof(ComboManager));
 		

@@ -106,6 +106,8 @@ namespace UnityEngine
 			{
 				c.engineAwake = true;
 				MonoBehaviour mb = c as MonoBehaviour;
+				// A UnityScript's Main holds its top-level code, which runs as the script loads.
+				if (mb != null) CallScript(mb, "Main");
 				if (mb != null) CallScript(mb, "Awake");
 			}
 			Refresh(c);
