@@ -47,9 +47,42 @@ public static class Fields
     }
 }
 
+// Players' saved prefs, written as the prefs file's lines ("i\tKEY\tVALUE", "s\tKEY\tVALUE").
+public static class Players
+{
+    static readonly string[] Seen = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
+        .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus")).ToArray();
+
+    // A player past the first run, its tutorials and the skills' focus hints, at `playerLevel` with
+    // `stagesWon` stages won; extra lines follow (a later line of a key wins).
+    public static Action<string> Returning(int playerLevel, int stagesWon, params string[] extraLines)
+    {
+        return PastTutorials(new[] { "i\tPlayerLvl\t" + playerLevel, "i\tChallengeIteration\t" + stagesWon }.Concat(extraLines).ToArray());
+    }
+
+    // The tutorial and focus flags cleared, then `lines`.
+    public static Action<string> PastTutorials(params string[] lines)
+    {
+        return file => File.WriteAllLines(file, Seen.Select(k => "i\t" + k + "\t0").Concat(lines));
+    }
+}
+
 // Playing a level as a player does.
 public static class Play
 {
+    // From the level6 menu: after `menu` seconds Fight, the stage button `item` (item1 the newest
+    // stage, item2 the one before), go, then `settle` seconds.
+    public static string[] Fight(string item, string settle, string menu = "3")
+    {
+        return new[] { "wait", menu, "tap", "ui-fight-btn", "wait", "2", "tap", item, "wait", "1", "tap", "goBtn", "wait", settle };
+    }
+
+    // Tutorial 1 from its controls icon, tapped through to its end (scenario 1's fingers, in order).
+    public static readonly string[] Tutorial1 = { "tap", "tutorialBigIco1", "wait", "4", "tap", "btnR", "wait", "3", "tap", "btnL",
+        "wait", "12", "tap", "btnR", "wait", "2", "tap", "btnR", "wait", "10", "tap", "btnL", "wait", "2", "tap", "btnL",
+        "wait", "6", "tap", "btnL", "wait", "2", "tap", "btnR", "wait", "2", "tap", "btnL", "wait", "2", "tap", "btnR",
+        "wait", "2", "tap", "btnL", "wait", "2", "tap", "btnR", "wait", "15" };
+
     // Plays as a player would until the game logs `mark`: shoots the side of the enemy nearest to
     // striking the heart or the cat (a new enemy at once, the same one again after 0.3 s), and with
     // no enemy near steers the cat by its knockback towards a crystal (else the centre); space wins

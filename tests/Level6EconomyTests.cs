@@ -7,31 +7,16 @@ using Xunit;
 // done and 5000 coins saved.
 public class Level6EconomyTests
 {
-    static readonly string[] Flags = { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial",
-        "BeforeSkill1Focus", "BeforeSkill2Focus", "BeforeSkill3Focus", "BeforeSkill4Focus", "BeforeSkill5Focus",
-        "BeforeSkill6Focus", "BeforeSkill7Focus", "BeforeSkill8Focus", "BeforeSkill9Focus" };
-
-    static Action<string> Player(params object[] more)
+    static Action<string> Player(params string[] more)
     {
-        return file =>
-        {
-            PlayerPrefs.SetInt("PlayerLvl", 16);
-            foreach (var f in Flags) PlayerPrefs.SetInt(f, 0);
-            PlayerPrefs.SetString("TotalCoin2", "5000");
-            for (int i = 0; i + 1 < more.Length; i += 2)
-            {
-                if (more[i + 1] is int n) PlayerPrefs.SetInt((string)more[i], n);
-                else PlayerPrefs.SetString((string)more[i], (string)more[i + 1]);
-            }
-            Engine.SavePrefs();
-        };
+        return Players.PastTutorials(new[] { "i\tPlayerLvl\t16", "s\tTotalCoin2\t5000" }.Concat(more).ToArray());
     }
 
     // Cat 3 (not a campaign cat) owned and chosen, with its stamina and refill date.
     static Action<string> CatThree(int stamina, double refillInSeconds)
     {
-        return Player("SkinOwned3", 1, "SelectedSkin", 3, "Stamina3", stamina,
-            "StaminaCd3", DateTime.Now.AddSeconds(refillInSeconds).ToString());
+        return Player("i\tSkinOwned3\t1", "i\tSelectedSkin\t3", "i\tStamina3\t" + stamina,
+            "s\tStaminaCd3\t" + DateTime.Now.AddSeconds(refillInSeconds).ToString());
     }
 
     static GameObject Last(string name)
@@ -66,7 +51,7 @@ public class Level6EconomyTests
     [Fact]
     public void TooFewCoinsOpensTheCoinShop()
     {
-        var run = new HostRun("level6", Player("TotalCoin2", "100")).Steps("wait", "3", "tap", "skillBtn_go", "wait", "1.5",
+        var run = new HostRun("level6", Player("s\tTotalCoin2\t100")).Steps("wait", "3", "tap", "skillBtn_go", "wait", "1.5",
             "tap", "sic_skillbtn1", "wait", "1", "tap", "buy_btn", "wait", "1");
         Assert.NotNull(Last("popupMoneybuy"));
         Assert.Equal(0, PlayerPrefs.GetInt("redLaserLvl"));
@@ -77,7 +62,7 @@ public class Level6EconomyTests
     [Fact]
     public void SkillAtLevelTenIsNotBought()
     {
-        var run = new HostRun("level6", Player("blueSphereLvl", 10)).Steps("wait", "3", "tap", "skillBtn_go", "wait", "1.5",
+        var run = new HostRun("level6", Player("i\tblueSphereLvl\t10")).Steps("wait", "3", "tap", "skillBtn_go", "wait", "1.5",
             "tap", "sic_skillbtn2", "wait", "1", "tap", "buy_btn", "wait", "2");
         Assert.Equal(10, PlayerPrefs.GetInt("blueSphereLvl"));
         Assert.Equal("5000", Text("SCORE"));
@@ -90,7 +75,7 @@ public class Level6EconomyTests
     [Fact]
     public void SkillLocksOpenByPlayerLevel()
     {
-        var run = new HostRun("level6", Player("PlayerLvl", 5)).Steps("wait", "3");
+        var run = new HostRun("level6", Player("i\tPlayerLvl\t5")).Steps("wait", "3");
         Assert.True(Last("sic_skillbtn1").GetComponent<BoxCollider2D>().enabled);
         Assert.False(Last("sic_skillbtn5").GetComponent<BoxCollider2D>().enabled);
         Assert.Empty(run.Errors());
@@ -99,7 +84,7 @@ public class Level6EconomyTests
     [Fact]
     public void ChooseASkin()
     {
-        var run = new HostRun("level6", Player("SkinOwned3", 1, "ChallengeIteration", 5)).Steps("wait", "3", "tap", "sic_skins-icon", "wait", "1",
+        var run = new HostRun("level6", Player("i\tSkinOwned3\t1", "i\tChallengeIteration\t5")).Steps("wait", "3", "tap", "sic_skins-icon", "wait", "1",
             "tap", "skinBtns_goa3", "wait", "1", "tap", "skinPopupCloseBtn", "wait", "1");
         Assert.Equal(3, PlayerPrefs.GetInt("SelectedSkin"));
         Assert.Equal(3, Stamina().skinFocusId);

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,15 +5,6 @@ using static Play;
 
 public class Level6EyeTests
 {
-    // A player past the tutorials with one stage won.
-    static System.Action<string> Player()
-    {
-        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
-            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
-        return file => File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
-            .Concat(new[] { "i\tPlayerLvl\t10", "i\tChallengeIteration\t1" }));
-    }
-
     // Taps, as Camera.main sees them (Stage2Manager.checkTouch2), the button of each tentacle that
     // lunges at the heart (a tap during its wind-up is too early: the lunge follows all the same), until `done`.
     static void FightEye(HostRun run, System.Func<bool> done)
@@ -41,8 +31,8 @@ public class Level6EyeTests
     [Fact]
     public void AnEyeLevelEndsInTheEvilEyeFight()
     {
-        var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item1", "wait", "1",
-            "tap", "goBtn", "wait", "3");
+        // A player past the tutorials with one stage won.
+        var run = new HostRun("level6", Players.Returning(10, 1)).Steps(Play.Fight("item1", "3"));
         var cam = Camera.main.gameObject;
         int level = Fields.Get<int>(cam.GetComponent<GUIManager>(), "currentLevel");
         cam.GetComponent<DataManager>().bossLevels[0] = level;

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -9,10 +8,7 @@ public class Level6LongRunTests
     [Fact]
     public void FreshPlayerDemoAndTutorialThrowNothing()
     {
-        var run = new HostRun("level6").Steps("wait", "30", "tap", "tutorialBigIco1", "wait", "4", "tap", "btnR", "wait", "3",
-            "tap", "btnL", "wait", "12", "tap", "btnR", "wait", "2", "tap", "btnR", "wait", "10", "tap", "btnL", "wait", "2",
-            "tap", "btnL", "wait", "6", "tap", "btnL", "wait", "2", "tap", "btnR", "wait", "2", "tap", "btnL", "wait", "2",
-            "tap", "btnR", "wait", "2", "tap", "btnL", "wait", "2", "tap", "btnR", "wait", "15");
+        var run = new HostRun("level6").Steps("wait", "30").Steps(Play.Tutorial1);
         Assert.Contains("151 : end", run.Log);
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
@@ -22,11 +18,8 @@ public class Level6LongRunTests
     [Fact]
     public void LongFightWithShotsAndPowersThrowsNothing()
     {
-        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
-            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
-        var run = new HostRun("level6", f => File.WriteAllLines(f, keys.Select(k => "i\t" + k + "\t0")
-            .Concat(new[] { "i\tPlayerLvl\t16", "i\tChallengeIteration\t5" })));
-        run.Steps("wait", "3.4", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1", "tap", "goBtn", "wait", "5");
+        var run = new HostRun("level6", Players.Returning(16, 5));
+        run.Steps(Play.Fight("item2", "5", "3.4"));
         float level = 0;
         for (int i = 0; i < 200; i++)
         {

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -9,18 +8,13 @@ public class Level6LoseTests
     // and whatever else the job starts from.
     static System.Action<string> Veteran(params string[] more)
     {
-        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
-            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
-        return file => File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
-            .Concat(new[] { "i\tPlayerLvl\t3", "i\tChallengeIteration\t5" }).Concat(more));
+        return Players.Returning(3, 5, more);
     }
-
-    // Stage 5 started; the first enemy reaches the cat about 7 s in.
-    static readonly string[] Fight = { "wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1", "tap", "goBtn", "wait", "7" };
 
     static HostRun Run(System.Action<string> prefs, params string[] steps)
     {
-        return new HostRun("level6", prefs).Steps(Fight).Steps(steps);
+        // Stage 5 started; the first enemy reaches the cat about 7 s in.
+        return new HostRun("level6", prefs).Steps(Play.Fight("item2", "7")).Steps(steps);
     }
 
     static GameManager Game { get { return Camera.main.GetComponent<GameManager>(); } }

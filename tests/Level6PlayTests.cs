@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,21 +5,14 @@ using Xunit;
 public class Level6PlayTests
 {
     // A player past the first run and its tutorials, with five stages won.
-    static void Veteran(string file)
-    {
-        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
-            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
-        File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
-            .Concat(new[] { "i\tPlayerLvl\t3", "i\tChallengeIteration\t5" }));
-    }
+    static readonly System.Action<string> Veteran = Players.Returning(3, 5);
 
     // Fight, the stage before the newest (item2: stage 5), go: the stage is saved, stamina spent,
     // the cat placed and the level started.
     [Fact]
     public void FightChoosesAStageAndStartsTheLevel()
     {
-        var run = new HostRun("level6", Veteran).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1",
-            "tap", "goBtn", "wait", "8");
+        var run = new HostRun("level6", Veteran).Steps(Play.Fight("item2", "8"));
         Assert.Equal(5, PlayerPrefs.GetInt("CurrentLevel"));
         // The first run fills the pool to 15; one point is spent.
         Assert.Equal(14, PlayerPrefs.GetInt("Stamina0"));
@@ -33,8 +25,7 @@ public class Level6PlayTests
     // The level as far as the fight: Fight, stage 5, go.
     static HostRun Level(params string[] more)
     {
-        return new HostRun("level6", Veteran).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1",
-            "tap", "goBtn", "wait", "4.5").Steps(more);
+        return new HostRun("level6", Veteran).Steps(Play.Fight("item2", "4.5")).Steps(more);
     }
 
     // J8: the side buttons and keys shoot the nearest enemy on that side; kills count on the score

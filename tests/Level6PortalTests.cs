@@ -1,19 +1,9 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Level6PortalTests
 {
-    // A player past the tutorials with `won` stages won.
-    static System.Action<string> Player(int won)
-    {
-        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
-            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
-        return file => File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
-            .Concat(new[] { "i\tPlayerLvl\t10", "i\tChallengeIteration\t" + won }));
-    }
-
     // J34: stage 5 (five sub-stages) rolls for a portal at each level; a roll over 5 opens it.
     // The cat steers into it (winning the reflex on the way), the space stage starts, the cat goes
     // to its spot at the left; jumping over its enemies the cat picks up the space crystals, which
@@ -21,8 +11,7 @@ public class Level6PortalTests
     [Fact]
     public void APortalLeadsIntoTheSpaceStageAndBack()
     {
-        var run = new HostRun("level6", Player(4)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item1", "wait", "1",
-            "tap", "goBtn", "wait", "3");
+        var run = new HostRun("level6", Players.Returning(10, 4)).Steps(Play.Fight("item1", "3"));
         Play.ShootUntil(run, () => GameObject.Find("spacePortalObject"));
         Assert.NotNull(GameObject.Find("spacePortalObject"));
         var game = Camera.main.GetComponent<GameManager>();

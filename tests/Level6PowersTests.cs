@@ -1,19 +1,9 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
 public class Level6PowersTests
 {
-    static void Veteran(string file, int level, bool doubleCoin, int stages = 5)
-    {
-        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
-            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
-        File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
-            .Concat(new[] { "i\tPlayerLvl\t" + level, "i\tChallengeIteration\t" + stages })
-            .Concat(doubleCoin ? new[] { "i\tShopDoubleCoin\t1" } : new string[0]));
-    }
-
     static HostRun Level(int level, bool doubleCoin, params string[] more)
     {
         return Level(level, doubleCoin, 5, more);
@@ -21,8 +11,8 @@ public class Level6PowersTests
 
     static HostRun Level(int level, bool doubleCoin, int stages, params string[] more)
     {
-        return new HostRun("level6", f => Veteran(f, level, doubleCoin, stages)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item2",
-            "wait", "1", "tap", "goBtn", "wait", "4.5").Steps(more);
+        return new HostRun("level6", Players.Returning(level, stages, doubleCoin ? new[] { "i\tShopDoubleCoin\t1" } : new string[0]))
+            .Steps(Play.Fight("item2", "4.5")).Steps(more);
     }
 
     // The skin skill: from its unlock level (3) key q fires it: a skin-skill crystal at the cat,

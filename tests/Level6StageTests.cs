@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -15,10 +14,7 @@ public class Level6StageTests
     [Fact]
     public void TutorialRunsToItsEnd()
     {
-        var run = TutorialRun().Steps("wait", "4", "tap", "tutorialBigIco1", "wait", "4", "tap", "btnR", "wait", "3", "tap", "btnL",
-            "wait", "12", "tap", "btnR", "wait", "2", "tap", "btnR", "wait", "10", "tap", "btnL", "wait", "2", "tap", "btnL",
-            "wait", "6", "tap", "btnL", "wait", "2", "tap", "btnR", "wait", "2", "tap", "btnL", "wait", "2", "tap", "btnR",
-            "wait", "2", "tap", "btnL", "wait", "2", "tap", "btnR", "wait", "15");
+        var run = TutorialRun().Steps("wait", "4").Steps(Play.Tutorial1);
         Assert.Contains("151 : end", run.Log);
         Assert.Equal(0, PlayerPrefs.GetInt("BeforeTutorial1"));
         Assert.False(Camera.main.GetComponent<GameManager>().tutorialMode_global);
@@ -41,11 +37,7 @@ public class Level6StageTests
     // A returning player (level 3, tutorials seen, five stages won) in a fight on stage 5.
     static HostRun Fight(params string[] prefs)
     {
-        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
-            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
-        var lines = keys.Select(k => "i\t" + k + "\t0").Concat(new[] { "i\tPlayerLvl\t3", "i\tChallengeIteration\t5" }).Concat(prefs);
-        return new HostRun("level6", f => File.WriteAllLines(f, lines)).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2",
-            "tap", "item2", "wait", "1", "tap", "goBtn", "wait", "5");
+        return new HostRun("level6", Players.Returning(3, 5, prefs)).Steps(Play.Fight("item2", "5"));
     }
 
     static bool Paused()

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -6,20 +5,10 @@ using static Play;
 
 public class Level6WinTests
 {
-    // A player past the tutorials with `won` stages won; extra prefs lines may follow.
-    static System.Action<string> Player(int won, params string[] extra)
+    // A player past the tutorials with `won` stages won: Fight, item1 (the newest stage), go.
+    static HostRun Fight(int won)
     {
-        var keys = new[] { "BeforeTutorial1", "BeforeSkill1Tutorial", "BeforeSkill2Tutorial", "BeforeSkill3Tutorial" }
-            .Concat(Enumerable.Range(1, 9).Select(i => "BeforeSkill" + i + "Focus"));
-        return file => File.WriteAllLines(file, keys.Select(k => "i\t" + k + "\t0")
-            .Concat(new[] { "i\tPlayerLvl\t10", "i\tChallengeIteration\t" + won }).Concat(extra));
-    }
-
-    // Fight, item1 (the newest stage), go.
-    static HostRun Fight(System.Action<string> prefs)
-    {
-        return new HostRun("level6", prefs).Steps("wait", "3", "tap", "ui-fight-btn", "wait", "2", "tap", "item1", "wait", "1",
-            "tap", "goBtn", "wait", "3");
+        return new HostRun("level6", Players.Returning(10, won)).Steps(Play.Fight("item1", "3"));
     }
 
     // Stage 2 (the newest) has two sub-stages: the first level's crystals lead to the next level,
@@ -28,7 +17,7 @@ public class Level6WinTests
     [Fact]
     public void WinningTheNewestStageCompletesTheChallenge()
     {
-        var run = ShootUntil(Fight(Player(1)), "CHECKING FOR SKIN UNLOCK").Steps("wait", "8", "tap", "challpop_okBtn", "wait", "3",
+        var run = ShootUntil(Fight(1), "CHECKING FOR SKIN UNLOCK").Steps("wait", "8", "tap", "challpop_okBtn", "wait", "3",
             "tap", "moneyPile_go", "wait", "5");
         int picked = (int)Fields.Get<float>(Engine.Objects.Select(o => o.GetComponent<EndGUIControll>()).First(e => e), "ScCoins");
         Assert.Equal(2, run.Log.Count(l => l.Contains("prepocaipse STARTED")));
@@ -46,7 +35,7 @@ public class Level6WinTests
     [Fact]
     public void TheEighthStageHasABossASkinAndAnArea()
     {
-        var run = Fight(Player(7));
+        var run = Fight(7);
         var game = Camera.main.GetComponent<GameManager>();
         game.currentLevel = 5;
         // This run's portal was used on an earlier level: none comes on the last two.
