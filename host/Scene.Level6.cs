@@ -190,7 +190,7 @@ public static partial class Scenes
     static GameObject MakeTap(GameObject go)
     {
         int k = spot++;
-        go.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+        (go.GetComponent<BoxCollider2D>() ?? go.AddComponent<BoxCollider2D>()).size = new Vector2(0.2f, 0.2f);
         go.transform.position = new Vector3(-2f + 0.25f * (k % 17), 1.25f - 0.25f * (k / 17 % 11), 0);
         return go;
     }
@@ -205,16 +205,22 @@ public static partial class Scenes
         foreach (var t in scripts)
         {
             var script = root.AddComponent(t);
-            foreach (var f in t.GetFields(BindingFlags.Public | BindingFlags.Instance))
-            {
-                if (f.FieldType != typeof(GameObject) || f.GetValue(script) is GameObject g && g) continue;
-                var child = Art(f.Name);
-                child.transform.parent = root.transform;
-                f.SetValue(script, child);
-            }
+            Parts(script);
             Fill(script);
         }
         return root;
+    }
+
+    // Gives every unset GameObject field of the script a part of its own, a child named after the field.
+    static void Parts(Component script)
+    {
+        foreach (var f in script.GetType().GetFields())
+        {
+            if (f.FieldType != typeof(GameObject) || f.GetValue(script) is GameObject g && g) continue;
+            var child = Art(f.Name);
+            child.transform.parent = script.transform;
+            f.SetValue(script, child);
+        }
     }
 
     // The prefab's part of that name (made if no field named it).

@@ -13,10 +13,10 @@ public static partial class Scenes
         // buy button, found by name.
         for (int i = 0; i < 8; i++)
         {
-            Place(menu.skillBtns_goa[i]).name = "sic_skillbtn" + (i + 1);
+            MakeTap(menu.skillBtns_goa[i]).name = "sic_skillbtn" + (i + 1);
             menu.skillBtns_goa[i].GetComponent<BoxCollider2D>().enabled = false;
         }
-        Place(menu.buyBtn).name = "buy_btn";
+        MakeTap(menu.buyBtn).name = "buy_btn";
         // The coin and star bursts of a purchase are pushed by physics.
         var game = cam.GetComponent<GameManager>();
         foreach (var p in new[] { game.fxCoin_prefab, game.fxYellowStar_prefab, game.fxShieldStar_prefab, game.fxRedStar_prefab, game.fxBlueStar_prefab })
@@ -55,10 +55,10 @@ public static partial class Scenes
         foreach (var b in skins.skinBtns_goa)
         {
             if (b.GetComponent<SkinBtn>() == null) Parts(b.AddComponent<SkinBtn>());
-            Place(b);
+            MakeTap(b);
         }
-        Place(skins.randomCatBtn_go);
-        Place(skins.buyCatBtn_go);
+        MakeTap(skins.randomCatBtn_go);
+        MakeTap(skins.buyCatBtn_go);
         MakeTap(Child(menu.skinBuyBigObj, "vendorBtnSkinpopup"));
         // GameManager closes the random-cat offer through a copy on the camera.
         if (cam.GetComponent<SkinMenuPopupController>() == null)
@@ -86,28 +86,5 @@ public static partial class Scenes
         var loading = Prefab("loadingScreenPrefab", typeof(LoadingScreen));
         Sized(loading.GetComponent<LoadingScreen>(), 3, "dots_arr", "eyes");
         menu.loadingScreenPrefab = loading;
-    }
-
-    // Puts an object that may already have a collider at its own tap spot.
-    static GameObject Place(GameObject go)
-    {
-        var box = go.GetComponent<BoxCollider2D>();
-        if (box == null) return MakeTap(go);
-        int k = spot++;
-        box.size = new Vector2(0.2f, 0.2f);
-        go.transform.position = new Vector3(-2f + 0.25f * (k % 17), 1.25f - 0.25f * (k / 17 % 11), 0);
-        return go;
-    }
-
-    // Gives every unset GameObject field of the script a part of its own, a child named after the field.
-    static void Parts(Component script)
-    {
-        foreach (var f in script.GetType().GetFields())
-        {
-            if (f.FieldType != typeof(GameObject) || f.GetValue(script) is GameObject g && g) continue;
-            var child = Art(f.Name);
-            child.transform.parent = script.transform;
-            f.SetValue(script, child);
-        }
     }
 }
