@@ -77,6 +77,7 @@ public partial class ChallengeSystemManager : MonoBehaviour
 			PlayerPrefs.SetInt("ChallengeIteration", currChallengeIteration);
 			PlayerPrefs.Save();
 		}
+		GetComponent<AchievmentsManager>().StagescompleatedPlus();
 		StartCoroutine(ShowChallengePopup());
 	}
 

@@ -457,6 +457,7 @@ public class ShopControll : MonoBehaviour {
 						playBtn.GetComponent<BoxCollider2D>().enabled = false;
 						audioSourceObj.GetComponent<AudioSourceController>().PlayClick();
 						StartCoroutine(gameObject.GetComponent<VendorCutsceneController>().StartSequence());
+						EnableSkipBtn();
 						audioSourceObj.SendMessage("VendorMusicSwap", 1);
 						coinsCounter_go.GetComponent<TransitionManager>().Move1Transition(0.8f, coinsCounter_go, new Vector3(coinsCounter_go.transform.position.x + 4.5f, coinsCounter_go.transform.position.y, coinsCounter_go.transform.position.z));
 

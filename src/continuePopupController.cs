@@ -305,6 +305,7 @@ public class continuePopupController : MonoBehaviour
 
             StartCoroutine(ClosePopup(false));
             Camera.main.GetComponent<GameManager>().ContinueGame();
+            Camera.main.GetComponent<AchievmentsManager>().ContinuePlus();
         }
         else
         {
@@ -334,6 +335,7 @@ public class continuePopupController : MonoBehaviour
         StartCoroutine(ClosePopup(false));
         Camera.main.GetComponent<GameManager>().GetIsOpenOptionsBox2D(true);
         Camera.main.GetComponent<GameManager>().ContinueGame();
+        Camera.main.GetComponent<AchievmentsManager>().ContinuePlus();
     }
 
     public void addContinueClick()

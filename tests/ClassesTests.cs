@@ -55,6 +55,7 @@ public class ClassesTests
         var gui = go.AddComponent<GUIManager>();
         gui.enabled = false;
         gui.crystalCountChallTxt1_go = Scenes.Obj("crystals", typeof(TextMesh));
+        go.AddComponent<AchievmentsManager>().goalsArray_inta = new int[0];
         var challenges = go.AddComponent<ChallengeSystemManager>();
         challenges.challengePopup_prefab = Scenes.Obj("challenge popup", typeof(ChallengePopupController));
         Engine.MakeAsset(challenges.challengePopup_prefab);
@@ -66,6 +67,8 @@ public class ClassesTests
         challenges.ChangeStage(0);
         challenges.ChallengeComplete();
         Assert.Equal(3, PlayerPrefs.GetInt("ChallengeIteration"));
+        // A won replay of an older stage counts as a stage won too.
+        Assert.Equal(2, PlayerPrefs.GetInt("stagescompleatedCounter"));
         Assert.Equal(challenges.GetChallengeRules(0)[8], challenges.challengeStage);
         NoErrors();
     }

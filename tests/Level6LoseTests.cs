@@ -32,7 +32,8 @@ public class Level6LoseTests
     }
 
     // J10, J11: with no taps the reflex runs out, the cat dies and the continue popup counts down,
-    // its video button dim (no video ready); paying 400 of 500 coins continues the game.
+    // its video button dim (no video ready); paying 400 of 500 coins continues the game and saves
+    // the achievement counters: the continue and the kills so far.
     [Fact]
     public void DeathThenPayToContinue()
     {
@@ -47,6 +48,8 @@ public class Level6LoseTests
         Assert.Equal("100", GameObject.Find("SCORE").GetComponent<TextMesh>().text);
         Assert.Null(GameObject.Find("continuePopup_prefab(Clone)"));
         Assert.Null(GameObject.Find("endGuiPrefab(Clone)"));
+        Assert.Equal(1, PlayerPrefs.GetInt("continueCounter"));
+        Assert.True(PlayerPrefs.GetInt("gruntsCounter") > 0);
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 

@@ -13,7 +13,7 @@ public class Level6WinTests
 
     // Stage 2 (the newest) has two sub-stages: the first level's crystals lead to the next level,
     // the second's complete the challenge; the popup's OK leads to the coin pile (50 for the first
-    // band), and the pile to the end screen. The next stage is unlocked.
+    // band), and the pile to the end screen. The next stage is unlocked and the won stage counted.
     [Fact]
     public void WinningTheNewestStageCompletesTheChallenge()
     {
@@ -23,6 +23,7 @@ public class Level6WinTests
         Assert.Equal(2, run.Log.Count(l => l.Contains("prepocaipse STARTED")));
         Assert.Contains("unlock check:1/2", run.Log);
         Assert.Equal(2, PlayerPrefs.GetInt("ChallengeIteration"));
+        Assert.Equal(1, PlayerPrefs.GetInt("stagescompleatedCounter"));
         // The coins picked up in play count on the end screen's counter, besides the pile's reward.
         Assert.True(picked > 0);
         Assert.True(int.Parse(PlayerPrefs.GetString("TotalCoin2")) >= picked + 50, PlayerPrefs.GetString("TotalCoin2"));

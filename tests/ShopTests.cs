@@ -42,15 +42,17 @@ public class ShopTests
         Assert.Empty(run.Errors());
     }
 
-    // The stage icons are tapped one by one, and backBtn2 brings the shop back for another roll.
+    // The stage icons are tapped one by one, and backBtn2 brings the shop back for another roll,
+    // which skip plays to its reveal.
     [Fact]
     public void EachStageIconPlaysItsStageAndBackReturnsToTheShop()
     {
         var run = Shop(3000).Steps("wait", "2", "tap", "buyBtn", "wait", "2", "tap", "torch-icon", "wait", "5", "tap", "hammer-icon",
             "wait", "5", "tap", "alchemy-icon", "wait", "8", "tap", "courtin-icon", "wait", "8", "tap", "backBtn2", "wait", "2");
         Assert.Equal(2, run.Log.Count(l => l.StartsWith("crystal-melting")));
-        run.Steps("tap", "buyBtn", "wait", "1");
+        run.Steps("tap", "buyBtn", "wait", "1", "tap", "skipBtn", "tap", "skipBtn", "wait", "14");
         Assert.Equal("0", PlayerPrefs.GetString("TotalCoin2"));
+        Assert.Equal(2, run.Log.Count(l => l == "wait 4"));
         Assert.Empty(run.Errors());
     }
 
