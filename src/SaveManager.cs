@@ -25,31 +25,24 @@ public class SaveManager : UnityEngine.MonoBehaviour
 	/// </summary>
 	public virtual void  GetCoinsNumCall()
 	{
-		coins = GetSavedCoins();
-		UnityEngine.Camera.main.SendMessage("SetCoinFromLoad", coins);
+		UnityEngine.Camera.main.SendMessage("SetCoinFromLoad", GetSavedCoins());
 	}
 
 	// amount is the counter's text, a plain integer.
 	public virtual void  SaveCoinsFromCounter(string amount)
 	{
-		coins = int.Parse(amount);
 		UnityEngine.PlayerPrefs.SetString("TotalCoin2", amount);
 		UnityEngine.PlayerPrefs.Save();
 	}
 
 	/// <summary>
-	/// Adds amount (negative for a purchase) to the total this object holds. The callers move the
-	/// counter themselves (MoneyBoostPopup, which also saves it), so nothing is sent back, and the
-	/// amount is not added to their save a second time.
+	/// Adds amount (negative for a purchase) to the saved total. The callers move the counter
+	/// themselves (MoneyBoostPopup), so nothing is sent back.
 	/// </summary>
 	public virtual void  SaveCoinsPlus(int amount)
 	{
-		if (coins < 0) coins = GetSavedCoins();
-		SaveCoinsFromCounter("" + (coins + amount));
+		SaveCoinsFromCounter("" + (GetSavedCoins() + amount));
 	}
-
-	// The total as last loaded or saved here; -1 until then.
-	private int coins = -1;
 
 	public virtual void  SetLikeFbStatus()
 	{

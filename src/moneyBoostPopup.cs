@@ -150,7 +150,8 @@ public class MoneyBoostPopup : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Deducts at once, with no popup, and saves the new total.
+	/// Deducts from the counter at once, with no popup; each caller saves the payment through
+	/// SaveMoneyFixAmount.
 	/// </summary>
 	public virtual void  MoneyMinus(int coinsAmount)
 	{
@@ -158,8 +159,6 @@ public class MoneyBoostPopup : MonoBehaviour
 		int currGlobalCoinsUpdated = currGlobalCoins - coinsAmount;
 		((TransitionManager)globalCoinsCounterTxt.GetComponent(typeof(TransitionManager))).TextstringTransition(1, globalCoinsCounterTxt, currGlobalCoinsUpdated, currGlobalCoins, string.Empty);
 		((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayCoinsMany();
-		UnityEngine.PlayerPrefs.SetString("TotalCoin2", (string)RuntimeServices.Coerce(RuntimeServices.op_Addition(currGlobalCoinsUpdated, string.Empty), typeof(string)));
-		UnityEngine.PlayerPrefs.Save();
 	}
 
 	public virtual void  Main()

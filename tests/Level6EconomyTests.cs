@@ -185,11 +185,15 @@ public class Level6EconomyTests
         JsCallUnityHelperCs.Paid = true;
         try
         {
-            var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "sic_home-sm", "wait", "1.5",
+            var run = new HostRun("level6", Player("s\tTotalCoin2\t1000")).Steps("wait", "3", "tap", "sic_home-sm", "wait", "1.5",
                 "tap", "priceButtons_goa0", "wait", "4", "tap", "priceButtons_goa5", "wait", "0.5", "tap", "priceButtons_goa6", "wait", "3");
-            Assert.Equal("15000", PlayerPrefs.GetString("TotalCoin2"));
+            Assert.Equal("11000", PlayerPrefs.GetString("TotalCoin2"));
             Assert.Equal(1, PlayerPrefs.GetInt("ShopDoubleCoin"));
             Assert.Equal(1, PlayerPrefs.GetInt("ShopNotADS"));
+            // A skill bought next pays its 150 from the total with the bought coins.
+            run.Steps("tap", "closeBtn", "wait", "1", "tap", "skillBtn_go", "wait", "1.5", "tap", "sic_skillbtn1", "wait", "1", "tap", "buy_btn", "wait", "3");
+            Assert.Equal("10850", PlayerPrefs.GetString("TotalCoin2"));
+            Assert.Equal("10850", Text("SCORE"));
             Assert.Empty(run.Errors());
         }
         finally { JsCallUnityHelperCs.Paid = false; }
