@@ -27,7 +27,7 @@ public class portalController : MonoBehaviour
 	public virtual void Update()
 	{
 		// Distance in x and y only, so the portal's own z does not count.
-		if (checkingRange_bol && Vector2.Distance(gameObject.transform.position, rangeObject[0].transform.position) < rangeDistance)
+		if (checkingRange_bol && rangeObject[0] && Vector2.Distance(gameObject.transform.position, rangeObject[0].transform.position) < rangeDistance)
 		{
 			GameManager gameManager = (GameManager)Camera.main.GetComponent(typeof(GameManager));
 			gameManager.StartCoroutine(gameManager.SpacePortalReached());

@@ -11,9 +11,7 @@ public class Level6PortalTests
     [Fact]
     public void APortalLeadsIntoTheSpaceStageAndBack()
     {
-        var run = new HostRun("level6", Players.Returning(10, 4)).Steps(Play.Fight("item1", "3"));
-        Play.ShootUntil(run, () => GameObject.Find("spacePortalObject"));
-        Assert.NotNull(GameObject.Find("spacePortalObject"));
+        var run = PortalOpen();
         var game = Camera.main.GetComponent<GameManager>();
         var gui = Camera.main.GetComponent<GUIManager>();
         for (int i = 0; i < 200 && GameObject.Find("spacePortalObject"); i++)
@@ -42,5 +40,25 @@ public class Level6PortalTests
         Assert.False(game.spacePortalGameMode_bol);
         Assert.True(gui.GetAwardCount() > before);
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors().Take(5)));
+    }
+
+    // The cat, left alone with the portal open, dies; the portal stays and looks no more for the
+    // cat head the death destroyed.
+    [Fact]
+    public void AFightLostWithThePortalOpen()
+    {
+        var run = PortalOpen().Steps("wait", "20");
+        Assert.False(Camera.main.GetComponent<GameManager>().catHead);
+        Assert.NotNull(GameObject.Find("spacePortalObject"));
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors().Take(5)));
+    }
+
+    // Stage 5 played until its portal opens.
+    static HostRun PortalOpen()
+    {
+        var run = new HostRun("level6", Players.Returning(10, 4)).Steps(Play.Fight("item1", "3"));
+        Play.ShootUntil(run, () => GameObject.Find("spacePortalObject"));
+        Assert.NotNull(GameObject.Find("spacePortalObject"));
+        return run;
     }
 }
