@@ -73,10 +73,12 @@ public static partial class Scenes
             "skillMasks_goa", "skillInfo_goa", "selectIcons_arr", "selectBgs_arr", "fancyAnimations_arr", "skillIcons_goa");
         Sized(menu, 8, "skillBtns_goa");
         foreach (var b in menu.skillBtns_goa) b.AddComponent<BoxCollider2D>();
+        // The locks open by a tap; each id names its LockFunc (1..8 the skills' masks, 100 the skill button, 200 the shop button).
+        made["gameManager"] = go;
         Sized(menu, 8, "locks_goa");
-        for (int i = 0; i < 8; i++) Fill(menu.locks_goa[i].AddComponent<LockController>()).lockId = i;
-        foreach (var f in new[] { "lockSkillUpgrade", "lockSkinsShop" })
-            Fill(((GameObject)Make(f, typeof(GameObject))).AddComponent<LockController>());
+        for (int i = 0; i < 8; i++) Fill(MakeTap(menu.locks_goa[i]).AddComponent<LockController>()).lockId = i + 1;
+        foreach (var (f, id) in new[] { ("lockSkillUpgrade", 100), ("lockSkinsShop", 200) })
+            Fill(MakeTap((GameObject)Make(f, typeof(GameObject))).AddComponent<LockController>()).lockId = id;
         Sized(menu, 10, "levelIcons");
         Sized(menu, 9, "levelBars");
         // One entry per hub colour motive (SetHubColorMotive 0..6).
@@ -117,9 +119,9 @@ public static partial class Scenes
             "skinPopupCloseBtn", "skinPopupCloseBtn2", "moneyPlusBtn", "playBtn" })
             made[f] = TapTarget(f);
 
-        // GUIManager's popups: options (PausePopup) with the flags popup, and the exit popup.
+        // GUIManager's popups: options (PausePopup, named as TranslationManager finds its clone) with the flags popup, and the exit popup.
         var gui = go.GetComponent<GUIManager>();
-        var pause = Prefab("guiPopup", typeof(PausePopup));
+        var pause = Prefab("popupGUI", typeof(PausePopup));
         var pp = pause.GetComponent<PausePopup>();
         foreach (var f in new[] { "soundTxt", "musicTxt", "faceBookObj", "flagIcon_go", "close_suare" }) MakeTap(Child(pause, f));
         Sized(pp, 12, "flags_spa");
@@ -144,7 +146,19 @@ public static partial class Scenes
 
         // The crystal chest: the popup, and the cool-down notice with its "chestTimerCD" label.
         var chest = Prefab("chestrewardPopup_prefab", typeof(DailyChestPopupController));
-        foreach (var f in new[] { "moneyPile_go", "chestObj", "chestObjBot" }) MakeTap(Child(chest, f));
+        var pile = MakeTap(Child(chest, "moneyPile_go")).transform.position;
+        // The closed chest's halves lie over the pile; their colliders go off once the chest opens.
+        foreach (var (f, dy) in new[] { ("chestObj", 0.05f), ("chestObjBot", -0.05f) })
+        {
+            var half = Child(chest, f);
+            half.AddComponent<BoxCollider2D>().size = new Vector2(0.2f, 0.2f);
+            half.transform.position = pile + new Vector3(0, dy, 0);
+        }
+        // The chest's lock opens by OpenLock (its parts are children of it).
+        var chestLock = chest.GetComponent<DailyChestPopupController>().lockObject.AddComponent<LockController>();
+        chestLock.gameManager = go;
+        chestLock.audioSourceObj = (GameObject)made["audioSourceObj"];
+        Parts(chestLock);
         menu.chestrewardPopup_prefab = chest;
         var chestInfo = Prefab("chestInfo_prefab");
         var timer = Art("chestTimerCD");

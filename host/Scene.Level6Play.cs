@@ -38,6 +38,14 @@ public static partial class Scenes
             var fx = (GameObject)Make(n, typeof(GameObject));
             if (!fx.GetComponent<Rigidbody2D>()) fx.AddComponent<Rigidbody2D>();
         }
+        // The PERFECT text grows, rises and shrinks away in 1 s (0.2 + 0.3 + 0.5), then is gone.
+        var perfect = cam.GetComponent<AwardManager>().perfectTxtInfo_pref.AddComponent<scorePointFlyingObject>();
+        perfect.scaleTime1 = perfect.flyTime1 = 0.2f;
+        perfect.flyTime2 = 0.3f;
+        perfect.flyTime3 = 0.5f;
+        perfect.moveYValue1 = perfect.moveYValue3 = -0.3f;
+        perfect.moveYValue2 = -0.1f;
+        perfect.charSizeMax = 1f;
         // A lantern and a bush look per area colour.
         Sized(cam.GetComponent<DataManager>(), 6, "laternsPrefabsArray", "bushesPrefabsArray");
 

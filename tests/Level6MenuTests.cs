@@ -55,6 +55,13 @@ public class Level6MenuTests
         var lockSkill = Engine.Objects.Last(o => o.name == "lockSkillUpgrade").GetComponent<LockController>();
         Assert.True(lockSkill.lockIsEnabled_bol);
         Assert.Contains(Engine.Objects, o => o.name == "focusCatMaster");
+        // Its tap reveals the skill button, which leads to the first skill's lock: its tap pays 1000
+        // coins, and buying the skill ends the focus hints.
+        run.Steps("tap", "lockSkillUpgrade", "wait", "3", "tap", "skillBtn_go", "wait", "3", "tap", "locks_goa0", "wait", "6");
+        Assert.Equal("6000", PlayerPrefs.GetString("TotalCoin2"));
+        run.Steps("tap", "buy_btn", "wait", "3", "tap", "okBtn", "wait", "3");
+        Assert.Equal(0, PlayerPrefs.GetInt("BeforeSkill1Focus"));
+        Assert.Equal(1, PlayerPrefs.GetInt("redLaserLvl"));
         Assert.Empty(run.Errors());
     }
 
@@ -80,6 +87,8 @@ public class Level6MenuTests
         Assert.Equal("fr", PlayerPrefs.GetString("SelectedLanguage"));
         Assert.Equal(0, PlayerPrefs.GetInt("PrevSelectedLanguage"));
         Assert.Equal("FR 1", Text("playTxt_1"));
+        // The open options popup takes the new language too.
+        Assert.Equal("FR 141", Text("soundTxt"));
         Assert.Empty(run.Errors());
         var again = Again(run).Steps("wait", "3");
         Assert.Equal("FR 1", Text("playTxt_1"));
@@ -109,6 +118,7 @@ public class Level6MenuTests
         Assert.Equal(1, PlayerPrefs.GetInt("chestDuringCooldown"));
         Assert.Equal(0, PlayerPrefs.GetInt("crystalsInChest"));
         Assert.Equal(65, PlayerPrefs.GetInt("crystalCap"));
+        Assert.DoesNotContain(run.Log, l => l.Contains("has no receiver"));
         Assert.Empty(run.Errors());
         var again = Again(run).Steps("wait", "1");
         Assert.Matches(@"^\d\d:\d\d:\d\d$", Text("chestTimerCD"));
@@ -118,8 +128,9 @@ public class Level6MenuTests
     [Fact]
     public void ChestBelowTheCapKeepsTheCrystals()
     {
+        // The closed chest covers its money pile: a tap there pays nothing.
         var run = new HostRun("level6", Player("showCrystalChest", 1, "chestCrystalsCollected", 7, "crystalsInChest", 10))
-            .Steps("wait", "8");
+            .Steps("wait", "1.5", "tap", "moneyPile_go", "wait", "6.5");
         Assert.Equal(17, PlayerPrefs.GetInt("crystalsInChest"));
         Assert.Equal(0, PlayerPrefs.GetInt("showCrystalChest"));
         Assert.Equal("5000", PlayerPrefs.GetString("TotalCoin2"));

@@ -54,10 +54,10 @@ public class Level6StageTests
         Assert.True(Paused());
         Assert.Contains("interstitial ad", run.Log);
         Assert.Equal(0, PlayerPrefs.GetInt("UnityHelperPopAD"));
-        Assert.Contains(Engine.Objects, o => o.name == "guiPopup(Clone)");
+        Assert.Contains(Engine.Objects, o => o.name == "popupGUI(Clone)");
         run.Steps("tap", "close_suare", "wait", "1");
         Assert.False(Paused());
-        Assert.DoesNotContain(Engine.Objects, o => o.name == "guiPopup(Clone)");
+        Assert.DoesNotContain(Engine.Objects, o => o.name == "popupGUI(Clone)");
         Assert.Empty(run.Errors());
     }
 
