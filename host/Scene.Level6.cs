@@ -51,17 +51,10 @@ public static partial class Scenes
         ((GameObject)Make("scrollingBgObj", typeof(GameObject))).AddComponent<MeshRenderer>().material = new Material();
 
         // The cat collection popup, found by TranslationManager as "SKIN_MENU".
-        var skins = Named("skinBuyBigObj", "SKIN_MENU").AddComponent<SkinMenuPopupController>();
-        Sized(skins, SkinCount, "catPrefabs", "skinNames_sta", "skinDescriptions_sta", "skinSpecialTxt_sta", "skinColors_cla",
-            "skinIcons_spa", "skinRarity_inta", "skinProductIds_sta");
-        Sized(skins, 5, "skCatRarityColor");
+        var skins = SkinTable(Named("skinBuyBigObj", "SKIN_MENU"));
         Sized(skins, 9, "skinBtns_goa");
         Fill(skins);
-        foreach (var cat in skins.catPrefabs)
-        {
-            cat.AddComponent<V_Pos_Cycler>();
-            Art("cathead").transform.parent = cat.transform;
-        }
+        foreach (var cat in skins.catPrefabs) Art("cathead").transform.parent = cat.transform;
         // A stamina pool per skin.
         go.GetComponent<StaminaManager>().skinAmount = SkinCount;
         go.GetComponent<CampaingUnlocksManager>().skinMenu = skins.gameObject;

@@ -60,13 +60,6 @@ public static partial class Scenes
         MakeTap(skins.randomCatBtn_go);
         MakeTap(skins.buyCatBtn_go);
         MakeTap(Child(menu.skinBuyBigObj, "vendorBtnSkinpopup"));
-        // GameManager closes the random-cat offer through a copy on the camera.
-        if (cam.GetComponent<SkinMenuPopupController>() == null)
-        {
-            var copy = cam.AddComponent<SkinMenuPopupController>();
-            Sized(copy, SkinCount, "catPrefabs", "skinNames_sta", "skinDescriptions_sta", "skinRarity_inta");
-            Fill(copy);
-        }
 
         // Out of stamina: its video, change-cat, close and vendor buttons.
         var nostamina = Prefab("nostaminaPopup", typeof(NostaminaPopup), typeof(StringBreak));

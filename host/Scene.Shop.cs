@@ -5,8 +5,6 @@ using UnityEngine;
 public static partial class Scenes
 {
     public const string Shop = "shop";
-    // The skins the game knows (catPrefabs[35] is the highest id the menu uses).
-    const int ShopSkinCount = 36;
 
     static void BuildShop()
     {
@@ -127,39 +125,42 @@ public static partial class Scenes
         return root;
     }
 
-    // The skin popup beside the shop: the skin tables, one cat prefab per skin.
+    // The skin popup beside the shop: its table, and the parts of its cats the shop finds.
     static SkinMenuPopupController ShopSkinMenu()
     {
-        var go = Obj("SKIN_MENU", typeof(SkinMenuPopupController));
-        var skins = go.GetComponent<SkinMenuPopupController>();
-        int n = ShopSkinCount;
-        skins.catPrefabs = new GameObject[n];
-        skins.skinNames_sta = new string[n];
-        skins.skinDescriptions_sta = new string[n];
-        skins.skinSpecialTxt_sta = new string[n];
-        skins.skinColors_cla = new Color[n];
-        skins.skinIcons_spa = new Sprite[n];
-        skins.skinRarity_inta = new int[n];
-        skins.skinProductIds_sta = new string[n];
-        skins.skCatRarityColor = new[] { new Color(1, 1, 1, 1), new Color(0, 1, 0, 1), new Color(0, 0, 1, 1), new Color(1, 0, 1, 1), new Color(1, 0.92f, 0.016f, 1) };
-        for (int i = 0; i < n; i++)
+        var skins = SkinTable(Obj("SKIN_MENU"));
+        foreach (var cat in skins.catPrefabs)
         {
-            var cat = Art("cat" + i);
-            cat.AddComponent<V_Pos_Cycler>();
             var head = Art("cat_head");
             head.tag = "catHeadAnimator";
             head.transform.parent = cat.transform;
             Art("laserMask").transform.parent = cat.transform;
+        }
+        return Fill(skins);
+    }
+
+    // The skin table, one for the level6 menu's popup and the shop's: per skin a cat prefab, a
+    // name, a rarity (the base cat 0, the others 1..4) and a store product for each cat the menu
+    // sells (all but the base cat and the campaign cats of CampaingUnlocksManager.Start).
+    static SkinMenuPopupController SkinTable(GameObject popup)
+    {
+        var skins = popup.AddComponent<SkinMenuPopupController>();
+        int[] campaign = { 5, 16, 17, 18, 20, 21, 24, 25, 27, 28, 32, 34 };
+        Sized(skins, SkinCount, "skinNames_sta", "skinDescriptions_sta", "skinSpecialTxt_sta", "skinColors_cla", "skinIcons_spa",
+            "skinRarity_inta", "skinProductIds_sta");
+        skins.catPrefabs = new GameObject[SkinCount];
+        skins.skCatRarityColor = new[] { new Color(1, 1, 1, 1), new Color(0, 1, 0, 1), new Color(0, 0, 1, 1), new Color(1, 0, 1, 1), new Color(1, 0.92f, 0.016f, 1) };
+        for (int i = 0; i < SkinCount; i++)
+        {
+            var cat = Art("cat" + i);
+            cat.AddComponent<V_Pos_Cycler>();
             Engine.MakeAsset(cat);
             skins.catPrefabs[i] = cat;
             skins.skinNames_sta[i] = "cat " + i;
-            skins.skinSpecialTxt_sta[i] = "";
-            skins.skinColors_cla[i] = new Color(1, 1, 1, 1);
-            skins.skinIcons_spa[i] = new Sprite();
             skins.skinRarity_inta[i] = i == 0 ? 0 : 1 + i % 4;
-            skins.skinProductIds_sta[i] = "";
+            if (i > 0 && System.Array.IndexOf(campaign, i) < 0) skins.skinProductIds_sta[i] = "cat" + i;
         }
-        return Fill(skins);
+        return skins;
     }
 
     // The coin shop popup (a prefab): its parts are its children, so that each copy has its own.

@@ -87,6 +87,7 @@ public class Level6EconomyTests
         var run = new HostRun("level6", Player("i\tSkinOwned3\t1", "i\tChallengeIteration\t5")).Steps("wait", "3", "tap", "sic_skins-icon", "wait", "1",
             "tap", "skinBtns_goa3", "wait", "1", "tap", "skinPopupCloseBtn", "wait", "1");
         Assert.Equal(3, PlayerPrefs.GetInt("SelectedSkin"));
+        Assert.Equal("cat 3", PlayerPrefs.GetString("SetCatName"));
         Assert.Equal(3, Stamina().skinFocusId);
         Assert.Equal("2/2", Text("staminaCounter_go"));
         Assert.NotNull(Last("menuSkinPrefabTempObj"));
@@ -95,10 +96,12 @@ public class Level6EconomyTests
         run.Steps("tap", "ui-fight-btn", "wait", "2", "tap", "item2", "wait", "1", "tap", "goBtn", "wait", "3");
         Assert.Equal(1, PlayerPrefs.GetInt("Stamina3"));
         Assert.Equal(15, PlayerPrefs.GetInt("Stamina0"));
+        // Its rarity (legendary) gives its bonus: 20% more experience.
+        Assert.Equal(20, Fields.Get<int>(Camera.main.GetComponent<GameManager>(), "skinBonusCurrExp"));
         Assert.Empty(run.Errors());
     }
 
-    // A cat not owned is not chosen.
+    // A cat not owned is not chosen: its buy button shows its store label, and the store, unpaid, sells nothing.
     [Fact]
     public void ASkinNotOwnedIsNotChosen()
     {
@@ -106,6 +109,10 @@ public class Level6EconomyTests
             "tap", "skinBtns_goa4", "wait", "1");
         Assert.Equal(0, PlayerPrefs.GetInt("SelectedSkin"));
         Assert.Equal(0, Stamina().skinFocusId);
+        Assert.Equal("cat4", Text("buyCatPriceTxt_go"));
+        run.Steps("tap", "buyCatBtn_go", "wait", "1");
+        Assert.Contains("purchase cat4: not paid", run.Log);
+        Assert.Equal(0, PlayerPrefs.GetInt("SkinOwned4"));
         Assert.Empty(run.Errors());
     }
 

@@ -50,11 +50,16 @@ public class JsCallUnityHelperCs : MonoBehaviour
 		else Answer("GetBuyCarSucceed", null);
 	}
 
-	// The store's prices can't be had here, so each of the seven labels names its product.
+	// The cats on sale, one entry per skin id as the skin popup lists them ("" for a cat not sold).
+	private const string skinProducts = "|cat1|cat2|cat3|cat4||cat6|cat7|cat8|cat9|cat10|cat11|cat12|cat13|cat14|cat15||||cat19|||cat22|cat23|||cat26|||cat29|cat30|cat31||cat33||cat35";
+
+	// The store's prices can't be had here, so each label names its product: the cats' for the
+	// skin popup's request, else the seven of the coin shop.
 	public virtual void GetUnityBillingOrder(string request)
 	{
 		Debug.Log("store prices: " + request);
-		Answer("GetShowShopPopupMoneyBuy", string.Join("|", shopProducts));
+		if (request == "SkinMenuPopupCatSkinBuy") Answer("GetShowSkinMenuPopupCatSkinBuy", skinProducts);
+		else Answer("GetShowShopPopupMoneyBuy", string.Join("|", shopProducts));
 	}
 
 	public virtual void GetUnityShareFacebook(string text)
