@@ -54,5 +54,9 @@ public static partial class Scenes
             = select.colPopupBg = select.colFadeinBg = select.colSymbol = Enumerable.Repeat(white, 6).ToArray();
         select.spritesSymbol = Enumerable.Range(0, 6).Select(i => new Sprite()).ToArray();
         Fill(select);
+        // The info plane's button, which takes the plane away.
+        var space = Button("spaceBtn");
+        space.transform.parent = select.infoPlane.transform;
+        space.transform.position = new Vector3(-6f, -4f, 0f);
     }
 }
