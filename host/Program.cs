@@ -1,7 +1,7 @@
 // The start: does the engine's part. Builds the scene the game asks for, runs frames on the
-// simulated clock and plays the taps and keys given on the command line.
+// simulated clock and plays the taps, drags and keys given on the command line.
 // dotnet run --project host -- [--prefs FILE] [SCENE] [STEP ...]
-//   STEP: wait SECONDS | tap NAME | key KEY
+//   STEP: wait SECONDS | tap NAME | key KEY | drag DX,DY
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -16,7 +16,7 @@ public static class Program
         string prefs = "game.prefs";
         if (args.Length > 1 && args[0] == "--prefs") { prefs = args[1]; i = 2; }
         string scene = Scenes.Intro;
-        if (i < args.Length && args[i] != "wait" && args[i] != "tap" && args[i] != "key") scene = args[i++];
+        if (i < args.Length && args[i] != "wait" && args[i] != "tap" && args[i] != "key" && args[i] != "drag") scene = args[i++];
         Start(prefs, scene);
         bool ok = true;
         int first = i;
@@ -53,6 +53,11 @@ public static class Program
                 return true;
             case "tap":
                 return Tap(arg);
+            case "drag":
+                var d = arg.Split(',');
+                var centre = new Vector3(Screen.width / 2, Screen.height / 2, 0);
+                Stroke(centre, centre + new Vector3(float.Parse(d[0], CultureInfo.InvariantCulture), float.Parse(d[1], CultureInfo.InvariantCulture), 0));
+                return true;
         }
         Console.WriteLine("unknown step: " + verb);
         return false;
@@ -69,10 +74,16 @@ public static class Program
         }
         Camera cam = Scenes.TapCamera();
         Vector3 screen = cam.WorldToScreenPoint(target.transform.position);
-        Engine.Press(screen);
-        Engine.Frame();
-        Engine.Release(screen);
-        Engine.Frame();
+        Stroke(screen, screen);
         return true;
+    }
+
+    // A press at `from`, then a release at `to` (screen pixels).
+    static void Stroke(Vector3 from, Vector3 to)
+    {
+        Engine.Press(from);
+        Engine.Frame();
+        Engine.Release(to);
+        Engine.Frame();
     }
 }

@@ -50,7 +50,11 @@ public static partial class Scenes
             Art("btnDummy0" + k).transform.position = new Vector3(0.5f * k, 1.5f, 0);
         }
 
-        Button("blueZone_btn");
+        // The blue zone lies where zooming on it takes the camera, off the screen's centre; it is hit
+        // through the main camera, so it is big enough to hold a tap aimed at it through the GUI camera.
+        var zone = Button("blueZone_btn");
+        zone.transform.position = space.blueTarget.transform.position;
+        zone.GetComponent<BoxCollider2D>().size = new Vector2(1.5f, 1.5f);
         Button("back_btn2").transform.position = new Vector3(6, 4, 0);
         Button("reload_btn").transform.position = new Vector3(6, -4, 0);
         ((GameObject)made["backBtn_go"]).transform.position = new Vector3(-6, 4, 0);

@@ -37,25 +37,14 @@ public class SpaceTempleTests
     [Fact]
     public void DragMovesTheFieldUnlessZoomed()
     {
-        var run = new HostRun("space");
+        var run = new HostRun("space").Steps("drag", "300,0");
         var holder = Find("spaceHolderObj");
-        Drag(new Vector3(400, 500, 0), new Vector3(700, 500, 0));
         Assert.Equal(3f, holder.transform.position.x, 3);
         Assert.Equal(0f, holder.transform.position.y, 3);
 
-        run.Steps("tap", "blueZone_btn", "wait", "1");
-        Drag(new Vector3(400, 500, 0), new Vector3(400, 200, 0));
+        run.Steps("tap", "blueZone_btn", "wait", "1", "drag", "0,-300");
         Assert.Equal(0f, holder.transform.position.y, 3);
         Assert.Empty(run.Errors());
-    }
-
-    static void Drag(Vector3 from, Vector3 to)
-    {
-        Engine.Press(from);
-        Engine.Frame();
-        Engine.Frame();
-        Engine.Release(to);
-        Engine.Frame();
     }
 
     [Fact]
