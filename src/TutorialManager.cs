@@ -1192,7 +1192,7 @@ public class TutorialManager : MonoBehaviour
 	
 	/// <summary>
 	/// Only the flag for the active scenario is cleared and saved. Scenario 1 clears
-	/// beforeFirstInfo, and scenarios 2 to 4 clear beforeSkill1 to beforeSkill3.
+	/// beforeFirstInfo and TutorialMode, and scenarios 2 to 4 clear beforeSkill1 to beforeSkill3.
 	/// tutorialMode_global is cleared at once, while music, level and cleanup wait one second.
 	/// </summary>
 	public virtual IEnumerator EndTutorial2 ()
@@ -1202,6 +1202,7 @@ public class TutorialManager : MonoBehaviour
 		if ( activeTutorialScenario == 1 )
 		{
 			( ( LevelProgressManager ) gameObject.GetComponent ( typeof(LevelProgressManager) ) ).beforeFirstInfo = false;
+			PlayerPrefs.SetInt ( "TutorialMode", 0 );
 			( ( LevelProgressManager ) gameObject.GetComponent ( typeof(LevelProgressManager) ) ).SaveProgressState ();
 		}
 		if ( activeTutorialScenario == 2 )

@@ -10,13 +10,14 @@ public class Level6StageTests
         return new HostRun("level6", f => System.IO.File.WriteAllText(f, "i\tTutorialMode\t1\n"));
     }
 
-    // J6: the controls icon starts scenario 1; at its end the first-run flag is cleared and saved.
+    // J6: the controls icon starts scenario 1; at its end the first-run flag and TutorialMode are cleared and saved.
     [Fact]
     public void TutorialRunsToItsEnd()
     {
         var run = TutorialRun().Steps("wait", "4").Steps(Play.Tutorial1);
         Assert.Contains("151 : end", run.Log);
         Assert.Equal(0, PlayerPrefs.GetInt("BeforeTutorial1"));
+        Assert.Equal(0, PlayerPrefs.GetInt("TutorialMode"));
         Assert.False(Camera.main.GetComponent<GameManager>().tutorialMode_global);
         Assert.Empty(run.Errors());
     }
