@@ -146,6 +146,9 @@ public static partial class Scenes
         game.cameraGameZoomInPos = game.cameraZoomInFocusPos = 1.6f;
         game.cameraZoomOutUltraPos = 2.2f;
         game.markCamera.GetComponent<Camera>().orthographicSize = game.cameraZoomInFocusPos;
+        // The reflex zoom, as at 3:2 (whose view is about as wide): 1.27 * 1.5 / (16 / 9), then 0.15 closer.
+        game.reflexminigameZoomInCam_fl = 1.07f;
+        game.reflexminigameZoomInCam_fl2 = 0.92f;
         // The enemies' speeds were set for a spawn 2.5 from the heart.
         game.distanceToSpawnOrg = 2.5f;
         // Spawn delay starts at medium and falls 0.01 per difficulty step down to the hard 0.45.

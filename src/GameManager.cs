@@ -754,8 +754,8 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	private float reflexTapCountCurr = 0;
 	public GameObject reflexHeartBreak_prefab;
-	private float reflexminigameZoomInCam_fl;
-	private float reflexminigameZoomInCam_fl2;
+	public float reflexminigameZoomInCam_fl;
+	public float reflexminigameZoomInCam_fl2;
 	public bool tutorialReflexCallback_bol = false;
 	private bool endTimeScale_bol = false;
 	public bool gameEnded_bol = false;

@@ -19,11 +19,17 @@ public class Level6LoseTests
 
     static GameManager Game { get { return Camera.main.GetComponent<GameManager>(); } }
 
-    // J10: an enemy reaches the cat; five presses of space in the reflex minigame save it and play goes on.
+    // J10: an enemy reaches the cat; five taps on the reflex button, once it is up, save it and play
+    // goes on past the time the cat would have died.
     [Fact]
     public void ReflexTapsSaveTheCat()
     {
-        var run = Run(Veteran(), "key", "space", "key", "space", "key", "space", "key", "space", "key", "space", "wait", "1");
+        var run = Run(Veteran(), "wait", "1");
+        Assert.True(Fields.Get<bool>(Game, "reflexEventOn_bol"));
+        for (int i = 0; i < 5; i++) run.Steps("tap", "reflexBtn_pref(Clone)", "wait", "0.1");
+        Assert.False(Fields.Get<bool>(Game, "reflexEventOn_bol"));
+        float end = Time.time + 4;
+        Play.ShootUntil(run, () => Time.time > end);
         Assert.Equal(0, Game.reflexAmount);
         Assert.False(Fields.Get<bool>(Game, "gameEnded_bol"));
         Assert.True(Game.catHead);
