@@ -1418,8 +1418,7 @@ public class EndGUIControll : MonoBehaviour
 		bgBottom1_go.GetComponent<TransitionManager>().Opacity1Transition(quickAnimTime, bgBottom1_go, 1);
 		bgBottom2_go.GetComponent<TransitionManager>().Opacity1Transition(quickAnimTime, bgBottom2_go, 1);
 			
-		// int.Parse accepts a leading sign, so "+0" parses to 0.
-		int doubleamount_coins =  int.Parse(coinsTxt_txt.GetComponent<TextMesh>().text);	
+		int doubleamount_coins =  (int)ScCoins;	
 		
 		print("钱财多少："+doubleamount_coins);
 		

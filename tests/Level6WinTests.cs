@@ -26,6 +26,10 @@ public class Level6WinTests
         // The coins picked up in play count on the end screen's counter, besides the pile's reward.
         Assert.True(picked > 0);
         Assert.True(int.Parse(PlayerPrefs.GetString("TotalCoin2")) >= picked + 50, PlayerPrefs.GetString("TotalCoin2"));
+        // The end screen then adds a fifth of the coins its counter counts up to.
+        int total = int.Parse(PlayerPrefs.GetString("TotalCoin2"));
+        run.Steps("wait", "1");
+        Assert.Equal(total + picked / 5, int.Parse(PlayerPrefs.GetString("TotalCoin2")));
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors().Take(5)));
     }
 
