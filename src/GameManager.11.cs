@@ -59,8 +59,8 @@ public partial class GameManager : MonoBehaviour {
 		// the cloud materials, so each of those arrays must be longer than num.
 		gameplayParticleColor = particlesGameplayColors_arr [num];
 
-		gameplayParticlesSmaller_go.GetComponent<ParticleSystem>().startColor = gameplayParticleColor;
-		gameplayParticlesBigger_go.GetComponent<ParticleSystem>().startColor = gameplayParticleColor;
+		if (gameplayParticlesSmaller_go) gameplayParticlesSmaller_go.GetComponent<ParticleSystem>().startColor = gameplayParticleColor;
+		if (gameplayParticlesBigger_go) gameplayParticlesBigger_go.GetComponent<ParticleSystem>().startColor = gameplayParticleColor;
 
 		if(!cosmicModeOn_bol){
 			nextLevelDesc = (string) levelDescriptionsArray[num];

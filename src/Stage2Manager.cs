@@ -1433,7 +1433,7 @@ public class Stage2Manager : MonoBehaviour
 							blackBackground.GetComponent<SpriteRenderer>().color = Color.Lerp(blackBgCurrCol, blackBgColorArr[globalColorEndInt], globalColor_t);
 						}
 						
-						foreach(GameObject tentacle in tentacles)
+						foreach(GameObject tentacle in tentacles) if(tentacle)
 						{
 							if(globalColorLevel == 5 || playerIsDead == true)
 							{
