@@ -19,8 +19,10 @@ public static partial class Scenes
         // at level 6 or their challenge stage first; a restart's level 0 is not it (InitializeStage1).
         var data = cam.GetComponent<DataManager>();
         if (game.endLevel == 0) game.endLevel = data.endlessRulesArrays.length;
-        // Levels that end in the evil eye (GUIManager.UpdateGUIAwardIcons reads six): none here.
-        if (data.bossLevels == null) data.bossLevels = new int[6];
+        // Levels that end in the evil eye (GUIManager.UpdateGUIAwardIcons reads six; levels count from 1, so 0 is
+        // none). Level 5: after the eye the run goes on at 6, where every stage ends (StartPrepocalipse), so the
+        // stage that ended at 5 ends at 6 like the later ones; the demo (level 1) and shorter stages keep theirs.
+        if (data.bossLevels == null) data.bossLevels = new[] { 5, 0, 0, 0, 0, 0 };
 
         // The enemy sets DataManager hands out: prefabs that walk in from the spawn points.
         foreach (var f in typeof(DataManager).GetFields())

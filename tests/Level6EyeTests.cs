@@ -26,24 +26,25 @@ public class Level6EyeTests
         }
     }
 
-    // The first level of stage 2 listed as an eye level: its crystals bring the apocalypse; the eye
-    // fight is won by tapping the lunging tentacles.
+    // Stage 5 (five sub-stages), played from its fourth level: the crystals of its fifth, the scene's
+    // eye level, bring the apocalypse; the eye fight is won by tapping the lunging tentacles, the white
+    // fade plays and the run goes on at level 6.
     [Fact]
     public void AnEyeLevelEndsInTheEvilEyeFight()
     {
-        // A player past the tutorials with one stage won.
-        var run = new HostRun("level6", Players.Returning(10, 1)).Steps(Play.Fight("item1", "3"));
+        var run = new HostRun("level6", Players.Returning(10, 4)).Steps(Play.Fight("item1", "4"));
         var cam = Camera.main.gameObject;
-        int level = Fields.Get<int>(cam.GetComponent<GUIManager>(), "currentLevel");
-        cam.GetComponent<DataManager>().bossLevels[0] = level;
+        var game = cam.GetComponent<GameManager>();
+        game.currentLevel = 4;
         ShootUntil(run, "开始进入下一次游戏了1111");
+        Assert.Equal(5f, game.currentLevel);
         var s2 = cam.GetComponent<Stage2Manager>();
         run.Steps("wait", "8");
         Assert.Contains("LEVEL 2 CAP: 6", run.Log);
         FightEye(run, () => s2.levelEnded || s2.playerIsDead);
         Assert.True(s2.levelEnded);
-        // Nothing throws in the fight. At its end the game's own AnimateWhite reads the gameplay
-        // particles that StartApocalipse destroyed (GetGameBackgroundRandom); left as the code has it.
-        Assert.All(run.Errors(), e => Assert.Contains("GameManager.GetGameBackgroundRandom()", e));
+        run.Steps("wait", "10");
+        Assert.Equal(6f, game.currentLevel);
+        Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors().Take(5)));
     }
 }
