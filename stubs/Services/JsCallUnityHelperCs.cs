@@ -1,5 +1,6 @@
 // Stands in for JsCallUnityHelperCs, the game's bridge to the phone's ad, store, share and leaderboard services (on the object "UnityHelper"): no video is ready and nothing is paid unless a test sets VideoReady or Paid.
 using System.Collections;
+using System.Linq;
 using UnityEngine;
 
 public class JsCallUnityHelperCs : MonoBehaviour
@@ -50,8 +51,9 @@ public class JsCallUnityHelperCs : MonoBehaviour
 		else Answer("GetBuyCarSucceed", null);
 	}
 
-	// The cats on sale, one entry per skin id as the skin popup lists them ("" for a cat not sold).
-	private const string skinProducts = "|cat1|cat2|cat3|cat4||cat6|cat7|cat8|cat9|cat10|cat11|cat12|cat13|cat14|cat15||||cat19|||cat22|cat23|||cat26|||cat29|cat30|cat31||cat33||cat35";
+	// One label per skin id of the popup's 36, naming the cat's product ("cat" and the id; the base cat
+	// has none); the popup shows a label only for a cat it sells.
+	private static readonly string skinProducts = "|" + string.Join("|", Enumerable.Range(1, 35).Select(i => "cat" + i));
 
 	// The store's prices can't be had here, so each label names its product: the cats' for the
 	// skin popup's request, else the seven of the coin shop.
