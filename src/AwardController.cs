@@ -629,6 +629,7 @@ public class AwardController : MonoBehaviour {
 		((Animator) gameObject.GetComponent(typeof(Animator))).SetBool("end", true);//play collect animation
 		
 		verticalMove_bol = false;//v start stop
+		frozen_bol = false;//nothing to restore after collect
 		
 		 // Gravity plus an upward push makes the crystal pop up and fall during the destroy delay.
 		 GetComponent<Rigidbody2D>().gravityScale = 1;//turn on gravity
@@ -721,9 +722,21 @@ public class AwardController : MonoBehaviour {
 		((Renderer) ((SpriteRenderer) gameObject.GetComponent(typeof(SpriteRenderer)))).enabled = false;
 	}
 
+	private bool frozen_bol;//frozen in time
+	private bool frozenCheckingRange_bol;//range check before freeze
+	private bool frozenLifespanCountOn_bol;//lifespan count before freeze
+	private bool frozenVerticalMove_bol;//vertical move before freeze
+
 	//update stop time rewind
 	public virtual void FreezeInTimeAndSpace ()
 	{
+		if (frozen_bol == false)
+		{
+			frozenCheckingRange_bol = checkingRange_bol;
+			frozenLifespanCountOn_bol = crystalLifespanCountOn_bol;
+			frozenVerticalMove_bol = verticalMove_bol;
+			frozen_bol = true;
+		}
 		checkingRange_bol = false;
 		crystalLifespanCountOn_bol = false;
 		verticalMove_bol = false;
@@ -732,10 +745,14 @@ public class AwardController : MonoBehaviour {
 
 	public virtual void UnfreezeInTimeAndSpace ()
 	{
-		// Turns all three on whatever their state before the freeze.
-		checkingRange_bol = true;
-		crystalLifespanCountOn_bol = true;
-		verticalMove_bol = true;
+		// Restores all three to their state before the freeze.
+		if (frozen_bol == true)
+		{
+			checkingRange_bol = frozenCheckingRange_bol;
+			crystalLifespanCountOn_bol = frozenLifespanCountOn_bol;
+			verticalMove_bol = frozenVerticalMove_bol;
+			frozen_bol = false;
+		}
 	}
 	
 }
