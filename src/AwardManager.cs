@@ -464,6 +464,10 @@ public class AwardManager : MonoBehaviour
 	public virtual void PerfectCoinsPickUp()
 	{
 		print(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("总金币数量：", (object)perfectCoinsToCollect_int), " , perfectCoinsToCollect_intOne :"), (object)perfectCoinsToCollect_intOne));
+		if (!perfectCoinsActive_bol)
+		{
+			return;
+		}
 		perfectCoinsToCollect_int--;
 		// Only the pickup that brings the count to exactly zero while time remains triggers the
 		// bonus.
