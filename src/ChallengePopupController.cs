@@ -643,7 +643,7 @@ public class ChallengePopupController : MonoBehaviour
 			touchPos = new Vector2(wp3.x, wp3.y);
 		}
 		Collider2D hit = Physics2D.OverlapPoint(touchPos);
-		if ((bool)hit && hit.transform.gameObject.name == okBtn.name)
+		if (btnsActive && (bool)hit && hit.transform.gameObject.name == okBtn.name)
 		{
 			btnsActive = false;
 			ChallengeSystemManager ChallengeManager = (ChallengeSystemManager)Camera.main.GetComponent(typeof(ChallengeSystemManager));

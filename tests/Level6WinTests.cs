@@ -13,12 +13,14 @@ public class Level6WinTests
 
     // Stage 2 (the newest) has two sub-stages: the first level's crystals lead to the next level,
     // the second's complete the challenge; the popup's OK leads to the coin pile (50 for the first
-    // band), and the pile to the end screen. The next stage is unlocked and the won stage counted.
+    // band; a second quick tap gives no second pile), and the pile to the end screen. The next stage is unlocked and the won stage counted.
     [Fact]
     public void WinningTheNewestStageCompletesTheChallenge()
     {
-        var run = ShootUntil(Fight(1), "CHECKING FOR SKIN UNLOCK").Steps("wait", "8", "tap", "challpop_okBtn", "wait", "3",
-            "tap", "moneyPile_go", "wait", "5");
+        var run = ShootUntil(Fight(1), "CHECKING FOR SKIN UNLOCK").Steps("wait", "8", "tap", "challpop_okBtn", "tap", "challpop_okBtn", "wait", "3");
+        // A second quick tap on OK gives no second coin pile.
+        Assert.Single(Engine.Objects, o => o.name == "moneyPile_go" && o.activeInHierarchy);
+        run.Steps("tap", "moneyPile_go", "wait", "5");
         int picked = (int)Fields.Get<float>(Engine.Objects.Select(o => o.GetComponent<EndGUIControll>()).First(e => e), "ScCoins");
         Assert.Equal(2, run.Log.Count(l => l.Contains("prepocaipse STARTED")));
         Assert.Contains("unlock check:1/2", run.Log);
