@@ -579,9 +579,9 @@ public class EndGUIControll : MonoBehaviour
 		expTotalCurrent = expGained + expCurrent;
 		
 		// Example: expLvlRequired 50, expCurrent 10 (bar starts at 0.2), expGained 20 and an exp
-		// bar background x scale of 1. Then expTotalCurrent is 30, the ratio is 50/30 ≈ 1.667,
-		// expBarScaleToAnim is 1/1.667 = 0.6, and the final scale is 0.2 + 0.6 = 0.8.
-		expToBarWidthRatio = expLvlRequired/expTotalCurrent;
+		// bar background x scale of 1. Then expTotalCurrent is 30, the ratio is 50/20 = 2.5,
+		// expBarScaleToAnim is 1/2.5 = 0.4, and the final scale is 0.2 + 0.4 = 0.6.
+		expToBarWidthRatio = expLvlRequired/expGained;
 		
 		barStartScale=lvlBarFill_go.transform.localScale.x;
 		

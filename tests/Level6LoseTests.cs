@@ -82,6 +82,16 @@ public class Level6LoseTests
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 
+    // J12: short of the next level, the end screen adds a quarter of the score to the saved
+    // experience (not the saved experience twice, which would level up and lose it).
+    [Fact]
+    public void EndScreenAddsTheRoundsExperience()
+    {
+        Run(Veteran("i\tExpCurrent\t150"), "wait", "20");
+        Assert.Equal(150 + PlayerPrefs.GetInt("CurrBest") / 4, PlayerPrefs.GetInt("ExpCurrent"));
+        Assert.Equal(3, PlayerPrefs.GetInt("PlayerLvl"));
+    }
+
     // J40: every third end screen offers a video for coins; none is ready, so its button is
     // locked, and close takes the offer away.
     [Fact]
