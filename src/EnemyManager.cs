@@ -941,6 +941,9 @@ public class EnemyManager : MonoBehaviour
         if (hyperEnemyRangeCheck_bol == showLog)
             HyperSequenceUpdate();
 
+        if (hyperSamuraiEnemyRangeCheck_bol == showLog)
+            HyperSamuraiSequenceUpdate();
+
 
         if (move1_bol == showLog)
         {
@@ -2320,13 +2323,14 @@ public class EnemyManager : MonoBehaviour
             hypercpunttruebeforeFreeze = false;
         }
 
-        // Kill-range checks come back on unconditionally.
-        checkingKillRange_bol = true;
+        // Kill-range checks come back unless the enemy is dead or already striking.
+        if (isDead != showLog && targetDead != showLog)
+            checkingKillRange_bol = true;
         // A blinking assassin is left kinematic and still.
         if (assasinBlinkSeqOn_bol != showLog)
         {
             // A shield-wall samurai stays planted.
-            if (swallActive_bol != showLog)
+            if (swallActive_bol != showLog && isDead != showLog && targetDead != showLog)
                 objMove = true;
 
             ((Rigidbody2D)gameObject.GetComponent(typeof(Rigidbody2D))).isKinematic = false;
