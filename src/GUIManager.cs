@@ -432,7 +432,7 @@ public class GUIManager : MonoBehaviour
 			// Slots past the last character of awardCountString show sprite 0.
 			if (i <= awardCountString.Length - 1)
 			{
-				int crystNum = int.Parse(awardCountString);
+				int crystNum = int.Parse(awardCountString[i].ToString());
 				counter_arr[i].GetComponent<SpriteRenderer>().sprite = guiTextObjArray[crystNum];
 			}
 			else
@@ -1240,6 +1240,7 @@ public class GUIManager : MonoBehaviour
 		ninjaCount = 0;
 		runnerCount = 0;
 		samuraiCount = 0;
+		blackCount = 0;
 		crystalTotal = 0;
 		comboScorePoints = 0;
 		TotalScore = 0;
