@@ -14,7 +14,7 @@ public partial class GameManager : MonoBehaviour {
         // Each start refills the countdown to the full sequence time.
         slowCountCurrent = slowSequenceTime;
 		globalSlowOn_convar = true;
-        slowSphereObj = Instantiate(slowSpherePrefab, new Vector3(spawnPosition.x, spawnPosition.y + 0.8f, spawnPosition.y - 0.1f), new Quaternion(0, 0, 0, 0));
+        slowSphereObj = Instantiate(slowSpherePrefab, new Vector3(spawnPosition.x, spawnPosition.y + 0.8f, spawnPosition.z - 0.1f), new Quaternion(0, 0, 0, 0));
 		GameObject slowCrystalShapeObj = Instantiate(slowCrystalShape, new Vector3(spawnPosition.x, spawnPosition.y + 0.8f, spawnPosition.z + 0.5f), new Quaternion(0, 0, 0, 0));
 		slowVortexGameObject = Instantiate(slowVortexPrefab, new Vector3(spawnPosition.x, spawnPosition.y + 0.8f, spawnPosition.z + 0.1f), new Quaternion(0, 0, 0, 0));
 		// DontRequireReceiver avoids an error when the vortex has no scaleThisUp handler.
