@@ -24,7 +24,7 @@ public partial class GameManager : MonoBehaviour {
 		fObjSpawnTimeOn_bol = false;
 		GameObject[] objs = (GameObject[])FindObjectsOfType(typeof(GameObject));
 		foreach (GameObject obj in objs) {
-			if(obj && obj.tag == "FlyingObj")
+			if(obj && obj.tag == "FlyingObject")
 			{
 				Destroy(obj);
 			}
