@@ -112,6 +112,7 @@ public partial class GameManager : MonoBehaviour
                     case 2:
                         if (avz.cameraLevelAnimationIsOn_bol == true)
                         {
+                            Time.timeScale = 1.0f;
                             return false;
                         }
                         // Scale time is restored before the zoom and the scaled waits that follow;
