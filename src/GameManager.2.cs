@@ -25,7 +25,7 @@ public partial class GameManager : MonoBehaviour
 		{
 			// Each pick is removed from the list below, so a cat is handed out at most once per
 			// list. Once the list is empty, the next call goes to GoldRushEndOFCats instead.
-			catIndex = UnityEngine.Random.Range(0, gr_catsPrefabs.length - 1);
+			catIndex = UnityEngine.Random.Range(0, gr_catsPrefabs.length);
 			GetCatHeadSpecificBeforeStart((GameObject)gr_catsPrefabs[catIndex]);
 			gr_catsPrefabs.RemoveAt(catIndex);
 		} else {
