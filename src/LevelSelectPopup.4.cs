@@ -274,6 +274,12 @@ public partial class LevelSelectPopup : MonoBehaviour {
 		} else {
 			i1_compleatedInfo.SetActive(true);
 			i1_collectNum_go.SetActive(false);
+			
+			var i1MedDoneCol = i1_medalFront.GetComponent<SpriteRenderer>().color;
+			i1MedDoneCol.r = 1;
+			i1MedDoneCol.g = 1;
+			i1MedDoneCol.b = 1;
+			i1_medalFront.GetComponent<SpriteRenderer>().color = i1MedDoneCol;
 		}
 		
 		// The text shows that count times six, so 3 becomes "18". It is written even while the
