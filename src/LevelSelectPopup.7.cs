@@ -212,7 +212,7 @@ public partial class LevelSelectPopup : MonoBehaviour {
 			}
 			// Unlike the sprite case, text meshes here are not checked for a TransitionManager, so
 			// one without it makes the cast null and the call throws.
-			if (((TextMesh)item.GetComponent(typeof(TextMesh))))
+			if (((TextMesh)item.GetComponent(typeof(TextMesh))) && (item.name != ((Object)selectedStageCompleatedAlertTxt).name))
 			{
 				((TransitionManager)item.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(animTime,item,(float)1);
 			}
