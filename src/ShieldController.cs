@@ -63,6 +63,15 @@ public class ShieldController : MonoBehaviour {
 			// Rotate the shield while it flies away at an offset: 
 			gameObject.transform.Rotate (0, 0, rotationDeathSpeed * Time.deltaTime);
 
+		// Count down to destruction once the shield has been detached.
+		if (DestroyCount_bol == true) {
+			DestroyCount -= 1 * Time.deltaTime;
+			if (DestroyCount < 0) {
+				Destroy(gameObject);
+				DestroyCount_bol = false;
+			}
+		}
+
 	}
 	
 	public virtual void Follow(GameObject obj, string sidestring) {
@@ -82,7 +91,7 @@ public class ShieldController : MonoBehaviour {
 						followOffset.x = -followOffset.x;
 				}
 				
-		// The countdown only advances while Follow is being called.
+		// The countdown also advances while Follow is being called.
 		if (DestroyCount_bol == true) {
 			DestroyCount -= 1 * Time.deltaTime;
 			if (DestroyCount < 0) {
