@@ -424,7 +424,10 @@ public partial class ShopMenuControll : MonoBehaviour
 						this.owner.selectedSkinGObj_go = ((SkinMenuPopupController) this.owner.skinBuyBigObj.GetComponent(typeof(SkinMenuPopupController))).catPrefabs[this.skinId];
 					}
 					else
+					{
 						this.owner.selectedSkinGObj_go = ((SkinMenuPopupController) this.owner.skinBuyBigObj.GetComponent(typeof(SkinMenuPopupController))).GetRandomAvailableSkin();
+						this.skinId = System.Array.IndexOf(((SkinMenuPopupController) this.owner.skinBuyBigObj.GetComponent(typeof(SkinMenuPopupController))).catPrefabs, this.owner.selectedSkinGObj_go);
+					}
 					this.owner.rarityString = ((SkinMenuPopupController) this.owner.skinBuyBigObj.GetComponent(typeof(SkinMenuPopupController))).skinDescriptions_sta[this.skinId];
 					this.owner.rarityBonusArrays = ((SkinMenuPopupController) this.owner.skinBuyBigObj.GetComponent(typeof(SkinMenuPopupController))).GetSkinBonus();
 					// rarityBonusArrays holds two lists, each indexed by rarity from 0 (basic) to
