@@ -32,8 +32,9 @@ public partial class ShopMenuControll : MonoBehaviour
 		if ( focusBtnNym == 0 )
 		{
 			lvl = ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).redLaserLvl  ;
-			// The current level is used as an index with no bound check. A level above 9, or a
-			// price list shorter than the level, throws here.
+			// The current level is used as an index only while it is 9 or below. A price list
+			// shorter than the level throws here.
+			if ( lvl <= 9 )
 			price_1 = int.Parse ( ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).pricesStrings [ lvl ] ) ;
 			
 			// Level indices run from 0 to 9. Later prices are read only while they stay within
@@ -55,6 +56,7 @@ public partial class ShopMenuControll : MonoBehaviour
 		if ( focusBtnNym == 1 )
 		{
 			lvl = ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).blueSphereLvl  ;
+			if ( lvl <= 9 )
 			price_1 = int.Parse ( ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).pricesStrings2 [ lvl ] ) ;
 			
 			if ( lvl + 1 <= 9 )
@@ -74,6 +76,7 @@ public partial class ShopMenuControll : MonoBehaviour
 		if ( focusBtnNym == 2 )
 		{
 			lvl = ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).splashLvl  ;
+			if ( lvl <= 9 )
 			price_1 = int.Parse ( ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).pricesStrings3 [ lvl ] ) ;
 			
 			if ( lvl + 1 <= 9 )
@@ -93,6 +96,7 @@ public partial class ShopMenuControll : MonoBehaviour
 		if ( focusBtnNym == 3 )
 		{
 			lvl = ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).shieldLvl  ;
+			if ( lvl <= 9 )
 			price_1 = int.Parse ( ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).pricesStrings4 [ lvl ] ) ;
 			
 			if ( lvl + 1 <= 9 )
@@ -112,6 +116,7 @@ public partial class ShopMenuControll : MonoBehaviour
 		if ( focusBtnNym == 4 )
 		{
 			lvl = ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).beamLvl  ;
+			if ( lvl <= 9 )
 			price_1 = int.Parse ( ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).pricesStrings5 [ lvl ] ) ;
 			
 			if ( lvl + 1 <= 9 )
@@ -131,6 +136,7 @@ public partial class ShopMenuControll : MonoBehaviour
 		if ( focusBtnNym == 5 )
 		{
 			lvl = ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).cooldownLvl  ;
+			if ( lvl <= 9 )
 			price_1 = int.Parse ( ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).pricesStrings6 [ lvl ] ) ;
 			
 			if ( lvl + 1 <= 9 )
@@ -150,6 +156,7 @@ public partial class ShopMenuControll : MonoBehaviour
 		if ( focusBtnNym == 6 )
 		{
 			lvl = ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).voidLvl  ;
+			if ( lvl <= 9 )
 			price_1 = int.Parse ( ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).pricesStrings7 [ lvl ] ) ;
 			
 			if ( lvl + 1 <= 9 )
@@ -169,6 +176,7 @@ public partial class ShopMenuControll : MonoBehaviour
 		if ( focusBtnNym == 7 )
 		{
 			lvl = ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).explosionLvl  ;
+			if ( lvl <= 9 )
 			price_1 = int.Parse ( ( ( SkillLevelManager ) gameObject.GetComponent ( typeof ( SkillLevelManager ) ) ).pricesStrings8 [ lvl ] ) ;
 			
 			if ( lvl + 1 <= 9 )
