@@ -229,11 +229,15 @@ public partial class ShopMenuControll : MonoBehaviour
 			selectedSkinId = skinBuyBigObj.GetComponent<SkinMenuPopupController>().selectedSkinId;	
 			selectedSkinGObj_go = skinBuyBigObj.GetComponent<SkinMenuPopupController>().catPrefabs[selectedSkinId];
 		}
-		else selectedSkinGObj_go = skinBuyBigObj.GetComponent<SkinMenuPopupController>().GetRandomAvailableSkin();
+		else
+		{
+			selectedSkinGObj_go = skinBuyBigObj.GetComponent<SkinMenuPopupController>().GetRandomAvailableSkin();
+			selectedSkinId = System.Array.IndexOf(skinBuyBigObj.GetComponent<SkinMenuPopupController>().catPrefabs, selectedSkinGObj_go);
+		}
 		
 		
-		// selectedSkinId stays 0 when random selection is on, so the rarity, colour, icon and
-		// stamina rules below come from skin 0, not from the skin GetRandomAvailableSkin returned.
+		// When random selection is on, selectedSkinId is the index of the skin GetRandomAvailableSkin
+		// returned, so the rarity, colour, icon and stamina rules below come from that skin.
 		rarityString = skinBuyBigObj.GetComponent<SkinMenuPopupController>().skinDescriptions_sta[selectedSkinId];
 		rarityColor = skinBuyBigObj.GetComponent<SkinMenuPopupController>().skinColors_cla[selectedSkinId];
 		selectedskinIco = skinBuyBigObj.GetComponent<SkinMenuPopupController>().skinIcons_spa[selectedSkinId];
