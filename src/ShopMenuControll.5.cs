@@ -364,10 +364,8 @@ public partial class ShopMenuControll : MonoBehaviour
 				yield return new WaitForSeconds(0.5f);
 				
 				((LockController) this.locks_goa[2].GetComponent(typeof(LockController))).lockIsEnabled_bol = true;
-				// Starts the skill-button focus, then immediately starts a second focus on lock 2.
+				// Starts the skill-button focus. The lock focus follows in SetSkillTutCutsceneCallback.
 				this.SetSkillTutCutscene(2);
-				
-				StartCoroutine(((ElementFocusController) gameObject.GetComponent(typeof(ElementFocusController))).SetFocusElement(this.locks_goa[2], "right"));
 			}
 			else
 			{
