@@ -38,7 +38,11 @@ public partial class ShopMenuControll : MonoBehaviour
             selectedSkinId = skinBuyBigObj.GetComponent<SkinMenuPopupController>().selectedSkinId;
             selectedSkinGObj_go = skinBuyBigObj.GetComponent<SkinMenuPopupController>().catPrefabs[selectedSkinId];
         }
-        else selectedSkinGObj_go = skinBuyBigObj.GetComponent<SkinMenuPopupController>().GetRandomAvailableSkin();
+        else
+        {
+            selectedSkinGObj_go = skinBuyBigObj.GetComponent<SkinMenuPopupController>().GetRandomAvailableSkin();
+            selectedSkinId = System.Array.IndexOf(skinBuyBigObj.GetComponent<SkinMenuPopupController>().catPrefabs, selectedSkinGObj_go);
+        }
         rarityString = skinBuyBigObj.GetComponent<SkinMenuPopupController>().skinDescriptions_sta[selectedSkinId];
         rarityBonusArrays = skinBuyBigObj.GetComponent<SkinMenuPopupController>().GetSkinBonus();
 
