@@ -178,7 +178,7 @@ public partial class ShopMenuControll : MonoBehaviour
         for (int lvlNum = 0; lvlNum < 10; lvlNum++) {
             // Only bars 1..8 take part in the fade, so levelBars needs at least 9 entries while
             // levelIcons needs 10. Bars not faded have their alpha set to 0 at once.
-            if ((lvlNum < 9)) if (((lvlNum > 0) && Convert.ToDouble(lvlNum) < Convert.ToDouble(lvl))) levelBars[lvlNum].GetComponent<TransitionManager>().Opacity1Transition(hideTime, levelBars[0], 1); else {
+            if ((lvlNum < 9)) if (((lvlNum > 0) && Convert.ToDouble(lvlNum) < Convert.ToDouble(lvl))) levelBars[lvlNum].GetComponent<TransitionManager>().Opacity1Transition(hideTime, levelBars[lvlNum], 1); else {
                 {
                     int value = 0;
                     Color barColor = levelBars[lvlNum].GetComponent<SpriteRenderer>().color;
