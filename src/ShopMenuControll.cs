@@ -449,6 +449,7 @@ public partial class ShopMenuControll : MonoBehaviour
 		if(num>25 && num<=34)
 		{
 			nightmareOn_bol = false;
+			cosmicOn_bol = false;
 			SetHubColorMotive(3);
 
 		}
