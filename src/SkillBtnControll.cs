@@ -92,7 +92,7 @@ public class SkillBtnControll : MonoBehaviour
 	}
 
 	public void HideCount(){
-		fillBarHolder_go.GetComponent (typeof(TransitionManager)).GetComponent <TransitionManager> ().Scale1Transition (animTime, fillBarHolder_go, new Vector3 (1, 1, 1));
+		fillBarHolder_go.GetComponent (typeof(TransitionManager)).GetComponent <TransitionManager> ().Scale1Transition (animTime, fillBarHolder_go, new Vector3 (0, 1, 1));
 	}
 
 	public void ShowCount(){
