@@ -86,9 +86,12 @@ public static partial class Scenes
         foreach (var n in new[] { "pricesStrings", "pricesStrings2", "pricesStrings3", "pricesStrings4", "pricesStrings5",
             "pricesStrings6", "pricesStrings7", "pricesStrings8" })
             typeof(SkillLevelManager).GetField(n).SetValue(skill, Numbers(12, 150, 150));
-        foreach (var n in new[] { "catReflexValues", "redLaserValues", "blueSphereValues", "shieldValues", "beamValues",
-            "voidValues", "foxValues", "splashValues", "explosionValues", "cooldownValues" })
+        foreach (var n in new[] { "catReflexValues", "redLaserValues", "blueSphereValues", "beamValues",
+            "voidValues", "foxValues", "splashValues", "cooldownValues" })
             typeof(SkillLevelManager).GetField(n).SetValue(skill, Numbers(13, 100, 10));
+        // The shield and explosion values are chances in percent.
+        foreach (var n in new[] { "shieldValues", "explosionValues" })
+            typeof(SkillLevelManager).GetField(n).SetValue(skill, Numbers(13, 10, 10));
         var game = go.GetComponent<GameManager>();
         Sized(game, 5, "ss_btnColors");
         Sized(game, 9, "particlesGameplayColors_arr");

@@ -215,8 +215,8 @@ public class SkillLevelManager : MonoBehaviour
         this.beamDesc = csvGrid[languageNumber, 36];
         this.voidDesc = csvGrid[languageNumber, 37];
         this.splashDesc = csvGrid[languageNumber, 38];
-        this.explosionDesc = csvGrid[languageNumber, 41];
-        this.cooldownDesc = csvGrid[languageNumber, 40];
+        this.explosionDesc = csvGrid[languageNumber, 40];
+        this.cooldownDesc = csvGrid[languageNumber, 41];
     }
 
     /// <summary>
@@ -447,10 +447,10 @@ public class SkillLevelManager : MonoBehaviour
         string redLaserValue;
         string splashValue;
         string explosionValue;
-        // Only these two start as null, because the other locals are all assigned before use
-        // inside the GameManager branch.
-        string cooldownValue = null;
-        string shieldValue = null;
+        // Only these two are set here, because AwardManager and GUIManager may be present
+        // without a GameManager. The other locals are assigned inside the GameManager branch.
+        string cooldownValue = this.cooldownValues[this.cooldownLvl];
+        string shieldValue = this.shieldValues[this.shieldLvl].TrimEnd('%');
         string beamValue;
         string voidValue;
         if (((Component)this).gameObject.GetComponent(typeof(GameManager)) != null)
@@ -462,10 +462,10 @@ public class SkillLevelManager : MonoBehaviour
             // The first two characters drop the percent sign, so "05%" becomes "05" and parses to
             // 5.
             splashValue = this.splashValues[this.splashLvl].Substring(0, 2);
-            explosionValue = this.explosionValues[this.explosionLvl].Substring(0, 2);
+            explosionValue = this.explosionValues[this.explosionLvl].TrimEnd('%');
             // The cooldown value is used whole. Level 0 gives 17 and level 3 gives 14.
             cooldownValue = this.cooldownValues[this.cooldownLvl];
-            shieldValue = this.shieldValues[this.shieldLvl].Substring(0, 2);
+            shieldValue = this.shieldValues[this.shieldLvl].TrimEnd('%');
             beamValue = this.beamValues[this.beamLvl].Substring(0, 3);
             voidValue = this.voidValues[this.voidLvl].Substring(0, 3);
             ((GameManager)((Component)this).gameObject.GetComponent(typeof(GameManager))).slowSequenceTime = UnityBuiltins.parseFloat(blueSphereValue);
@@ -475,7 +475,7 @@ public class SkillLevelManager : MonoBehaviour
             ((GameManager)((Component)this).gameObject.GetComponent(typeof(GameManager))).beamPowerDuration = UnityBuiltins.parseFloat(beamValue);
             ((GameManager)((Component)this).gameObject.GetComponent(typeof(GameManager))).voidPowerDuration = UnityBuiltins.parseFloat(voidValue);
         }
-        // shieldValue and cooldownValue are filled only in the GameManager branch above.
+        // shieldValue and cooldownValue are filled before the GameManager branch above.
         if (((Component)this).gameObject.GetComponent(typeof(AwardManager)) != null)
         {
             ((AwardManager)((Component)this).gameObject.GetComponent(typeof(AwardManager))).specialCrystalSpawnChance = UnityBuiltins.parseInt(shieldValue);
