@@ -335,9 +335,12 @@ public class SpaceManager : MonoBehaviour
     public virtual void ZoomOnZone( string zonename)
     {
         // Button positions and the camera position are captured at the moment of zooming.
-        // BackToSpace returns to them, and a second zoom before going back overwrites them.
-        SaveBtnsOrgPos();
-        cameraBeforeMoveCord_v3 = Camera.main.transform.position;
+        // BackToSpace returns to them, and a second zoom before going back keeps them.
+        if (spaceMoveAllowed_bol == true)
+        {
+            SaveBtnsOrgPos();
+            cameraBeforeMoveCord_v3 = Camera.main.transform.position;
+        }
         // Only the mouse-release drag checks this flag.
         spaceMoveAllowed_bol = false;
         //zoom with transition manipulations
@@ -637,7 +640,7 @@ public class SpaceManager : MonoBehaviour
         {
 
             direction = Input.touches[0].deltaPosition.normalized;
-            speed = Input.touches[0].deltaPosition.magnitude / Input.touches[0].deltaTime;
+            speed = (Camera.main.ScreenToWorldPoint(Input.touches[0].position) - Camera.main.ScreenToWorldPoint(Input.touches[0].position - Input.touches[0].deltaPosition)).magnitude;
             Vector3 touchMovePos = spaceHolderObj.transform.position;
             touchMovePos.x = spaceHolderObj.transform.position.x + (direction.x * speed);
             spaceHolderObj.transform.position = touchMovePos;
