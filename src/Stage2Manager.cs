@@ -2404,10 +2404,9 @@ public class Stage2Manager : MonoBehaviour
 							
 							cameraMovementActive = false;
 							
+							attack4TimeEnd = outroTimeDuration;
 							AnimateWhite();
 							gameManager.ShakeSmall();
-							
-							attack4TimeEnd = outroTimeDuration;
 							
 							attackVariables = new UnityScript.Lang.Array{attack1Time, attack2Time, attack3Time, attack4TimeEnd, laserColorSwapTime};
 							
