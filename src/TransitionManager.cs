@@ -553,7 +553,7 @@ public class TransitionManager : MonoBehaviour
     /// </summary>
     public virtual void UpdateTimeString ()
     {
-        ts_t = Mathf.SmoothStep(0, 1, (Time.time - tsStartTime) / ts_durationCount);
+        ts_t = Mathf.SmoothStep(0, 1, (Time.time - tsStartTime) / tsDuration);
         float restSeconds = Mathf.Lerp(tsStartpos, tsEndpos, ts_t);
         tsRoundedRestSeconds = Mathf.CeilToInt(restSeconds);
         tsDisplaySeconds = tsRoundedRestSeconds % 60;
