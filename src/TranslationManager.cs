@@ -10,6 +10,7 @@ public class TranslationManager : UnityEngine.MonoBehaviour
     public int languageNumber;
     public UnityEngine.Font fontFile;
     public UnityEngine.Font fontFileUniversal;
+    private bool universalFontApplied;
     public virtual void Start()
     {
         // Without a saved choice the game starts in English.
@@ -135,7 +136,8 @@ public class TranslationManager : UnityEngine.MonoBehaviour
     }
     /// <summary>
     /// Fonts change only across a script boundary. English puts fontFile back, and a non-English
-    /// choice switches to fontFileUniversal only when the previous language was English (index 0).
+    /// choice switches to fontFileUniversal only when the previous language was English (index 0)
+    /// or this instance has not applied fontFileUniversal yet.
     /// Moving between two non-English languages leaves fonts as they are. If PrevSelectedLanguage
     /// was never written, PlayerPrefs.GetInt returns 0, so a stored non-English choice still gets
     /// the universal font at startup.
@@ -144,6 +146,7 @@ public class TranslationManager : UnityEngine.MonoBehaviour
     {
         if (language == "en")
         {
+            universalFontApplied = false;
             // FindObjectsOfType returns active objects only. Objects with "_noswap" in their name
             // keep their font, but only in this branch.
             UnityEngine.GameObject[] objects = (UnityEngine.GameObject[]) UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject));
@@ -170,8 +173,9 @@ public class TranslationManager : UnityEngine.MonoBehaviour
                 }
             }
         }
-        else if (UnityEngine.PlayerPrefs.GetInt("PrevSelectedLanguage") == 0)
+        else if (UnityEngine.PlayerPrefs.GetInt("PrevSelectedLanguage") == 0 || !universalFontApplied)
         {
+            universalFontApplied = true;
             UnityEngine.GameObject[] objects = (UnityEngine.GameObject[]) UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject));
             {
                 int index = (int)(0);
