@@ -691,10 +691,11 @@ public class VendorCutsceneController : MonoBehaviour {
 		yield return new WaitForSeconds(0.4f);
         
 		// The tutorial check comes first. If a skin is both a tutorial prize and already owned, no
-		// coins are paid. This branch enables only the select button and leaves Time.timeScale at
-		// 1.5.
+		// coins are paid. This branch enables only the select button and sets Time.timeScale back
+		// to 1.
 		if (tutorialSequenceOn_bol == typeTrue)
 		{
+			Time.timeScale = 1f;
 			StartCoroutine(gameObject.GetComponent<ElementFocusController>().SetFocusElement(bpopSelectBtn, "right"));
 			bpopSelectBtn.GetComponent<BoxCollider2D>().enabled = true;
 			tutorialSequenceOn_bol = false;
