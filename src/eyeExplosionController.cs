@@ -89,7 +89,7 @@ public class eyeExplosionController : MonoBehaviour
             color.b = Mathf.Lerp(colorStartPos.b, colorEndPos.b, color_t);
             sprite.color = color;
 
-            if (sprite.color.r == colorEndPos.r)
+            if (color_t >= 1)
                 color_bol = false;
         }
 
