@@ -11,7 +11,7 @@ public static partial class Scenes
         var cam = Camera.main.gameObject;
         var menu = cam.GetComponent<ShopMenuControll>();
 
-        // The stage popup (J7).
+        // The stage popup.
         var ls = Prefab("LevelSelectPopup_prefab", typeof(LevelSelectPopup));
         var lsp = ls.GetComponent<LevelSelectPopup>();
         Owned(ls, () =>

@@ -19,7 +19,7 @@ public class Level6LoseTests
 
     static GameManager Game { get { return Camera.main.GetComponent<GameManager>(); } }
 
-    // J10: an enemy reaches the cat; five taps on the reflex button, once it is up, save it and play
+    // An enemy reaches the cat; five taps on the reflex button, once it is up, save it and play
     // goes on past the time the cat would have died.
     [Fact]
     public void ReflexTapsSaveTheCat()
@@ -37,7 +37,7 @@ public class Level6LoseTests
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 
-    // J10, J11: with no taps the reflex runs out, the cat dies and the continue popup counts down,
+    // With no taps the reflex runs out, the cat dies and the continue popup counts down,
     // its video button dim (no video ready); paying 400 of 500 coins continues the game and saves
     // the achievement counters: the continue and the kills so far.
     [Fact]
@@ -59,7 +59,7 @@ public class Level6LoseTests
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 
-    // J11, J12: the countdown runs out, the end screen shows time, stage, score, the new best,
+    // The countdown runs out, the end screen shows time, stage, score, the new best,
     // coins and experience (the bar fills: level up); next saves and reloads level6.
     [Fact]
     public void EndScreenThenNext()
@@ -82,7 +82,7 @@ public class Level6LoseTests
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 
-    // J12: short of the next level, the end screen adds a quarter of the score to the saved
+    // Short of the next level, the end screen adds a quarter of the score to the saved
     // experience (not the saved experience twice, which would level up and lose it).
     [Fact]
     public void EndScreenAddsTheRoundsExperience()
@@ -92,7 +92,7 @@ public class Level6LoseTests
         Assert.Equal(3, PlayerPrefs.GetInt("PlayerLvl"));
     }
 
-    // J40: every third end screen offers a video for coins; none is ready, so its button is
+    // Every third end screen offers a video for coins; none is ready, so its button is
     // locked, and close takes the offer away.
     [Fact]
     public void ThirdEndScreenOffersAVideo()

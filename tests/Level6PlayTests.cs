@@ -28,7 +28,7 @@ public class Level6PlayTests
         return new HostRun("level6", Veteran).Steps(Play.Fight("item2", "4.5")).Steps(more);
     }
 
-    // J8: the side buttons and keys shoot the nearest enemy on that side; kills count on the score
+    // The side buttons and keys shoot the nearest enemy on that side; kills count on the score
     // text and in the achievements.
     [Fact]
     public void SideButtonsShootEnemies()
@@ -43,7 +43,7 @@ public class Level6PlayTests
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 
-    // J9: the power buttons: the ultra attack fires a red laser crystal, the slow button slows the enemies.
+    // The power buttons: the ultra attack fires a red laser crystal, the slow button slows the enemies.
     [Fact]
     public void PowerButtonsStartTheirPowers()
     {

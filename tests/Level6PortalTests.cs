@@ -4,7 +4,7 @@ using Xunit;
 
 public class Level6PortalTests
 {
-    // J34: stage 5 (five sub-stages) rolls for a portal at each level; a roll over 5 opens it.
+    // Stage 5 (five sub-stages) rolls for a portal at each level; a roll over 5 opens it.
     // The cat steers into it (winning the reflex on the way), the space stage starts, the cat goes
     // to its spot at the left; jumping over its enemies the cat picks up the space crystals, which
     // count, and the stage ends in the level's prepocalypse.

@@ -10,7 +10,7 @@ public class Level6StageTests
         return new HostRun("level6", f => System.IO.File.WriteAllText(f, "i\tTutorialMode\t1\n"));
     }
 
-    // J6: the controls icon starts scenario 1; at its end the first-run flag and TutorialMode are cleared and saved.
+    // The controls icon starts scenario 1; at its end the first-run flag and TutorialMode are cleared and saved.
     [Fact]
     public void TutorialRunsToItsEnd()
     {
@@ -46,7 +46,7 @@ public class Level6StageTests
         return Fields.Get<bool>(Camera.main.GetComponent<GameManager>(), "timePaused_globalvar");
     }
 
-    // J15: the third options tap brings the interstitial and starts the count again; the popup pauses
+    // The third options tap brings the interstitial and starts the count again; the popup pauses
     // the fight and its close button resumes it.
     [Fact]
     public void PauseAndResume()
@@ -62,7 +62,7 @@ public class Level6StageTests
         Assert.Empty(run.Errors());
     }
 
-    // J16: restart from the pause popup: a stamina point is spent and the level count starts again at 1.
+    // Restart from the pause popup: a stamina point is spent and the level count starts again at 1.
     [Fact]
     public void RestartSpendsStaminaAndStartsAgain()
     {
@@ -74,7 +74,7 @@ public class Level6StageTests
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 
-    // J17: home from the pause popup saves the coin counter and reloads the level6 menu.
+    // Home from the pause popup saves the coin counter and reloads the level6 menu.
     [Fact]
     public void HomeSavesTheCoinsAndReloadsTheMenu()
     {
@@ -87,7 +87,7 @@ public class Level6StageTests
         Assert.Empty(run.Errors());
     }
 
-    // J5: a new player's first menu plays the demo fight by itself; at its end the controls icon of
+    // A new player's first menu plays the demo fight by itself; at its end the controls icon of
     // tutorial 1 is shown, and a tap on it starts scenario 1.
     [Fact]
     public void FirstRunDemoLeadsIntoTutorial1()
@@ -105,7 +105,7 @@ public class Level6StageTests
         Assert.True(!run.Errors().Any(), string.Join("\n", run.Errors()));
     }
 
-    // J6: the skill tutorials (scenarios 2, 3, 4) start with the fight at player levels 1, 2 and the
+    // The skill tutorials (scenarios 2, 3, 4) start with the fight at player levels 1, 2 and the
     // skin-skill level (3), while their flag is still set.
     [Theory]
     [InlineData(1, "BeforeSkill1Tutorial")]
