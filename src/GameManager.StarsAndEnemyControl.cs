@@ -4,16 +4,14 @@ using System.Collections;
 public partial class GameManager : MonoBehaviour {
 
     virtual public void StarsTransitionsSpawnStop() {
-		bool _false = false;
-        starTransition_bol = _false;
+        starTransition_bol = false;
     }
 
     virtual public void StarsTransitionsSpawnStart() {
-		bool _true = true;
         // The spawn timer restarts from its full interval, so the first star does not appear at
         // once.
         starTransitionSpawnTime_curr = starTransitionSpawnTime;
-        starTransition_bol = _true;
+        starTransition_bol = true;
     }
 
     virtual public void PlanetsAnimation() {
@@ -102,17 +100,16 @@ public partial class GameManager : MonoBehaviour {
     }
 
     virtual public void CatHeadtToCenter(float moveduration, bool tutorialreturn) {
-		bool _true = true;
         // The start time, duration and start point are captured for the interpolation toward the
         // centre.
         catHeadtToCenterStartTime = Time.time;
         catHeadtToCenterDuration = moveduration;
         catHeadtToCenterDurationFix = moveduration;
         catKnockStartPoint = catHead.transform.position;
-        catHeadtToCenter_bol = _true;
+        catHeadtToCenter_bol = true;
         // The tutorial return flag is only ever set here, never cleared.
-        if (tutorialreturn == _true) {
-			catHeadtToCenterTutorialReturn_bol = _true;
+        if (tutorialreturn) {
+			catHeadtToCenterTutorialReturn_bol = true;
         } 
     }
 
@@ -150,7 +147,6 @@ public partial class GameManager : MonoBehaviour {
     }
 
     virtual public void HideWhiteObject() {
-		bool _true = true;
         // The white fade starts from the current colour, so a running fade can be restarted
         // smoothly.
         whiteCurrAlpha = ((SpriteRenderer)whiteObject.GetComponent(typeof(SpriteRenderer))).color;
@@ -158,29 +154,27 @@ public partial class GameManager : MonoBehaviour {
         whiteStartTime = Time.time;
         whiteHideDurationCurrent = whiteHideDuration;
         whiteHideDurationCurrentFix = whiteHideDuration;
-        whiteAlphaSequenceOn = _true;
+        whiteAlphaSequenceOn = true;
     }
 
     virtual public void AnimateWhiteOnDeath() {
-		bool _true = true;
         whiteCurrAlpha = ((SpriteRenderer)whiteObject.GetComponent(typeof(SpriteRenderer))).color;
         whiteNextAlpha = whiteKillUpColor;
         whiteStartTime = Time.time;
         whiteHideDurationCurrent = whiteKillDuration;
         whiteHideDurationCurrentFix = whiteKillDuration;
-        whiteAlphaSequenceOnKill = _true;
+        whiteAlphaSequenceOnKill = true;
     }
 
     virtual public void HeartGlowChange(Color startColor, Color endColor, float duration, bool showObj) {
     }
     
     virtual public void ShowEvilEye() {
-		bool _true = true;
         showEyeStartTime = Time.time;
         showEyeEyeStartColor = ((SpriteRenderer)ApocalipseEyeObj.GetComponent(typeof(SpriteRenderer))).color;
         showEyeCatStartColor = ((SpriteRenderer)catHeadAnimatorObj.GetComponent(typeof(SpriteRenderer))).color;
         showEyeDurationFix = showEyeDuration;
-        showingEvilEye = _true;
+        showingEvilEye = true;
     }
     
     virtual public void KillEnemies() {
@@ -260,13 +254,12 @@ public partial class GameManager : MonoBehaviour {
     }
     
     virtual public void FreezeAllObjects() {
-        bool _true = true;
-        timefreeze = _true;
+        timefreeze = true;
         // Slow time is suspended during a freeze and remembered in timewasslowed so
         // UnfreezeAllObjects can restore it.
-        if (slowTime_bol == _true) {
+        if (slowTime_bol) {
             slowTime_bol = false;
-            timewasslowed = _true;
+            timewasslowed = true;
         }
         GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
         // BroadcastMessage on each root reaches every descendant. Objects without a handler are
@@ -276,12 +269,11 @@ public partial class GameManager : MonoBehaviour {
     }
 
     virtual public void UnfreezeAllObjects() {
-        bool _true = true;
         timefreeze = false;
         // Slow time comes back only if FreezeAllObjects switched it off. The timewasslowed flag is
         // cleared so a second unfreeze does not restore it again.
-        if (slowTime_bol == false && timewasslowed == _true) {
-            slowTime_bol = _true;
+        if (slowTime_bol == false && timewasslowed) {
+            slowTime_bol = true;
             timewasslowed = false;
         }
         GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
@@ -304,13 +296,12 @@ public partial class GameManager : MonoBehaviour {
     }
     
     virtual public void ClearPrepocalipseTrash() {
-        bool _true = true;
         GameObject[] allObjects = (GameObject[])GameObject.FindObjectsOfType(typeof(GameObject));
         foreach (GameObject obj in allObjects) {
             // Matching is by substring of the object name, so any object whose name contains these
             // words is affected.
-            if (obj.name.Contains("shield_") == _true || obj.name.Contains("daggericon") == _true) Destroy(obj);
-            if (obj.name.Contains("award crystal") == _true) obj.SendMessage("LifespanOver");
+            if (obj.name.Contains("shield_") || obj.name.Contains("daggericon")) Destroy(obj);
+            if (obj.name.Contains("award crystal")) obj.SendMessage("LifespanOver");
         }
     }
 
@@ -327,10 +318,9 @@ public partial class GameManager : MonoBehaviour {
         // Success fires only on the tap that brings the count exactly to the requirement. Later
         // taps push the count past it and never fire again.
         if (reflexTapCountCurr == reflexTapsRequired) {
-			bool _false = false;
             // The event flag is cleared before the 0.1 s wait, which matches the 0.1 s scale
             // transition so the last step finishes before success runs.
-            reflexEventOn_bol = _false;
+            reflexEventOn_bol = false;
             yield return new WaitForSeconds(0.1f);
             StartCoroutine(ReflexEventSucc());
         } else {
