@@ -37,32 +37,20 @@ public partial class GameManager : MonoBehaviour
 				( ( SpriteRenderer )reflexIcon3_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 				// Moves relative to the current position, so when scenario 1 and a level below 1
 				// both apply, the left panel ends 4 units above where it started.
-				float cam = leftGuiPart_go.transform.position.y + 2;
-				var col = leftGuiPart_go.transform.position;
-				float csv = default( float );
-				col.y = csv = cam;
-				var dex = default( Vector3 );
-				leftGuiPart_go.transform.position = dex = col;
-				float dey = default( float );
-				float dfa = default( float );
-				var dez = default( Vector3 );
-				var dfb = default( Vector3 );
+				float leftGuiY = leftGuiPart_go.transform.position.y + 2;
+				var leftGuiPosition = leftGuiPart_go.transform.position;
+				leftGuiPosition.y = leftGuiY;
+				leftGuiPart_go.transform.position = leftGuiPosition;
 				// Absolute offsets from the stored original positions, so repeating them gives the
 				// same result; whichever block runs last decides the final height.
-				dfa = dey = crystalCountBot_orgpos.y - 5;
-				dez = dfb = crystalCountBot_go.transform.position;
-				dez.y = dfa;
-				dfb = dez;
-				crystalCountBot_go.transform.position = dfb;
-				float dfc = default( float );
-				float dfe = default( float );
-				var dfd = default( Vector3 );
-				var dff = default( Vector3 );
-				dfe = dfc = totalScoreText_orgpo.y - 5.5f;
-				dfd = dff = totalScoreText_obj.transform.position;
-				dfd.y = dfe;
-				dff = dfd;
-				totalScoreText_obj.transform.position = dff;
+				float crystalCountY = crystalCountBot_orgpos.y - 5;
+				var crystalCountPosition = crystalCountBot_go.transform.position;
+				crystalCountPosition.y = crystalCountY;
+				crystalCountBot_go.transform.position = crystalCountPosition;
+				float totalScoreY = totalScoreText_orgpo.y - 5.5f;
+				var totalScorePosition = totalScoreText_obj.transform.position;
+				totalScorePosition.y = totalScoreY;
+				totalScoreText_obj.transform.position = totalScorePosition;
 			}
 			if ( scenario == 2 )
 			{
@@ -70,24 +58,14 @@ public partial class GameManager : MonoBehaviour
 				// The pre-tutorial value is kept in reflexDurationBeforeTutorial; for example 0.5
 				// becomes 40 here.
 				reflexDuration *= 80;
-				float dfg = default( float );
-				float dfi = default( float );
-				var dfh = default( Vector3 );
-				var dfj = default( Vector3 );
-				dfi = dfg = crystalCountBot_orgpos.y - 5;
-				dfh = dfj = crystalCountBot_go.transform.position;
-				dfh.y = dfi;
-				dfj = dfh;
-				crystalCountBot_go.transform.position = dfj;
-				float dfk = default( float );
-				float dfm = default( float );
-				var dfl = default( Vector3 );
-				var dfn = default( Vector3 );
-				dfm = dfk = totalScoreText_orgpo.y - 5.5f;
-				dfl = dfn = totalScoreText_obj.transform.position;
-				dfl.y = dfm;
-				dfn = dfl;
-				totalScoreText_obj.transform.position = dfn;
+				float crystalCountY = crystalCountBot_orgpos.y - 5;
+				var crystalCountPosition = crystalCountBot_go.transform.position;
+				crystalCountPosition.y = crystalCountY;
+				crystalCountBot_go.transform.position = crystalCountPosition;
+				float totalScoreY = totalScoreText_orgpo.y - 5.5f;
+				var totalScorePosition = totalScoreText_obj.transform.position;
+				totalScorePosition.y = totalScoreY;
+				totalScoreText_obj.transform.position = totalScorePosition;
 			}
 			// Levels below 1 also satisfy the level-below-2 check, so both the left panel and the
 			// power meter move up.
@@ -97,62 +75,38 @@ public partial class GameManager : MonoBehaviour
 				( ( SpriteRenderer )reflexIcon1_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 				( ( SpriteRenderer )reflexIcon2_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 				( ( SpriteRenderer )reflexIcon3_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
-				float by = leftGuiPart_go.transform.position.y + 2;
-				var ct = leftGuiPart_go.transform.position;
-				float @do = default( float );
-				ct.y = @do = by;
-				var fl = default( Vector3 );
-				leftGuiPart_go.transform.position = fl = ct;
-				float go = default( float );
-				float id = default( float );
-				var @if = default( Vector3 );
-				var @in = default( Vector3 );
-				id = go = crystalCountBot_orgpos.y - 5;
-				@if = @in = crystalCountBot_go.transform.position;
-				@if.y = id;
-				@in = @if;
-				crystalCountBot_go.transform.position = @in;
-				float @is = default( float );
-				float on = default( float );
-				var or = default( Vector3 );
-				var @add = default( Vector3 );
-				on = @is = totalScoreText_orgpo.y - 5.5f;
-				or = @add = totalScoreText_obj.transform.position;
-				or.y = on;
-				@add = or;
-				totalScoreText_obj.transform.position = @add;
+				float leftGuiY = leftGuiPart_go.transform.position.y + 2;
+				var leftGuiPosition = leftGuiPart_go.transform.position;
+				leftGuiPosition.y = leftGuiY;
+				leftGuiPart_go.transform.position = leftGuiPosition;
+				float crystalCountY = crystalCountBot_orgpos.y - 5;
+				var crystalCountPosition = crystalCountBot_go.transform.position;
+				crystalCountPosition.y = crystalCountY;
+				crystalCountBot_go.transform.position = crystalCountPosition;
+				float totalScoreY = totalScoreText_orgpo.y - 5.5f;
+				var totalScorePosition = totalScoreText_obj.transform.position;
+				totalScorePosition.y = totalScoreY;
+				totalScoreText_obj.transform.position = totalScorePosition;
 			}
 			if ( ( ( LevelProgressManager )this.gameObject.GetComponent( ( typeof( LevelProgressManager ) ) ) ).currentLevel < 2 )
 			{
-				float cast = leftGuiPowerMeter_go.transform.position.y + 2;
-				var gnam = leftGuiPowerMeter_go.transform.position;
-				float main = default( float );
-				gnam.y = main = cast;
-				var speak = default( Vector3 );
-				leftGuiPowerMeter_go.transform.position = speak = gnam;
+				float powerMeterY = leftGuiPowerMeter_go.transform.position.y + 2;
+				var powerMeterPosition = leftGuiPowerMeter_go.transform.position;
+				powerMeterPosition.y = powerMeterY;
+				leftGuiPowerMeter_go.transform.position = powerMeterPosition;
 			}
 			// For level 2 and above this overrides the lower positions set by the scenario blocks
 			// (original minus 1 and minus 1.5 instead of minus 5 and minus 5.5).
 			if ( ( ( LevelProgressManager )this.gameObject.GetComponent( ( typeof( LevelProgressManager ) ) ) ).currentLevel >= 2 )
 			{
-				float link = default( float );
-				float note = default( float );
-				var @on = default( Vector3 );
-				var story = default( Vector3 );
-				note = link = crystalCountBot_orgpos.y - 1;
-				@on = story = crystalCountBot_go.transform.position;
-				@on.y = note;
-				story = @on;
-				crystalCountBot_go.transform.position = story;
-				float word = default( float );
-				float name = default( float );
-				var bird = default( Vector3 );
-				var ben = default( Vector3 );
-				name = word = totalScoreText_orgpo.y - 1.5f;
-				bird = ben = totalScoreText_obj.transform.position;
-				bird.y = name;
-				ben = bird;
-				totalScoreText_obj.transform.position = ben;
+				float crystalCountY = crystalCountBot_orgpos.y - 1;
+				var crystalCountPosition = crystalCountBot_go.transform.position;
+				crystalCountPosition.y = crystalCountY;
+				crystalCountBot_go.transform.position = crystalCountPosition;
+				float totalScoreY = totalScoreText_orgpo.y - 1.5f;
+				var totalScorePosition = totalScoreText_obj.transform.position;
+				totalScorePosition.y = totalScoreY;
+				totalScoreText_obj.transform.position = totalScorePosition;
 				reflexAmount = 1;
 				( ( SpriteRenderer )reflexIcon2_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 				( ( SpriteRenderer )reflexIcon3_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
@@ -175,15 +129,10 @@ public partial class GameManager : MonoBehaviour
 			( ( AudioSourceController )audioSourceObj.GetComponent( ( typeof( AudioSourceController ) ) ) ).PlaySpaceLevelStart();
 			// The cat-shape spawning and star transitions run only during this 1.5 second window.
 			yield return new WaitForSeconds( 1.5f );
-			float dgo = default( float );
 			// The cat head keeps its x and y; only its depth changes.
-			float and = dgo = 0.611f;
-			var dgp = default( Vector3 );
-			var arr = dgp = catHead.transform.position;
-			float dgq = default( float );
-			arr.z = dgq = and;
-			var dgr = default( Vector3 );
-			catHead.transform.position = dgr = arr;
+			var catHeadPosition = catHead.transform.position;
+			catHeadPosition.z = 0.611f;
+			catHead.transform.position = catHeadPosition;
 			apocalipseCatShapeSpawning_bol = false;
 			StarsTransitionsSpawnStop();
 			( ( TransitionManager )whiteObject2.GetComponent( ( typeof( TransitionManager ) ) ) ).Opacity1Transition( 0.5f, whiteObject2, 0 );
@@ -228,53 +177,31 @@ public partial class GameManager : MonoBehaviour
 				( ( SpriteRenderer )reflexIcon1_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 				( ( SpriteRenderer )reflexIcon2_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 				( ( SpriteRenderer )reflexIcon3_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
-				float cam = leftGuiPart_go.transform.position.y + 2;
-				var col = leftGuiPart_go.transform.position;
-				float csv = default( float );
-				col.y = csv = cam;
-				var dex = default( Vector3 );
-				leftGuiPart_go.transform.position = dex = col;
-				float dey = default( float );
-				float dfa = default( float );
-				var dez = default( Vector3 );
-				var dfb = default( Vector3 );
-				dfa = dey = crystalCountBot_orgpos.y - 1;
-				dez = dfb = crystalCountBot_go.transform.position;
-				dez.y = dfa;
-				dfb = dez;
-				crystalCountBot_go.transform.position = dfb;
-				float dfc = default( float );
-				float dfe = default( float );
-				var dfd = default( Vector3 );
-				var dff = default( Vector3 );
-				dfe = dfc = totalScoreText_orgpo.y - 1.5f;
-				dfd = dff = totalScoreText_obj.transform.position;
-				dfd.y = dfe;
-				dff = dfd;
-				totalScoreText_obj.transform.position = dff;
+				float leftGuiY = leftGuiPart_go.transform.position.y + 2;
+				var leftGuiPosition = leftGuiPart_go.transform.position;
+				leftGuiPosition.y = leftGuiY;
+				leftGuiPart_go.transform.position = leftGuiPosition;
+				float crystalCountY = crystalCountBot_orgpos.y - 1;
+				var crystalCountPosition = crystalCountBot_go.transform.position;
+				crystalCountPosition.y = crystalCountY;
+				crystalCountBot_go.transform.position = crystalCountPosition;
+				float totalScoreY = totalScoreText_orgpo.y - 1.5f;
+				var totalScorePosition = totalScoreText_obj.transform.position;
+				totalScorePosition.y = totalScoreY;
+				totalScoreText_obj.transform.position = totalScorePosition;
 			}
 			if ( scenario == 2 )
 			{
 				reflexDurationBeforeTutorial = reflexDuration;
 				reflexDuration *= 80;
-				float dfg = default( float );
-				float dfi = default( float );
-				var dfh = default( Vector3 );
-				var dfj = default( Vector3 );
-				dfi = dfg = crystalCountBot_orgpos.y - 1;
-				dfh = dfj = crystalCountBot_go.transform.position;
-				dfh.y = dfi;
-				dfj = dfh;
-				crystalCountBot_go.transform.position = dfj;
-				float dfk = default( float );
-				float dfm = default( float );
-				var dfl = default( Vector3 );
-				var dfn = default( Vector3 );
-				dfm = dfk = totalScoreText_orgpo.y - 1.5f;
-				dfl = dfn = totalScoreText_obj.transform.position;
-				dfl.y = dfm;
-				dfn = dfl;
-				totalScoreText_obj.transform.position = dfn;
+				float crystalCountY = crystalCountBot_orgpos.y - 1;
+				var crystalCountPosition = crystalCountBot_go.transform.position;
+				crystalCountPosition.y = crystalCountY;
+				crystalCountBot_go.transform.position = crystalCountPosition;
+				float totalScoreY = totalScoreText_orgpo.y - 1.5f;
+				var totalScorePosition = totalScoreText_obj.transform.position;
+				totalScorePosition.y = totalScoreY;
+				totalScoreText_obj.transform.position = totalScorePosition;
 			}
 			if ( ( ( LevelProgressManager )this.gameObject.GetComponent( ( typeof( LevelProgressManager ) ) ) ).currentLevel < 1 )
 			{
@@ -282,62 +209,38 @@ public partial class GameManager : MonoBehaviour
 				( ( SpriteRenderer )reflexIcon1_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 				( ( SpriteRenderer )reflexIcon2_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 				( ( SpriteRenderer )reflexIcon3_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
-				float by = leftGuiPart_go.transform.position.y + 2;
-				var ct = leftGuiPart_go.transform.position;
-				float @do = default( float );
-				ct.y = @do = by;
-				var fl = default( Vector3 );
-				leftGuiPart_go.transform.position = fl = ct;
-				float go = default( float );
-				float id = default( float );
-				var @if = default( Vector3 );
-				var @in = default( Vector3 );
-				id = go = crystalCountBot_orgpos.y - 1;
-				@if = @in = crystalCountBot_go.transform.position;
-				@if.y = id;
-				@in = @if;
-				crystalCountBot_go.transform.position = @in;
-				float @is = default( float );
-				float on = default( float );
-				var or = default( Vector3 );
-				var @add = default( Vector3 );
-				on = @is = totalScoreText_orgpo.y - 1.5f;
-				or = @add = totalScoreText_obj.transform.position;
-				or.y = on;
-				@add = or;
-				totalScoreText_obj.transform.position = @add;
+				float leftGuiY = leftGuiPart_go.transform.position.y + 2;
+				var leftGuiPosition = leftGuiPart_go.transform.position;
+				leftGuiPosition.y = leftGuiY;
+				leftGuiPart_go.transform.position = leftGuiPosition;
+				float crystalCountY = crystalCountBot_orgpos.y - 1;
+				var crystalCountPosition = crystalCountBot_go.transform.position;
+				crystalCountPosition.y = crystalCountY;
+				crystalCountBot_go.transform.position = crystalCountPosition;
+				float totalScoreY = totalScoreText_orgpo.y - 1.5f;
+				var totalScorePosition = totalScoreText_obj.transform.position;
+				totalScorePosition.y = totalScoreY;
+				totalScoreText_obj.transform.position = totalScorePosition;
 			}
 			if ( ( ( LevelProgressManager )this.gameObject.GetComponent( ( typeof( LevelProgressManager ) ) ) ).currentLevel < 2 )
 			{
-				float cast = leftGuiPowerMeter_go.transform.position.y + 2;
-				var gnam = leftGuiPowerMeter_go.transform.position;
-				float main = default( float );
-				gnam.y = main = cast;
-				var speak = default( Vector3 );
-				leftGuiPowerMeter_go.transform.position = speak = gnam;
+				float powerMeterY = leftGuiPowerMeter_go.transform.position.y + 2;
+				var powerMeterPosition = leftGuiPowerMeter_go.transform.position;
+				powerMeterPosition.y = powerMeterY;
+				leftGuiPowerMeter_go.transform.position = powerMeterPosition;
 			}
 			// Unlike PrepareTutorial, this block applies to level 2 exactly; higher levels keep
 			// the earlier positions and the 1.5 fly speed.
 			if ( ( ( LevelProgressManager )this.gameObject.GetComponent( ( typeof( LevelProgressManager ) ) ) ).currentLevel == 2 )
 			{
-				float link = default( float );
-				float note = default( float );
-				var @on = default( Vector3 );
-				var story = default( Vector3 );
-				note = link = crystalCountBot_orgpos.y - 1;
-				@on = story = crystalCountBot_go.transform.position;
-				@on.y = note;
-				story = @on;
-				crystalCountBot_go.transform.position = story;
-				float word = default( float );
-				float name = default( float );
-				var bird = default( Vector3 );
-				var ben = default( Vector3 );
-				name = word = totalScoreText_orgpo.y - 1.5f;
-				bird = ben = totalScoreText_obj.transform.position;
-				bird.y = name;
-				ben = bird;
-				totalScoreText_obj.transform.position = ben;
+				float crystalCountY = crystalCountBot_orgpos.y - 1;
+				var crystalCountPosition = crystalCountBot_go.transform.position;
+				crystalCountPosition.y = crystalCountY;
+				crystalCountBot_go.transform.position = crystalCountPosition;
+				float totalScoreY = totalScoreText_orgpo.y - 1.5f;
+				var totalScorePosition = totalScoreText_obj.transform.position;
+				totalScorePosition.y = totalScoreY;
+				totalScoreText_obj.transform.position = totalScorePosition;
 				reflexAmount = 1;
 				( ( SpriteRenderer )reflexIcon2_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 				( ( SpriteRenderer )reflexIcon3_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
@@ -350,14 +253,9 @@ public partial class GameManager : MonoBehaviour
 			if ( ( ( LevelProgressManager )this.gameObject.GetComponent( ( typeof( LevelProgressManager ) ) ) ).currentLevel != 2 )
 				awardFlySpeed = 1.5f;
 			yield return new WaitForSeconds( 1 );
-			float dgs = default( float );
-			float and = dgs = 0.611f;
-			var dgt = default( Vector3 );
-			var arr = dgt = catHead.transform.position;
-			float dgu = default( float );
-			arr.z = dgu = and;
-			var dgv = default( Vector3 );
-			catHead.transform.position = dgv = arr;
+			var catHeadPosition = catHead.transform.position;
+			catHeadPosition.z = 0.611f;
+			catHead.transform.position = catHeadPosition;
 			// Unity's overloaded null test also treats an already destroyed object as missing,
 			// which covers a menu holder removed earlier.
 			if ( HeadStartMenuHolder && HeadStartMenuHolder != null )
@@ -396,20 +294,14 @@ public partial class GameManager : MonoBehaviour
 		tapInfoPossible_bol = true;
 		// Writes the stored heights into localPosition, while the tutorial setup moved these
 		// objects through world position.
-		float cam = crystalCountBot_orgpos.y;
-		var col = crystalCountBot_go.transform.localPosition;
-		float csv = default( float );
-		col.y = csv = cam;
-		var dex = default( Vector3 );
-		crystalCountBot_go.transform.localPosition = dex = col;
-		float dey = default( float );
-		dey = totalScoreText_orgpo.y;
-		var dez = default( Vector3 );
-		float dfa = default( float );
-		dez = totalScoreText_obj.transform.localPosition;
-		dez.y = dfa = dey;
-		var dfb = default( Vector3 );
-		totalScoreText_obj.transform.localPosition = dfb = dez;
+		float crystalCountY = crystalCountBot_orgpos.y;
+		var crystalCountPosition = crystalCountBot_go.transform.localPosition;
+		crystalCountPosition.y = crystalCountY;
+		crystalCountBot_go.transform.localPosition = crystalCountPosition;
+		float totalScoreY = totalScoreText_orgpo.y;
+		var totalScorePosition = totalScoreText_obj.transform.localPosition;
+		totalScorePosition.y = totalScoreY;
+		totalScoreText_obj.transform.localPosition = totalScorePosition;
 		( ( GUIManager )this.gameObject.GetComponent( ( typeof( GUIManager ) ) ) ).ResetScore();
 	}
 	/// <summary>
@@ -426,12 +318,11 @@ public partial class GameManager : MonoBehaviour
 		SetGameBtns1();
 		// Hides only the renderers; the TapBtn objects stay active.
 		var btns = GameObject.FindGameObjectsWithTag( "TapBtn" );
-		int @out = 0;
-		var aim = btns;
+		int i = 0;
 		for ( ;
-		@out < aim.Length;
-		@out++ )
-		( ( SpriteRenderer )aim[ @out ].GetComponent( ( typeof( SpriteRenderer ) ) ) ).enabled = false;
+		i < btns.Length;
+		i++ )
+		( ( SpriteRenderer )btns[ i ].GetComponent( ( typeof( SpriteRenderer ) ) ) ).enabled = false;
 		beforeGameStart = false;
 		( ( GUIManager )this.gameObject.GetComponent( ( typeof( GUIManager ) ) ) ).SendMessage( "changeGUIColor", new UnityScript.Lang.Array( new float[] { 1.5f, 1 } ), SendMessageOptions.DontRequireReceiver );
 		// Crystal icon count by scenario: 1 gives 3, 2 and 3 give 2, 4 gives 1; any other scenario
@@ -472,16 +363,14 @@ public partial class GameManager : MonoBehaviour
 			( ( SpriteRenderer )reflexIcon2_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 			( ( SpriteRenderer )reflexIcon3_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 		}
-		float cast = default( float );
-		Vector3 gnam = default( Vector3 );
+		float powerMeterY = default( float );
+		Vector3 powerMeterPosition = default( Vector3 );
 		if ( ( ( LevelProgressManager )this.gameObject.GetComponent( ( typeof( LevelProgressManager ) ) ) ).currentLevel < 2 )
 		{
-			cast = leftGuiPowerMeter_go.transform.position.y + 2;
-			gnam = leftGuiPowerMeter_go.transform.position;
-			float main = default( float );
-			gnam.y = main = cast;
-			Vector3 speak = default( Vector3 );
-			leftGuiPowerMeter_go.transform.position = speak = gnam;
+			powerMeterY = leftGuiPowerMeter_go.transform.position.y + 2;
+			powerMeterPosition = leftGuiPowerMeter_go.transform.position;
+			powerMeterPosition.y = powerMeterY;
+			leftGuiPowerMeter_go.transform.position = powerMeterPosition;
 		}
 		// Level 0 also passed the power-meter check above, so both the power meter and the left
 		// panel move up by 2.
@@ -491,12 +380,10 @@ public partial class GameManager : MonoBehaviour
 			( ( SpriteRenderer )reflexIcon1_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 			( ( SpriteRenderer )reflexIcon2_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
 			( ( SpriteRenderer )reflexIcon3_go.GetComponent( ( typeof( SpriteRenderer ) ) ) ).sprite = ( Sprite )null;
-			float link = leftGuiPart_go.transform.position.y + 2;
-			var note = leftGuiPart_go.transform.position;
-			float story = default( float );
-			note.y = story = link;
-			Vector3 name = default( Vector3 );
-			leftGuiPart_go.transform.position = name = note;
+			float leftGuiY = leftGuiPart_go.transform.position.y + 2;
+			var leftGuiPosition = leftGuiPart_go.transform.position;
+			leftGuiPosition.y = leftGuiY;
+			leftGuiPart_go.transform.position = leftGuiPosition;
 		}
 		SetLevelCap();
 		// The difficulty table is chosen from GameManager's currentLevel truncated to int, not
