@@ -225,47 +225,39 @@ public partial class GameManager : MonoBehaviour
 		{
 			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num4 - 0.04f);
 			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num4 - 0.04f);
-			float num5 = 0.67f + num4;
 			// localPosition returns a copy, so the component is set on the copy and written back.
 			// C# does not allow assigning transform.localPosition.y directly.
 			Vector3 localPosition = backgroundGroundLeft.transform.localPosition;
-			float num6 = (localPosition.y = num5);
-			Vector3 vector = (backgroundGroundLeft.transform.localPosition = localPosition);
-			float num7 = 0.67f + num4;
+			localPosition.y = 0.67f + num4;
+			backgroundGroundLeft.transform.localPosition = localPosition;
 			Vector3 localPosition2 = backgroundGroundRight.transform.localPosition;
-			float num8 = (localPosition2.y = num7);
-			Vector3 vector2 = (backgroundGroundRight.transform.localPosition = localPosition2);
-			float num9 = -0.39f;
+			localPosition2.y = 0.67f + num4;
+			backgroundGroundRight.transform.localPosition = localPosition2;
 			Vector3 localPosition3 = backgroundGroundLeft.transform.localPosition;
-			float num10 = (localPosition3.z = num9);
-			Vector3 vector3 = (backgroundGroundLeft.transform.localPosition = localPosition3);
-			float num11 = -0.39f;
+			localPosition3.z = -0.39f;
+			backgroundGroundLeft.transform.localPosition = localPosition3;
 			Vector3 localPosition4 = backgroundGroundRight.transform.localPosition;
-			float num12 = (localPosition4.z = num11);
-			Vector3 vector4 = (backgroundGroundRight.transform.localPosition = localPosition4);
+			localPosition4.z = -0.39f;
+			backgroundGroundRight.transform.localPosition = localPosition4;
 		}
 		// Layout 1 puts the ground at y = 0.805 + 0.25 = 1.055 and the shake rest at y = 1.265. z
 		// is -0.39, as in layout 3.
 		if (num == 1)
 		{
-			float num13 = 0.805f + num4;
 			Vector3 localPosition5 = backgroundGroundLeft.transform.localPosition;
-			float num14 = (localPosition5.y = num13);
-			Vector3 vector5 = (backgroundGroundLeft.transform.localPosition = localPosition5);
-			float num15 = 0.805f + num4;
+			localPosition5.y = 0.805f + num4;
+			backgroundGroundLeft.transform.localPosition = localPosition5;
 			Vector3 localPosition6 = backgroundGroundRight.transform.localPosition;
-			float num16 = (localPosition6.y = num15);
-			Vector3 vector6 = (backgroundGroundRight.transform.localPosition = localPosition6);
+			localPosition6.y = 0.805f + num4;
+			backgroundGroundRight.transform.localPosition = localPosition6;
 			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num4 - 0.04f);
 			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num4 - 0.04f);
-			float num17 = -0.39f;
 			Vector3 localPosition7 = backgroundGroundLeft.transform.localPosition;
-			float num18 = (localPosition7.z = num17);
-			Vector3 vector7 = (backgroundGroundLeft.transform.localPosition = localPosition7);
-			float num19 = -0.39f;
+			localPosition7.z = -0.39f;
+			backgroundGroundLeft.transform.localPosition = localPosition7;
 			Vector3 localPosition8 = backgroundGroundRight.transform.localPosition;
-			float num20 = (localPosition8.z = num19);
-			Vector3 vector8 = (backgroundGroundRight.transform.localPosition = localPosition8);
+			localPosition8.z = -0.39f;
+			backgroundGroundRight.transform.localPosition = localPosition8;
 		}
 		// Layout 2 puts the ground at y = 1.16 + 0.25 = 1.41 and the shake rest at y = 1.62. z =
 		// 0.88 puts this ground on the other side of z 0 from layouts 1 and 3.
@@ -273,22 +265,18 @@ public partial class GameManager : MonoBehaviour
 		{
 			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num4 - 0.04f);
 			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num4 - 0.04f);
-			float num21 = 1.16f + num4;
 			Vector3 localPosition9 = backgroundGroundLeft.transform.localPosition;
-			float num22 = (localPosition9.y = num21);
-			Vector3 vector9 = (backgroundGroundLeft.transform.localPosition = localPosition9);
-			float num23 = 1.16f + num4;
+			localPosition9.y = 1.16f + num4;
+			backgroundGroundLeft.transform.localPosition = localPosition9;
 			Vector3 localPosition10 = backgroundGroundRight.transform.localPosition;
-			float num24 = (localPosition10.y = num23);
-			Vector3 vector10 = (backgroundGroundRight.transform.localPosition = localPosition10);
-			float num25 = 0.88f;
+			localPosition10.y = 1.16f + num4;
+			backgroundGroundRight.transform.localPosition = localPosition10;
 			Vector3 localPosition11 = backgroundGroundLeft.transform.localPosition;
-			float num26 = (localPosition11.z = num25);
-			Vector3 vector11 = (backgroundGroundLeft.transform.localPosition = localPosition11);
-			float num27 = 0.88f;
+			localPosition11.z = 0.88f;
+			backgroundGroundLeft.transform.localPosition = localPosition11;
 			Vector3 localPosition12 = backgroundGroundRight.transform.localPosition;
-			float num28 = (localPosition12.z = num27);
-			Vector3 vector12 = (backgroundGroundRight.transform.localPosition = localPosition12);
+			localPosition12.z = 0.88f;
+			backgroundGroundRight.transform.localPosition = localPosition12;
 		}
 		// Layout 3 replaces each object tagged "latern" with the look's lantern prefab at the same
 		// position and rotation, and hides the bushes.
@@ -437,64 +425,52 @@ public partial class GameManager : MonoBehaviour
 		{
 			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num3 - 0.04f);
 			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num3 - 0.04f);
-			float num4 = 0.67f + num3;
 			Vector3 localPosition = backgroundGroundLeft.transform.localPosition;
-			float num5 = (localPosition.y = num4);
-			Vector3 vector = (backgroundGroundLeft.transform.localPosition = localPosition);
-			float num6 = 0.67f + num3;
+			localPosition.y = 0.67f + num3;
+			backgroundGroundLeft.transform.localPosition = localPosition;
 			Vector3 localPosition2 = backgroundGroundRight.transform.localPosition;
-			float num7 = (localPosition2.y = num6);
-			Vector3 vector2 = (backgroundGroundRight.transform.localPosition = localPosition2);
-			float num8 = -0.39f;
+			localPosition2.y = 0.67f + num3;
+			backgroundGroundRight.transform.localPosition = localPosition2;
 			Vector3 localPosition3 = backgroundGroundLeft.transform.localPosition;
-			float num9 = (localPosition3.z = num8);
-			Vector3 vector3 = (backgroundGroundLeft.transform.localPosition = localPosition3);
-			float num10 = -0.39f;
+			localPosition3.z = -0.39f;
+			backgroundGroundLeft.transform.localPosition = localPosition3;
 			Vector3 localPosition4 = backgroundGroundRight.transform.localPosition;
-			float num11 = (localPosition4.z = num10);
-			Vector3 vector4 = (backgroundGroundRight.transform.localPosition = localPosition4);
+			localPosition4.z = -0.39f;
+			backgroundGroundRight.transform.localPosition = localPosition4;
 		}
 		if (num == 1)
 		{
-			float num12 = 0.805f + num3;
 			Vector3 localPosition5 = backgroundGroundLeft.transform.localPosition;
-			float num13 = (localPosition5.y = num12);
-			Vector3 vector5 = (backgroundGroundLeft.transform.localPosition = localPosition5);
-			float num14 = 0.805f + num3;
+			localPosition5.y = 0.805f + num3;
+			backgroundGroundLeft.transform.localPosition = localPosition5;
 			Vector3 localPosition6 = backgroundGroundRight.transform.localPosition;
-			float num15 = (localPosition6.y = num14);
-			Vector3 vector6 = (backgroundGroundRight.transform.localPosition = localPosition6);
+			localPosition6.y = 0.805f + num3;
+			backgroundGroundRight.transform.localPosition = localPosition6;
 			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num3 - 0.04f);
 			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num3 - 0.04f);
-			float num16 = -0.39f;
 			Vector3 localPosition7 = backgroundGroundLeft.transform.localPosition;
-			float num17 = (localPosition7.z = num16);
-			Vector3 vector7 = (backgroundGroundLeft.transform.localPosition = localPosition7);
-			float num18 = -0.39f;
+			localPosition7.z = -0.39f;
+			backgroundGroundLeft.transform.localPosition = localPosition7;
 			Vector3 localPosition8 = backgroundGroundRight.transform.localPosition;
-			float num19 = (localPosition8.z = num18);
-			Vector3 vector8 = (backgroundGroundRight.transform.localPosition = localPosition8);
+			localPosition8.z = -0.39f;
+			backgroundGroundRight.transform.localPosition = localPosition8;
 		}
 		if (num == 2)
 		{
 			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num3 - 0.04f);
 			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num3 - 0.04f);
-			float num20 = 1.16f + num3;
 			Vector3 localPosition9 = backgroundGroundLeft.transform.localPosition;
-			float num21 = (localPosition9.y = num20);
-			Vector3 vector9 = (backgroundGroundLeft.transform.localPosition = localPosition9);
-			float num22 = 1.16f + num3;
+			localPosition9.y = 1.16f + num3;
+			backgroundGroundLeft.transform.localPosition = localPosition9;
 			Vector3 localPosition10 = backgroundGroundRight.transform.localPosition;
-			float num23 = (localPosition10.y = num22);
-			Vector3 vector10 = (backgroundGroundRight.transform.localPosition = localPosition10);
-			float num24 = 0.88f;
+			localPosition10.y = 1.16f + num3;
+			backgroundGroundRight.transform.localPosition = localPosition10;
 			Vector3 localPosition11 = backgroundGroundLeft.transform.localPosition;
-			float num25 = (localPosition11.z = num24);
-			Vector3 vector11 = (backgroundGroundLeft.transform.localPosition = localPosition11);
-			float num26 = 0.88f;
+			localPosition11.z = 0.88f;
+			backgroundGroundLeft.transform.localPosition = localPosition11;
 			Vector3 localPosition12 = backgroundGroundRight.transform.localPosition;
-			float num27 = (localPosition12.z = num26);
-			Vector3 vector12 = (backgroundGroundRight.transform.localPosition = localPosition12);
+			localPosition12.z = 0.88f;
+			backgroundGroundRight.transform.localPosition = localPosition12;
 		}
 		if (num == 3)
 		{
