@@ -128,7 +128,6 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	public virtual void GetGameBackgroundRandomSpecificLevel(int bgnumber)
 	{
-		bool flag = true;
 		Array array = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBackgroundsSpecific(bgnumber);
 		GameManager gameManager = this;
 		object obj = array[0];
@@ -153,35 +152,34 @@ public partial class GameManager : MonoBehaviour
 		gameManager3.levelDescriptionsArray = (Array)obj3;
 		// This is the ground layout kind. Only 1, 2 and 3 move the ground and change props; any
 		// other value leaves both as they were.
-		int num = RuntimeServices.UnboxInt32(array[3]);
+		int groundLayout = RuntimeServices.UnboxInt32(array[3]);
 		Color[] levelDescriptionColors = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).levelDescriptionColors;
-		int num2 = default(int);
+		int lookIndex = default(int);
 		pref_gameModeNum = 0;
 		if (pref_gameModeNum == 0)
 		{
-			// Range with int bounds excludes the max, so num2 is 0 to 5. Sprites, materials,
+			// Range with int bounds excludes the max, so lookIndex is 0 to 5. Sprites, materials,
 			// captions, caption colours and particlesGameplayColors_arr each need at least six
 			// entries.
-			num2 = UnityEngine.Random.Range(0, 6);
+			lookIndex = UnityEngine.Random.Range(0, 6);
 		}
-		int num3 = num2;
 		// In cosmic mode the enemy skins follow the same look index, so the enemies match the sky
 		// that was picked.
-		if (cosmicModeOn_bol == flag)
+		if (cosmicModeOn_bol)
 		{
-			GetEnemySkinsLevel(num3, nightmareModeOn_bol);
+			GetEnemySkinsLevel(lookIndex, nightmareModeOn_bol);
 		}
-		gameplayParticleColor = particlesGameplayColors_arr[num2];
+		gameplayParticleColor = particlesGameplayColors_arr[lookIndex];
 		if (!cosmicModeOn_bol)
 		{
 			GameManager gameManager4 = this;
-			object obj4 = levelDescriptionsArray[num2];
+			object obj4 = levelDescriptionsArray[lookIndex];
 			if (!(obj4 is string))
 			{
 				obj4 = RuntimeServices.Coerce(obj4, typeof(string));
 			}
 			gameManager4.nextLevelDesc = (string)obj4;
-			nextLevelDescColor = levelDescriptionColors[num2];
+			nextLevelDescColor = levelDescriptionColors[lookIndex];
 		}
 		else
 		{
@@ -197,11 +195,11 @@ public partial class GameManager : MonoBehaviour
 			gameManager5.nextLevelDesc = (string)obj5;
 			nextLevelDescColor = levelDescriptionColors[6];
 		}
-		((SpriteRenderer)backgroundObj.GetComponent(typeof(SpriteRenderer))).sprite = backgroundSpritesArray[num2];
-		((Renderer)(MeshRenderer)scrollingBgObj.GetComponent(typeof(MeshRenderer))).material = backgroundCloudMaterialsArray[num2];
+		((SpriteRenderer)backgroundObj.GetComponent(typeof(SpriteRenderer))).sprite = backgroundSpritesArray[lookIndex];
+		((Renderer)(MeshRenderer)scrollingBgObj.GetComponent(typeof(MeshRenderer))).material = backgroundCloudMaterialsArray[lookIndex];
 		// The ground sprites depend on both the layout kind and the look index. Entry [0] goes to
 		// the left piece and [1] to the right.
-		Array array2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameGroundSprites(num, num2);
+		Array array2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameGroundSprites(groundLayout, lookIndex);
 		SpriteRenderer spriteRenderer = (SpriteRenderer)backgroundGroundLeft.GetComponent(typeof(SpriteRenderer));
 		object obj6 = array2[0];
 		if (!(obj6 is Sprite))
@@ -217,21 +215,21 @@ public partial class GameManager : MonoBehaviour
 		}
 		spriteRenderer2.sprite = (Sprite)obj7;
 		// This offset is added to every ground height below.
-		float num4 = 0.25f;
+		float groundOffset = 0.25f;
 		// Layout 3 puts the ground at y = 0.67 + 0.25 = 0.92 and the shake rest at y = 0.92 + 0.25
 		// - 0.04 = 1.13. In every layout the shake constant equals the ground y, so the shake rest
 		// sits 0.21 above the ground. When tuning one number, change the other with it.
-		if (num == 3)
+		if (groundLayout == 3)
 		{
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num4 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num4 - 0.04f);
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + groundOffset - 0.04f);
 			// localPosition returns a copy, so the component is set on the copy and written back.
 			// C# does not allow assigning transform.localPosition.y directly.
 			Vector3 localPosition = backgroundGroundLeft.transform.localPosition;
-			localPosition.y = 0.67f + num4;
+			localPosition.y = 0.67f + groundOffset;
 			backgroundGroundLeft.transform.localPosition = localPosition;
 			Vector3 localPosition2 = backgroundGroundRight.transform.localPosition;
-			localPosition2.y = 0.67f + num4;
+			localPosition2.y = 0.67f + groundOffset;
 			backgroundGroundRight.transform.localPosition = localPosition2;
 			Vector3 localPosition3 = backgroundGroundLeft.transform.localPosition;
 			localPosition3.z = -0.39f;
@@ -242,16 +240,16 @@ public partial class GameManager : MonoBehaviour
 		}
 		// Layout 1 puts the ground at y = 0.805 + 0.25 = 1.055 and the shake rest at y = 1.265. z
 		// is -0.39, as in layout 3.
-		if (num == 1)
+		if (groundLayout == 1)
 		{
 			Vector3 localPosition5 = backgroundGroundLeft.transform.localPosition;
-			localPosition5.y = 0.805f + num4;
+			localPosition5.y = 0.805f + groundOffset;
 			backgroundGroundLeft.transform.localPosition = localPosition5;
 			Vector3 localPosition6 = backgroundGroundRight.transform.localPosition;
-			localPosition6.y = 0.805f + num4;
+			localPosition6.y = 0.805f + groundOffset;
 			backgroundGroundRight.transform.localPosition = localPosition6;
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num4 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num4 - 0.04f);
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + groundOffset - 0.04f);
 			Vector3 localPosition7 = backgroundGroundLeft.transform.localPosition;
 			localPosition7.z = -0.39f;
 			backgroundGroundLeft.transform.localPosition = localPosition7;
@@ -261,15 +259,15 @@ public partial class GameManager : MonoBehaviour
 		}
 		// Layout 2 puts the ground at y = 1.16 + 0.25 = 1.41 and the shake rest at y = 1.62. z =
 		// 0.88 puts this ground on the other side of z 0 from layouts 1 and 3.
-		if (num == 2)
+		if (groundLayout == 2)
 		{
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num4 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num4 - 0.04f);
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + groundOffset - 0.04f);
 			Vector3 localPosition9 = backgroundGroundLeft.transform.localPosition;
-			localPosition9.y = 1.16f + num4;
+			localPosition9.y = 1.16f + groundOffset;
 			backgroundGroundLeft.transform.localPosition = localPosition9;
 			Vector3 localPosition10 = backgroundGroundRight.transform.localPosition;
-			localPosition10.y = 1.16f + num4;
+			localPosition10.y = 1.16f + groundOffset;
 			backgroundGroundRight.transform.localPosition = localPosition10;
 			Vector3 localPosition11 = backgroundGroundLeft.transform.localPosition;
 			localPosition11.z = 0.88f;
@@ -280,9 +278,9 @@ public partial class GameManager : MonoBehaviour
 		}
 		// Layout 3 replaces each object tagged "latern" with the look's lantern prefab at the same
 		// position and rotation, and hides the bushes.
-		if (num == 3)
+		if (groundLayout == 3)
 		{
-			GameObject gameObject = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameLaterns(num2);
+			GameObject gameObject = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameLaterns(lookIndex);
 			// FindGameObjectsWithTag returns only active objects, and Destroy takes effect at the
 			// end of the frame. A second call in the same frame therefore still finds the old
 			// lanterns.
@@ -306,7 +304,7 @@ public partial class GameManager : MonoBehaviour
 		}
 		// Layout 1 is the reverse: lanterns are hidden and bushes are replaced by the look's bush
 		// prefab.
-		if (num == 1)
+		if (groundLayout == 1)
 		{
 			currLaterns = GameObject.FindGameObjectsWithTag("latern");
 			int num31 = 0;
@@ -315,7 +313,7 @@ public partial class GameManager : MonoBehaviour
 			{
 				((SpriteRenderer)array5[num31].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
 			}
-			GameObject gameObject2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBushes(num2);
+			GameObject gameObject2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBushes(lookIndex);
 			currBushes = GameObject.FindGameObjectsWithTag("bush");
 			int num32 = 0;
 			GameObject[] array6 = currBushes;
@@ -326,7 +324,7 @@ public partial class GameManager : MonoBehaviour
 			}
 		}
 		// Layout 2 hides both lanterns and bushes, and no prefab is fetched.
-		if (num == 2)
+		if (groundLayout == 2)
 		{
 			currBushes = GameObject.FindGameObjectsWithTag("bush");
 			int num33 = 0;
@@ -374,7 +372,7 @@ public partial class GameManager : MonoBehaviour
 			obj3 = RuntimeServices.Coerce(obj3, typeof(Array));
 		}
 		gameManager3.levelDescriptionsArray = (Array)obj3;
-		int num = RuntimeServices.UnboxInt32(array[3]);
+		int groundLayout = RuntimeServices.UnboxInt32(array[3]);
 		object obj4 = array[4];
 		if (!(obj4 is Color[]))
 		{
@@ -382,29 +380,29 @@ public partial class GameManager : MonoBehaviour
 		}
 		// Caption colours here come from the set's own slot [4], not from
 		// DataManager.levelDescriptionColors as in the random variant.
-		Color[] array2 = (Color[])obj4;
-		int num2 = default(int);
+		Color[] descriptionColors = (Color[])obj4;
+		int lookIndex = default(int);
 		pref_gameModeNum = 0;
 		if (pref_gameModeNum == 0)
 		{
-			num2 = UnityEngine.Random.Range(0, 6);
+			lookIndex = UnityEngine.Random.Range(0, 6);
 		}
 		// levelnumber2 must be a valid index into particle colours, captions, caption colours,
 		// sprites and materials. An out-of-range value throws IndexOutOfRangeException at the
 		// first lookup.
-		num2 = levelnumber2;
-		gameplayParticleColor = particlesGameplayColors_arr[num2];
+		lookIndex = levelnumber2;
+		gameplayParticleColor = particlesGameplayColors_arr[lookIndex];
 		GameManager gameManager4 = this;
-		object obj5 = levelDescriptionsArray[num2];
+		object obj5 = levelDescriptionsArray[lookIndex];
 		if (!(obj5 is string))
 		{
 			obj5 = RuntimeServices.Coerce(obj5, typeof(string));
 		}
 		gameManager4.nextLevelDesc = (string)obj5;
-		nextLevelDescColor = array2[num2];
-		((SpriteRenderer)backgroundObj.GetComponent(typeof(SpriteRenderer))).sprite = backgroundSpritesArray[num2];
-		((Renderer)(MeshRenderer)scrollingBgObj.GetComponent(typeof(MeshRenderer))).material = backgroundCloudMaterialsArray[num2];
-		Array array3 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameGroundSprites(num, num2);
+		nextLevelDescColor = descriptionColors[lookIndex];
+		((SpriteRenderer)backgroundObj.GetComponent(typeof(SpriteRenderer))).sprite = backgroundSpritesArray[lookIndex];
+		((Renderer)(MeshRenderer)scrollingBgObj.GetComponent(typeof(MeshRenderer))).material = backgroundCloudMaterialsArray[lookIndex];
+		Array array3 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameGroundSprites(groundLayout, lookIndex);
 		SpriteRenderer spriteRenderer = (SpriteRenderer)backgroundGroundLeft.GetComponent(typeof(SpriteRenderer));
 		object obj6 = array3[0];
 		if (!(obj6 is Sprite))
@@ -419,17 +417,17 @@ public partial class GameManager : MonoBehaviour
 			obj7 = RuntimeServices.Coerce(obj7, typeof(Sprite));
 		}
 		spriteRenderer2.sprite = (Sprite)obj7;
-		float num3 = 0.25f;
+		float groundOffset = 0.25f;
 		// The layout positions match the random variant exactly, so change both methods together.
-		if (num == 3)
+		if (groundLayout == 3)
 		{
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num3 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num3 - 0.04f);
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + groundOffset - 0.04f);
 			Vector3 localPosition = backgroundGroundLeft.transform.localPosition;
-			localPosition.y = 0.67f + num3;
+			localPosition.y = 0.67f + groundOffset;
 			backgroundGroundLeft.transform.localPosition = localPosition;
 			Vector3 localPosition2 = backgroundGroundRight.transform.localPosition;
-			localPosition2.y = 0.67f + num3;
+			localPosition2.y = 0.67f + groundOffset;
 			backgroundGroundRight.transform.localPosition = localPosition2;
 			Vector3 localPosition3 = backgroundGroundLeft.transform.localPosition;
 			localPosition3.z = -0.39f;
@@ -438,16 +436,16 @@ public partial class GameManager : MonoBehaviour
 			localPosition4.z = -0.39f;
 			backgroundGroundRight.transform.localPosition = localPosition4;
 		}
-		if (num == 1)
+		if (groundLayout == 1)
 		{
 			Vector3 localPosition5 = backgroundGroundLeft.transform.localPosition;
-			localPosition5.y = 0.805f + num3;
+			localPosition5.y = 0.805f + groundOffset;
 			backgroundGroundLeft.transform.localPosition = localPosition5;
 			Vector3 localPosition6 = backgroundGroundRight.transform.localPosition;
-			localPosition6.y = 0.805f + num3;
+			localPosition6.y = 0.805f + groundOffset;
 			backgroundGroundRight.transform.localPosition = localPosition6;
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num3 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num3 - 0.04f);
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + groundOffset - 0.04f);
 			Vector3 localPosition7 = backgroundGroundLeft.transform.localPosition;
 			localPosition7.z = -0.39f;
 			backgroundGroundLeft.transform.localPosition = localPosition7;
@@ -455,15 +453,15 @@ public partial class GameManager : MonoBehaviour
 			localPosition8.z = -0.39f;
 			backgroundGroundRight.transform.localPosition = localPosition8;
 		}
-		if (num == 2)
+		if (groundLayout == 2)
 		{
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num3 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num3 - 0.04f);
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + groundOffset - 0.04f);
 			Vector3 localPosition9 = backgroundGroundLeft.transform.localPosition;
-			localPosition9.y = 1.16f + num3;
+			localPosition9.y = 1.16f + groundOffset;
 			backgroundGroundLeft.transform.localPosition = localPosition9;
 			Vector3 localPosition10 = backgroundGroundRight.transform.localPosition;
-			localPosition10.y = 1.16f + num3;
+			localPosition10.y = 1.16f + groundOffset;
 			backgroundGroundRight.transform.localPosition = localPosition10;
 			Vector3 localPosition11 = backgroundGroundLeft.transform.localPosition;
 			localPosition11.z = 0.88f;
@@ -472,9 +470,9 @@ public partial class GameManager : MonoBehaviour
 			localPosition12.z = 0.88f;
 			backgroundGroundRight.transform.localPosition = localPosition12;
 		}
-		if (num == 3)
+		if (groundLayout == 3)
 		{
-			GameObject gameObject = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameLaterns(num2);
+			GameObject gameObject = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameLaterns(lookIndex);
 			currLaterns = GameObject.FindGameObjectsWithTag("latern");
 			int num28 = 0;
 			GameObject[] array4 = currLaterns;
@@ -491,7 +489,7 @@ public partial class GameManager : MonoBehaviour
 				((SpriteRenderer)array5[num29].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
 			}
 		}
-		if (num == 1)
+		if (groundLayout == 1)
 		{
 			currLaterns = GameObject.FindGameObjectsWithTag("latern");
 			int num30 = 0;
@@ -500,7 +498,7 @@ public partial class GameManager : MonoBehaviour
 			{
 				((SpriteRenderer)array6[num30].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
 			}
-			GameObject gameObject2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBushes(num2);
+			GameObject gameObject2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBushes(lookIndex);
 			currBushes = GameObject.FindGameObjectsWithTag("bush");
 			int num31 = 0;
 			GameObject[] array7 = currBushes;
@@ -510,7 +508,7 @@ public partial class GameManager : MonoBehaviour
 				UnityEngine.Object.Destroy(array7[num31]);
 			}
 		}
-		if (num == 2)
+		if (groundLayout == 2)
 		{
 			currBushes = GameObject.FindGameObjectsWithTag("bush");
 			int num32 = 0;
