@@ -83,8 +83,7 @@ public partial class GameManager:MonoBehaviour
 
 	public virtual IEnumerator StartGameCutscene()
 	{
-		bool dkd = true;
-		if (goldRushModeOn_bol == dkd)
+		if (goldRushModeOn_bol)
 		{
 			GoldRushSet();
 		}

@@ -7,7 +7,6 @@ public partial class GameManager : MonoBehaviour {
 	/// fade started by one block is read by a later one in the same frame.
 	/// </summary>
 	public virtual void Update() {
-		var djj = true;
 		// The exit popup only opens while the preference is 1; resetting it to 0 right after means
 		// holding Escape shows the popup once, not every frame.
 		if(PlayerPrefs.GetInt("UnityHelperExitGame")==1) {
@@ -16,8 +15,7 @@ public partial class GameManager : MonoBehaviour {
 				SetExitGamePlayerPrefas(0);
 			}
 		}		
-		// djj is always true, so every "==djj" test below is just a check that the flag is set.
-		if(mouthOpenTime_bol==djj) {
+		if(mouthOpenTime_bol) {
 			MouthOpenCountdownUpdate();
 		}
 		if(catHead!=null) {
@@ -77,7 +75,7 @@ public partial class GameManager : MonoBehaviour {
 			}
 		}
 		if(!globalDiable_convar) {
-			if(ssPossible_bol==djj) {
+			if(ssPossible_bol) {
 				var numberOfTouches = Input.touchCount;
 				for(var i = 0; i<numberOfTouches; i++) {
 					var touch = Input.GetTouch(i);
@@ -101,12 +99,12 @@ public partial class GameManager : MonoBehaviour {
 			}
 		}
 		if(!globalDiable_convar) {
-			if(ssCooldownOn_bol==djj) {
+			if(ssCooldownOn_bol) {
 				SkinSkillUpdate();
 			}
 		}
 		CheckForBulletTime();
-		if(standardButtonsOn==djj) {
+		if(standardButtonsOn) {
 			// On mobile only the first touch drives standard input. Elsewhere the mouse and keys
 			// stand in for it. The far-off screen points for "a" and "d" let checkTouch tell the
 			// two keys apart from a real click.
@@ -128,27 +126,27 @@ public partial class GameManager : MonoBehaviour {
 					StartCoroutine(checkTouch(new Vector2(0f, 9000f)));
 				}
 				if(Input.GetKeyDown("q")) {
-					if(ssPossible_bol==djj) {
+					if(ssPossible_bol) {
 						SkinSkillFire();
 					}
 				}
 			}
 		}
-		if(autoClickingOn_bol==djj) {
+		if(autoClickingOn_bol) {
 			AutoClickUpdate();
 		}
-		if(beamPowerActive_bol==djj&&!globalDiable_convar) {
+		if(beamPowerActive_bol&&!globalDiable_convar) {
 			BeamUpdate();
 		}
-		if(voidPowerActive_bol==djj&&!globalDiable_convar) {
+		if(voidPowerActive_bol&&!globalDiable_convar) {
 			VoidUpdate();
 		}
 		// Forces 2.2x speed every frame while set. Later blocks in this same frame can still
 		// overwrite Time.timeScale.
-		if(endTimeScale_bol==djj) {
+		if(endTimeScale_bol) {
 			Time.timeScale = 2.2f;
 		}
-		if(reflexEventOn_bol==djj) {
+		if(reflexEventOn_bol) {
 			if(platform==RuntimePlatform.Android||platform==RuntimePlatform.IPhonePlayer) {
 				if(Input.touchCount>0) {
 					if(Input.GetTouch(0).phase==TouchPhase.Began) {
@@ -167,10 +165,10 @@ public partial class GameManager : MonoBehaviour {
 				}
 			}
 		}
-		if(reflexEventOn_bol==djj) {
+		if(reflexEventOn_bol) {
 			ReflexEventUpdate();
 		}
-		if(starPortalTransition_bol==djj) {
+		if(starPortalTransition_bol) {
 			// Countdown spawners subtract scaled deltaTime, so slow motion also slows spawning.
 			// When a timer drops below zero it is reset to the full delay, not carried over, so
 			// any overshoot past zero is lost.
@@ -185,7 +183,7 @@ public partial class GameManager : MonoBehaviour {
 				starsPortalSpawnDelay2_curr = starsPortalSpawnDelay2;
 			}
 		}
-		if(starTransition_bol==djj) {
+		if(starTransition_bol) {
 			starTransitionSpawnTime_curr -= 1*Time.deltaTime;
 			if(starTransitionSpawnTime_curr<0) {
 				StarsTransitionsSpawn();
@@ -199,14 +197,14 @@ public partial class GameManager : MonoBehaviour {
 				starsPortalSpawnDelay2_curr = starsPortalSpawnDelay2;
 			}
 		}
-		if(btnUltraSlow_bol==djj) {
+		if(btnUltraSlow_bol) {
 			btnUltraSlowShapeSpawnTime_curr -= 1*Time.deltaTime;
 			if(btnUltraSlowShapeSpawnTime_curr<0) {
 				BtnUltraShapeSlowSpawn();
 				btnUltraSlowShapeSpawnTime_curr = btnUltraSlowSpawnTime;
 			}
 		}
-		if(btnUltraAttack_bol==djj) {
+		if(btnUltraAttack_bol) {
 			btnUltraAttackShapeSpawnTime_curr -= 1*Time.deltaTime;
 			if(btnUltraAttackShapeSpawnTime_curr<0) {
 				BtnUltraShapeSpawn();
@@ -216,7 +214,7 @@ public partial class GameManager : MonoBehaviour {
 		// While timeSkipEnabled_bol is set, the rate is not added and the flag is not cleared. The
 		// block then only clamps to timeScaleEndValue, and the ramp is still pending once the skip
 		// ends.
-		if(timeScaleUp_bol==djj&&!spacePortalGameMode_bol) {
+		if(timeScaleUp_bol&&!spacePortalGameMode_bol) {
 			if(!timeSkipEnabled_bol) {
 				Time.timeScale += timeScaleUpRate*Time.deltaTime;
 			}
@@ -227,7 +225,7 @@ public partial class GameManager : MonoBehaviour {
 				}
 			}
 		}
-		if(knockbackSpawn_bol==djj) {
+		if(knockbackSpawn_bol) {
 			knockbackSpawnTime_Curr -= 1*Time.deltaTime;
 			// For the window knockbackSpawnTime_Curr, one particle spawns every
 			// knockbackSpawnCount seconds. Once the window runs out the flag clears on its own.
@@ -239,14 +237,14 @@ public partial class GameManager : MonoBehaviour {
 				}
 			} else knockbackSpawn_bol = false;
 		}
-		if(startsSpawning_bol==djj) {
+		if(startsSpawning_bol) {
 			starstSpawnCountCurr -= 1*Time.deltaTime;
 			if(starstSpawnCountCurr<0) {
 				starstSpawnCountCurr = starstSpawnCount;
 				SpawnStar();
 			}
 		}
-		if(redCrystalChangingDown_bol==djj) {
+		if(redCrystalChangingDown_bol) {
 			var redCrystalStepChangingDempend = redCrystalStepChange*Time.deltaTime;
 			var redCrystalColor = redCrystalBg.GetComponent<SpriteRenderer>().color;
 			redCrystalColor.a -= redCrystalStepChangingDempend;
@@ -260,7 +258,7 @@ public partial class GameManager : MonoBehaviour {
 				redCrystalChangingDown_bol = false;
 			}
 		}
-		if(redCrystalChangingUp_bol==djj) {
+		if(redCrystalChangingUp_bol) {
 			var redCrystalStepChangingDempend = redCrystalStepChange*Time.deltaTime;
 			var redCrystalColor = redCrystalBg.GetComponent<SpriteRenderer>().color;
 			redCrystalColor.a += redCrystalStepChangingDempend;
@@ -272,8 +270,8 @@ public partial class GameManager : MonoBehaviour {
 				redCrystalChangingUp_bol = false;
 			}
 		}
-		if(fObjSpawnTimeOn_bol==djj) FObjCountdown();
-		if(apocalipseCatShapeSpawning_bol==djj) {
+		if(fObjSpawnTimeOn_bol) FObjCountdown();
+		if(apocalipseCatShapeSpawning_bol) {
 			apocalipseCatShapeSpawnTime_curr -= 1*Time.deltaTime;
 			if(apocalipseCatShapeSpawnTime_curr<0) {
 				// Advances the color index before spawning and wraps to 0 at the end of the array.
@@ -289,7 +287,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		// Shooting animation, mask and eye states are set again every frame while ultra is on.
 		// This keeps other code from switching them off partway through.
-		if(ultraOn_bol==djj) {
+		if(ultraOn_bol) {
 			catHeadAnimator.SetBool("shoting", true);
 			catHeadAnimator.SetBool("idle", false);
 			laserMask.GetComponent<SpriteRenderer>().enabled = true;
@@ -306,14 +304,14 @@ public partial class GameManager : MonoBehaviour {
 				ultraCatShapeSpawnTime_curr = ultraCatShapeSpawnTime;
 			}
 		}
-		if(cutsceneDelay_bol==djj) {
+		if(cutsceneDelay_bol) {
 			cutsceneDelay_curr -= 1*Time.deltaTime;
 			if(cutsceneDelay_curr<0) {
 				cutsceneDelay_bol = false;
 				if(!globalDiable_convar) SlowTimeComboCutScene2();
 			}
 		}
-		if(camera_shake_bool==djj) {
+		if(camera_shake_bool) {
 			if(shake_intensity_curr>0) {
 				gameObject.transform.position = originPosition+(Random.insideUnitSphere*shake_intensity_curr);
 				// Decay is subtracted per frame, not per second, so shake length depends on frame
@@ -326,7 +324,7 @@ public partial class GameManager : MonoBehaviour {
 				camera_shake_bool = false;
 			}
 		}
-		if(stTimeChange_bol==djj) {
+		if(stTimeChange_bol) {
 			stTimeChange_t = Mathf.SmoothStep(0f, 1f, (Time.time-stTimeChangeStartTime)/stTimeChangeDuration);
 			sTMinSpeed = Mathf.Lerp(stTimeChangeStartPos, stTimeChangeEndPos, stTimeChange_t);
 			sTMaxSpeed = Mathf.Lerp((stTimeChangeStartPos*10), (stTimeChangeEndPos*10), stTimeChange_t);
@@ -338,14 +336,14 @@ public partial class GameManager : MonoBehaviour {
 			if(outroCameraZoom_t>=1)
 				stTimeChange_bol = false;
 		}
-		if(outroCameraZoom_bol==djj) {
+		if(outroCameraZoom_bol) {
 			outroCameraZoom_t = Mathf.SmoothStep(0f, 1f, (Time.time-outroCameraZoomStartTime)/cameraZoomDuration);
 			Camera.main.orthographicSize = Mathf.Lerp(cameraZoomStartPos, cameraZoomEndPos, outroCameraZoom_t);
 			cameraZoomDurationFix -= 1*Time.deltaTime;
 			if(outroCameraZoom_t>=1)
 				outroCameraZoom_bol = false;
 		}
-		if(timeScaleChange_bol==djj&&!timePaused_globalvar&&!spacePortalGameMode_bol) {
+		if(timeScaleChange_bol&&!timePaused_globalvar&&!spacePortalGameMode_bol) {
 			// Plain Lerp clamps t to [0,1], so the target time scale is held once the duration has
 			// passed.
 			timeScaleChange_t = Mathf.Lerp(0f, 1f, (Time.time-timeScaleChangeStartTime)/timeScaleChangeDuration);
@@ -357,7 +355,7 @@ public partial class GameManager : MonoBehaviour {
 				timeScaleChange_bol = false;
 			}
 		}
-		if(animationCameraTransform_bol==djj) {
+		if(animationCameraTransform_bol) {
 			// Camera transforms use unscaled time so slow motion or a paused time scale does not
 			// stall them. The second transform waits until the first has finished.
 			animationCameraTransform_t = Mathf.SmoothStep(0f, 1f, (Time.unscaledTime-animationCameraTransformStartTime)/animationCameraTransformDuration);
@@ -365,13 +363,13 @@ public partial class GameManager : MonoBehaviour {
 			if(animationCameraTransform_t>=1)
 				animationCameraTransform_bol = false;
 		}
-		if(animationCameraTransform_bol2==djj&&!animationCameraTransform_bol&&!globalDiable_convar) {
+		if(animationCameraTransform_bol2&&!animationCameraTransform_bol&&!globalDiable_convar) {
 			animationCameraTransform_t2 = Mathf.SmoothStep(0, 1, (Time.unscaledTime-animationCameraTransformStartTime2)/animationCameraTransformDuration2);
 			Camera.main.transform.position = Vector3.Lerp(animationCameraTransformStartPos2, animationCameraTransformEndPos2, animationCameraTransform_t2);
 			if(animationCameraTransform_t2>=1)
 				animationCameraTransform_bol2 = false;
 		}
-		if(blacoutScreen_bol==djj) {
+		if(blacoutScreen_bol) {
 			// The end color is fully transparent white. The object is destroyed once its own
 			// countdown expires, whatever the lerp reached.
 			blackoutScreen_t = Mathf.SmoothStep(0, 1, (Time.time-blackoutScreen_StartTime)/blackoutScreen_Duration);
@@ -384,11 +382,11 @@ public partial class GameManager : MonoBehaviour {
 		}
 		// While play is disabled, horizontal velocity is zeroed each frame but vertical motion
 		// keeps going.
-		if(globalDiable_convar==djj) {
+		if(globalDiable_convar) {
 			if(catHeadRigidB)
 				catHeadRigidB.velocity = new Vector2(0, catHeadRigidB.velocity.y);
 		}
-		if(scrollBgFadingOn_bol==djj) {
+		if(scrollBgFadingOn_bol) {
 			scrollBgFading_t = Mathf.Lerp(0f, 1f, (Time.time-scrollBgFadingStartTime)/scrollBgFadingDuration);
 			scrollingBgSpeedCurrent = Mathf.Lerp(scrollingBgSpeed, 0.0001f, scrollBgFading_t);
 			scrollBgFadingDurationFix -= 1*Time.deltaTime;
@@ -397,14 +395,14 @@ public partial class GameManager : MonoBehaviour {
 				scrollBgFadingOn_bol = false;
 			}
 		}
-		if(scrollBgOn_bol==djj) {
+		if(scrollBgOn_bol) {
 			// Offset grows by a fixed amount per frame, so scroll speed depends on frame rate.
 			// Wrapping it above 1 keeps the texture offset in [0,1].
 			scrollBgPos += scrollingBgSpeedCurrent;
 			if(scrollBgPos>1) scrollBgPos -= 1;
 			scrollingBgRenderer.material.mainTextureOffset = new Vector2(scrollBgPos, 0);
 		}
-		if(catIsDeat_bol==djj) {
+		if(catIsDeat_bol) {
 			if(catHeadAnimator!=null) {
 				if(catHeadAnimator.GetCurrentAnimatorStateInfo(0).IsName("cat-head-death2")) {
 					// Waits for the death clip to be nearly finished. It then drops the head by
@@ -419,7 +417,7 @@ public partial class GameManager : MonoBehaviour {
 				}
 			}
 		}
-		if(buttonsCooldownTimeOn==djj) {
+		if(buttonsCooldownTimeOn) {
 			buttonsCooldownTimeCurrent -= 1*Time.deltaTime;
 			if(buttonsCooldownTimeCurrent<0) {
 				buttonsCooldownTimeOn = false;
@@ -429,7 +427,7 @@ public partial class GameManager : MonoBehaviour {
 		}
 		// Spawns one pow every powSpawnFrequency seconds. The x offset is mirrored when the laser
 		// direction is not "right", so pows appear on the firing side.
-		if(powSpawnOn==djj) {
+		if(powSpawnOn) {
 			if(Time.time>powSpawnNextSpawn) {
 				powSpawnNextSpawn = Time.time+powSpawnFrequency;
 				var posY = powSpawnObj.transform.position.y+powSpawnOffset.y;
@@ -448,7 +446,7 @@ public partial class GameManager : MonoBehaviour {
 			powSpawnCount -= 1*Time.deltaTime;
 			if(powSpawnCount<0) powSpawnOn = false;
 		}
-		if(whiteAlphaSequenceOn==djj) {
+		if(whiteAlphaSequenceOn) {
 			alpha_t = Mathf.SmoothStep(0f, 1f, (Time.time-whiteStartTime)/whiteHideDurationCurrent);
 			whiteSpriteRenderer.color = Color.Lerp(whiteCurrAlpha, whiteNextAlpha, alpha_t);
 			whiteHideDurationCurrentFix -= 1*Time.deltaTime;
@@ -457,7 +455,7 @@ public partial class GameManager : MonoBehaviour {
 				if(currentLevel!=endLevel) StartCoroutine(StartLevelCutscene()); else OutroPlay();
 			}
 		}
-		if(whiteAlphaSequenceOnKill==djj) {
+		if(whiteAlphaSequenceOnKill) {
 			alpha_t = Mathf.SmoothStep(0f, 1f, (Time.time-whiteStartTime)/whiteHideDurationCurrent);
 			whiteSpriteRenderer.color = Color.Lerp(whiteCurrAlpha, whiteNextAlpha, alpha_t);
 			whiteHideDurationCurrentFix -= 1*Time.deltaTime;
@@ -481,7 +479,7 @@ public partial class GameManager : MonoBehaviour {
 				}
 			}
 		}
-		if(catHeadtToCenter_bol==djj) {
+		if(catHeadtToCenter_bol) {
 			catHeadtToCenter_t = Mathf.Lerp(0f, 1f, (Time.time-catHeadtToCenterStartTime)/catHeadtToCenterDuration);
 			catHead.transform.position = Vector3.Lerp(catKnockStartPoint, catHeadInitialPos, catHeadtToCenter_t);
 			catHeadtToCenterDurationFix -= 1*Time.deltaTime;
@@ -489,24 +487,24 @@ public partial class GameManager : MonoBehaviour {
 				catHeadtToCenter_bol = false;
 				// When the return belongs to the tutorial, the tutorial's next step runs only
 				// after the head has reached the center.
-				if(catHeadtToCenterTutorialReturn_bol==djj) {
+				if(catHeadtToCenterTutorialReturn_bol) {
 					gameObject.GetComponent<TutorialManager>().SequenceExecute();
 				}
 			}
 		}
-		if(catHeadtToSPPos_bol==djj) {
+		if(catHeadtToSPPos_bol) {
 			catHeadtToCenter_t = Mathf.Lerp(0f, 1f, (Time.time-catHeadtToCenterStartTime)/catHeadtToCenterDuration);
 			catHead.transform.position = Vector3.Lerp(catKnockStartPoint, new Vector3(spacePortalCatHeadPosX_fl, catHeadInitialPos.y, catHeadInitialPos.z), catHeadtToCenter_t);
 			catHeadtToCenterDurationFix -= 1*Time.deltaTime;
 			if(catHeadtToCenterDurationFix<0) catHeadtToSPPos_bol = false;
 		}
-		if(LightSwapping==djj) {
+		if(LightSwapping) {
 			Light_t = Mathf.Lerp(0f, 1f, (Time.time-LightSwapStartTime)/LightSwapDuration);
 			lightObject.GetComponent<SpriteRenderer>().color = Color.Lerp(LightStartingColor, LightCurrentDirection, Light_t);
 			LightSwapDurationLerFix -= 1*Time.deltaTime;
 			if(LightSwapDurationLerFix<0) LightSwapping = false;
 		}
-		if(Stage2CountdownOn==djj) {
+		if(Stage2CountdownOn) {
 			Stage2CurrentCountdown -= Time.deltaTime;
 			// When the countdown ends, the game switches to stage 2. The current spawn starter is
 			// stopped before a slow one starts.
@@ -520,7 +518,7 @@ public partial class GameManager : MonoBehaviour {
 				HeartGlowChange(new Color(1f, 1f, 1f, 0f), new Color(1f, 1f, 1f, 1f), 2.5f, true);
 			}
 		}
-		if(showingEvilEye==djj) {
+		if(showingEvilEye) {
 			showeye_t = Mathf.Lerp(0f, 1f, (Time.time-showEyeStartTime)/showEyeDuration);
 			ApocalipseEyeObj.GetComponent<SpriteRenderer>().color = Color.Lerp(showEyeEyeStartColor, stage2Manager.evilEye_color0, showeye_t);
 			catHeadAnimatorObj.GetComponent<SpriteRenderer>().color = Color.Lerp(showEyeCatStartColor, new Color(stage2Manager.catHead_color0.r, stage2Manager.catHead_color0.g, stage2Manager.catHead_color0.b, catApocalipseOpacity), showeye_t);
@@ -533,7 +531,7 @@ public partial class GameManager : MonoBehaviour {
 				InitializeStage2Game((int)currentLevel+1);
 			}
 		}
-		if(catKnockOn==djj) {
+		if(catKnockOn) {
 			knockBackLinesFadeOutDelayCurr -= 1*Time.deltaTime;
 			var vertexArrayCount = 0;
 			foreach(var i in catHeadLineRenderersObjActiveArr) {
@@ -554,7 +552,7 @@ public partial class GameManager : MonoBehaviour {
 				catKnockOn = false;
 			}
 		}
-		if(catLaserOn==djj) {
+		if(catLaserOn) {
 			if(Time.time>laserNextFire) {
 				// Each shot fires two bullets, one from each eye, at separate random points near
 				// catLaserEndPoint. Only the first left-eye bullet of a burst carries the enemy
@@ -568,7 +566,7 @@ public partial class GameManager : MonoBehaviour {
 				var bulletClone = Instantiate(laserBullet, new Vector3(eyeVector.x, eyeVector.y-0.06f, eyeVector.z), bulletRot);
 				laserBulletManager = bulletClone.GetComponent<BulletManager>();
 				laserBulletManager.bulletDestination = laserBulletTargetPos;
-				if(laserFirstInBurst==djj) {
+				if(laserFirstInBurst) {
 					laserBulletManager.bulletEnemy = lasetTarget;
 					laserFirstInBurst = false;
 				}
@@ -603,14 +601,14 @@ public partial class GameManager : MonoBehaviour {
 		}
 		// Enemy spawn delay does not count down while time is paused. It fires once and then
 		// clears its flag.
-		if(spawnDeleayCountdown==djj&&!timePaused_globalvar) {
+		if(spawnDeleayCountdown&&!timePaused_globalvar) {
 			spawnDeleayCurrent -= 1*Time.deltaTime;
 			if(spawnDeleayCurrent<=0) {
 				spawnDeleayCountdown = false;
 				SpawnEnemy("normal");
 			}
 		}
-		if(slowSphere_bol==djj) {
+		if(slowSphere_bol) {
 			slowSphere_t = Mathf.Lerp(0f, 1f, (Time.time-slowSphere_StartTime)/slowSphere_AnimDuration);
 			// Y is scaled first, then X, so both axes end on the same lerped value. Z is left
 			// unchanged.
@@ -621,7 +619,7 @@ public partial class GameManager : MonoBehaviour {
 				slowSphere_bol = false;
 			}
 		}
-		if(slowSphereD_bol==djj) {
+		if(slowSphereD_bol) {
 			slowSphere_t = Mathf.Lerp(0f, 1f, (Time.time-slowSphere_StartTime)/slowSphere_AnimDuration);
 			// Shrinking waits while slowSphereObj is null. Its countdown runs only while the
 			// object exists.
@@ -635,7 +633,7 @@ public partial class GameManager : MonoBehaviour {
 				}
 			}
 		}
-		if(slowTime_bol==djj) {
+		if(slowTime_bol) {
 			// Slow time does not count down in space portal mode, so the slow effect lasts until
 			// that mode ends.
 			if(!spacePortalGameMode_bol) {
