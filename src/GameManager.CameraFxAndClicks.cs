@@ -173,9 +173,8 @@ public partial class GameManager : MonoBehaviour
 
 	public virtual void ShieldOff ()
 	{
-		var isTrue = true;
 		// The down sound plays only if the shield was on, so repeated calls stay silent.
-		if (globalShieldOn_convar == isTrue) {
+		if (globalShieldOn_convar) {
 			FMODUnity.RuntimeManager.PlayOneShot ("event:/LKPP/ShieldDown", new UnityEngine.Vector3 (0, 0, 0));
 		}
 		((Animator)catShieldObj.GetComponent (typeof(Animator))).SetBool ("start", false);
@@ -225,7 +224,6 @@ public partial class GameManager : MonoBehaviour
 
 	public virtual void FxBurst (GameObject prefab, int iterations, GameObject focusObj, float force, float forceRandomModifier, bool sameLayer)
 	{
-		var isTrue = true;
 		// Unity's overloaded bool check also treats a destroyed focus object as missing, so
 		// nothing spawns for it.
 		if (focusObj && focusObj != null) {
@@ -237,7 +235,7 @@ public partial class GameManager : MonoBehaviour
 				// a random facing. AddForce then pushes it along its own right axis. Particles
 				// spawn 0.2 units nearer the camera than the focus object.
 				var particle = (GameObject)Instantiate (prefab, new Vector3 (focusObj.transform.position.x, focusObj.transform.position.y, focusObj.transform.position.z - 0.2f), new Quaternion (circleVector.x, circleVector.y, 0, 0));
-				if (sameLayer == isTrue) {
+				if (sameLayer) {
 					particle.layer = focusObj.layer;
 				}
 				// Force varies by plus or minus the modifier. For example, force 150 with modifier
@@ -297,9 +295,8 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	public virtual void AutoShoot (string side)
 	{
-		var isTrue = true;
 		// An active beam power replaces the normal shot.
-		if (this.beamPowerActive_bol == isTrue) {
+		if (this.beamPowerActive_bol) {
 			PowerBeamShot (side);
 		} else {
 			buttonClicked (side);
@@ -327,7 +324,6 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	public virtual void AutoClick ()
 	{
-		var isTrue = true;
 		// The integer range 1 to 3 excludes 3, so each side has a 50% chance.
 		var sideRoll = Random.Range (1, 3);
 		string side = null;
@@ -336,7 +332,7 @@ public partial class GameManager : MonoBehaviour
 		} else {
 			side = "left";
 		}
-		if (this.beamPowerActive_bol == isTrue) {
+		if (this.beamPowerActive_bol) {
 			PowerBeamShot (side);
 		} else {
 			buttonClicked (side);
@@ -353,7 +349,6 @@ public partial class GameManager : MonoBehaviour
 	// ============================================
 	public virtual void buttonClicked (string side)
 	{
-		var isTrue = true;
 		string enemyTag = null;
 		// While a tutorial step highlights a side button, that side overrides the requested one
 		// and the tutorial sequence advances, so any shot goes to the highlighted side.
@@ -394,20 +389,20 @@ public partial class GameManager : MonoBehaviour
 			Component[] renderersArr = null;
 			renderersArr = closest.GetComponentsInChildren (typeof(SpriteRenderer));
 			foreach (SpriteRenderer spr in renderersArr) {
-				if (IsRenderedFrom (spr, Camera.main) == isTrue) {
+				if (IsRenderedFrom (spr, Camera.main)) {
 					targetVisible = true;
 					break;
 				}
 			}
 		}
-		if (enemiesDeviceArr.Length != 0 && targetVisible == isTrue) {
+		if (enemiesDeviceArr.Length != 0 && targetVisible) {
 			closest.SendMessage ("CheckForTagChange");
 			closest.SendMessage ("DisableEnemy");
 			closest.SendMessage ("CheckingBulletTime_False");
 			ResetBulletTimeDistance ();
 			// A laser that is still running is stopped and the next one is marked as the first in
 			// a new burst before it is retargeted.
-			if (catLaserOn == isTrue) {
+			if (catLaserOn) {
 				catLaserOn = false;
 				laserFirstInBurst = true;
 			}
@@ -554,15 +549,14 @@ public partial class GameManager : MonoBehaviour
 	// ============================================
 	public virtual IEnumerator checkTouch (object pos)
 	{
-		var isTrue = true;
-		if (standardButtonsOn == isTrue) {
+		if (standardButtonsOn) {
 			// These two fixed positions stand for the side buttons and skip hit testing: (9000, 0)
 			// shoots left and (0, 9000) shoots right. pos must be a boxed Vector2 to match.
 			if (Equals (pos, new Vector2 (0, 9000)) || Equals (pos, new Vector2 (9000, 0))) {
 			
 				if (!this.beforeGameStart) {
 					if (Equals (pos, new Vector2 (9000, 0))) {
-						if (this.beamPowerActive_bol == isTrue) {
+						if (this.beamPowerActive_bol) {
 							PowerBeamShot ("left");
 						} else {
 							if (!this.spacePortalGameMode_bol) {
@@ -571,7 +565,7 @@ public partial class GameManager : MonoBehaviour
 						}
 					}
 					if (Equals (pos, new Vector2 (0, 9000))) {
-						if (this.beamPowerActive_bol == isTrue) {
+						if (this.beamPowerActive_bol) {
 							PowerBeamShot ("right");
 						} else {
 							if (!this.spacePortalGameMode_bol) {
@@ -580,12 +574,12 @@ public partial class GameManager : MonoBehaviour
 						}
 					}
 				}
-				if (this.beforeGameStart == isTrue) {
+				if (this.beforeGameStart) {
 					HeadStartCloseFirstGameStart ();
 				}
 				// In space portal mode a side tap jumps instead of shooting normal shots. With
 				// beam power active, it both fires the beam and jumps.
-				if (this.spacePortalGameMode_bol == isTrue) {
+				if (this.spacePortalGameMode_bol) {
 					sp_Jump ();
 				}
 		
@@ -622,7 +616,7 @@ public partial class GameManager : MonoBehaviour
 					if (hit.transform.gameObject.name == "btnR" || hit.transform.gameObject.name == "btnL") {
 						if (this.tutorialBtnOnSide == "none") {
 							if (hit.transform.gameObject.name == "btnL") {
-								if (this.beamPowerActive_bol == isTrue) {
+								if (this.beamPowerActive_bol) {
 									PowerBeamShot ("left");
 								} else {
 									if (!this.spacePortalGameMode_bol) {
@@ -631,7 +625,7 @@ public partial class GameManager : MonoBehaviour
 								}
 							}
 							if (hit.transform.gameObject.name == "btnR") {
-								if (this.beamPowerActive_bol == isTrue) {
+								if (this.beamPowerActive_bol) {
 									PowerBeamShot ("right");
 								} else {
 									if (!this.spacePortalGameMode_bol) {
@@ -643,7 +637,7 @@ public partial class GameManager : MonoBehaviour
 							// During a tutorial step only the highlighted button responds. Taps on
 							// the other side are ignored.
 							if (this.tutorialBtnOnSide == "right_btn" && hit.transform.gameObject.name == "btnR") {
-								if (this.beamPowerActive_bol == isTrue) {
+								if (this.beamPowerActive_bol) {
 									PowerBeamShot ("right");
 								} else {
 									if (!this.spacePortalGameMode_bol) {
@@ -652,7 +646,7 @@ public partial class GameManager : MonoBehaviour
 								}
 							}
 							if (this.tutorialBtnOnSide == "left_btn" && hit.transform.gameObject.name == "btnL") {
-								if (this.beamPowerActive_bol == isTrue) {
+								if (this.beamPowerActive_bol) {
 									PowerBeamShot ("left");
 								} else {
 									if (!this.spacePortalGameMode_bol) {
@@ -661,7 +655,7 @@ public partial class GameManager : MonoBehaviour
 								}
 							}
 						}
-						if (this.spacePortalGameMode_bol == isTrue) {
+						if (this.spacePortalGameMode_bol) {
 							if (hit.transform.gameObject.name == "btnL" || hit.transform.gameObject.name == "btnR") {
 								sp_Jump ();
 							}
@@ -671,7 +665,7 @@ public partial class GameManager : MonoBehaviour
 						if (this.tutorialBtnOnSide == "none" || this.tutorialBtnOnSide == "attack_btn") {
 							// When time is frozen for a tutorial step, everything is unfrozen and
 							// the tutorial advances before the button action runs.
-							if (this.timefreeze == isTrue) {
+							if (this.timefreeze) {
 								UnfreezeAllObjects ();
 								((TutorialManager)gameObject.GetComponent (typeof(TutorialManager))).SequenceExecute ();
 							}
@@ -680,7 +674,7 @@ public partial class GameManager : MonoBehaviour
 					}
 					if (hit2.transform.gameObject.name == "btnSlow") {
 						if (this.tutorialBtnOnSide == "none" || this.tutorialBtnOnSide == "slow_btn") {
-							if (this.timefreeze == isTrue) {
+							if (this.timefreeze) {
 								UnfreezeAllObjects ();
 								((TutorialManager)gameObject.GetComponent (typeof(TutorialManager))).SequenceExecute ();
 							}

@@ -437,13 +437,12 @@ public partial class GameManager : MonoBehaviour {
 	
 	public virtual void GetCatHeadSpecificBeforeStart(GameObject selectedSkinGObj_go){
 		
-		bool isTrue = true;
 		
 		currentSelectedCatGo = selectedSkinGObj_go;
 		
 		// Contains is case sensitive, so only skin names containing "Android" switch to the green
 		// bullet.
-		if (selectedSkinGObj_go.name.Contains ("Android") == isTrue) {
+		if (selectedSkinGObj_go.name.Contains ("Android")) {
 			
 			laserBullet = laserBulletGreen;
 			

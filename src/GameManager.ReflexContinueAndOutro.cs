@@ -2,8 +2,6 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 {
     public virtual System.Collections.IEnumerator EnemyKillRangeMinigameStart()
     {
-        bool isTrue = true;
-
         // This is the same level check as the re-enable after a successful reflex. Change both
         // together, or the skin skill is stopped without being restarted, or restarted without
         // having been stopped.
@@ -49,10 +47,10 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         SlowEnemiesStop();
         UltraStop();
 
-        if (voidPowerActive_bol == isTrue)
+        if (voidPowerActive_bol)
             StartCoroutine(PowerVoidEnd());
 
-        if (beamPowerActive_bol == isTrue)
+        if (beamPowerActive_bol)
             StartCoroutine(PowerBeamEnd());
 
         bulletTimePossible_bol = false;
@@ -167,12 +165,11 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 
     public virtual System.Collections.IEnumerator ReflexEventSucc()
     {
-        bool isTrue = true;
         ShakeSmallNoConflict();
         guiManager.PlayCounterResume();
 
         // In tutorial mode the award countdowns, spawning and game buttons are not resumed here.
-        if (tutorialMode_global != isTrue)
+        if (!tutorialMode_global)
         {
             ((AwardManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(AwardManager))).ResumeCountdown();
             ((AwardManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(AwardManager))).ResumeCountdownCoin();
@@ -187,7 +184,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         ClearCameraFunc();
         buttonClicked(((EnemyManager)(object)enemyKillingBlowGuy_obj.GetComponent(typeof(EnemyManager))).side);
 
-        if (tutorialMode_global != isTrue)
+        if (!tutorialMode_global)
             EnableGameBtns();
 
         // cutsceneOn_bol stays true until the end of this coroutine.
@@ -200,7 +197,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         ((TransitionManager)(object)backgroundGroundRight.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundRight, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
         ((TransitionManager)(object)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundLeft, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
 
-        if (tutorialMode_global != isTrue)
+        if (!tutorialMode_global)
             initSpawn(0.8f);
 
         UnityEngine.GameObject[] goArray = (UnityEngine.GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject));
@@ -223,7 +220,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         UnityEngine.Object.Destroy((UnityEngine.Object)reflexMeterUp_clone2);
 
         // The tutorial callback fires once, and the flag is cleared right after.
-        if (tutorialReflexCallback_bol == isTrue)
+        if (tutorialReflexCallback_bol)
         {
             ((TutorialManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(TutorialManager))).reflexCallbackFunction();
             tutorialReflexCallback_bol = false;
@@ -239,7 +236,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         UnityEngine.GameObject shieldExplosionShape_go3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(shieldExplosionShape_prefab, new UnityEngine.Vector3(catShieldObj.transform.position.x, catShieldObj.transform.position.y, catShieldObj.transform.position.z - 0.1f), new UnityEngine.Quaternion((float)0, (float)0, (float)0, (float)0));
         yield return new UnityEngine.WaitForSeconds(0.2f);
 
-        if (tutorialMode_global != isTrue)
+        if (!tutorialMode_global)
         {
             EnableGameBtns();
             EnableGameButtons();
@@ -401,7 +398,6 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 
     public virtual void ClearTrash()
     {
-        bool isTrue = true;
         UnityEngine.GameObject[] allObjects = (UnityEngine.GameObject[])UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject));
         int index = 0;
         UnityEngine.GameObject[] objects = allObjects;
@@ -410,7 +406,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // ordinal and case-sensitive, so instantiated "(Clone)" names still match. SendMessage
         // without options requires a receiver, and Unity logs an error for a match that lacks one.
         for (int count = ((System.Array)objects).Length; index < count; index++)
-            if ((bool)(UnityEngine.Object)objects[index] && (UnityEngine.Object)objects[index].transform.parent == (UnityEngine.Object)null && ((UnityEngine.Object)objects[index]).name.Contains("award crystal") == isTrue)
+            if ((bool)(UnityEngine.Object)objects[index] && (UnityEngine.Object)objects[index].transform.parent == (UnityEngine.Object)null && ((UnityEngine.Object)objects[index]).name.Contains("award crystal"))
                 objects[index].SendMessage("LifespanOver");
     }
 

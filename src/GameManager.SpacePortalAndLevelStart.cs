@@ -58,7 +58,6 @@ public partial class GameManager : MonoBehaviour
 
     public virtual IEnumerator SpacePortalReached()
     {
-        var adialog = true;
         RuntimeManager.PlayOneShot("event:/LKPP/ShieldDown", new Vector3(0, 0, 0));
         spacePortalGameMode_bol = true;
         ((AwardManager) gameObject.GetComponent(typeof (AwardManager))).SpacePortalDisabled();
@@ -75,8 +74,8 @@ public partial class GameManager : MonoBehaviour
             ss_BtnL_go.SendMessage("StopCount");
         }
 
-        if (voidPowerActive_bol == adialog) StartCoroutine((IEnumerator) PowerVoidEnd());
-        if (beamPowerActive_bol == adialog) StartCoroutine((IEnumerator) PowerBeamEnd());
+        if (voidPowerActive_bol) StartCoroutine((IEnumerator) PowerVoidEnd());
+        if (beamPowerActive_bol) StartCoroutine((IEnumerator) PowerBeamEnd());
         ((AwardManager) gameObject.GetComponent(typeof (AwardManager))).ResetAwardsSpawnIterations();
         ShakeSmallNoConflict();
         if ((string) graphicQuality == "high" || (string) graphicQuality == "mid")
@@ -126,7 +125,7 @@ public partial class GameManager : MonoBehaviour
         spawnDeleayCountdown = false;
         ButtonAttackDeactivate();
         ButtonSlowDeactivate();
-        if (slowTime_bol == adialog) SlowEnemiesStop();
+        if (slowTime_bol) SlowEnemiesStop();
         CameraZoomAnimation(3.2f, 3.5f);
         CameraMoveToPosition(cameraMainOrgPos, new Vector3(0, 0, 0), 3.5f);
         ((TransitionManager) whiteObject2.GetComponent(typeof (TransitionManager))).Opacity1Transition(
@@ -413,7 +412,6 @@ public partial class GameManager : MonoBehaviour
 
     public virtual IEnumerator StartLevel()
     {
-        var true_bol = true;
         if (!autoMode_bol)
         {
             UnityEngine.Object.Destroy(tutorialControllsIcon);
@@ -432,7 +430,7 @@ public partial class GameManager : MonoBehaviour
         currentLevel += 1;
         ((Component) guiManager).SendMessage("SetLevelInfo", new Array(new object[] {currentLevel}),
             SendMessageOptions.DontRequireReceiver);
-        if (goldRushModeOn_bol == true_bol) guiManager.StartPlayCounter((float) playtimeStartValue);
+        if (goldRushModeOn_bol) guiManager.StartPlayCounter((float) playtimeStartValue);
         awardManager.ClearSpawning();
         awardManager.StartCountdown("firstSpawn");
         spikesCountOnCurrentLevel = 0;
@@ -457,9 +455,9 @@ public partial class GameManager : MonoBehaviour
         BackgroundChangeColorToGame();
         // If both flags are set, the boss popup (1) wins over the miniboss popup (2). Both paths
         // wait 4.5 s before StartLevel2.
-        if (bossLevel_bol == true_bol || minibossLevel_bol == true_bol)
+        if (bossLevel_bol || minibossLevel_bol)
         {
-            if (bossLevel_bol == true_bol)
+            if (bossLevel_bol)
             {
                 bossAnimPopup_go = Object.Instantiate(bossAnimPopup_pref, bossAnimPopup_pref.transform.position,
                     bossAnimPopup_pref.transform.rotation);
@@ -483,10 +481,9 @@ public partial class GameManager : MonoBehaviour
 
     public virtual IEnumerator StartLevel2()
     {
-        var true_bol = true;
         // Demo mode replaces the level's rules with fixed powers, chances and a progress cap of 4.
         // It also places the coin counter one unit above its normal gameplay spot.
-        if (autoMode_bol == true_bol)
+        if (autoMode_bol)
         {
             voidPowerDuration = 3;
             beamPowerDuration = 2.5f;
@@ -537,7 +534,7 @@ public partial class GameManager : MonoBehaviour
         yield return new WaitForSeconds(0.5f);
         firstSpawn = true;
         initSpawn(-1);
-        if (bossLevel_bol == true_bol)
+        if (bossLevel_bol)
         {
             yield return new WaitForSeconds((float) 5);
             // A boss level spawns on both sides and a miniboss level on one, each 5 s after the
@@ -546,7 +543,7 @@ public partial class GameManager : MonoBehaviour
             SpawnBossEnemy("right");
             ((AudioSourceController) audioSourceObj.GetComponent(typeof (AudioSourceController))).PlayBlackKnightStart();
         }
-        else if (minibossLevel_bol == true_bol)
+        else if (minibossLevel_bol)
         {
             yield return new WaitForSeconds((float) 5);
             // This gives 0 to 9, so the left side is picked for 6 to 9 (4 in 10) and the right

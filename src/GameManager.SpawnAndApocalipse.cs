@@ -8,7 +8,6 @@ public partial class GameManager : MonoBehaviour {
 
     public virtual void SpawnEnemy(string spawnType) {
 
-		bool positive = true;
 
 		// Integer overload: the result is 0 or 1, so each side has an even chance.
 		float randomSide = Random.Range(0, 2);
@@ -21,7 +20,7 @@ public partial class GameManager : MonoBehaviour {
 		double miliseconds2 = 0;
 
 		//HERE SPAWNS TUTORIAL CHARACTERS
-		if (spawnType.Contains("tutorial") == positive){
+		if (spawnType.Contains("tutorial")){
 
 			//set right side
 			string sProp = spawnType.Substring(spawnType.Length - 1);
@@ -331,7 +330,6 @@ public partial class GameManager : MonoBehaviour {
 
 	public virtual void SpawnHyperEnemy(){
 		
-		bool positive = true;
 		
 		float randomSide = Random.Range(0, 2);
 		
@@ -356,7 +354,7 @@ public partial class GameManager : MonoBehaviour {
 		
 		// Hyper and boss enemies keep their prefab's own z and ignore the z of posModifier, unlike
 		// regular enemies. The hyper enemy takes the spawn point's rotation.
-		if (globalDiable_convar != positive) {
+		if (!globalDiable_convar) {
 			//spawn enemy
 			GameObject enemyClone = (GameObject)Instantiate(hyperPrefab_pref, new Vector3(spawnPoint.transform.position.x + posModifier.x, spawnPoint.transform.position.y + posModifier.y, hyperPrefab_pref.transform.position.z), spawnPoint.transform.rotation);
 			enemyManager = enemyClone.GetComponent<EnemyManager>();
@@ -387,7 +385,6 @@ public partial class GameManager : MonoBehaviour {
 
 	public virtual void SpawnBossEnemy(string side){
 		
-		bool positive = true;
 		
 		float randomSide = Random.Range(0, 2);
 		
@@ -412,7 +409,7 @@ public partial class GameManager : MonoBehaviour {
 		
 		posModifier = new Vector3(0, 0.15f, -0.1f);
 		
-		if (globalDiable_convar != positive) {
+		if (!globalDiable_convar) {
 			//spawn enemy
 			GameObject enemyClone = (GameObject)Instantiate(bossPrefab_pref, new Vector3(spawnPoint.transform.position.x + posModifier.x, spawnPoint.transform.position.y + posModifier.y, bossPrefab_pref.transform.position.z), bossPrefab_pref.transform.rotation);
 			enemyManager = enemyClone.GetComponent<EnemyManager>();
@@ -450,7 +447,6 @@ public partial class GameManager : MonoBehaviour {
 
 	public virtual void initSpawn(float spawnCount) {
 		
-		bool positive = true;
 
 		// Delays under 0.1 fall back to spawnDeleay. The very first call always uses 1.3 and
 		// ignores both the argument and the default.
@@ -460,7 +456,7 @@ public partial class GameManager : MonoBehaviour {
 			spawnDeleayCurrent = spawnDeleay;
 		}
 		
-		if (firstSpawn == positive) {
+		if (firstSpawn) {
 			spawnDeleayCurrent = 1.3f; 
 			firstSpawn = false;
 		}
@@ -480,7 +476,6 @@ public partial class GameManager : MonoBehaviour {
 
 	public virtual IEnumerator StartApocalipse() {
 
-		bool positive = true;
 
 		// The eye of this fight: Normal, Spider or Robot by the eye fight's number (0-5).
 		GetEvilEyeSkinLevel(stage2Manager.currentLevelStage2);
@@ -570,7 +565,7 @@ public partial class GameManager : MonoBehaviour {
 
 		ButtonSlowDeactivate();
 
-		if (slowTime_bol == positive) {	
+		if (slowTime_bol) {	
 			SlowEnemiesStop();
 		}
 	
@@ -648,7 +643,6 @@ public partial class GameManager : MonoBehaviour {
 
 	public virtual IEnumerator StartPrepocalipse() {
 
-		bool positive = true;
 
 		print("prepocaipse STARTED");
 		
@@ -680,7 +674,7 @@ public partial class GameManager : MonoBehaviour {
 		Resources.UnloadUnusedAssets();
 		
 		//HIDE AUT WAIT
-		if (autoMode_bol == positive) { //was freeze protection
+		if (autoMode_bol) { //was freeze protection
 			autoWaitTxt.SendMessage("HidePopup");
 		}
 		
@@ -694,11 +688,11 @@ public partial class GameManager : MonoBehaviour {
 			ss_BtnL_go.SendMessage("StopCount");
 		}
 		
-		if (voidPowerActive_bol == positive) {
+		if (voidPowerActive_bol) {
 			StartCoroutine(PowerVoidEnd());
 		}
 
-		if (beamPowerActive_bol == positive) {
+		if (beamPowerActive_bol) {
 			StartCoroutine(PowerBeamEnd());
 		}
 		
@@ -782,7 +776,7 @@ public partial class GameManager : MonoBehaviour {
 
 		ButtonSlowDeactivate();
 
-		if (slowTime_bol == positive) {	
+		if (slowTime_bol) {	
 			SlowEnemiesStop();
 		}
 		
@@ -886,7 +880,7 @@ public partial class GameManager : MonoBehaviour {
 		ShieldOff();
 		
 		//**********THE IF STATEMENT FOR TUTORIAL STARTING GAME
-		if (autoMode_bol == positive) {
+		if (autoMode_bol) {
 			
 			// Auto mode is cleared after the tutorial ends the stage, so the demo runs only once.
 			StartCoroutine(EndPrepocalipseStartTutorial());
@@ -953,13 +947,12 @@ public partial class GameManager : MonoBehaviour {
 	
 	public virtual void CheckForSkinUnlock() {
 
-		bool positive = true;
 
 		print("CHECKING FOR SKIN UNLOCK");
 
 		// In this branch ChallengeComplete is not called here. SkinUnlockedPopupClosed calls it
 		// instead.
-		if (unlockingSkinInProgress_bol == positive) {
+		if (unlockingSkinInProgress_bol) {
 			//Fade in unlocked skin (where it needs)
 			//This happens onConfirmPopup
 			
