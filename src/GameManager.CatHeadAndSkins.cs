@@ -9,8 +9,8 @@ public partial class GameManager : MonoBehaviour {
 	/// <summary>
 	/// Picks one of the level looks and applies it across the scene: the sky sprite, cloud
 	/// material, particle colour, level caption, ground sprites and height, lanterns and bushes.
-	/// Every array it reads here is indexed by the same num, so all of them must have an entry at
-	/// every index num can take.
+	/// Every array it reads here is indexed by the same lookIndex, so all of them must have an entry at
+	/// every index lookIndex can take.
 	/// </summary>
 	public virtual void GetGameBackgroundRandom () {
 		
@@ -28,43 +28,43 @@ public partial class GameManager : MonoBehaviour {
 		Color[] particlesColorsSkinssArr = (Color[])arraySprites[4];
 
 //		PREF : set the colors of the particles according to the levels
-		int num;
+		int lookIndex;
 
 		pref_gameModeNum = 0;
 		
 		if(pref_gameModeNum == 0)
-			num = Random.Range(0, 6);
+			lookIndex = Random.Range(0, 6);
 		
 		if(pref_gameModeNum == 1)
-			num = 0;
+			lookIndex = 0;
 
 		if(pref_gameModeNum == 2)
-			num = 1;
+			lookIndex = 1;
 
 		if(pref_gameModeNum == 3)
-			num = 2;
+			lookIndex = 2;
 
 		if(pref_gameModeNum == 4)
-			num = 3;
+			lookIndex = 3;
 
 		if(pref_gameModeNum == 5)
-			num = 4;
+			lookIndex = 4;
 		
 		if(pref_gameModeNum == 6)
-			num = 5;
+			lookIndex = 5;
 
-		num = backgroundControllNum;
+		lookIndex = backgroundControllNum;
 
-		// num indexes the gameplay colours, the descriptions, the skin colours, the sprites and
-		// the cloud materials, so each of those arrays must be longer than num.
-		gameplayParticleColor = particlesGameplayColors_arr [num];
+		// lookIndex indexes the gameplay colours, the descriptions, the skin colours, the sprites and
+		// the cloud materials, so each of those arrays must be longer than lookIndex.
+		gameplayParticleColor = particlesGameplayColors_arr [lookIndex];
 
 		if (gameplayParticlesSmaller_go) gameplayParticlesSmaller_go.GetComponent<ParticleSystem>().startColor = gameplayParticleColor;
 		if (gameplayParticlesBigger_go) gameplayParticlesBigger_go.GetComponent<ParticleSystem>().startColor = gameplayParticleColor;
 
 		if(!cosmicModeOn_bol){
-			nextLevelDesc = (string) levelDescriptionsArray[num];
-			nextLevelDescColor = particlesColorsSkinssArr [num];
+			nextLevelDesc = (string) levelDescriptionsArray[lookIndex];
+			nextLevelDescColor = particlesColorsSkinssArr [lookIndex];
 		}
 		else{
 			// Cosmic mode always uses slot 6, so the description and skin colour arrays need at
@@ -74,11 +74,11 @@ public partial class GameManager : MonoBehaviour {
 		}
 
 
-		backgroundObj.GetComponent<SpriteRenderer> ().sprite = backgroundSpritesArray [num];
+		backgroundObj.GetComponent<SpriteRenderer> ().sprite = backgroundSpritesArray [lookIndex];
 		
-		scrollingBgObj.GetComponent<MeshRenderer> ().material = backgroundCloudMaterialsArray [num];
+		scrollingBgObj.GetComponent<MeshRenderer> ().material = backgroundCloudMaterialsArray [lookIndex];
 		
-		UnityScript.Lang.Array arrayGroundSprites = this.gameObject.GetComponent<DataManager>  ().SetGameGroundSprites(backgroundControll, num);
+		UnityScript.Lang.Array arrayGroundSprites = this.gameObject.GetComponent<DataManager>  ().SetGameGroundSprites(backgroundControll, lookIndex);
 		
 		backgroundGroundLeft.GetComponent<SpriteRenderer>().sprite = (Sprite)arrayGroundSprites[0];
 		backgroundGroundRight.GetComponent<SpriteRenderer>().sprite = (Sprite)arrayGroundSprites[1];
@@ -132,7 +132,7 @@ public partial class GameManager : MonoBehaviour {
 			
 			// The lantern prefab for this look is fetched once and then placed at every tagged
 			// placeholder.
-			GameObject currLateranTransform = this.gameObject.GetComponent<DataManager>  ().SetGameLaterns(num);
+			GameObject currLateranTransform = this.gameObject.GetComponent<DataManager>  ().SetGameLaterns(lookIndex);
 			
 			//do the laterns
 			currLaterns = GameObject.FindGameObjectsWithTag ("latern");
@@ -175,7 +175,7 @@ public partial class GameManager : MonoBehaviour {
 				
 			}
 			
-			GameObject currBushTransform = this.gameObject.GetComponent<DataManager>  ().SetGameBushes (num);
+			GameObject currBushTransform = this.gameObject.GetComponent<DataManager>  ().SetGameBushes (lookIndex);
 			
 			//do the bushes
 			

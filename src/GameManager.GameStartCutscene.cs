@@ -299,7 +299,7 @@ public partial class GameManager:MonoBehaviour
 		dynamic pack1 = setcolors[1];
 		dynamic packCat = setcolors[2];
 		dynamic packTap = setcolors[3];
-		GameObject type0 = tentacles[0] as GameObject;
+		GameObject eyePrefab = tentacles[0] as GameObject;
 		// The previous eye is destroyed before its replacement is created so only one stays
 		// registered with Stage2Manager. Destroy is deferred, so the old object lingers until the
 		// end of the frame.
@@ -308,7 +308,7 @@ public partial class GameManager:MonoBehaviour
 			UnityEngine.Object.Destroy(ApocalipseEyeObj);
 		}
 		
-		ApocalipseEyeObj = UnityEngine.Object.Instantiate(type0, ApocalipseEyeHolder.transform.position, new Quaternion(0, 0, 0, 0));
+		ApocalipseEyeObj = UnityEngine.Object.Instantiate(eyePrefab, ApocalipseEyeHolder.transform.position, new Quaternion(0, 0, 0, 0));
 		((Stage2Manager)this.gameObject.GetComponent(typeof(Stage2Manager))).evilEye_obj = ApocalipseEyeObj;
 		((Stage2Manager)this.gameObject.GetComponent(typeof(Stage2Manager))).tentacleLT = tentacles[1] as GameObject;
 		((Stage2Manager)this.gameObject.GetComponent(typeof(Stage2Manager))).tentacleRT = tentacles[2] as GameObject;

@@ -35,19 +35,19 @@ public partial class GameManager : MonoBehaviour {
 			}			
 			
 		    //set enemy kind
-			string g = spawnType.Substring(spawnType.Length - 3, 1);
+			string enemyKind = spawnType.Substring(spawnType.Length - 3, 1);
 			// The third character from the end picks the enemy kind.
-			if (g == "s") {
+			if (enemyKind == "s") {
 				thisEnemy = enemySamurai;
 				posModifier = new Vector3(0, -0.2f, +0.2f);
 			}
 			
-			if (g == "r") {
+			if (enemyKind == "r") {
 				thisEnemy = enemyRunner;
 				posModifier = new Vector3(0, -0.2f, -0.1f);
 			}
 			
-			if (g == "n") {
+			if (enemyKind == "n") {
 				thisEnemy = enemyNinja;
 				posModifier = new Vector3(0, -0.2f, 0);
 			}
