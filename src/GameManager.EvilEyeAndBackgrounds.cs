@@ -53,7 +53,7 @@ public partial class GameManager : MonoBehaviour
 		// The eye is placed at the holder's position but is not parented to it, so moving the
 		// holder later leaves the eye where it is. Stage2Manager is handed the spawned instance,
 		// not the prefab.
-		ApocalipseEyeObj = (GameObject)UnityEngine.Object.Instantiate(gameObject, ApocalipseEyeHolder.transform.position, new Quaternion((float)0, (float)0, (float)0, (float)0));
+		ApocalipseEyeObj = (GameObject)UnityEngine.Object.Instantiate(gameObject, ApocalipseEyeHolder.transform.position, new Quaternion(0, 0, 0, 0));
 		((Stage2Manager)base.gameObject.GetComponent(typeof(Stage2Manager))).evilEye_obj = ApocalipseEyeObj;
 		object obj6 = array2[1];
 		if (!(obj6 is GameObject))
@@ -299,7 +299,7 @@ public partial class GameManager : MonoBehaviour
 			GameObject[] array4 = currBushes;
 			for (int length2 = array4.Length; num30 < length2; num30++)
 			{
-				((SpriteRenderer)array4[num30].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array4[num30].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 		}
 		// Layout 1 is the reverse: lanterns are hidden and bushes are replaced by the look's bush
@@ -311,7 +311,7 @@ public partial class GameManager : MonoBehaviour
 			GameObject[] array5 = currLaterns;
 			for (int length3 = array5.Length; num31 < length3; num31++)
 			{
-				((SpriteRenderer)array5[num31].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array5[num31].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 			GameObject gameObject2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBushes(lookIndex);
 			currBushes = GameObject.FindGameObjectsWithTag("bush");
@@ -331,14 +331,14 @@ public partial class GameManager : MonoBehaviour
 			GameObject[] array7 = currBushes;
 			for (int length5 = array7.Length; num33 < length5; num33++)
 			{
-				((SpriteRenderer)array7[num33].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array7[num33].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 			currLaterns = GameObject.FindGameObjectsWithTag("latern");
 			int num34 = 0;
 			GameObject[] array8 = currLaterns;
 			for (int length6 = array8.Length; num34 < length6; num34++)
 			{
-				((SpriteRenderer)array8[num34].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array8[num34].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 		}
 	}
@@ -486,7 +486,7 @@ public partial class GameManager : MonoBehaviour
 			GameObject[] array5 = currBushes;
 			for (int length2 = array5.Length; num29 < length2; num29++)
 			{
-				((SpriteRenderer)array5[num29].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array5[num29].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 		}
 		if (groundLayout == 1)
@@ -496,7 +496,7 @@ public partial class GameManager : MonoBehaviour
 			GameObject[] array6 = currLaterns;
 			for (int length3 = array6.Length; num30 < length3; num30++)
 			{
-				((SpriteRenderer)array6[num30].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array6[num30].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 			GameObject gameObject2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBushes(lookIndex);
 			currBushes = GameObject.FindGameObjectsWithTag("bush");
@@ -515,14 +515,14 @@ public partial class GameManager : MonoBehaviour
 			GameObject[] array8 = currBushes;
 			for (int length5 = array8.Length; num32 < length5; num32++)
 			{
-				((SpriteRenderer)array8[num32].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array8[num32].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 			currLaterns = GameObject.FindGameObjectsWithTag("latern");
 			int num33 = 0;
 			GameObject[] array9 = currLaterns;
 			for (int length6 = array9.Length; num33 < length6; num33++)
 			{
-				((SpriteRenderer)array9[num33].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array9[num33].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 		}
 	}

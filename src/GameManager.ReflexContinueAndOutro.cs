@@ -66,14 +66,14 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         ClearCameraFunc();
         // The stop-and-clear pair is repeated on both sides of the freeze, so the camera holds
         // still before and after timeScale drops to 0.
-        UnityEngine.Time.timeScale = (float)0;
+        UnityEngine.Time.timeScale = 0;
         ((TransitionManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(TransitionManager))).StopAnimations();
         animationCameraTransform_bol = false;
         ClearCameraFunc();
         // Time.timeScale is 0 at this point, so a scaled WaitForSeconds would never finish. The
         // realtime wait gives a 0.1 s hard freeze before time is restored.
         yield return new UnityEngine.WaitForSecondsRealtime(0.1f);
-        UnityEngine.Time.timeScale = (float)1;
+        UnityEngine.Time.timeScale = 1;
         CameraZoomAnimation(reflexminigameZoomInCam_fl, reflexAnimTime);
         CameraMoveToObject(enemyKillingBlowGuy_obj, enemyKillingBlowGuyOffset_vector3, reflexAnimTime);
         ((AudioSourceController)(object)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayReflexOn();
@@ -92,23 +92,23 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         UnityEngine.Vector3 meterUpScale = reflexMeterUp_clone2.transform.localScale;
         meterUpScale.y = 1;
         reflexMeterUp_clone2.transform.localScale = meterUpScale;
-        ((TransitionManager)(object)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexBtn_go, (float)1);
+        ((TransitionManager)(object)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexBtn_go, 1);
         ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexMeter_clone, 0.8f);
-        ((TransitionManager)(object)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexMeterUp_clone, (float)1);
+        ((TransitionManager)(object)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexMeterUp_clone, 1);
         ((TransitionManager)(object)reflexMeterUp_clone2.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexMeterUp_clone2, 0.35f);
         yield return new UnityEngine.WaitForSeconds(reflexAnimTime);
         StartReflexMinigame();
         // This runs after StartReflexMinigame, so the pan and zoom use the already decayed
         // reflexDuration, the same value the countdown uses.
-        CameraMoveToPosition(new UnityEngine.Vector3(enemyKillingBlowGuy_obj.transform.position.x + enemyKillingBlowGuyOffset_vector3.x + xpos_cameraOffset, enemyKillingBlowGuy_obj.transform.position.y + enemyKillingBlowGuyOffset_vector3.y - 0.5f, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position.z), new UnityEngine.Vector3((float)0, (float)0, (float)0), reflexDuration);
+        CameraMoveToPosition(new UnityEngine.Vector3(enemyKillingBlowGuy_obj.transform.position.x + enemyKillingBlowGuyOffset_vector3.x + xpos_cameraOffset, enemyKillingBlowGuy_obj.transform.position.y + enemyKillingBlowGuyOffset_vector3.y - 0.5f, ((UnityEngine.Component)UnityEngine.Camera.main).transform.position.z), new UnityEngine.Vector3(0, 0, 0), reflexDuration);
         CameraZoomAnimation(reflexminigameZoomInCam_fl2, reflexDuration);
     }
 
     public virtual void StartReflexMinigame()
     {
         ((TransitionManager)(object)reflexBtn_go.GetComponent(typeof(TransitionManager))).ShakeObject(reflexBtn_go, 0.08f, 0.002f);
-        ((TransitionManager)(object)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexDuration, reflexBtn_go, (float)0);
-        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Scale1Transition(reflexDuration, reflexMeter_clone, new UnityEngine.Vector3((float)1, (float)0, (float)1));
+        ((TransitionManager)(object)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexDuration, reflexBtn_go, 0);
+        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Scale1Transition(reflexDuration, reflexMeter_clone, new UnityEngine.Vector3(1, 0, 1));
         ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).ShakeObject(reflexMeter_clone, 0.06f, 0.002f);
         ((TransitionManager)(object)reflexMeterUp_clone2.GetComponent(typeof(TransitionManager))).ShakeObject(reflexMeterUp_clone2, 0.06f, 0.002f);
         ((TransitionManager)(object)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).ShakeObject(reflexMeterUp_clone, 0.06f, 0.002f);
@@ -146,13 +146,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // -1 marks a failed reflex. ReflexClear resets it to 0, and a continue sets it to 1.
         reflexAmount = -1;
         enemyKillingBlowGuy_obj.SendMessage("KillAnimationPlay", (object)null, (UnityEngine.SendMessageOptions)1);
-        ((TransitionManager)(object)lightObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.01f, lightObject, (float)0);
+        ((TransitionManager)(object)lightObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.01f, lightObject, 0);
         ((TransitionManager)(object)backgroundGroundRight.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundRight, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
         ((TransitionManager)(object)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundLeft, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
-        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeter_clone, (float)0);
-        ((TransitionManager)(object)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeterUp_clone, (float)0);
-        ((TransitionManager)(object)reflexMeterUp_clone2.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeterUp_clone2, (float)0);
-        ((TransitionManager)(object)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexBtn_go, (float)0);
+        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeter_clone, 0);
+        ((TransitionManager)(object)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeterUp_clone, 0);
+        ((TransitionManager)(object)reflexMeterUp_clone2.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeterUp_clone2, 0);
+        ((TransitionManager)(object)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexBtn_go, 0);
         StartCoroutine(EnemyKillRange());
         // The 0.2 s wait matches the fade-outs above, so the pieces are destroyed only after they
         // are transparent. Destroying them earlier would cut the fade short.
@@ -190,9 +190,9 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // cutsceneOn_bol stays true until the end of this coroutine.
         cutsceneOn_bol = true;
         CameraZoomAnimation(cameraGameZoomInPos, 0.35f);
-        CameraMoveToPosition(cameraMainOrgPos, new UnityEngine.Vector3((float)0, (float)0, (float)0), 0.35f);
-        ((TransitionManager)(object)lightObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, lightObject, (float)0);
-        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeter_clone, (float)0);
+        CameraMoveToPosition(cameraMainOrgPos, new UnityEngine.Vector3(0, 0, 0), 0.35f);
+        ((TransitionManager)(object)lightObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, lightObject, 0);
+        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeter_clone, 0);
         ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).PauseScaleAnimations();
         ((TransitionManager)(object)backgroundGroundRight.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundRight, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
         ((TransitionManager)(object)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundLeft, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
@@ -229,11 +229,11 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // The three shield explosion shapes are staggered 0.01, 0.03 and 0.03 s apart at the
         // shield, offset by -0.1 in z.
         yield return new UnityEngine.WaitForSeconds(0.01f);
-        UnityEngine.GameObject shieldExplosionShape_go1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(shieldExplosionShape_prefab, new UnityEngine.Vector3(catShieldObj.transform.position.x, catShieldObj.transform.position.y, catShieldObj.transform.position.z - 0.1f), new UnityEngine.Quaternion((float)0, (float)0, (float)0, (float)0));
+        UnityEngine.GameObject shieldExplosionShape_go1 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(shieldExplosionShape_prefab, new UnityEngine.Vector3(catShieldObj.transform.position.x, catShieldObj.transform.position.y, catShieldObj.transform.position.z - 0.1f), new UnityEngine.Quaternion(0, 0, 0, 0));
         yield return new UnityEngine.WaitForSeconds(0.03f);
-        UnityEngine.GameObject shieldExplosionShape_go2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(shieldExplosionShape_prefab, new UnityEngine.Vector3(catShieldObj.transform.position.x, catShieldObj.transform.position.y, catShieldObj.transform.position.z - 0.1f), new UnityEngine.Quaternion((float)0, (float)0, (float)0, (float)0));
+        UnityEngine.GameObject shieldExplosionShape_go2 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(shieldExplosionShape_prefab, new UnityEngine.Vector3(catShieldObj.transform.position.x, catShieldObj.transform.position.y, catShieldObj.transform.position.z - 0.1f), new UnityEngine.Quaternion(0, 0, 0, 0));
         yield return new UnityEngine.WaitForSeconds(0.03f);
-        UnityEngine.GameObject shieldExplosionShape_go3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(shieldExplosionShape_prefab, new UnityEngine.Vector3(catShieldObj.transform.position.x, catShieldObj.transform.position.y, catShieldObj.transform.position.z - 0.1f), new UnityEngine.Quaternion((float)0, (float)0, (float)0, (float)0));
+        UnityEngine.GameObject shieldExplosionShape_go3 = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(shieldExplosionShape_prefab, new UnityEngine.Vector3(catShieldObj.transform.position.x, catShieldObj.transform.position.y, catShieldObj.transform.position.z - 0.1f), new UnityEngine.Quaternion(0, 0, 0, 0));
         yield return new UnityEngine.WaitForSeconds(0.2f);
 
         if (!tutorialMode_global)
@@ -270,7 +270,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         gameTapVisible_bol = false;
         tapInfoPossible_bol = true;
         CameraZoomAnimation(1.0f, 0.5f);
-        CameraMoveToPosition(cameraMainOrgPos, new UnityEngine.Vector3((float)0, (float)0, (float)0), 0.5f);
+        CameraMoveToPosition(cameraMainOrgPos, new UnityEngine.Vector3(0, 0, 0), 0.5f);
 
         // The single reflex charge is granted only in a challenge run past level 0. Icon 1 shows
         // it, and icons 2 and 3 are cleared.
@@ -312,7 +312,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         gameTapVisible_bol = false;
         tapInfoPossible_bol = true;
         CameraZoomAnimation(1.0f, 0.5f);
-        CameraMoveToPosition(cameraMainOrgPos, new UnityEngine.Vector3((float)0, (float)0, (float)0), 0.5f);
+        CameraMoveToPosition(cameraMainOrgPos, new UnityEngine.Vector3(0, 0, 0), 0.5f);
         if (((ChallengeSystemManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(ChallengeSystemManager))).currChallengeIteration != 0 && ((LevelProgressManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel > 0)
         {
             reflexAmount = 1;
@@ -344,7 +344,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // Spawning is cleared before the first wait, so nothing arrives during the revival.
         awardManager.ClearSpawning();
         yield return new UnityEngine.WaitForSeconds(0.5f);
-        FMODUnity.RuntimeManager.PlayOneShot("event:/LKPP/Pow", new UnityEngine.Vector3((float)0, (float)0, (float)0));
+        FMODUnity.RuntimeManager.PlayOneShot("event:/LKPP/Pow", new UnityEngine.Vector3(0, 0, 0));
         catHeadAnimator.SetBool("idle", false);
         catHeadAnimator.SetBool("shoting", true);
         ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)(object)laserMask.GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = true;
@@ -358,7 +358,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         ((UnityEngine.Animator)(object)catEyeR[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", false);
         ((UnityEngine.Animator)(object)catEyeL[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", false);
         yield return new UnityEngine.WaitForSeconds(0.3f);
-        FMODUnity.RuntimeManager.PlayOneShot("event:/LKPP/Pow", new UnityEngine.Vector3((float)0, (float)0, (float)0));
+        FMODUnity.RuntimeManager.PlayOneShot("event:/LKPP/Pow", new UnityEngine.Vector3(0, 0, 0));
         catHeadAnimator.SetBool("idle", false);
         catHeadAnimator.SetBool("shoting", true);
         ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)(object)laserMask.GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = true;
@@ -372,7 +372,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         catHeadAnimator.SetBool("shoting", false);
         ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)(object)laserMask.GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = false;
         CameraZoomAnimation(cameraGameZoomInPos, 0.5f);
-        CameraMoveToPosition(cameraMainOrgPos, new UnityEngine.Vector3((float)0, (float)0, (float)0), 0.5f);
+        CameraMoveToPosition(cameraMainOrgPos, new UnityEngine.Vector3(0, 0, 0), 0.5f);
         ((UnityEngine.Behaviour)(UnityEngine.Animator)(object)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).enabled = true;
         ((UnityEngine.Animator)(object)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).SetBool("continue", true);
         ((UnityEngine.Animator)(object)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).SetBool("deathIsOnTentacle", false);

@@ -150,7 +150,7 @@ public partial class GameManager : MonoBehaviour {
         // The white fade starts from the current colour, so a running fade can be restarted
         // smoothly.
         whiteCurrAlpha = ((SpriteRenderer)whiteObject.GetComponent(typeof(SpriteRenderer))).color;
-        whiteNextAlpha = new Color((float)255,(float)255,(float)255,(float)0);
+        whiteNextAlpha = new Color(255,255,255,0);
         whiteStartTime = Time.time;
         whiteHideDurationCurrent = whiteHideDuration;
         whiteHideDurationCurrentFix = whiteHideDuration;
@@ -250,7 +250,7 @@ public partial class GameManager : MonoBehaviour {
     }
     
     virtual public void HideColorCat() {
-        ((SpriteRenderer)catHeadAnimatorObj.GetComponent(typeof(SpriteRenderer))).color = new Color((float)0,(float)0,(float)0,(float)0);
+        ((SpriteRenderer)catHeadAnimatorObj.GetComponent(typeof(SpriteRenderer))).color = new Color(0,0,0,0);
     }
     
     virtual public void FreezeAllObjects() {
@@ -313,7 +313,7 @@ public partial class GameManager : MonoBehaviour {
         // required, the step is 0.25, so the third tap scales the meter to y = 0.75. The (float)1
         // keeps this a float division.
         float currYPosAnim = reflexBarJumpPerTap*reflexTapCountCurr;
-        ((TransitionManager)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).Scale1Transition(0.1f, reflexMeterUp_clone, new Vector3((float)1, currYPosAnim, (float)1));
+        ((TransitionManager)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).Scale1Transition(0.1f, reflexMeterUp_clone, new Vector3(1, currYPosAnim, 1));
         FxYellowBurst(5, reflexMeterUp_clone, 50, 20, false);
         // Success fires only on the tap that brings the count exactly to the requirement. Later
         // taps push the count past it and never fire again.
