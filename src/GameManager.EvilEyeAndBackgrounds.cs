@@ -53,7 +53,7 @@ public partial class GameManager : MonoBehaviour
 		// The eye is placed at the holder's position but is not parented to it, so moving the
 		// holder later leaves the eye where it is. Stage2Manager is handed the spawned instance,
 		// not the prefab.
-		ApocalipseEyeObj = (GameObject)UnityEngine.Object.Instantiate(gameObject, ApocalipseEyeHolder.transform.position, new Quaternion((float)0, (float)0, (float)0, (float)0));
+		ApocalipseEyeObj = (GameObject)UnityEngine.Object.Instantiate(gameObject, ApocalipseEyeHolder.transform.position, new Quaternion(0, 0, 0, 0));
 		((Stage2Manager)base.gameObject.GetComponent(typeof(Stage2Manager))).evilEye_obj = ApocalipseEyeObj;
 		object obj6 = array2[1];
 		if (!(obj6 is GameObject))
@@ -128,7 +128,6 @@ public partial class GameManager : MonoBehaviour
 	/// </summary>
 	public virtual void GetGameBackgroundRandomSpecificLevel(int bgnumber)
 	{
-		bool flag = true;
 		Array array = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBackgroundsSpecific(bgnumber);
 		GameManager gameManager = this;
 		object obj = array[0];
@@ -153,35 +152,34 @@ public partial class GameManager : MonoBehaviour
 		gameManager3.levelDescriptionsArray = (Array)obj3;
 		// This is the ground layout kind. Only 1, 2 and 3 move the ground and change props; any
 		// other value leaves both as they were.
-		int num = RuntimeServices.UnboxInt32(array[3]);
+		int groundLayout = RuntimeServices.UnboxInt32(array[3]);
 		Color[] levelDescriptionColors = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).levelDescriptionColors;
-		int num2 = default(int);
+		int lookIndex = default(int);
 		pref_gameModeNum = 0;
 		if (pref_gameModeNum == 0)
 		{
-			// Range with int bounds excludes the max, so num2 is 0 to 5. Sprites, materials,
+			// Range with int bounds excludes the max, so lookIndex is 0 to 5. Sprites, materials,
 			// captions, caption colours and particlesGameplayColors_arr each need at least six
 			// entries.
-			num2 = UnityEngine.Random.Range(0, 6);
+			lookIndex = UnityEngine.Random.Range(0, 6);
 		}
-		int num3 = num2;
 		// In cosmic mode the enemy skins follow the same look index, so the enemies match the sky
 		// that was picked.
-		if (cosmicModeOn_bol == flag)
+		if (cosmicModeOn_bol)
 		{
-			GetEnemySkinsLevel(num3, nightmareModeOn_bol);
+			GetEnemySkinsLevel(lookIndex, nightmareModeOn_bol);
 		}
-		gameplayParticleColor = particlesGameplayColors_arr[num2];
+		gameplayParticleColor = particlesGameplayColors_arr[lookIndex];
 		if (!cosmicModeOn_bol)
 		{
 			GameManager gameManager4 = this;
-			object obj4 = levelDescriptionsArray[num2];
+			object obj4 = levelDescriptionsArray[lookIndex];
 			if (!(obj4 is string))
 			{
 				obj4 = RuntimeServices.Coerce(obj4, typeof(string));
 			}
 			gameManager4.nextLevelDesc = (string)obj4;
-			nextLevelDescColor = levelDescriptionColors[num2];
+			nextLevelDescColor = levelDescriptionColors[lookIndex];
 		}
 		else
 		{
@@ -197,11 +195,11 @@ public partial class GameManager : MonoBehaviour
 			gameManager5.nextLevelDesc = (string)obj5;
 			nextLevelDescColor = levelDescriptionColors[6];
 		}
-		((SpriteRenderer)backgroundObj.GetComponent(typeof(SpriteRenderer))).sprite = backgroundSpritesArray[num2];
-		((Renderer)(MeshRenderer)scrollingBgObj.GetComponent(typeof(MeshRenderer))).material = backgroundCloudMaterialsArray[num2];
+		((SpriteRenderer)backgroundObj.GetComponent(typeof(SpriteRenderer))).sprite = backgroundSpritesArray[lookIndex];
+		((Renderer)(MeshRenderer)scrollingBgObj.GetComponent(typeof(MeshRenderer))).material = backgroundCloudMaterialsArray[lookIndex];
 		// The ground sprites depend on both the layout kind and the look index. Entry [0] goes to
 		// the left piece and [1] to the right.
-		Array array2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameGroundSprites(num, num2);
+		Array array2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameGroundSprites(groundLayout, lookIndex);
 		SpriteRenderer spriteRenderer = (SpriteRenderer)backgroundGroundLeft.GetComponent(typeof(SpriteRenderer));
 		object obj6 = array2[0];
 		if (!(obj6 is Sprite))
@@ -217,84 +215,72 @@ public partial class GameManager : MonoBehaviour
 		}
 		spriteRenderer2.sprite = (Sprite)obj7;
 		// This offset is added to every ground height below.
-		float num4 = 0.25f;
+		float groundOffset = 0.25f;
 		// Layout 3 puts the ground at y = 0.67 + 0.25 = 0.92 and the shake rest at y = 0.92 + 0.25
 		// - 0.04 = 1.13. In every layout the shake constant equals the ground y, so the shake rest
 		// sits 0.21 above the ground. When tuning one number, change the other with it.
-		if (num == 3)
+		if (groundLayout == 3)
 		{
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num4 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num4 - 0.04f);
-			float num5 = 0.67f + num4;
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + groundOffset - 0.04f);
 			// localPosition returns a copy, so the component is set on the copy and written back.
 			// C# does not allow assigning transform.localPosition.y directly.
 			Vector3 localPosition = backgroundGroundLeft.transform.localPosition;
-			float num6 = (localPosition.y = num5);
-			Vector3 vector = (backgroundGroundLeft.transform.localPosition = localPosition);
-			float num7 = 0.67f + num4;
+			localPosition.y = 0.67f + groundOffset;
+			backgroundGroundLeft.transform.localPosition = localPosition;
 			Vector3 localPosition2 = backgroundGroundRight.transform.localPosition;
-			float num8 = (localPosition2.y = num7);
-			Vector3 vector2 = (backgroundGroundRight.transform.localPosition = localPosition2);
-			float num9 = -0.39f;
+			localPosition2.y = 0.67f + groundOffset;
+			backgroundGroundRight.transform.localPosition = localPosition2;
 			Vector3 localPosition3 = backgroundGroundLeft.transform.localPosition;
-			float num10 = (localPosition3.z = num9);
-			Vector3 vector3 = (backgroundGroundLeft.transform.localPosition = localPosition3);
-			float num11 = -0.39f;
+			localPosition3.z = -0.39f;
+			backgroundGroundLeft.transform.localPosition = localPosition3;
 			Vector3 localPosition4 = backgroundGroundRight.transform.localPosition;
-			float num12 = (localPosition4.z = num11);
-			Vector3 vector4 = (backgroundGroundRight.transform.localPosition = localPosition4);
+			localPosition4.z = -0.39f;
+			backgroundGroundRight.transform.localPosition = localPosition4;
 		}
 		// Layout 1 puts the ground at y = 0.805 + 0.25 = 1.055 and the shake rest at y = 1.265. z
 		// is -0.39, as in layout 3.
-		if (num == 1)
+		if (groundLayout == 1)
 		{
-			float num13 = 0.805f + num4;
 			Vector3 localPosition5 = backgroundGroundLeft.transform.localPosition;
-			float num14 = (localPosition5.y = num13);
-			Vector3 vector5 = (backgroundGroundLeft.transform.localPosition = localPosition5);
-			float num15 = 0.805f + num4;
+			localPosition5.y = 0.805f + groundOffset;
+			backgroundGroundLeft.transform.localPosition = localPosition5;
 			Vector3 localPosition6 = backgroundGroundRight.transform.localPosition;
-			float num16 = (localPosition6.y = num15);
-			Vector3 vector6 = (backgroundGroundRight.transform.localPosition = localPosition6);
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num4 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num4 - 0.04f);
-			float num17 = -0.39f;
+			localPosition6.y = 0.805f + groundOffset;
+			backgroundGroundRight.transform.localPosition = localPosition6;
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + groundOffset - 0.04f);
 			Vector3 localPosition7 = backgroundGroundLeft.transform.localPosition;
-			float num18 = (localPosition7.z = num17);
-			Vector3 vector7 = (backgroundGroundLeft.transform.localPosition = localPosition7);
-			float num19 = -0.39f;
+			localPosition7.z = -0.39f;
+			backgroundGroundLeft.transform.localPosition = localPosition7;
 			Vector3 localPosition8 = backgroundGroundRight.transform.localPosition;
-			float num20 = (localPosition8.z = num19);
-			Vector3 vector8 = (backgroundGroundRight.transform.localPosition = localPosition8);
+			localPosition8.z = -0.39f;
+			backgroundGroundRight.transform.localPosition = localPosition8;
 		}
 		// Layout 2 puts the ground at y = 1.16 + 0.25 = 1.41 and the shake rest at y = 1.62. z =
 		// 0.88 puts this ground on the other side of z 0 from layouts 1 and 3.
-		if (num == 2)
+		if (groundLayout == 2)
 		{
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num4 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num4 - 0.04f);
-			float num21 = 1.16f + num4;
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + groundOffset - 0.04f);
 			Vector3 localPosition9 = backgroundGroundLeft.transform.localPosition;
-			float num22 = (localPosition9.y = num21);
-			Vector3 vector9 = (backgroundGroundLeft.transform.localPosition = localPosition9);
-			float num23 = 1.16f + num4;
+			localPosition9.y = 1.16f + groundOffset;
+			backgroundGroundLeft.transform.localPosition = localPosition9;
 			Vector3 localPosition10 = backgroundGroundRight.transform.localPosition;
-			float num24 = (localPosition10.y = num23);
-			Vector3 vector10 = (backgroundGroundRight.transform.localPosition = localPosition10);
-			float num25 = 0.88f;
+			localPosition10.y = 1.16f + groundOffset;
+			backgroundGroundRight.transform.localPosition = localPosition10;
 			Vector3 localPosition11 = backgroundGroundLeft.transform.localPosition;
-			float num26 = (localPosition11.z = num25);
-			Vector3 vector11 = (backgroundGroundLeft.transform.localPosition = localPosition11);
-			float num27 = 0.88f;
+			localPosition11.z = 0.88f;
+			backgroundGroundLeft.transform.localPosition = localPosition11;
 			Vector3 localPosition12 = backgroundGroundRight.transform.localPosition;
-			float num28 = (localPosition12.z = num27);
-			Vector3 vector12 = (backgroundGroundRight.transform.localPosition = localPosition12);
+			localPosition12.z = 0.88f;
+			backgroundGroundRight.transform.localPosition = localPosition12;
 		}
 		// Layout 3 replaces each object tagged "latern" with the look's lantern prefab at the same
 		// position and rotation, and hides the bushes.
-		if (num == 3)
+		if (groundLayout == 3)
 		{
-			GameObject gameObject = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameLaterns(num2);
+			GameObject gameObject = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameLaterns(lookIndex);
 			// FindGameObjectsWithTag returns only active objects, and Destroy takes effect at the
 			// end of the frame. A second call in the same frame therefore still finds the old
 			// lanterns.
@@ -313,21 +299,21 @@ public partial class GameManager : MonoBehaviour
 			GameObject[] array4 = currBushes;
 			for (int length2 = array4.Length; num30 < length2; num30++)
 			{
-				((SpriteRenderer)array4[num30].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array4[num30].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 		}
 		// Layout 1 is the reverse: lanterns are hidden and bushes are replaced by the look's bush
 		// prefab.
-		if (num == 1)
+		if (groundLayout == 1)
 		{
 			currLaterns = GameObject.FindGameObjectsWithTag("latern");
 			int num31 = 0;
 			GameObject[] array5 = currLaterns;
 			for (int length3 = array5.Length; num31 < length3; num31++)
 			{
-				((SpriteRenderer)array5[num31].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array5[num31].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
-			GameObject gameObject2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBushes(num2);
+			GameObject gameObject2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBushes(lookIndex);
 			currBushes = GameObject.FindGameObjectsWithTag("bush");
 			int num32 = 0;
 			GameObject[] array6 = currBushes;
@@ -338,21 +324,21 @@ public partial class GameManager : MonoBehaviour
 			}
 		}
 		// Layout 2 hides both lanterns and bushes, and no prefab is fetched.
-		if (num == 2)
+		if (groundLayout == 2)
 		{
 			currBushes = GameObject.FindGameObjectsWithTag("bush");
 			int num33 = 0;
 			GameObject[] array7 = currBushes;
 			for (int length5 = array7.Length; num33 < length5; num33++)
 			{
-				((SpriteRenderer)array7[num33].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array7[num33].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 			currLaterns = GameObject.FindGameObjectsWithTag("latern");
 			int num34 = 0;
 			GameObject[] array8 = currLaterns;
 			for (int length6 = array8.Length; num34 < length6; num34++)
 			{
-				((SpriteRenderer)array8[num34].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array8[num34].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 		}
 	}
@@ -386,7 +372,7 @@ public partial class GameManager : MonoBehaviour
 			obj3 = RuntimeServices.Coerce(obj3, typeof(Array));
 		}
 		gameManager3.levelDescriptionsArray = (Array)obj3;
-		int num = RuntimeServices.UnboxInt32(array[3]);
+		int groundLayout = RuntimeServices.UnboxInt32(array[3]);
 		object obj4 = array[4];
 		if (!(obj4 is Color[]))
 		{
@@ -394,29 +380,29 @@ public partial class GameManager : MonoBehaviour
 		}
 		// Caption colours here come from the set's own slot [4], not from
 		// DataManager.levelDescriptionColors as in the random variant.
-		Color[] array2 = (Color[])obj4;
-		int num2 = default(int);
+		Color[] descriptionColors = (Color[])obj4;
+		int lookIndex = default(int);
 		pref_gameModeNum = 0;
 		if (pref_gameModeNum == 0)
 		{
-			num2 = UnityEngine.Random.Range(0, 6);
+			lookIndex = UnityEngine.Random.Range(0, 6);
 		}
 		// levelnumber2 must be a valid index into particle colours, captions, caption colours,
 		// sprites and materials. An out-of-range value throws IndexOutOfRangeException at the
 		// first lookup.
-		num2 = levelnumber2;
-		gameplayParticleColor = particlesGameplayColors_arr[num2];
+		lookIndex = levelnumber2;
+		gameplayParticleColor = particlesGameplayColors_arr[lookIndex];
 		GameManager gameManager4 = this;
-		object obj5 = levelDescriptionsArray[num2];
+		object obj5 = levelDescriptionsArray[lookIndex];
 		if (!(obj5 is string))
 		{
 			obj5 = RuntimeServices.Coerce(obj5, typeof(string));
 		}
 		gameManager4.nextLevelDesc = (string)obj5;
-		nextLevelDescColor = array2[num2];
-		((SpriteRenderer)backgroundObj.GetComponent(typeof(SpriteRenderer))).sprite = backgroundSpritesArray[num2];
-		((Renderer)(MeshRenderer)scrollingBgObj.GetComponent(typeof(MeshRenderer))).material = backgroundCloudMaterialsArray[num2];
-		Array array3 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameGroundSprites(num, num2);
+		nextLevelDescColor = descriptionColors[lookIndex];
+		((SpriteRenderer)backgroundObj.GetComponent(typeof(SpriteRenderer))).sprite = backgroundSpritesArray[lookIndex];
+		((Renderer)(MeshRenderer)scrollingBgObj.GetComponent(typeof(MeshRenderer))).material = backgroundCloudMaterialsArray[lookIndex];
+		Array array3 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameGroundSprites(groundLayout, lookIndex);
 		SpriteRenderer spriteRenderer = (SpriteRenderer)backgroundGroundLeft.GetComponent(typeof(SpriteRenderer));
 		object obj6 = array3[0];
 		if (!(obj6 is Sprite))
@@ -431,74 +417,62 @@ public partial class GameManager : MonoBehaviour
 			obj7 = RuntimeServices.Coerce(obj7, typeof(Sprite));
 		}
 		spriteRenderer2.sprite = (Sprite)obj7;
-		float num3 = 0.25f;
+		float groundOffset = 0.25f;
 		// The layout positions match the random variant exactly, so change both methods together.
-		if (num == 3)
+		if (groundLayout == 3)
 		{
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num3 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + num3 - 0.04f);
-			float num4 = 0.67f + num3;
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(0.92f + groundOffset - 0.04f);
 			Vector3 localPosition = backgroundGroundLeft.transform.localPosition;
-			float num5 = (localPosition.y = num4);
-			Vector3 vector = (backgroundGroundLeft.transform.localPosition = localPosition);
-			float num6 = 0.67f + num3;
+			localPosition.y = 0.67f + groundOffset;
+			backgroundGroundLeft.transform.localPosition = localPosition;
 			Vector3 localPosition2 = backgroundGroundRight.transform.localPosition;
-			float num7 = (localPosition2.y = num6);
-			Vector3 vector2 = (backgroundGroundRight.transform.localPosition = localPosition2);
-			float num8 = -0.39f;
+			localPosition2.y = 0.67f + groundOffset;
+			backgroundGroundRight.transform.localPosition = localPosition2;
 			Vector3 localPosition3 = backgroundGroundLeft.transform.localPosition;
-			float num9 = (localPosition3.z = num8);
-			Vector3 vector3 = (backgroundGroundLeft.transform.localPosition = localPosition3);
-			float num10 = -0.39f;
+			localPosition3.z = -0.39f;
+			backgroundGroundLeft.transform.localPosition = localPosition3;
 			Vector3 localPosition4 = backgroundGroundRight.transform.localPosition;
-			float num11 = (localPosition4.z = num10);
-			Vector3 vector4 = (backgroundGroundRight.transform.localPosition = localPosition4);
+			localPosition4.z = -0.39f;
+			backgroundGroundRight.transform.localPosition = localPosition4;
 		}
-		if (num == 1)
+		if (groundLayout == 1)
 		{
-			float num12 = 0.805f + num3;
 			Vector3 localPosition5 = backgroundGroundLeft.transform.localPosition;
-			float num13 = (localPosition5.y = num12);
-			Vector3 vector5 = (backgroundGroundLeft.transform.localPosition = localPosition5);
-			float num14 = 0.805f + num3;
+			localPosition5.y = 0.805f + groundOffset;
+			backgroundGroundLeft.transform.localPosition = localPosition5;
 			Vector3 localPosition6 = backgroundGroundRight.transform.localPosition;
-			float num15 = (localPosition6.y = num14);
-			Vector3 vector6 = (backgroundGroundRight.transform.localPosition = localPosition6);
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num3 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + num3 - 0.04f);
-			float num16 = -0.39f;
+			localPosition6.y = 0.805f + groundOffset;
+			backgroundGroundRight.transform.localPosition = localPosition6;
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.055f + groundOffset - 0.04f);
 			Vector3 localPosition7 = backgroundGroundLeft.transform.localPosition;
-			float num17 = (localPosition7.z = num16);
-			Vector3 vector7 = (backgroundGroundLeft.transform.localPosition = localPosition7);
-			float num18 = -0.39f;
+			localPosition7.z = -0.39f;
+			backgroundGroundLeft.transform.localPosition = localPosition7;
 			Vector3 localPosition8 = backgroundGroundRight.transform.localPosition;
-			float num19 = (localPosition8.z = num18);
-			Vector3 vector8 = (backgroundGroundRight.transform.localPosition = localPosition8);
+			localPosition8.z = -0.39f;
+			backgroundGroundRight.transform.localPosition = localPosition8;
 		}
-		if (num == 2)
+		if (groundLayout == 2)
 		{
-			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num3 - 0.04f);
-			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + num3 - 0.04f);
-			float num20 = 1.16f + num3;
+			((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + groundOffset - 0.04f);
+			((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).RedeclareStickyShakePosY(1.41f + groundOffset - 0.04f);
 			Vector3 localPosition9 = backgroundGroundLeft.transform.localPosition;
-			float num21 = (localPosition9.y = num20);
-			Vector3 vector9 = (backgroundGroundLeft.transform.localPosition = localPosition9);
-			float num22 = 1.16f + num3;
+			localPosition9.y = 1.16f + groundOffset;
+			backgroundGroundLeft.transform.localPosition = localPosition9;
 			Vector3 localPosition10 = backgroundGroundRight.transform.localPosition;
-			float num23 = (localPosition10.y = num22);
-			Vector3 vector10 = (backgroundGroundRight.transform.localPosition = localPosition10);
-			float num24 = 0.88f;
+			localPosition10.y = 1.16f + groundOffset;
+			backgroundGroundRight.transform.localPosition = localPosition10;
 			Vector3 localPosition11 = backgroundGroundLeft.transform.localPosition;
-			float num25 = (localPosition11.z = num24);
-			Vector3 vector11 = (backgroundGroundLeft.transform.localPosition = localPosition11);
-			float num26 = 0.88f;
+			localPosition11.z = 0.88f;
+			backgroundGroundLeft.transform.localPosition = localPosition11;
 			Vector3 localPosition12 = backgroundGroundRight.transform.localPosition;
-			float num27 = (localPosition12.z = num26);
-			Vector3 vector12 = (backgroundGroundRight.transform.localPosition = localPosition12);
+			localPosition12.z = 0.88f;
+			backgroundGroundRight.transform.localPosition = localPosition12;
 		}
-		if (num == 3)
+		if (groundLayout == 3)
 		{
-			GameObject gameObject = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameLaterns(num2);
+			GameObject gameObject = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameLaterns(lookIndex);
 			currLaterns = GameObject.FindGameObjectsWithTag("latern");
 			int num28 = 0;
 			GameObject[] array4 = currLaterns;
@@ -512,19 +486,19 @@ public partial class GameManager : MonoBehaviour
 			GameObject[] array5 = currBushes;
 			for (int length2 = array5.Length; num29 < length2; num29++)
 			{
-				((SpriteRenderer)array5[num29].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array5[num29].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 		}
-		if (num == 1)
+		if (groundLayout == 1)
 		{
 			currLaterns = GameObject.FindGameObjectsWithTag("latern");
 			int num30 = 0;
 			GameObject[] array6 = currLaterns;
 			for (int length3 = array6.Length; num30 < length3; num30++)
 			{
-				((SpriteRenderer)array6[num30].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array6[num30].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
-			GameObject gameObject2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBushes(num2);
+			GameObject gameObject2 = ((DataManager)base.gameObject.GetComponent(typeof(DataManager))).SetGameBushes(lookIndex);
 			currBushes = GameObject.FindGameObjectsWithTag("bush");
 			int num31 = 0;
 			GameObject[] array7 = currBushes;
@@ -534,21 +508,21 @@ public partial class GameManager : MonoBehaviour
 				UnityEngine.Object.Destroy(array7[num31]);
 			}
 		}
-		if (num == 2)
+		if (groundLayout == 2)
 		{
 			currBushes = GameObject.FindGameObjectsWithTag("bush");
 			int num32 = 0;
 			GameObject[] array8 = currBushes;
 			for (int length5 = array8.Length; num32 < length5; num32++)
 			{
-				((SpriteRenderer)array8[num32].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array8[num32].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 			currLaterns = GameObject.FindGameObjectsWithTag("latern");
 			int num33 = 0;
 			GameObject[] array9 = currLaterns;
 			for (int length6 = array9.Length; num33 < length6; num33++)
 			{
-				((SpriteRenderer)array9[num33].GetComponent(typeof(SpriteRenderer))).color = new Color((float)0, (float)0, (float)0, (float)0);
+				((SpriteRenderer)array9[num33].GetComponent(typeof(SpriteRenderer))).color = new Color(0, 0, 0, 0);
 			}
 		}
 	}
