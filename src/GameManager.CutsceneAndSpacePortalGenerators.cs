@@ -3,9 +3,9 @@ using System.Collections;
 
 public partial class GameManager : MonoBehaviour
 {
-	internal sealed partial class ep : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed partial class StartLevelCutsceneGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
-		internal sealed partial class eq : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed partial class StartLevelCutsceneEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			/// <summary>
 			/// Each Yield stores the state to resume in. State 1 is the finished state and returns
@@ -130,13 +130,13 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class er : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class DoPowGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal int percent;
 
 		internal GameManager owner;
 
-		public er(int precentNum, GameManager self_)
+		public DoPowGenerator(int precentNum, GameManager self_)
 			: base()
 		{
 			percent = precentNum;
@@ -145,11 +145,11 @@ public partial class GameManager : MonoBehaviour
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new GameManager.er.es(percent, owner);
+			return new GameManager.DoPowGenerator.DoPowEnumerator(percent, owner);
 		}
 
 		[System.Serializable]
-		internal sealed class es : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class DoPowEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal int roll;
 
@@ -157,7 +157,7 @@ public partial class GameManager : MonoBehaviour
 
 			internal GameManager owner;
 
-			public es(int precentNum, GameManager self_)
+			public DoPowEnumerator(int precentNum, GameManager self_)
 				: base()
 			{
 				percent = precentNum;
@@ -200,11 +200,11 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class et : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class DoCutscenePowsGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal GameManager owner;
 
-		public et(GameManager self_)
+		public DoCutscenePowsGenerator(GameManager self_)
 			: base()
 		{
 			owner = self_;
@@ -212,15 +212,15 @@ public partial class GameManager : MonoBehaviour
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new GameManager.et.eu(owner);
+			return new GameManager.DoCutscenePowsGenerator.DoCutscenePowsEnumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed class eu : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class DoCutscenePowsEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal GameManager owner;
 
-			public eu(GameManager self_)
+			public DoCutscenePowsEnumerator(GameManager self_)
 				: base()
 			{
 				owner = self_;
@@ -277,22 +277,22 @@ public partial class GameManager : MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class ev : Boo.Lang.GenericGenerator<object> {
+	internal sealed class SpacePortalReachedGenerator : Boo.Lang.GenericGenerator<object> {
         internal GameManager owner;
 
-        public ev(GameManager self_) : base() {
+        public SpacePortalReachedGenerator(GameManager self_) : base() {
             this.owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<object> GetEnumerator() {
-            return new GameManager.ev.ew(this.owner);
+            return new GameManager.SpacePortalReachedGenerator.SpacePortalReachedEnumerator(this.owner);
         }
 
         [System.Serializable]
-        internal sealed class ew : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator {
+        internal sealed class SpacePortalReachedEnumerator : Boo.Lang.GenericGeneratorEnumerator<object>, System.Collections.IEnumerator {
             internal GameManager owner;
 
-            public ew(GameManager self_) : base()
+            public SpacePortalReachedEnumerator(GameManager self_) : base()
             {
                 this.owner = self_;
             }
@@ -423,11 +423,11 @@ public partial class GameManager : MonoBehaviour
     }
 
 	[System.Serializable]
-	internal sealed class ex : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class InitializeSpacePortalGameplayGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal GameManager owner;
 
-		public ex(GameManager self_)
+		public InitializeSpacePortalGameplayGenerator(GameManager self_)
 			: base()
 		{
 			owner = self_;
@@ -435,11 +435,11 @@ public partial class GameManager : MonoBehaviour
 
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new GameManager.ex.ey(owner);
+			return new GameManager.InitializeSpacePortalGameplayGenerator.InitializeSpacePortalGameplayEnumerator(owner);
 		}
 
 		[System.Serializable]
-		internal sealed class ey : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class InitializeSpacePortalGameplayEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal int currentCrystals;
 
@@ -449,7 +449,7 @@ public partial class GameManager : MonoBehaviour
 
 			internal GameManager owner;
 
-			public ey(GameManager self_)
+			public InitializeSpacePortalGameplayEnumerator(GameManager self_)
 				: base()
 			{
 				owner = self_;

@@ -145,16 +145,16 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// iteration starts again from the entry pass.
     /// </summary>
     [System.Serializable]
-    internal sealed class eh : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
+    internal sealed class TutorialStartGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
         internal int tutorialScenario;
         internal GameManager owner;
-        public eh(int scenario, GameManager self_) {
+        public TutorialStartGenerator(int scenario, GameManager self_) {
             tutorialScenario = scenario;
             owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
-            return new GameManager.eh.TutorialStartEnumerator(tutorialScenario, owner);
+            return new GameManager.TutorialStartGenerator.TutorialStartEnumerator(tutorialScenario, owner);
         }
 
         [System.Serializable]
@@ -228,16 +228,16 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// Generator for a level start with a start mode. Each enumeration creates a new state machine.
     /// </summary>
     [System.Serializable]
-    internal sealed class el : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
+    internal sealed class InitializeStage1Generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
         internal int startMode;
         internal GameManager owner;
-        public el(int mode, GameManager self_) {
+        public InitializeStage1Generator(int mode, GameManager self_) {
             startMode = mode;
             owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
-            return new GameManager.el.LevelStartEnumerator(startMode, owner);
+            return new GameManager.InitializeStage1Generator.LevelStartEnumerator(startMode, owner);
         }
 
         [System.Serializable]
@@ -382,14 +382,14 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     /// Generator for a row of four splash explosions that follows an enemy clear.
     /// </summary>
     [System.Serializable]
-    internal sealed class en : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
+    internal sealed class CrystalBgSwapExplosionGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
         internal GameManager owner;
-        public en(GameManager self_) {
+        public CrystalBgSwapExplosionGenerator(GameManager self_) {
             owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
-            return new GameManager.en.ExplosionRowEnumerator(owner);
+            return new GameManager.CrystalBgSwapExplosionGenerator.ExplosionRowEnumerator(owner);
         }
 
         [System.Serializable]
@@ -441,18 +441,18 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
     }
 
     [System.Serializable]
-    internal sealed partial class ep : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
+    internal sealed partial class StartLevelCutsceneGenerator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
         internal GameManager owner;
-        public ep(GameManager self_) {
+        public StartLevelCutsceneGenerator(GameManager self_) {
             owner = self_;
         }
 
         public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator() {
-            return new GameManager.ep.eq(owner);
+            return new GameManager.StartLevelCutsceneGenerator.StartLevelCutsceneEnumerator(owner);
         }
 
         [System.Serializable]
-        internal sealed partial class eq : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
+        internal sealed partial class StartLevelCutsceneEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
             internal string asl;
             internal int asm;
             internal UnityScript.Lang.Array asn;
@@ -470,7 +470,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
             internal float asz;
             internal UnityEngine.Vector3 ata;
             internal GameManager atb;
-            public eq(GameManager self_) {
+            public StartLevelCutsceneEnumerator(GameManager self_) {
                 atb = self_;
             }
 
