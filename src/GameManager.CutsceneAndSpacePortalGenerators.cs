@@ -17,64 +17,64 @@ public partial class GameManager : MonoBehaviour
 				{
 				case 0:
 				default:
-					((AudioSourceController)this.atb.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayWooshZoom();
-					asl = null;
-					asm = ((ChallengeSystemManager)this.atb.gameObject.GetComponent(typeof(ChallengeSystemManager))).selectdStage;
-					asn = ((ChallengeSystemManager)this.atb.gameObject.GetComponent(typeof(ChallengeSystemManager))).GetChallengeRules(asm);
-					aso = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(asn[8]);
+					((AudioSourceController)this.owner.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayWooshZoom();
+					targetText = null;
+					selectedStage = ((ChallengeSystemManager)this.owner.gameObject.GetComponent(typeof(ChallengeSystemManager))).selectdStage;
+					rules = ((ChallengeSystemManager)this.owner.gameObject.GetComponent(typeof(ChallengeSystemManager))).GetChallengeRules(selectedStage);
+					stageCount = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(rules[8]);
 					// The collect target is six times rule entry 8, padded to at least two digits:
 					// an entry of 1 gives "6" and then "06", and an entry of 3 gives "18", which
 					// stays as it is.
-					asl = string.Empty + (aso * 6);
-					if (asl.Length == 1)
-						asl = "0" + asl;
-					asp = string.Empty + ((GUIManager)this.atb.gameObject.GetComponent(typeof(GUIManager))).GetAwardCount();
-					if (asp.Length == 1)
-						asp = "0" + asp;
-					asq = string.Empty + (((ChallengeSystemManager)this.atb.gameObject.GetComponent(typeof(ChallengeSystemManager))).selectdStage + 1);
+					targetText = string.Empty + (stageCount * 6);
+					if (targetText.Length == 1)
+						targetText = "0" + targetText;
+					awardText = string.Empty + ((GUIManager)this.owner.gameObject.GetComponent(typeof(GUIManager))).GetAwardCount();
+					if (awardText.Length == 1)
+						awardText = "0" + awardText;
+					stageText = string.Empty + (((ChallengeSystemManager)this.owner.gameObject.GetComponent(typeof(ChallengeSystemManager))).selectdStage + 1);
 					// The stage index is zero-based, so index 6 shows as "007" and index 41 as
 					// "042". Numbers of three or more digits are left unpadded.
-					if (asq.Length == 1)
-						asq = "00" + asq;
-					if (asq.Length == 2)
-						asq = "0" + asq;
-					((TextMesh)this.atb.levelDescObj3.GetComponent(typeof(TextMesh))).text = asq;
+					if (stageText.Length == 1)
+						stageText = "00" + stageText;
+					if (stageText.Length == 2)
+						stageText = "0" + stageText;
+					((TextMesh)this.owner.levelDescObj3.GetComponent(typeof(TextMesh))).text = stageText;
 					// levelDescObj3 sits 0.05 right of the rendered width of levelDescObj4, in
 					// local x.
-					asr = this.atb.levelDescObj4.GetComponent<Renderer>().bounds.size.x + 0.05f;
-					ass = this.atb.levelDescObj3.transform.localPosition;
-					ass.x = asr;
-					this.atb.levelDescObj3.transform.localPosition = ass;
-					((TextMesh)this.atb.levelDescObj2.GetComponent(typeof(TextMesh))).text = this.atb.collect_str + ": " + asp + "/" + asl;
-					((TextMesh)this.atb.levelInfoObj2.GetComponent(typeof(TextMesh))).text = this.atb.nextLevelDesc;
-					((TextMesh)this.atb.levelInfoObj2.GetComponent(typeof(TextMesh))).color = this.atb.nextLevelDescColor;
+					stageTextX = this.owner.levelDescObj4.GetComponent<Renderer>().bounds.size.x + 0.05f;
+					stageTextPosition = this.owner.levelDescObj3.transform.localPosition;
+					stageTextPosition.x = stageTextX;
+					this.owner.levelDescObj3.transform.localPosition = stageTextPosition;
+					((TextMesh)this.owner.levelDescObj2.GetComponent(typeof(TextMesh))).text = this.owner.collect_str + ": " + awardText + "/" + targetText;
+					((TextMesh)this.owner.levelInfoObj2.GetComponent(typeof(TextMesh))).text = this.owner.nextLevelDesc;
+					((TextMesh)this.owner.levelInfoObj2.GetComponent(typeof(TextMesh))).color = this.owner.nextLevelDescColor;
 					// Measured after the collect text above is assigned, so the crystal icon sits
 					// 0.11 right of the width of the new string.
-					ast = this.atb.levelDescObj2.GetComponent<Renderer>().bounds.size.x + 0.11f;
-					asu = this.atb.descCrystal.transform.localPosition;
-					asu.x = ast;
-					this.atb.descCrystal.transform.localPosition = asu;
+					crystalIconX = this.owner.levelDescObj2.GetComponent<Renderer>().bounds.size.x + 0.11f;
+					crystalIconPosition = this.owner.descCrystal.transform.localPosition;
+					crystalIconPosition.x = crystalIconX;
+					this.owner.descCrystal.transform.localPosition = crystalIconPosition;
 					// The three text lines jump to world x -5.5 first, so each slide-in below
 					// starts from the same point.
-					asv = -5.5f;
-					asw = this.atb.levelDescObj2.transform.position;
-					asw.x = asv;
-					this.atb.levelDescObj2.transform.position = asw;
-					asx = -5.5f;
-					asy = this.atb.levelDescObj4.transform.position;
-					asy.x = asx;
-					this.atb.levelDescObj4.transform.position = asy;
-					asz = -5.5f;
-					ata = this.atb.levelInfoObj2.transform.position;
-					ata.x = asz;
-					this.atb.levelInfoObj2.transform.position = ata;
-					((MoveManager)this.atb.cinemaBlockTop.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(this.atb.cinemaBlockTop.transform.position.x, 6.55f, this.atb.cinemaBlockTop.transform.position.z));
-					((MoveManager)this.atb.cinemaBlockBot.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(this.atb.cinemaBlockBot.transform.position.x, -2.15f, this.atb.cinemaBlockBot.transform.position.z));
-					this.atb.CameraZoomAnimation(1, 0.5f);
-					this.atb.CameraMoveToPosition(new Vector3(this.atb.gameObject.transform.position.x, 2.33f, this.atb.gameObject.transform.position.z), new Vector3(0, 0, 0), 0.5f);
-					((MoveManager)this.atb.levelDescObj2.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(-1, this.atb.levelDescObj2.transform.position.y, this.atb.levelDescObj2.transform.position.z));
-					((MoveManager)this.atb.levelInfoObj2.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(-1, this.atb.levelInfoObj2.transform.position.y, this.atb.levelInfoObj2.transform.position.z));
-					((MoveManager)this.atb.levelDescObj4.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(-1, this.atb.levelDescObj4.transform.position.y, this.atb.levelDescObj4.transform.position.z));
+					collectTextX = -5.5f;
+					collectTextPosition = this.owner.levelDescObj2.transform.position;
+					collectTextPosition.x = collectTextX;
+					this.owner.levelDescObj2.transform.position = collectTextPosition;
+					stageLabelX = -5.5f;
+					stageLabelPosition = this.owner.levelDescObj4.transform.position;
+					stageLabelPosition.x = stageLabelX;
+					this.owner.levelDescObj4.transform.position = stageLabelPosition;
+					infoX = -5.5f;
+					infoPosition = this.owner.levelInfoObj2.transform.position;
+					infoPosition.x = infoX;
+					this.owner.levelInfoObj2.transform.position = infoPosition;
+					((MoveManager)this.owner.cinemaBlockTop.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(this.owner.cinemaBlockTop.transform.position.x, 6.55f, this.owner.cinemaBlockTop.transform.position.z));
+					((MoveManager)this.owner.cinemaBlockBot.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(this.owner.cinemaBlockBot.transform.position.x, -2.15f, this.owner.cinemaBlockBot.transform.position.z));
+					this.owner.CameraZoomAnimation(1, 0.5f);
+					this.owner.CameraMoveToPosition(new Vector3(this.owner.gameObject.transform.position.x, 2.33f, this.owner.gameObject.transform.position.z), new Vector3(0, 0, 0), 0.5f);
+					((MoveManager)this.owner.levelDescObj2.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(-1, this.owner.levelDescObj2.transform.position.y, this.owner.levelDescObj2.transform.position.z));
+					((MoveManager)this.owner.levelInfoObj2.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(-1, this.owner.levelInfoObj2.transform.position.y, this.owner.levelInfoObj2.transform.position.z));
+					((MoveManager)this.owner.levelDescObj4.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(-1, this.owner.levelDescObj4.transform.position.y, this.owner.levelDescObj4.transform.position.z));
 					// This wait matches the 0.5-second slide-in, the bars closing in and the zoom,
 					// so state 2 starts once they are in place.
 					return Yield(2, new WaitForSeconds(0.5f));
@@ -83,45 +83,45 @@ public partial class GameManager : MonoBehaviour
 				case 2:
 					// Stops the ultra and leaves the cat idle with the laser and eyes off, so the
 					// cutscene never shows a shot that was in progress.
-					this.atb.ultraOn_bol = false;
-					this.atb.UltraStop();
-					this.atb.catHeadAnimator.SetBool("shoting", false);
-					this.atb.catHeadAnimator.SetBool("idle", true);
-					((SpriteRenderer)this.atb.laserMask.GetComponent(typeof(SpriteRenderer))).enabled = false;
-					((Animator)this.atb.catEyeR[0].GetComponent(typeof(Animator))).SetBool("active", false);
-					((Animator)this.atb.catEyeL[0].GetComponent(typeof(Animator))).SetBool("active", false);
-					this.atb.ShowEnemyPortals();
-					this.atb.StartCoroutine(this.atb.DoCutscenePows());
-					this.atb.CameraZoomAnimation(0.9f, 2);
-					this.atb.CameraMoveToPosition(new Vector3(this.atb.gameObject.transform.position.x, 2.58f, this.atb.gameObject.transform.position.z), new Vector3(0, 0, 0), 2);
-					((MoveManager)this.atb.levelDescObj2.GetComponent(typeof(MoveManager))).Move1Transition(2, new Vector3(-0.65f, this.atb.levelDescObj2.transform.position.y, this.atb.levelDescObj2.transform.position.z));
-					((MoveManager)this.atb.levelInfoObj2.GetComponent(typeof(MoveManager))).Move1Transition(2, new Vector3(-0.65f, this.atb.levelInfoObj2.transform.position.y, this.atb.levelInfoObj2.transform.position.z));
-					((MoveManager)this.atb.levelDescObj4.GetComponent(typeof(MoveManager))).Move1Transition(2, new Vector3(-0.65f, this.atb.levelDescObj4.transform.position.y, this.atb.levelDescObj4.transform.position.z));
+					this.owner.ultraOn_bol = false;
+					this.owner.UltraStop();
+					this.owner.catHeadAnimator.SetBool("shoting", false);
+					this.owner.catHeadAnimator.SetBool("idle", true);
+					((SpriteRenderer)this.owner.laserMask.GetComponent(typeof(SpriteRenderer))).enabled = false;
+					((Animator)this.owner.catEyeR[0].GetComponent(typeof(Animator))).SetBool("active", false);
+					((Animator)this.owner.catEyeL[0].GetComponent(typeof(Animator))).SetBool("active", false);
+					this.owner.ShowEnemyPortals();
+					this.owner.StartCoroutine(this.owner.DoCutscenePows());
+					this.owner.CameraZoomAnimation(0.9f, 2);
+					this.owner.CameraMoveToPosition(new Vector3(this.owner.gameObject.transform.position.x, 2.58f, this.owner.gameObject.transform.position.z), new Vector3(0, 0, 0), 2);
+					((MoveManager)this.owner.levelDescObj2.GetComponent(typeof(MoveManager))).Move1Transition(2, new Vector3(-0.65f, this.owner.levelDescObj2.transform.position.y, this.owner.levelDescObj2.transform.position.z));
+					((MoveManager)this.owner.levelInfoObj2.GetComponent(typeof(MoveManager))).Move1Transition(2, new Vector3(-0.65f, this.owner.levelInfoObj2.transform.position.y, this.owner.levelInfoObj2.transform.position.z));
+					((MoveManager)this.owner.levelDescObj4.GetComponent(typeof(MoveManager))).Move1Transition(2, new Vector3(-0.65f, this.owner.levelDescObj4.transform.position.y, this.owner.levelDescObj4.transform.position.z));
 					// This 2-second hold matches the slow drift of the texts and the camera
 					// started above.
 					return Yield(3, new WaitForSeconds(2));
 				case 3:
-					((MoveManager)this.atb.cinemaBlockTop.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(this.atb.cinemaBlockTop.transform.position.x, 8.28f, this.atb.cinemaBlockTop.transform.position.z));
-					((MoveManager)this.atb.cinemaBlockBot.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(this.atb.cinemaBlockBot.transform.position.x, -4, this.atb.cinemaBlockBot.transform.position.z));
-					this.atb.CameraZoomAnimation(this.atb.cameraGameZoomInPos, 0.5f);
-					this.atb.CameraMoveToPosition(this.atb.cameraMainOrgPos, new Vector3(0, 0, 0), 0.5f);
-					((MoveManager)this.atb.levelDescObj2.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(5, this.atb.levelDescObj2.transform.position.y, this.atb.levelDescObj2.transform.position.z));
-					((MoveManager)this.atb.levelInfoObj2.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(5, this.atb.levelInfoObj2.transform.position.y, this.atb.levelInfoObj2.transform.position.z));
-					((MoveManager)this.atb.levelDescObj4.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(5, this.atb.levelDescObj4.transform.position.y, this.atb.levelDescObj4.transform.position.z));
-					((AudioSourceController)this.atb.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayWooshZoomOut();
+					((MoveManager)this.owner.cinemaBlockTop.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(this.owner.cinemaBlockTop.transform.position.x, 8.28f, this.owner.cinemaBlockTop.transform.position.z));
+					((MoveManager)this.owner.cinemaBlockBot.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(this.owner.cinemaBlockBot.transform.position.x, -4, this.owner.cinemaBlockBot.transform.position.z));
+					this.owner.CameraZoomAnimation(this.owner.cameraGameZoomInPos, 0.5f);
+					this.owner.CameraMoveToPosition(this.owner.cameraMainOrgPos, new Vector3(0, 0, 0), 0.5f);
+					((MoveManager)this.owner.levelDescObj2.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(5, this.owner.levelDescObj2.transform.position.y, this.owner.levelDescObj2.transform.position.z));
+					((MoveManager)this.owner.levelInfoObj2.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(5, this.owner.levelInfoObj2.transform.position.y, this.owner.levelInfoObj2.transform.position.z));
+					((MoveManager)this.owner.levelDescObj4.GetComponent(typeof(MoveManager))).Move1Transition(0.5f, new Vector3(5, this.owner.levelDescObj4.transform.position.y, this.owner.levelDescObj4.transform.position.z));
+					((AudioSourceController)this.owner.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayWooshZoomOut();
 					// The bars, the camera and the texts all move back within 0.5 seconds. This
 					// wait lets them finish before the level starts.
 					return Yield(4, new WaitForSeconds(0.5f));
 				case 4:
-					this.atb.cameraMove2Right_bol = false;
-					this.atb.cameraMove2Center_bol = false;
-					this.atb.cameraMove2Left_bol = false;
-					this.atb.cameraMove3Right_bol = false;
-					this.atb.cameraMove3Left_bol = false;
+					this.owner.cameraMove2Right_bol = false;
+					this.owner.cameraMove2Center_bol = false;
+					this.owner.cameraMove2Left_bol = false;
+					this.owner.cameraMove3Right_bol = false;
+					this.owner.cameraMove3Left_bol = false;
 					// The camera movement flags and the cutscene flag are cleared before
 					// StartLevel runs, so the level does not begin in cutscene mode.
-					this.atb.cutsceneOn_bol = false;
-					this.atb.StartCoroutine(this.atb.StartLevel());
+					this.owner.cutsceneOn_bol = false;
+					this.owner.StartCoroutine(this.owner.StartLevel());
 					YieldDefault(1);
 					return false;
 				}

@@ -453,25 +453,25 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
 
         [System.Serializable]
         internal sealed partial class StartLevelCutsceneEnumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
-            internal string asl;
-            internal int asm;
-            internal UnityScript.Lang.Array asn;
-            internal int aso;
-            internal string asp;
-            internal string asq;
-            internal float asr;
-            internal UnityEngine.Vector3 ass;
-            internal float ast;
-            internal UnityEngine.Vector3 asu;
-            internal float asv;
-            internal UnityEngine.Vector3 asw;
-            internal float asx;
-            internal UnityEngine.Vector3 asy;
-            internal float asz;
-            internal UnityEngine.Vector3 ata;
-            internal GameManager atb;
+            internal string targetText;
+            internal int selectedStage;
+            internal UnityScript.Lang.Array rules;
+            internal int stageCount;
+            internal string awardText;
+            internal string stageText;
+            internal float stageTextX;
+            internal UnityEngine.Vector3 stageTextPosition;
+            internal float crystalIconX;
+            internal UnityEngine.Vector3 crystalIconPosition;
+            internal float collectTextX;
+            internal UnityEngine.Vector3 collectTextPosition;
+            internal float stageLabelX;
+            internal UnityEngine.Vector3 stageLabelPosition;
+            internal float infoX;
+            internal UnityEngine.Vector3 infoPosition;
+            internal GameManager owner;
             public StartLevelCutsceneEnumerator(GameManager self_) {
-                atb = self_;
+                owner = self_;
             }
 
         }
