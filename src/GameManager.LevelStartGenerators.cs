@@ -182,8 +182,8 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                     // The scenario must be set before SequenceExecute runs, so that the sequence
                     // plays that scenario.
                     case 2:
-                        ((TutorialManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(TutorialManager))).SetScenario(tutorialScenario);
-                        ((TutorialManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(TutorialManager))).SequenceExecute();
+                        ((TutorialManager)owner.gameObject.GetComponent(typeof(TutorialManager))).SetScenario(tutorialScenario);
+                        ((TutorialManager)owner.gameObject.GetComponent(typeof(TutorialManager))).SequenceExecute();
                         YieldDefault(1);
                         return false;
                 }
@@ -201,19 +201,19 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                 tapButtons = UnityEngine.GameObject.FindGameObjectsWithTag("TapBtn");
                 index = 0;
                 tapButtonList = tapButtons;
-                tapButtonCount = ((System.Array)tapButtonList).Length;
+                tapButtonCount = tapButtonList.Length;
                 while (index < tapButtonCount) {
-                    ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)(object)tapButtonList[index].GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = false;
+                    ((UnityEngine.SpriteRenderer)tapButtonList[index].GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = false;
                     index++;
                 }
                 owner.beforeGameStart = false;
-                ((UnityEngine.Component)(GUIManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(GUIManager))).SendMessage("changeGUIColor", new UnityScript.Lang.Array(new float[]{1.5f, 1}), UnityEngine.SendMessageOptions.DontRequireReceiver);
+                ((GUIManager)owner.gameObject.GetComponent(typeof(GUIManager))).SendMessage("changeGUIColor", new UnityScript.Lang.Array(new float[]{1.5f, 1}), UnityEngine.SendMessageOptions.DontRequireReceiver);
                 // Crystal icons placed per scenario: 1 gives 3, 2 and 3 give 2, and 4 gives 1. Any
                 // other scenario places none.
-                if (tutorialScenario == 1) ((UnityEngine.Component)(GUIManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(GUIManager))).SendMessage("PlaceCrystalGUIIcons", 3, UnityEngine.SendMessageOptions.DontRequireReceiver);
-                if (tutorialScenario == 2) ((UnityEngine.Component)(GUIManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(GUIManager))).SendMessage("PlaceCrystalGUIIcons", 2, UnityEngine.SendMessageOptions.DontRequireReceiver);
-                if (tutorialScenario == 3) ((UnityEngine.Component)(GUIManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(GUIManager))).SendMessage("PlaceCrystalGUIIcons", 2, UnityEngine.SendMessageOptions.DontRequireReceiver);
-                if (tutorialScenario == 4) ((UnityEngine.Component)(GUIManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(GUIManager))).SendMessage("PlaceCrystalGUIIcons", 1, UnityEngine.SendMessageOptions.DontRequireReceiver);
+                if (tutorialScenario == 1) ((GUIManager)owner.gameObject.GetComponent(typeof(GUIManager))).SendMessage("PlaceCrystalGUIIcons", 3, UnityEngine.SendMessageOptions.DontRequireReceiver);
+                if (tutorialScenario == 2) ((GUIManager)owner.gameObject.GetComponent(typeof(GUIManager))).SendMessage("PlaceCrystalGUIIcons", 2, UnityEngine.SendMessageOptions.DontRequireReceiver);
+                if (tutorialScenario == 3) ((GUIManager)owner.gameObject.GetComponent(typeof(GUIManager))).SendMessage("PlaceCrystalGUIIcons", 2, UnityEngine.SendMessageOptions.DontRequireReceiver);
+                if (tutorialScenario == 4) ((GUIManager)owner.gameObject.GetComponent(typeof(GUIManager))).SendMessage("PlaceCrystalGUIIcons", 1, UnityEngine.SendMessageOptions.DontRequireReceiver);
                 // This sets GameManager.currentLevel, not the LevelProgressManager field that the
                 // layout coroutine reads.
                 owner.currentLevel = 1;
@@ -269,8 +269,8 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                         // here.
                         if (startMode == 1) {
                             owner.HideWhiteObject();
-                            ((TransitionManager)(object)owner.backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Opacity1Transition(owner.whiteHideDuration, owner.backgroundGroundLeft, 1);
-                            ((TransitionManager)(object)owner.backgroundGroundRight.GetComponent(typeof(TransitionManager))).Opacity1Transition(owner.whiteHideDuration, owner.backgroundGroundRight, 1);
+                            ((TransitionManager)owner.backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Opacity1Transition(owner.whiteHideDuration, owner.backgroundGroundLeft, 1);
+                            ((TransitionManager)owner.backgroundGroundRight.GetComponent(typeof(TransitionManager))).Opacity1Transition(owner.whiteHideDuration, owner.backgroundGroundRight, 1);
                         }
                         if (startMode == 1) owner.CameraZoomAnimation(owner.cameraGameZoomInPos, 2);
                         YieldDefault(1);
@@ -282,30 +282,30 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                 owner.tapInfoPossible_bol = true;
                 if (startMode == 1) {
                     owner.HeartGlowChange(new UnityEngine.Color(0, 0, 0, 0), new UnityEngine.Color(1, 1, 1, 0), 0, false);
-                    ((UnityEngine.Animator)(object)owner.ApocalipseEyeObj.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("reset");
-                    ((UnityEngine.Animator)(object)owner.ApocalipseEyeObj.GetComponent(typeof(UnityEngine.Animator))).speed = 0;
-                    ((UnityEngine.SpriteRenderer)(object)owner.lightObject.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = owner.LightLightColor;
-                    ((UnityEngine.SpriteRenderer)(object)owner.ApocalipseEyeObj.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = new UnityEngine.Color(0, 0, 0, 0);
+                    ((UnityEngine.Animator)owner.ApocalipseEyeObj.GetComponent(typeof(UnityEngine.Animator))).SetTrigger("reset");
+                    ((UnityEngine.Animator)owner.ApocalipseEyeObj.GetComponent(typeof(UnityEngine.Animator))).speed = 0;
+                    ((UnityEngine.SpriteRenderer)owner.lightObject.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = owner.LightLightColor;
+                    ((UnityEngine.SpriteRenderer)owner.ApocalipseEyeObj.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = new UnityEngine.Color(0, 0, 0, 0);
                 }
                 // These three additions accumulate on every call, for the spawn count, the attack
                 // crystal divider and, further down, levelMultiplier. Starting the same level
                 // twice therefore raises them twice.
                 owner.hyperESpwanCount = owner.hyperESpwanCount + owner.hyperLevelAddCount;
-                ((GUIManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(GUIManager))).attackCrystalSpawnDivider = ((GUIManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(GUIManager))).attackCrystalSpawnDivider + owner.superPowerLevelAdd;
+                ((GUIManager)owner.gameObject.GetComponent(typeof(GUIManager))).attackCrystalSpawnDivider = ((GUIManager)owner.gameObject.GetComponent(typeof(GUIManager))).attackCrystalSpawnDivider + owner.superPowerLevelAdd;
                 owner.enemySpawnCount = 0;
-                ((UnityEngine.SpriteRenderer)(object)owner.catHeadAnimatorObj.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = new UnityEngine.Color(1, 1, 1, 1);
-                ((UnityEngine.SpriteRenderer)(object)owner.cloudMain.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = owner.cloudMainColor;
-                ((UnityEngine.SpriteRenderer)(object)owner.catBody.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = new UnityEngine.Color(1, 1, 1, 1);
+                ((UnityEngine.SpriteRenderer)owner.catHeadAnimatorObj.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = new UnityEngine.Color(1, 1, 1, 1);
+                ((UnityEngine.SpriteRenderer)owner.cloudMain.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = owner.cloudMainColor;
+                ((UnityEngine.SpriteRenderer)owner.catBody.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = new UnityEngine.Color(1, 1, 1, 1);
                 // Boss stages are 8, 17, 26, 35, 44, 53, 63, 72, 81, 90, 99 and 108, then every
                 // multiple of 9 above 108 (117, 126, ...). Only a stage with exactly 6 remaining
                 // challenge crystals becomes a boss level. This branch is tested first, so a stage
                 // that is also a miniboss multiple, such as 135, can never reach the miniboss
                 // branch, even when its crystal count is not 6.
                 if (owner.currBiggestStageSelected == 8 || owner.currBiggestStageSelected == 17 || owner.currBiggestStageSelected == 26 || owner.currBiggestStageSelected == 35 || owner.currBiggestStageSelected == 44 || owner.currBiggestStageSelected == 53 || owner.currBiggestStageSelected == 63 || owner.currBiggestStageSelected == 72 || owner.currBiggestStageSelected == 81 || owner.currBiggestStageSelected == 90 || owner.currBiggestStageSelected == 99 || owner.currBiggestStageSelected == 108 || owner.currBiggestStageSelected > 108 && owner.currBiggestStageSelected % 9 == 0) {
-                    bossCrystalCount = ((GUIManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(GUIManager))).GetChallengeRemainingCrysCount();
+                    bossCrystalCount = ((GUIManager)owner.gameObject.GetComponent(typeof(GUIManager))).GetChallengeRemainingCrysCount();
                     if (bossCrystalCount == 6) owner.bossLevel_bol = true;
                 } else if (owner.currBiggestStageSelected == 12 || owner.currBiggestStageSelected == 21 || owner.currBiggestStageSelected == 30 || owner.currBiggestStageSelected == 40 || owner.currBiggestStageSelected == 48 || owner.currBiggestStageSelected == 57 || owner.currBiggestStageSelected == 67 || owner.currBiggestStageSelected == 76 || owner.currBiggestStageSelected == 85 || owner.currBiggestStageSelected == 94 || owner.currBiggestStageSelected == 103 || owner.currBiggestStageSelected > 103 && owner.currBiggestStageSelected % 5 == 0) {
-                    minibossCrystalCount = ((GUIManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(GUIManager))).GetChallengeRemainingCrysCount();
+                    minibossCrystalCount = ((GUIManager)owner.gameObject.GetComponent(typeof(GUIManager))).GetChallengeRemainingCrysCount();
                     if (minibossCrystalCount == 6) owner.minibossLevel_bol = true;
                 }
                 // SendMessage without options requires a receiver, so audioSourceObj must have a
@@ -322,12 +322,12 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                 // instead, with its own camera zoom and background.
                 if (owner.currentLevel != owner.endLevel) {
                     if (startMode == 1) {
-                        ((UnityEngine.Behaviour)owner.heartPlatformCycler).enabled = true;
+                        owner.heartPlatformCycler.enabled = true;
                         // If the heart is below the platform cycler, it is lifted to 0.3 above it.
                         // For example, with the cycler at y -3 the heart is placed at -2.7. A
                         // heart already at or above the cycler is left where it is.
-                        if (!(owner.heartObject.transform.position.y >= ((UnityEngine.Component)owner.heartPlatformCycler).transform.position.y)) {
-                            heartY = ((UnityEngine.Component)owner.heartPlatformCycler).transform.position.y + 0.3f;
+                        if (!(owner.heartObject.transform.position.y >= owner.heartPlatformCycler.transform.position.y)) {
+                            heartY = owner.heartPlatformCycler.transform.position.y + 0.3f;
                             heartPosition = owner.heartObject.transform.position;
                             heartPosition.y = heartY;
                             owner.heartObject.transform.position = heartPosition;
@@ -336,7 +336,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                     owner.ScrollBackgroundStart();
                     owner.HeadStartFloat();
                     GameManager target = owner;
-                    object spikes = ((DataManager)(object)((UnityEngine.Component)owner).gameObject.GetComponent(typeof(DataManager))).SetDifficultySpikes((int)owner.currentLevel);
+                    object spikes = ((DataManager)owner.gameObject.GetComponent(typeof(DataManager))).SetDifficultySpikes((int)owner.currentLevel);
                     // The return value is untyped, so it is coerced to a UnityScript Array before
                     // being stored. A value that cannot be coerced throws here.
                     if (!(spikes is UnityScript.Lang.Array)) spikes = Boo.Lang.Runtime.RuntimeServices.Coerce(spikes, typeof(UnityScript.Lang.Array));
@@ -347,9 +347,9 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                     owner.GameDifficultySetCombos();
                 } else {
                     UnityEngine.Camera.main.orthographicSize = owner.outroCameraStartZoom;
-                    ((UnityEngine.Behaviour)owner.heartPlatformCycler).enabled = true;
-                    if (!(owner.heartObject.transform.position.y >= ((UnityEngine.Component)owner.heartPlatformCycler).transform.position.y)) {
-                        outroHeartY = ((UnityEngine.Component)owner.heartPlatformCycler).transform.position.y + 0.3f;
+                    owner.heartPlatformCycler.enabled = true;
+                    if (!(owner.heartObject.transform.position.y >= owner.heartPlatformCycler.transform.position.y)) {
+                        outroHeartY = owner.heartPlatformCycler.transform.position.y + 0.3f;
                         outroHeartPosition = owner.heartObject.transform.position;
                         outroHeartPosition.y = outroHeartY;
                         owner.heartObject.transform.position = outroHeartPosition;
@@ -362,15 +362,15 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                 // Only startMode 1 removes the eye particle objects. Destroy takes effect at the
                 // end of the frame.
                 if (startMode == 1) {
-                    UnityEngine.Object.Destroy((UnityEngine.Object)owner.eyeParticleRenderer_go);
-                    UnityEngine.Object.Destroy((UnityEngine.Object)owner.eyeParticleBigRenderer_go);
+                    UnityEngine.Object.Destroy(owner.eyeParticleRenderer_go);
+                    UnityEngine.Object.Destroy(owner.eyeParticleBigRenderer_go);
                 }
                 // New particle instances are created on every call, at the prefab's own position
                 // and rotation. The stored references then point at the newest pair.
                 owner.gameplayParticlesSmaller_go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)owner.gameplayParticlesSmaller_prefab, owner.gameplayParticlesSmaller_prefab.transform.position, owner.gameplayParticlesSmaller_prefab.transform.rotation);
                 owner.gameplayParticlesBigger_go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)owner.gameplayParticlesBigger_prefab, owner.gameplayParticlesBigger_prefab.transform.position, owner.gameplayParticlesBigger_prefab.transform.rotation);
-                ((UnityEngine.ParticleSystem)(object)owner.gameplayParticlesSmaller_go.GetComponent(typeof(UnityEngine.ParticleSystem))).startColor = owner.gameplayParticleColor;
-                ((UnityEngine.ParticleSystem)(object)owner.gameplayParticlesBigger_go.GetComponent(typeof(UnityEngine.ParticleSystem))).startColor = owner.gameplayParticleColor;
+                ((UnityEngine.ParticleSystem)owner.gameplayParticlesSmaller_go.GetComponent(typeof(UnityEngine.ParticleSystem))).startColor = owner.gameplayParticleColor;
+                ((UnityEngine.ParticleSystem)owner.gameplayParticlesBigger_go.GetComponent(typeof(UnityEngine.ParticleSystem))).startColor = owner.gameplayParticleColor;
                 return Yield(2, new UnityEngine.WaitForSeconds(0.8f));
             }
 
@@ -428,7 +428,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                 // Enemies are killed and the sound plays before the first burst appears, so the
                 // bursts that follow do not delay the kill.
                 owner.KillEnemiesCrystalExplosion();
-                ((AudioSourceController)(object)owner.audioSourceObj.GetComponent(typeof(AudioSourceController))).CarpetExplosion();
+                ((AudioSourceController)owner.audioSourceObj.GetComponent(typeof(AudioSourceController))).CarpetExplosion();
                 // The row runs left to right at x -2.42, -0.954, 1.204 and 2.645, on fixed y and
                 // z, 0.05 s apart. The last burst comes about 0.15 s after the first.
                 firstExplosion = (UnityEngine.GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)owner.splashDmgExplosionPrefab, new UnityEngine.Vector3(-2.42f, 2.19f, -0.86f), new UnityEngine.Quaternion(0, 0, 0, 0));
