@@ -33,11 +33,11 @@ public partial class GameManager : MonoBehaviour {
 		List<GameObject> enemiesArr = new List<GameObject>();
 		// This scans every object in the scene on each call; enemies are root objects on layer 8.
 		GameObject[] fullUseArr = FindObjectsOfType(typeof(GameObject)) as GameObject[];
-		foreach(GameObject blah in fullUseArr)
+		foreach(GameObject sceneObj in fullUseArr)
          {
-             if((blah) && blah.transform.parent == null && blah.layer == 8)
+             if((sceneObj) && sceneObj.transform.parent == null && sceneObj.layer == 8)
              {
-                 enemiesArr.Add(blah);
+                 enemiesArr.Add(sceneObj);
              }
          }
         GameObject nearestObj = null;
@@ -104,12 +104,12 @@ public partial class GameManager : MonoBehaviour {
 		List<GameObject> enemiesArr = new List<GameObject>();
 		GameObject[] fullUseArr = FindObjectsOfType(typeof(GameObject)) as GameObject[];
 
-		foreach(GameObject blah in fullUseArr)
+		foreach(GameObject sceneObj in fullUseArr)
          {
              // Unlike CameraZoomDanger, untagged layer-8 objects are excluded here.
-             if((blah) && blah.transform.parent == null && blah.layer == 8 && blah.tag != "Untagged")
+             if((sceneObj) && sceneObj.transform.parent == null && sceneObj.layer == 8 && sceneObj.tag != "Untagged")
              {
-                 enemiesArr.Add(blah);
+                 enemiesArr.Add(sceneObj);
              }
          }
         GameObject nearestObj = null;
@@ -209,7 +209,7 @@ public partial class GameManager : MonoBehaviour {
 			bulletTimeOn_bol = true;
 			// Scale grows with distance: lowest 2 and divider 4 give 0.5, and buTiMinTimescale
 			// sets the floor.
-			float loc1 = bt_currentLowest/buTiTimescaleDivider;
+			float distanceTimescale = bt_currentLowest/buTiTimescaleDivider;
 			// The check is <=, so a session can still start when the counter equals nbts_usages;
 			// an active shield skips the fixed scale.
 			if ((bt_currentLowest < nbts_distance) && nbts_usageCounter <= nbts_usages && globalShieldOn_convar == false)
@@ -231,8 +231,8 @@ public partial class GameManager : MonoBehaviour {
 				}
 				else 
 				{
-					if (loc1 < buTiMinTimescale) loc1 = buTiMinTimescale;
-					Time.timeScale = loc1;
+					if (distanceTimescale < buTiMinTimescale) distanceTimescale = buTiMinTimescale;
+					Time.timeScale = distanceTimescale;
 				}
 			}
 		} 
@@ -334,11 +334,11 @@ public partial class GameManager : MonoBehaviour {
 	{
 		// Offsets are random: x within ±0.2, y from -0.2 to 0.1; both shapes take their depth from
 		// catHeadHolder plus 0.4.
-		GameObject loc1 = Instantiate(ultraCatShapeSpawn_prefab, new Vector3(catHead.transform.position.x + Random.Range(-0.2f, 0.2f), catHead.transform.position.y + Random.Range(-0.2f, 0.1f), catHeadHolder.transform.position.z + 0.4f), ultraCatShapeSpawn_prefab.transform.rotation);
-		loc1.GetComponent<SpriteRenderer>().sprite = ultraCatSprite;
+		GameObject catShape = Instantiate(ultraCatShapeSpawn_prefab, new Vector3(catHead.transform.position.x + Random.Range(-0.2f, 0.2f), catHead.transform.position.y + Random.Range(-0.2f, 0.1f), catHeadHolder.transform.position.z + 0.4f), ultraCatShapeSpawn_prefab.transform.rotation);
+		catShape.GetComponent<SpriteRenderer>().sprite = ultraCatSprite;
 		// Both shapes share the current colour index.
-		loc1.GetComponent<SpriteRenderer>().color = ultraCatShapesColor_arr[ultraCatShapeColorIterator];
-		loc1.GetComponent<UltraShapeController>().dissaperTempo = ultraCatShapeOpacityDecreasePerFrame;
+		catShape.GetComponent<SpriteRenderer>().color = ultraCatShapesColor_arr[ultraCatShapeColorIterator];
+		catShape.GetComponent<UltraShapeController>().dissaperTempo = ultraCatShapeOpacityDecreasePerFrame;
 
 		GameObject loc2 = Instantiate(ultraCatShapeSpawn_prefab, new Vector3(catBody.transform.position.x + Random.Range(-0.2f, 0.2f), catBody.transform.position.y + Random.Range(-0.2f, 0.1f), catHeadHolder.transform.position.z + 0.4f), ultraCatShapeSpawn_prefab.transform.rotation);
 		loc2.GetComponent<SpriteRenderer>().sprite = ultraCatSprite2;
@@ -370,10 +370,10 @@ public partial class GameManager : MonoBehaviour {
 
 	public void ApocalipseSpawnCatShape ()
 	{
-		GameObject loc1 = Instantiate(ultraCatShapeSpawn_prefab, new Vector3(catHead.transform.position.x, catHead.transform.position.y + -0.02f, catHeadHolder.transform.position.z + 0.4f), ultraCatShapeSpawn_prefab.transform.rotation);
-		loc1.GetComponent<SpriteRenderer>().sprite = ultraCatSprite;
-		loc1.GetComponent<SpriteRenderer>().color = apocalipseCatShapesColor_arr1[0];
-		loc1.GetComponent<UltraShapeController>().dissaperTempo = apocalipseCatShapeOpacityDecreasePerFrame;
+		GameObject catShape = Instantiate(ultraCatShapeSpawn_prefab, new Vector3(catHead.transform.position.x, catHead.transform.position.y + -0.02f, catHeadHolder.transform.position.z + 0.4f), ultraCatShapeSpawn_prefab.transform.rotation);
+		catShape.GetComponent<SpriteRenderer>().sprite = ultraCatSprite;
+		catShape.GetComponent<SpriteRenderer>().color = apocalipseCatShapesColor_arr1[0];
+		catShape.GetComponent<UltraShapeController>().dissaperTempo = apocalipseCatShapeOpacityDecreasePerFrame;
 
 		GameObject loc2 = Instantiate(ultraCatShapeSpawn_prefab, new Vector3(catBody.transform.position.x, catBody.transform.position.y + -0.02f, catHeadHolder.transform.position.z + 0.4f), ultraCatShapeSpawn_prefab.transform.rotation);
 		loc2.GetComponent<SpriteRenderer>().sprite = ultraCatSprite2;
