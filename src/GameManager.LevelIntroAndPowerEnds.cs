@@ -44,34 +44,34 @@ public partial class GameManager : MonoBehaviour
         ((TransitionManager)(backgroundGroundRight.GetComponent(typeof(TransitionManager)))).Color1Transition(0.5f, backgroundGroundRight, new Color(1, 1, 1, 1));
         if (!autoMode_bol)
         {
-            string levelInfo_bytes = null;
+            string target_str = null;
             int challStage_int = ((ChallengeSystemManager)(gameObject.GetComponent(typeof(ChallengeSystemManager)))).selectdStage;
             var chRules_array = ((ChallengeSystemManager)(gameObject.GetComponent(typeof(ChallengeSystemManager)))).GetChallengeRules(challStage_int);
             int challStageAward_int = RuntimeServices.UnboxInt32(chRules_array[8]);
             // The collection target shown is the challenge award from rule index 8 times 6. With
             // an award of 2 this gives "12"; an award of 1 gives "6", which is padded to "06"
             // below.
-            levelInfo_bytes = RuntimeServices.op_Addition(string.Empty, (object)(challStageAward_int * 6));
+            target_str = RuntimeServices.op_Addition(string.Empty, (object)(challStageAward_int * 6));
             // Pads to at least two digits so the "collected/target" text keeps a steady width.
             // Values of 100 or more pass through unpadded.
-            if (levelInfo_bytes.Length == 1) {levelInfo_bytes = RuntimeServices.op_Addition("0", levelInfo_bytes);}
-            string collected_bytes = RuntimeServices.op_Addition(string.Empty, (object)((GUIManager)(gameObject.GetComponent(typeof(GUIManager)))).GetAwardCount());
-            if (collected_bytes.Length == 1) {collected_bytes = RuntimeServices.op_Addition("0", collected_bytes);}
+            if (target_str.Length == 1) {target_str = RuntimeServices.op_Addition("0", target_str);}
+            string collected_str = RuntimeServices.op_Addition(string.Empty, (object)((GUIManager)(gameObject.GetComponent(typeof(GUIManager)))).GetAwardCount());
+            if (collected_str.Length == 1) {collected_str = RuntimeServices.op_Addition("0", collected_str);}
             // Stage numbers are zero-based in selectdStage, so one is added for display. Stage
             // index 4 becomes "5", then "005" after padding.
-            string level_bytes = RuntimeServices.op_Addition(string.Empty, (object)(((ChallengeSystemManager)(gameObject.GetComponent(typeof(ChallengeSystemManager)))).selectdStage + 1));
+            string level_str = RuntimeServices.op_Addition(string.Empty, (object)(((ChallengeSystemManager)(gameObject.GetComponent(typeof(ChallengeSystemManager)))).selectdStage + 1));
             // These two checks run in order and pad to three digits: a one-digit value gets "00"
             // here and no longer matches the two-digit check. Swapping them would give "05" for
             // stage 5.
-            if (level_bytes.Length == 1) {level_bytes = RuntimeServices.op_Addition("00", level_bytes);}
-            if (level_bytes.Length == 2) {level_bytes = RuntimeServices.op_Addition("0", level_bytes);}
-            ((TextMesh)(levelDescObj3.GetComponent(typeof(TextMesh)))).text = level_bytes;
+            if (level_str.Length == 1) {level_str = RuntimeServices.op_Addition("00", level_str);}
+            if (level_str.Length == 2) {level_str = RuntimeServices.op_Addition("0", level_str);}
+            ((TextMesh)(levelDescObj3.GetComponent(typeof(TextMesh)))).text = level_str;
             Vector3 levelDesc3Pos = levelDescObj3.transform.localPosition;
             // Places the stage number just right of levelDescObj4's rendered width, so it has to
             // run after the text is set to measure the final width.
             levelDesc3Pos.x = levelDescObj4.GetComponent<Renderer>().bounds.size.x + 0.05f;
             levelDescObj3.transform.localPosition = levelDesc3Pos;
-            ((TextMesh)(levelDescObj2.GetComponent(typeof(TextMesh)))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(collect_str, ": "), collected_bytes), "/"), levelInfo_bytes);
+            ((TextMesh)(levelDescObj2.GetComponent(typeof(TextMesh)))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(collect_str, ": "), collected_str), "/"), target_str);
             Vector3 descCrystalPos = descCrystal.transform.localPosition;
             // The crystal icon follows the progress text, so this reads bounds after the text
             // change above. The 0.11 gap keeps it clear of the last glyph.
