@@ -120,18 +120,18 @@ public partial class LevelSelectPopup : MonoBehaviour
 #endif
 
 	[System.Serializable]
-	internal sealed class jp : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class HidePopupEndShopCallbackGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal LevelSelectPopup popup;
 
-		public jp(LevelSelectPopup self_)
+		public HidePopupEndShopCallbackGenerator(LevelSelectPopup self_)
 		{
 			popup = self_;
 		}
 
 		public override System.Collections.Generic.IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new LevelSelectPopup.jp.FadeOutEnumerator(popup);
+			return new LevelSelectPopup.HidePopupEndShopCallbackGenerator.FadeOutEnumerator(popup);
 		}
 
 		[System.Serializable]

@@ -7,9 +7,9 @@ using System.Collections.Generic;
 
 public partial class ShopMenuControll : MonoBehaviour
 {
-	internal sealed partial class nr : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed partial class CheckTouchGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
-		internal sealed partial class ns : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed partial class CheckTouchEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			/// <summary>
 			/// Handles one tap. It converts the screen point cfr to world space through the GUI
@@ -278,26 +278,26 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Enumerable for the skill reveal animation. Each GetEnumerator returns a new nu with the same
+	/// Enumerable for the skill reveal animation. Each GetEnumerator returns a new SkillLvlAnimateEnumerator with the same
 	/// skill object and owner, so the animation can be run again.
 	/// </summary>
 	[Serializable]
-	internal sealed class nt : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class SkillLvlAnimateGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal GameObject skillObj;
 		internal ShopMenuControll owner;
-		public nt(GameObject obj, ShopMenuControll self_)
+		public SkillLvlAnimateGenerator(GameObject obj, ShopMenuControll self_)
 		{
 			this.skillObj = obj;
 			this.owner = self_;
 		}
 		public override IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new ShopMenuControll.nt.nu( skillObj,  owner);
+			return new ShopMenuControll.SkillLvlAnimateGenerator.SkillLvlAnimateEnumerator( skillObj,  owner);
 		}
 
 		[Serializable]
-		internal sealed class nu : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class SkillLvlAnimateEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal GameObject skill;
 			internal GameObject animBg;
@@ -312,7 +312,7 @@ public partial class ShopMenuControll : MonoBehaviour
 			internal Vector3 restoredPos;
 			internal GameObject skillObj;
 			internal ShopMenuControll owner;
-			public nu(GameObject obj, ShopMenuControll self_)
+			public SkillLvlAnimateEnumerator(GameObject obj, ShopMenuControll self_)
 			{
 				skillObj = obj;
 				owner = self_;
@@ -374,20 +374,20 @@ public partial class ShopMenuControll : MonoBehaviour
 	/// then hides the menu. State 4, 4 s later, sets the pause options.
 	/// </summary>
 	[Serializable]
-	internal sealed class nv : Boo.Lang.GenericGenerator<WaitForSeconds>
+	internal sealed class EndSkillShopGenerator : Boo.Lang.GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nv(ShopMenuControll self_)
+		public EndSkillShopGenerator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 		public override IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new ShopMenuControll.nv.nw(owner);
+			return new ShopMenuControll.EndSkillShopGenerator.EndSkillShopEnumerator(owner);
 		}
 		[Serializable]
-		internal sealed class nw : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class EndSkillShopEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal int skinId;
 			internal UnityScript.Lang.Array firstBonus;
@@ -406,7 +406,7 @@ public partial class ShopMenuControll : MonoBehaviour
 			internal Component[] movingList;
 			internal int movingCount;
 			internal ShopMenuControll owner;
-			public nw(ShopMenuControll self_)
+			public EndSkillShopEnumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}

@@ -42,26 +42,26 @@ public partial class ShopMenuControll : MonoBehaviour
 #endif
 
 	[Serializable]
-	internal sealed class nd : GenericGenerator<WaitForSeconds>
+	internal sealed class LockFunc8Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nd(ShopMenuControll self_)
+		public LockFunc8Generator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ne(owner);
+			return new LockFunc8Enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class ne : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class LockFunc8Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal ShopMenuControll owner;
 
-			public ne(ShopMenuControll self_)
+			public LockFunc8Enumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
@@ -94,22 +94,22 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class nf : GenericGenerator<WaitForSeconds>
+	internal sealed class UiCallbackFunc3Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nf(ShopMenuControll self_)
+		public UiCallbackFunc3Generator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ng(owner);
+			return new UiCallbackFunc3Enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class ng : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class UiCallbackFunc3Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal GameObject[] foundObjects;
 
@@ -133,7 +133,7 @@ public partial class ShopMenuControll : MonoBehaviour
 
 			internal ShopMenuControll owner;
 
-			public ng(ShopMenuControll self_)
+			public UiCallbackFunc3Enumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
@@ -239,22 +239,22 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class nh : GenericGenerator<WaitForSeconds>
+	internal sealed class UiCallbackFunc1Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nh(ShopMenuControll self_)
+		public UiCallbackFunc1Generator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ni(owner);
+			return new UiCallbackFunc1Enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class ni : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class UiCallbackFunc1Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal GameObject[] foundObjects;
 
@@ -268,7 +268,7 @@ public partial class ShopMenuControll : MonoBehaviour
 
 			internal ShopMenuControll owner;
 
-			public ni(ShopMenuControll self_)
+			public UiCallbackFunc1Enumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
@@ -315,26 +315,26 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class nj : GenericGenerator<WaitForSeconds>
+	internal sealed class UiCallbackFunc2Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nj(ShopMenuControll self_)
+		public UiCallbackFunc2Generator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new nk(owner);
+			return new UiCallbackFunc2Enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class nk : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class UiCallbackFunc2Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal ShopMenuControll owner;
 
-			public nk(ShopMenuControll self_)
+			public UiCallbackFunc2Enumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
@@ -365,22 +365,22 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class nl : GenericGenerator<WaitForSeconds>
+	internal sealed class BuySkillPositiveGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nl(ShopMenuControll self_)
+		public BuySkillPositiveGenerator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new nm(owner);
+			return new BuySkillPositiveEnumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class nm : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class BuySkillPositiveEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal int moneyChange;
 
@@ -392,7 +392,7 @@ public partial class ShopMenuControll : MonoBehaviour
 
 			internal ShopMenuControll owner;
 
-			public nm(ShopMenuControll self_)
+			public BuySkillPositiveEnumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
@@ -526,26 +526,26 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class nn : GenericGenerator<WaitForSeconds>
+	internal sealed class BuySkillNegative2Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nn(ShopMenuControll self_)
+		public BuySkillNegative2Generator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new no(owner);
+			return new BuySkillNegative2Enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class no : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class BuySkillNegative2Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal ShopMenuControll owner;
 
-			public no(ShopMenuControll self_)
+			public BuySkillNegative2Enumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
@@ -573,26 +573,26 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class np : GenericGenerator<WaitForSeconds>
+	internal sealed class HidePopupSkinsGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public np(ShopMenuControll self_)
+		public HidePopupSkinsGenerator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new nq(owner);
+			return new HidePopupSkinsEnumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class nq : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class HidePopupSkinsEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal ShopMenuControll owner;
 
-			public nq(ShopMenuControll self_)
+			public HidePopupSkinsEnumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
@@ -628,13 +628,13 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class nr : GenericGenerator<WaitForSeconds>
+	internal sealed partial class CheckTouchGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal object cfg;
 
 		internal ShopMenuControll cfh;
 
-		public nr(object pos, ShopMenuControll self_)
+		public CheckTouchGenerator(object pos, ShopMenuControll self_)
 		{
 			cfg = pos;
 			cfh = self_;
@@ -642,11 +642,11 @@ public partial class ShopMenuControll : MonoBehaviour
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ns(cfg, cfh);
+			return new CheckTouchEnumerator(cfg, cfh);
 		}
 
 		[Serializable]
-		internal sealed partial class ns : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed partial class CheckTouchEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal Vector3 cfi;
 
@@ -670,7 +670,7 @@ public partial class ShopMenuControll : MonoBehaviour
 
 			internal ShopMenuControll cfs;
 
-			public ns(object pos, ShopMenuControll self_)
+			public CheckTouchEnumerator(object pos, ShopMenuControll self_)
 			{
 				cfr = pos;
 				cfs = self_;
