@@ -12,7 +12,7 @@ public partial class ShopMenuControll : MonoBehaviour
 		internal sealed partial class CheckTouchEnumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			/// <summary>
-			/// Handles one tap. It converts the screen point cfr to world space through the GUI
+			/// Handles one tap. It converts the screen point pos to world space through the GUI
 			/// camera, finds the 2D collider under it and acts by that object's name. A run ends
 			/// after a single step unless a vendor button was hit.
 			/// </summary>
@@ -28,245 +28,245 @@ public partial class ShopMenuControll : MonoBehaviour
 				// Reached only after the vendor branch's 0.65 s wait, so the loading screen is
 				// already shown when the asynchronous "shop" scene load starts.
 				case 2:
-					this.cfq = SceneManager.LoadSceneAsync( "shop");
+					this.sceneLoad = SceneManager.LoadSceneAsync( "shop");
 					YieldDefault(1);
 					return false;
 				}
 				// Only the first MoveNext gets here; states 1 and 2 return before this point.
-				this.cfi = default(Vector3);
-				this.cfj = default(Vector2);
-				this.cfk = default(Vector3);
-				this.cfl = default(Vector2);
-				this.cfm = default(Vector2);
-				this.cfn = default(Vector2);
-				// Both branches convert the same screen point cfr, so cfm and cfn always hold the
-				// same position and cfo and cfp come from the same overlap test.
-				if (this.cfs.platform == RuntimePlatform.Android || this.cfs.platform == RuntimePlatform.IPhonePlayer)
+				this.worldPos = default(Vector3);
+				this.unusedTouchPos = default(Vector2);
+				this.worldPos2 = default(Vector3);
+				this.unusedTouchPos2 = default(Vector2);
+				this.touchPos = default(Vector2);
+				this.touchPos2 = default(Vector2);
+				// Both branches convert the same screen point pos, so touchPos and touchPos2 always
+				// hold the same position and hit and hit2 come from the same overlap test.
+				if (this.owner.platform == RuntimePlatform.Android || this.owner.platform == RuntimePlatform.IPhonePlayer)
 				{
-					Debug.Log( Boo.Lang.Runtime.RuntimeServices.op_Addition( "checking android pos :", (object) this.cfm));
-					this.cfi = this.cfs.cameraGUIObj.ScreenToWorldPoint( (Vector3) this.cfr);
-					this.cfk = this.cfs.cameraGUIObj.ScreenToWorldPoint( (Vector3) this.cfr);
-					this.cfm = new Vector2( this.cfi.x,  this.cfi.y);
-					this.cfn = new Vector2( this.cfk.x,  this.cfk.y);
+					Debug.Log( Boo.Lang.Runtime.RuntimeServices.op_Addition( "checking android pos :", (object) this.touchPos));
+					this.worldPos = this.owner.cameraGUIObj.ScreenToWorldPoint( (Vector3) this.pos);
+					this.worldPos2 = this.owner.cameraGUIObj.ScreenToWorldPoint( (Vector3) this.pos);
+					this.touchPos = new Vector2( this.worldPos.x,  this.worldPos.y);
+					this.touchPos2 = new Vector2( this.worldPos2.x,  this.worldPos2.y);
 				}
 				else
 				{
-					this.cfi = this.cfs.cameraGUIObj.ScreenToWorldPoint( (Vector3) this.cfr);
-					this.cfk = this.cfs.cameraGUIObj.ScreenToWorldPoint( (Vector3) this.cfr);
-					this.cfm = new Vector2( this.cfi.x,  this.cfi.y);
-					this.cfn = new Vector2( this.cfk.x,  this.cfk.y);
-					Debug.Log( Boo.Lang.Runtime.RuntimeServices.op_Addition( "checking android pos two :", (object) this.cfm));
+					this.worldPos = this.owner.cameraGUIObj.ScreenToWorldPoint( (Vector3) this.pos);
+					this.worldPos2 = this.owner.cameraGUIObj.ScreenToWorldPoint( (Vector3) this.pos);
+					this.touchPos = new Vector2( this.worldPos.x,  this.worldPos.y);
+					this.touchPos2 = new Vector2( this.worldPos2.x,  this.worldPos2.y);
+					Debug.Log( Boo.Lang.Runtime.RuntimeServices.op_Addition( "checking android pos two :", (object) this.touchPos));
 				}
 				// OverlapPoint returns a single collider, so button colliders that overlap cannot
 				// both be hit by one tap.
-				this.cfo = Physics2D.OverlapPoint( this.cfm);
-				this.cfp = Physics2D.OverlapPoint( this.cfn);
+				this.hit = Physics2D.OverlapPoint( this.touchPos);
+				this.hit2 = Physics2D.OverlapPoint( this.touchPos2);
 				// Unity's bool test on a collider is false for null and for a destroyed one, so a
 				// tap on empty space or while buttonsActive_bol is off does nothing.
-				if ((bool) this.cfo != false && this.cfs.buttonsActive_bol)
+				if ((bool) this.hit != false && this.owner.buttonsActive_bol)
 				{
 					// Buttons are matched by GameObject name, so renaming an object in the scene
 					// or a prefab disconnects its handler. The checks are not chained with else:
 					// an object whose name matches several checks runs each of them.
-					if (this.cfo.transform.gameObject.name == this.cfs.skillBtn_go.name)
+					if (this.hit.transform.gameObject.name == this.owner.skillBtn_go.name)
 					{
-						this.cfs.StartCoroutine( this.cfs.AnimateToSkillshop());
-						((GameManager) this.cfs.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(0);
+						this.owner.StartCoroutine( this.owner.AnimateToSkillshop());
+						((GameManager) this.owner.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(0);
 					}
-					if (this.cfo.transform.gameObject.name == this.cfs.backToHomeBtn_go.name)
+					if (this.hit.transform.gameObject.name == this.owner.backToHomeBtn_go.name)
 					{
-						this.cfs.StartCoroutine( this.cfs.AnimateToHome());
-						((GameManager) this.cfs.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(1);
+						this.owner.StartCoroutine( this.owner.AnimateToHome());
+						((GameManager) this.owner.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(1);
 					}
-					if (this.cfo.transform.gameObject.name == this.cfs.rewardChestObj_go.name)
+					if (this.hit.transform.gameObject.name == this.owner.rewardChestObj_go.name)
 					{
-						this.cfs.RewardChestClicked();
+						this.owner.RewardChestClicked();
 					}
-					if (this.cfo.transform.gameObject.name ==  "buy_btn")
+					if (this.hit.transform.gameObject.name ==  "buy_btn")
 					{
-						this.cfs.buySkillClick();
+						this.owner.buySkillClick();
 					}
 					// Skins open only at player level 3 or above, and here only while
 					// nostaminaBtnActive_bol is true. The flag is cleared first, so a repeated tap
 					// does nothing until it is set again.
-					if (this.cfo.transform.gameObject.name ==  "changeCatStaminaBtn" && this.cfs.currPlayerLevel >= 3 && this.cfs.nostaminaBtnActive_bol == b)
+					if (this.hit.transform.gameObject.name ==  "changeCatStaminaBtn" && this.owner.currPlayerLevel >= 3 && this.owner.nostaminaBtnActive_bol == b)
 					{
-						this.cfs.nostaminaBtnActive_bol = false;
-						this.cfs.nostaminainfoPop.SendMessage( "HidePopup");
-						this.cfs.ShowPopupSkins();
+						this.owner.nostaminaBtnActive_bol = false;
+						this.owner.nostaminainfoPop.SendMessage( "HidePopup");
+						this.owner.ShowPopupSkins();
 					}
-					if (this.cfo.transform.gameObject.name ==  "closeBtnNostaminaPop")
+					if (this.hit.transform.gameObject.name ==  "closeBtnNostaminaPop")
 					{
-						this.cfs.nostaminaBtnActive_bol = false;
-						this.cfs.nostaminainfoPop.SendMessage( "HidePopup");
+						this.owner.nostaminaBtnActive_bol = false;
+						this.owner.nostaminainfoPop.SendMessage( "HidePopup");
 					}
 					// The skin icons respond only while both skin popup close buttons exist. A
 					// destroyed object tests false.
-					if ((bool) this.cfs.skinPopupCloseBtn && (bool) this.cfs.skinPopupCloseBtn2)
+					if ((bool) this.owner.skinPopupCloseBtn && (bool) this.owner.skinPopupCloseBtn2)
 					{
-						if (this.cfo.transform.gameObject.name ==  "sic_skins-icon" || this.cfo.transform.gameObject.name ==  "smexp_catico")
+						if (this.hit.transform.gameObject.name ==  "sic_skins-icon" || this.hit.transform.gameObject.name ==  "smexp_catico")
 						{
-							if (this.cfs.currPlayerLevel >= 3)
+							if (this.owner.currPlayerLevel >= 3)
 							{
 								// The exclamation marker on the skin icon is dismissed once. The
 								// flag is cleared and saved at the first open, so the marker stays
 								// hidden on the next launch.
 								if (PlayerPrefs.GetInt( "SkinMenuExcShow") == 1)
 								{
-									this.cfs.skinPopExc_go.SetActive( false);
-									((TransitionManager) this.cfs.skinPopExc_go.GetComponent(typeof(TransitionManager))).ShakeObjectLocal( this.cfs.skinPopExc_go,  0.15f,  0.0045f);
+									this.owner.skinPopExc_go.SetActive( false);
+									((TransitionManager) this.owner.skinPopExc_go.GetComponent(typeof(TransitionManager))).ShakeObjectLocal( this.owner.skinPopExc_go,  0.15f,  0.0045f);
 									PlayerPrefs.SetInt( "SkinMenuExcShow",  0);
 									PlayerPrefs.Save();
 								}
-								this.cfs.ShowPopupSkins();
+								this.owner.ShowPopupSkins();
 							}
 						}
 					}
-					if (this.cfo.transform.gameObject.name ==  "sic_highscore")
+					if (this.hit.transform.gameObject.name ==  "sic_highscore")
 					{
 						// A new achievement popup is instantiated on every tap. achPop_go keeps
 						// only the latest one, and that is the popup closeBtnAchPop hides.
-						this.cfs.achPop_go = (GameObject) UnityEngine.Object.Instantiate(this.cfs.achPop_prefab, this.cfs.achPop_prefab.transform.position, this.cfs.achPop_prefab.transform.rotation);
-						this.cfs.achPop_go.SendMessage( "ShowPopup");
-						((GameManager) this.cfs.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(0);
-						((AudioSourceController) this.cfs.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
+						this.owner.achPop_go = (GameObject) UnityEngine.Object.Instantiate(this.owner.achPop_prefab, this.owner.achPop_prefab.transform.position, this.owner.achPop_prefab.transform.rotation);
+						this.owner.achPop_go.SendMessage( "ShowPopup");
+						((GameManager) this.owner.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(0);
+						((AudioSourceController) this.owner.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
 					}
-					if (this.cfo.transform.gameObject.name ==  "closeBtnAchPop")
+					if (this.hit.transform.gameObject.name ==  "closeBtnAchPop")
 					{
-						this.cfs.achPop_go.SendMessage( "HidePopup");
-						((GameManager) this.cfs.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(1);
+						this.owner.achPop_go.SendMessage( "HidePopup");
+						((GameManager) this.owner.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(1);
 					}
-					if (this.cfo.transform.gameObject.name ==  "ui-fight-btn")
+					if (this.hit.transform.gameObject.name ==  "ui-fight-btn")
 					{
-						((StaminaManager) this.cfs.gameObject.GetComponent(typeof(StaminaManager))).CheckStamina();
-						((GameManager) this.cfs.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(0);
-						((AudioSourceController) this.cfs.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
+						((StaminaManager) this.owner.gameObject.GetComponent(typeof(StaminaManager))).CheckStamina();
+						((GameManager) this.owner.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(0);
+						((AudioSourceController) this.owner.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
 					}
 					// Buttons sic_skillbtn1 to sic_skillbtn8 map to skill indices 0 to 7.
-					if (this.cfo.transform.gameObject.name ==  "sic_skillbtn1")
+					if (this.hit.transform.gameObject.name ==  "sic_skillbtn1")
 					{
-						this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 0,  true));
+						this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 0,  true));
 					}
-					if (this.cfo.transform.gameObject.name ==  "sic_skillbtn2")
+					if (this.hit.transform.gameObject.name ==  "sic_skillbtn2")
 					{
-						this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 1,  true));
+						this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 1,  true));
 						// A waitingForUIBtnCallbakc value of 2 means a UI callback is awaited.
 						// Setting it to 999 consumes it, so only the first matching tap calls
 						// UiBtnCallback. Button 1 has no such check.
-						if (this.cfs.waitingForUIBtnCallbakc == 2)
+						if (this.owner.waitingForUIBtnCallbakc == 2)
 						{
-							this.cfs.startMenuBtnsOn_bol = false;
-							this.cfs.waitingForUIBtnCallbakc = 999;
-							this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 1,  true));
-							this.cfs.UiBtnCallback( 2f);
+							this.owner.startMenuBtnsOn_bol = false;
+							this.owner.waitingForUIBtnCallbakc = 999;
+							this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 1,  true));
+							this.owner.UiBtnCallback( 2f);
 						}
 					}
-					if (this.cfo.transform.gameObject.name ==  "sic_skillbtn3")
+					if (this.hit.transform.gameObject.name ==  "sic_skillbtn3")
 					{
-						this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 2,  true));
-						if (this.cfs.waitingForUIBtnCallbakc == 2)
+						this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 2,  true));
+						if (this.owner.waitingForUIBtnCallbakc == 2)
 						{
-							this.cfs.startMenuBtnsOn_bol = false;
-							this.cfs.waitingForUIBtnCallbakc = 999;
-							this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 2,  true));
-							this.cfs.UiBtnCallback( 2f);
+							this.owner.startMenuBtnsOn_bol = false;
+							this.owner.waitingForUIBtnCallbakc = 999;
+							this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 2,  true));
+							this.owner.UiBtnCallback( 2f);
 						}
 					}
-					if (this.cfo.transform.gameObject.name ==  "sic_skillbtn4")
+					if (this.hit.transform.gameObject.name ==  "sic_skillbtn4")
 					{
-						this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 3,  true));
-						if (this.cfs.waitingForUIBtnCallbakc == 2)
+						this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 3,  true));
+						if (this.owner.waitingForUIBtnCallbakc == 2)
 						{
-							this.cfs.startMenuBtnsOn_bol = false;
-							this.cfs.waitingForUIBtnCallbakc = 999;
-							this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 3,  true));
-							this.cfs.UiBtnCallback( 2f);
+							this.owner.startMenuBtnsOn_bol = false;
+							this.owner.waitingForUIBtnCallbakc = 999;
+							this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 3,  true));
+							this.owner.UiBtnCallback( 2f);
 						}
 					}
-					if (this.cfo.transform.gameObject.name ==  "sic_skillbtn5")
+					if (this.hit.transform.gameObject.name ==  "sic_skillbtn5")
 					{
-						this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 4,  true));
-						if (this.cfs.waitingForUIBtnCallbakc == 2)
+						this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 4,  true));
+						if (this.owner.waitingForUIBtnCallbakc == 2)
 						{
-							this.cfs.startMenuBtnsOn_bol = false;
-							this.cfs.waitingForUIBtnCallbakc = 999;
-							this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 4,  true));
-							this.cfs.UiBtnCallback( 2f);
+							this.owner.startMenuBtnsOn_bol = false;
+							this.owner.waitingForUIBtnCallbakc = 999;
+							this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 4,  true));
+							this.owner.UiBtnCallback( 2f);
 						}
 					}
-					if (this.cfo.transform.gameObject.name ==  "sic_skillbtn6")
+					if (this.hit.transform.gameObject.name ==  "sic_skillbtn6")
 					{
-						this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 5,  true));
-						if (this.cfs.waitingForUIBtnCallbakc == 2)
+						this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 5,  true));
+						if (this.owner.waitingForUIBtnCallbakc == 2)
 						{
-							this.cfs.startMenuBtnsOn_bol = false;
-							this.cfs.waitingForUIBtnCallbakc = 999;
-							this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 5,  true));
-							this.cfs.UiBtnCallback( 2f);
+							this.owner.startMenuBtnsOn_bol = false;
+							this.owner.waitingForUIBtnCallbakc = 999;
+							this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 5,  true));
+							this.owner.UiBtnCallback( 2f);
 						}
 					}
-					if (this.cfo.transform.gameObject.name ==  "sic_skillbtn7")
+					if (this.hit.transform.gameObject.name ==  "sic_skillbtn7")
 					{
-						this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 6,  true));
-						if (this.cfs.waitingForUIBtnCallbakc == 2)
+						this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 6,  true));
+						if (this.owner.waitingForUIBtnCallbakc == 2)
 						{
-							this.cfs.startMenuBtnsOn_bol = false;
-							this.cfs.waitingForUIBtnCallbakc = 999;
-							this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 6,  true));
-							this.cfs.UiBtnCallback( 2f);
+							this.owner.startMenuBtnsOn_bol = false;
+							this.owner.waitingForUIBtnCallbakc = 999;
+							this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 6,  true));
+							this.owner.UiBtnCallback( 2f);
 						}
 					}
-					if (this.cfo.transform.gameObject.name ==  "sic_skillbtn8")
+					if (this.hit.transform.gameObject.name ==  "sic_skillbtn8")
 					{
-						this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 7,  true));
-						if (this.cfs.waitingForUIBtnCallbakc == 2)
+						this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 7,  true));
+						if (this.owner.waitingForUIBtnCallbakc == 2)
 						{
-							this.cfs.startMenuBtnsOn_bol = false;
-							this.cfs.waitingForUIBtnCallbakc = 999;
-							this.cfs.StartCoroutine( this.cfs.UpdateSkillInfo( 7,  true));
-							this.cfs.UiBtnCallback( 2f);
+							this.owner.startMenuBtnsOn_bol = false;
+							this.owner.waitingForUIBtnCallbakc = 999;
+							this.owner.StartCoroutine( this.owner.UpdateSkillInfo( 7,  true));
+							this.owner.UiBtnCallback( 2f);
 						}
 					}
-					if (this.cfo.transform.gameObject.name ==  "sic_home-sm")
+					if (this.hit.transform.gameObject.name ==  "sic_home-sm")
 					{
-						this.cfs.moneyPlusBtn.SendMessage( "ShowShopPopup");
-						((AudioSourceController) this.cfs.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
+						this.owner.moneyPlusBtn.SendMessage( "ShowShopPopup");
+						((AudioSourceController) this.owner.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
 					}
-					if (this.cfo.transform.gameObject.name ==  "sic_optionsbtn")
+					if (this.hit.transform.gameObject.name ==  "sic_optionsbtn")
 					{
-						((GUIManager) this.cfs.gameObject.GetComponent(typeof(GUIManager))).ShowOptionsPop( true);
-						((GameManager) this.cfs.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(0);
-						((AudioSourceController) this.cfs.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
+						((GUIManager) this.owner.gameObject.GetComponent(typeof(GUIManager))).ShowOptionsPop( true);
+						((GameManager) this.owner.gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(0);
+						((AudioSourceController) this.owner.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
 					}
 					// These buttons pass string keys to JsCallUnityHelperCs, so changing a key
 					// changes what the helper receives.
-					if (this.cfo.transform.gameObject.name == this.cfs.LeaderboardsBtn_obj.name)
+					if (this.hit.transform.gameObject.name == this.owner.LeaderboardsBtn_obj.name)
 					{
-						((JsCallUnityHelperCs) this.cfs.unityHelperObj.GetComponent(typeof(JsCallUnityHelperCs))).GetUnityShowLeaderboards( "CatScore");
-						((AudioSourceController) this.cfs.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
+						((JsCallUnityHelperCs) this.owner.unityHelperObj.GetComponent(typeof(JsCallUnityHelperCs))).GetUnityShowLeaderboards( "CatScore");
+						((AudioSourceController) this.owner.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
 					}
-					if (this.cfo.transform.gameObject.name == this.cfs.DebugPlayAD.name)
+					if (this.hit.transform.gameObject.name == this.owner.DebugPlayAD.name)
 					{
-						((JsCallUnityHelperCs) this.cfs.unityHelperObj.GetComponent(typeof(JsCallUnityHelperCs))).SetUnityDebugPlayAD();
+						((JsCallUnityHelperCs) this.owner.unityHelperObj.GetComponent(typeof(JsCallUnityHelperCs))).SetUnityDebugPlayAD();
 					}
-					if (this.cfo.transform.gameObject.name ==  "staminaAdd")
+					if (this.hit.transform.gameObject.name ==  "staminaAdd")
 					{
-						((JsCallUnityHelperCs) this.cfs.unityHelperObj.GetComponent(typeof(JsCallUnityHelperCs))).GetUnityHelperplayVideoAD( "PlayADNostamina");
+						((JsCallUnityHelperCs) this.owner.unityHelperObj.GetComponent(typeof(JsCallUnityHelperCs))).GetUnityHelperplayVideoAD( "PlayADNostamina");
 					}
-					if (this.cfo.transform.gameObject.name ==  "s-ui-freemoney")
+					if (this.hit.transform.gameObject.name ==  "s-ui-freemoney")
 					{
-						((JsCallUnityHelperCs) this.cfs.unityHelperObj.GetComponent(typeof(JsCallUnityHelperCs))).GetUnityHelperplayVideoAD( "PlayADCoin");
-						((AudioSourceController) this.cfs.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
+						((JsCallUnityHelperCs) this.owner.unityHelperObj.GetComponent(typeof(JsCallUnityHelperCs))).GetUnityHelperplayVideoAD( "PlayADCoin");
+						((AudioSourceController) this.owner.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
 					}
 					// All three vendor buttons lead to the shop scene. Music, saving and the
 					// loading screen are handled before the yield, so they finish before state 2
 					// starts the scene load.
-					if (this.cfo.transform.gameObject.name ==  "menuGuiBtnTimmy" || this.cfo.transform.gameObject.name ==  "vendorBtnSkinpopup" || this.cfo.transform.gameObject.name ==  "staminavendorBtn")
+					if (this.hit.transform.gameObject.name ==  "menuGuiBtnTimmy" || this.hit.transform.gameObject.name ==  "vendorBtnSkinpopup" || this.hit.transform.gameObject.name ==  "staminavendorBtn")
 					{
-						this.cfs.startMenuBtnsOn_bol = false;
-						this.cfs.StopStartMusic();
-						this.cfs.SaveFromCounter();
-						this.cfs.ShowLoading2();
+						this.owner.startMenuBtnsOn_bol = false;
+						this.owner.StopStartMusic();
+						this.owner.SaveFromCounter();
+						this.owner.ShowLoading2();
 						return Yield(2, new WaitForSeconds( 0.65f));
 					}
 				}

@@ -630,50 +630,50 @@ public partial class ShopMenuControll : MonoBehaviour
 	[Serializable]
 	internal sealed partial class CheckTouchGenerator : GenericGenerator<WaitForSeconds>
 	{
-		internal object cfg;
+		internal object pos;
 
-		internal ShopMenuControll cfh;
+		internal ShopMenuControll owner;
 
 		public CheckTouchGenerator(object pos, ShopMenuControll self_)
 		{
-			cfg = pos;
-			cfh = self_;
+			this.pos = pos;
+			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new CheckTouchEnumerator(cfg, cfh);
+			return new CheckTouchEnumerator(pos, owner);
 		}
 
 		[Serializable]
 		internal sealed partial class CheckTouchEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
-			internal Vector3 cfi;
+			internal Vector3 worldPos;
 
-			internal Vector2 cfj;
+			internal Vector2 unusedTouchPos;
 
-			internal Vector3 cfk;
+			internal Vector3 worldPos2;
 
-			internal Vector2 cfl;
+			internal Vector2 unusedTouchPos2;
 
-			internal Vector2 cfm;
+			internal Vector2 touchPos;
 
-			internal Vector2 cfn;
+			internal Vector2 touchPos2;
 
-			internal Collider2D cfo;
+			internal Collider2D hit;
 
-			internal Collider2D cfp;
+			internal Collider2D hit2;
 
-			internal AsyncOperation cfq;
+			internal AsyncOperation sceneLoad;
 
-			internal object cfr;
+			internal object pos;
 
-			internal ShopMenuControll cfs;
+			internal ShopMenuControll owner;
 
 			public CheckTouchEnumerator(object pos, ShopMenuControll self_)
 			{
-				cfr = pos;
-				cfs = self_;
+				this.pos = pos;
+				owner = self_;
 			}
 		}
 	}
