@@ -10,8 +10,6 @@ public partial class LevelSelectPopup : MonoBehaviour {
 	/// </summary>
 	public virtual void  SetObjects ( int  startFromStage  ){
 		
-		// isOn stays true, so each "== isOn" test is simply the flag itself.
-		bool isOn = true;
 		
 		print("setting objects INIT:"+startFromStage);
 		
@@ -49,7 +47,7 @@ public partial class LevelSelectPopup : MonoBehaviour {
 		i1_Title2_go.GetComponent<TextMesh>().text = stage_str+" "+(startFromStage+1);
 		unlockIcoCheck (1, startFromStage+1);
 		
-		if ( i1_unlockCatIco.activeSelf == isOn) {
+		if ( i1_unlockCatIco.activeSelf) {
 			i1_skull.SetActive(true);
 			
 			i1_HeadIcons[0].SetActive(false);
@@ -102,7 +100,7 @@ public partial class LevelSelectPopup : MonoBehaviour {
 		// with the skull shown in the miniboss color, whatever the unlock icon or the boss rule
 		// chose above.
 		isILevelInMiniboss = CheckForMiniboss(startFromStage+1);
-		if (isILevelInMiniboss == isOn) {
+		if (isILevelInMiniboss) {
 			var skullR3 = skullColorMiniboss.r;
 			var skullTempCol7 = i1_skull.GetComponent<SpriteRenderer>().color;
 			skullTempCol7.r = skullR3;
@@ -126,7 +124,7 @@ public partial class LevelSelectPopup : MonoBehaviour {
 		// Only row 1 sets this flag: the GameManager on the main camera is told a skin unlock is
 		// in progress whenever row 1's unlock icon is on. The "as" cast yields null if the main
 		// camera has no GameManager, and the member access then throws.
-		if ( i1_unlockCatIco.activeSelf == isOn) {
+		if ( i1_unlockCatIco.activeSelf) {
 			(Camera.main.GetComponent(typeof(GameManager)) as GameManager). unlockingSkinInProgress_bol = true;
 		} else {
 			(Camera.main.GetComponent(typeof(GameManager)) as GameManager). unlockingSkinInProgress_bol = false;
@@ -142,8 +140,8 @@ public partial class LevelSelectPopup : MonoBehaviour {
 		backgroundAreaNumber = System.Convert.ToInt32(tempArray[1]);
 		showNightmareIcons_bol =  System.Convert.ToBoolean(tempArray[2]);;
 		showCosmicIcon_bol =  System.Convert.ToBoolean(tempArray[3]);;
-		if (showCosmicIcon_bol == isOn) i1_cosmic.SetActive(true); else i1_cosmic.SetActive(false);
-		if (showNightmareIcons_bol == isOn) {
+		if (showCosmicIcon_bol) i1_cosmic.SetActive(true); else i1_cosmic.SetActive(false);
+		if (showNightmareIcons_bol) {
 			i1_nightmare.SetActive(true);
 			// backgroundControllNum must be a valid index into headIcons_spra,
 			// headNightmareIcons_spra, stageColors, glowColors_cola, bgColors_cola and
@@ -307,7 +305,7 @@ public partial class LevelSelectPopup : MonoBehaviour {
 			i2_Title_go.GetComponent<TextMesh>().text = stage_str+" "+(startFromStage);
 			i2_Title2_go.GetComponent<TextMesh>().text = stage_str+" "+(startFromStage);
 			unlockIcoCheck (2, startFromStage);
-			if (i2_unlockCatIco.activeSelf == isOn) {
+			if (i2_unlockCatIco.activeSelf) {
 				i2_skull.SetActive(true);
 				
 				i2_HeadIcons[0].SetActive(false);
@@ -358,7 +356,7 @@ public partial class LevelSelectPopup : MonoBehaviour {
 			}
 			isI2LevelInMiniboss = CheckForMiniboss(startFromStage);
 			
-			if (isI2LevelInMiniboss == isOn) {
+			if (isI2LevelInMiniboss) {
 				var skullR6 = skullColorMiniboss.r;
 				var skullTempCol17 = i2_skull.GetComponent<SpriteRenderer>().color;
 				skullTempCol17.r = skullR6;
@@ -412,9 +410,9 @@ public partial class LevelSelectPopup : MonoBehaviour {
 			backgroundAreaNumber = System.Convert.ToInt32(tempArray[1]);
 			showNightmareIcons_bol =  System.Convert.ToBoolean(tempArray[2]);
 			showCosmicIcon_bol =  System.Convert.ToBoolean(tempArray[3]);
-			if (showCosmicIcon_bol == isOn) i2_cosmic.SetActive(true); else i2_cosmic.SetActive(false);
+			if (showCosmicIcon_bol) i2_cosmic.SetActive(true); else i2_cosmic.SetActive(false);
 			
-			if (showNightmareIcons_bol == isOn) {
+			if (showNightmareIcons_bol) {
 				i2_nightmare.SetActive(true);
 				i2_HeadIcons[0].GetComponent<SpriteRenderer>().sprite = headNightmareIcons_spra[backgroundControllNum];
 			} else {
@@ -510,7 +508,7 @@ public partial class LevelSelectPopup : MonoBehaviour {
 			i3_Title2_go.GetComponent<TextMesh>().text =  stage_str+" "+(startFromStage-1);
 			unlockIcoCheck (3, startFromStage-1);
 			
-			if (i3_unlockCatIco.activeSelf == isOn){
+			if (i3_unlockCatIco.activeSelf){
 				i3_skull.SetActive(true);
 				
 				var skullR7 = skullColorBoss.r;
@@ -560,7 +558,7 @@ public partial class LevelSelectPopup : MonoBehaviour {
 			
 			isI3LevelInMiniboss = CheckForMiniboss(startFromStage-1);
 			
-			if (isI3LevelInMiniboss == isOn) {
+			if (isI3LevelInMiniboss) {
 				var skullR9 = skullColorMiniboss.r;
 				var skullTempCol26 = i3_skull.GetComponent<SpriteRenderer>().color;
 				skullTempCol26.r = skullR9;
@@ -616,8 +614,8 @@ public partial class LevelSelectPopup : MonoBehaviour {
 			backgroundAreaNumber = System.Convert.ToInt32(tempArray[1]);
 			showNightmareIcons_bol =  System.Convert.ToBoolean(tempArray[2]);
 			showCosmicIcon_bol =  System.Convert.ToBoolean(tempArray[3]);
-			if (showCosmicIcon_bol == isOn) i3_cosmic.SetActive(true); else i3_cosmic.SetActive(false);
-			if (showNightmareIcons_bol == isOn) {
+			if (showCosmicIcon_bol) i3_cosmic.SetActive(true); else i3_cosmic.SetActive(false);
+			if (showNightmareIcons_bol) {
 				i3_nightmare.SetActive(true);
 				i3_HeadIcons[0].GetComponent<SpriteRenderer>().sprite = headNightmareIcons_spra[backgroundControllNum];
 			} else {

@@ -442,7 +442,6 @@ public partial class LevelSelectPopup : MonoBehaviour
 
     public virtual void checkTouch(object pos)
     {
-        bool act = true;
         Vector3 v_1;
         v_1 = default(Vector3);
         Vector2 posWorld1;
@@ -474,7 +473,7 @@ public partial class LevelSelectPopup : MonoBehaviour
         // Buttons are matched by GameObject name, so every clickable collider in the popup needs a
         // unique name. The checks are separate ifs, so an object whose name matches more than one
         // of them fires each action.
-        if (hit && this.buttonsActive_bol == act)
+        if (hit && this.buttonsActive_bol)
         {
             if (((Object)((Component)hit.transform).gameObject).name == "closeBtnLevelSelect")
             {

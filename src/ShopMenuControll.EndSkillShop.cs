@@ -129,11 +129,10 @@ public partial class ShopMenuControll : MonoBehaviour
 
     public virtual IEnumerator HideMenu()
     {
-        bool add = true;
         var gos = (GameObject[])FindObjectsOfType(typeof(GameObject));
         // Only active root objects are checked, so a focusBlock nested under a parent survives.
         foreach (GameObject go in gos) if (go && go.transform.parent == null)
-                if (go.name.Contains("focusBlock") == add)
+                if (go.name.Contains("focusBlock"))
                     Destroy(go);
         float animTime = 0.44f;
         foreach (Transform t in MenuHolderStatic.GetComponentsInChildren(typeof(Transform)))
@@ -168,14 +167,14 @@ public partial class ShopMenuControll : MonoBehaviour
         // The else binds to the inner if. On level 0 the start UI is shown only while
         // beforeFirstInfo is false, and nothing is shown otherwise. On levels 1 and 2 a set flag
         // starts tutorial 2 or 3, and a clear one shows the start UI.
-        if (playerCurrLevel == 0 && gameObject.GetComponent<LevelProgressManager>().beforeFirstInfo != add) gameObject.GetComponent<GameManager>().ShowStartUI2();
-        if (playerCurrLevel == 1) if (gameObject.GetComponent<LevelProgressManager>().beforeSkill1Tutorial == add) tutorialAnimation(2);
+        if (playerCurrLevel == 0 && !gameObject.GetComponent<LevelProgressManager>().beforeFirstInfo) gameObject.GetComponent<GameManager>().ShowStartUI2();
+        if (playerCurrLevel == 1) if (gameObject.GetComponent<LevelProgressManager>().beforeSkill1Tutorial) tutorialAnimation(2);
             else gameObject.GetComponent<GameManager>().ShowStartUI2();
-        if (playerCurrLevel == 2) if (gameObject.GetComponent<LevelProgressManager>().beforeSkill2Tutorial == add) tutorialAnimation(3);
+        if (playerCurrLevel == 2) if (gameObject.GetComponent<LevelProgressManager>().beforeSkill2Tutorial) tutorialAnimation(3);
             else gameObject.GetComponent<GameManager>().ShowStartUI2();
         // From level 3 on, tutorial 4 runs only when the level equals skinSkillLevel and the flag
         // is set. Every other case shows the start UI.
-        if (playerCurrLevel >= 3) if (playerCurrLevel == gameObject.GetComponent<GameManager>().skinSkillLevel && gameObject.GetComponent<LevelProgressManager>().beforeSkill3Tutorial == add) tutorialAnimation(4);
+        if (playerCurrLevel >= 3) if (playerCurrLevel == gameObject.GetComponent<GameManager>().skinSkillLevel && gameObject.GetComponent<LevelProgressManager>().beforeSkill3Tutorial) tutorialAnimation(4);
             else gameObject.GetComponent<GameManager>().ShowStartUI2();
 
         // Waiting out the 0.44 s fade lets the transitions finish before the holders are

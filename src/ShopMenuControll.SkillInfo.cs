@@ -154,17 +154,16 @@ public partial class ShopMenuControll : MonoBehaviour {
 	/// object disabled before the end, startMenuBtnsOn_bol is never set back to true.
 	/// </summary>
 	public virtual IEnumerator  UpdateSkillInfo ( int btnNum ,   bool playSound  ){
-		bool aFS_bol = true;
 		startMenuBtnsOn_bol = false;
 		// Must run before the selected button is animated. It starts restore transitions on every
 		// dimmed icon, including the one reselected, so the selection transitions below are
 		// requested after it.
 		HideSkillInfo();
 		// Play sound effect
-		if(playSound == aFS_bol)
+		if(playSound)
 			audioSourceObj.GetComponent<AudioSourceController>().PlayClick();
 		// The flying object is only sent for buttons whose info fish is active.
-		if(infoFishes_goa[btnNum].activeSelf == aFS_bol)
+		if(infoFishes_goa[btnNum].activeSelf)
 			StartCoroutine (PlaceFlyingObject(btnNum));
 
 		//animate bg

@@ -94,7 +94,6 @@ public partial class ShopMenuControll : UnityEngine.MonoBehaviour
 	}
 	public System.Collections.IEnumerator UiCallbackFunc3()
 	{
-		System.Boolean match = ((bool)(true));
 		startMenuBtnsOn_bol = ((bool)(false));
 		yield return new UnityEngine.WaitForSeconds(((float)(1)));
 		print(RuntimeServices.op_Addition("UI CALLBACK 3 FOCUS SKILL IS:", (object)focusSkill));
@@ -119,7 +118,7 @@ public partial class ShopMenuControll : UnityEngine.MonoBehaviour
 			global::UnityEngine.GameObject[] gos = ((global::UnityEngine.GameObject[])(global::UnityEngine.Object.FindObjectsOfType(typeof(global::UnityEngine.GameObject))));
 			foreach (UnityEngine.GameObject go in gos)
 			{
-				if (((bool)(go))) if (go.transform.parent == null) if (go.name.Contains("focusBlock") == match) global::UnityEngine.Object.Destroy(((global::UnityEngine.Object)(go)));
+				if (((bool)(go))) if (go.transform.parent == null) if (go.name.Contains("focusBlock")) global::UnityEngine.Object.Destroy(((global::UnityEngine.Object)(go)));
 			}
 			moneyPlusBtn.SetActive(((bool)(true)));
 		}
@@ -129,7 +128,7 @@ public partial class ShopMenuControll : UnityEngine.MonoBehaviour
 			global::UnityEngine.GameObject[] gos2 = ((global::UnityEngine.GameObject[])(global::UnityEngine.Object.FindObjectsOfType(typeof(global::UnityEngine.GameObject))));
 			foreach (UnityEngine.GameObject go in gos2)
 			{
-				if (((bool)(go))) if (go.transform.parent == null) if (go.name.Contains("focusBlock") == match) global::UnityEngine.Object.Destroy(((global::UnityEngine.Object)(go)));
+				if (((bool)(go))) if (go.transform.parent == null) if (go.name.Contains("focusBlock")) global::UnityEngine.Object.Destroy(((global::UnityEngine.Object)(go)));
 			}
 			moneyPlusBtn.SetActive(((bool)(true)));
 		}
@@ -198,14 +197,13 @@ public partial class ShopMenuControll : UnityEngine.MonoBehaviour
 	}
 	public System.Collections.IEnumerator UiCallbackFunc1()
 	{
-		System.Boolean match = ((bool)(true));
 		startMenuBtnsOn_bol = ((bool)(false));
 		yield return new UnityEngine.WaitForSeconds(((float)(1)));
 		print("search3");
 		global::UnityEngine.GameObject[] gos = ((global::UnityEngine.GameObject[])(global::UnityEngine.Object.FindObjectsOfType(typeof(global::UnityEngine.GameObject))));
 		foreach (UnityEngine.GameObject go in gos)
 		{
-			if (((bool)(go))) if (go.transform.parent == null) if (go.name.Contains("focusBlock") == match) global::UnityEngine.Object.Destroy(((global::UnityEngine.Object)(go)));
+			if (((bool)(go))) if (go.transform.parent == null) if (go.name.Contains("focusBlock")) global::UnityEngine.Object.Destroy(((global::UnityEngine.Object)(go)));
 		}
 		moneyPlusBtn.SetActive(((bool)(true)));
 		StartCoroutine(((ElementFocusController)(object)gameObject.GetComponent(typeof(ElementFocusController))).SetFocusElement(playBtn, "left"));

@@ -113,10 +113,9 @@ public partial class ShopMenuControll : MonoBehaviour
 
     public virtual void CheckForBigChest()
     {
-        bool expected = true;
         // All three keys must agree before the stored date is parsed. The branches run in priority
         // order: cooldown, then daily chest popup, then the rated panel.
-        if (PlayerPrefs.HasKey("chestOpenDate") == expected && PlayerPrefs.HasKey("chestDuringCooldown") == expected && PlayerPrefs.GetInt("chestDuringCooldown") == 1)
+        if (PlayerPrefs.HasKey("chestOpenDate") && PlayerPrefs.HasKey("chestDuringCooldown") && PlayerPrefs.GetInt("chestDuringCooldown") == 1)
         {
             DateTime currentTime = DateTime.Now;
             string dateString = (string)PlayerPrefs.GetString("chestOpenDate");
@@ -143,7 +142,7 @@ public partial class ShopMenuControll : MonoBehaviour
                 StartCoroutine(this.ShowChestReady());
             }
         }
-        else if (PlayerPrefs.HasKey("showCrystalChest") == expected && PlayerPrefs.GetInt("showCrystalChest") == 1)
+        else if (PlayerPrefs.HasKey("showCrystalChest") && PlayerPrefs.GetInt("showCrystalChest") == 1)
         {
             GameObject chestPop_go = (GameObject)Instantiate(this.chestrewardPopup_prefab, new Vector3(this.chestrewardPopup_prefab.transform.position.x, this.chestrewardPopup_prefab.transform.position.y, this.chestrewardPopup_prefab.transform.position.z), new Quaternion(0, 0, 0, 0));
             chestPop_go.SendMessage("ShowPopup", null, SendMessageOptions.DontRequireReceiver);
@@ -324,8 +323,7 @@ public partial class ShopMenuControll : MonoBehaviour
 
     public virtual void CheckForCoinpile()
     {
-        bool expected = true;
-        if (PlayerPrefs.HasKey("coinpileOpenDate") == expected && PlayerPrefs.HasKey("coinpileDuringCooldown") == expected && PlayerPrefs.GetInt("coinpileDuringCooldown") == 1)
+        if (PlayerPrefs.HasKey("coinpileOpenDate") && PlayerPrefs.HasKey("coinpileDuringCooldown") && PlayerPrefs.GetInt("coinpileDuringCooldown") == 1)
         {
             DateTime currentTime = DateTime.Now;
             string dateString = (string)PlayerPrefs.GetString("coinpileOpenDate");
@@ -377,14 +375,13 @@ public partial class ShopMenuControll : MonoBehaviour
 
     public virtual void Update()
     {
-        bool expected = true;
         // The countdown only ticks while its text object exists.
-        if (this.timerOn_bol == expected && this.rewardchectTimerTxt_go != null)
+        if (this.timerOn_bol && this.rewardchectTimerTxt_go != null)
         {
             this.UpdateCdTimer();
         }
 
-        if (this.startMenuBtnsOn_bol == expected && !this.menuHidden_bol)
+        if (this.startMenuBtnsOn_bol && !this.menuHidden_bol)
         {
             if (this.platform == RuntimePlatform.Android || this.platform == RuntimePlatform.IPhonePlayer)
             {
@@ -404,7 +401,7 @@ public partial class ShopMenuControll : MonoBehaviour
             }
         }
 
-        if (this.starTransition_bol == expected)
+        if (this.starTransition_bol)
         {
             // On other quality values no stars spawn and the countdown does not advance.
             if (this.graphicQuality == "mid" || this.graphicQuality == "high")

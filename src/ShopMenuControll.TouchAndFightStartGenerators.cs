@@ -18,7 +18,6 @@ public partial class ShopMenuControll : MonoBehaviour
 			/// </summary>
 			public override bool MoveNext()
 			{
-				bool b = true;
 				switch (_state)
 				{
 				// State 1 is set by YieldDefault(1) at every exit, so any later MoveNext ends the
@@ -89,7 +88,7 @@ public partial class ShopMenuControll : MonoBehaviour
 					// Skins open only at player level 3 or above, and here only while
 					// nostaminaBtnActive_bol is true. The flag is cleared first, so a repeated tap
 					// does nothing until it is set again.
-					if (this.hit.transform.gameObject.name ==  "changeCatStaminaBtn" && this.owner.currPlayerLevel >= 3 && this.owner.nostaminaBtnActive_bol == b)
+					if (this.hit.transform.gameObject.name ==  "changeCatStaminaBtn" && this.owner.currPlayerLevel >= 3 && this.owner.nostaminaBtnActive_bol)
 					{
 						this.owner.nostaminaBtnActive_bol = false;
 						this.owner.nostaminainfoPop.SendMessage( "HidePopup");

@@ -140,9 +140,6 @@ public partial class ShopMenuControll : MonoBehaviour
 
 			public override bool MoveNext()
 			{
-				// flag stays true and is only compared against name.Contains, so the test matches
-				// names that contain "focusBlock".
-				bool flag = true;
 				switch (_state)
 				{
 					case 1:
@@ -202,7 +199,7 @@ public partial class ShopMenuControll : MonoBehaviour
 								// Only root objects are destroyed; a focusBlock that has a parent
 								// is kept. The bool check skips objects that were already
 								// destroyed.
-								if ((bool)objects[index] && objects[index].transform.parent == null && objects[index].name.Contains("focusBlock") == flag)
+								if ((bool)objects[index] && objects[index].transform.parent == null && objects[index].name.Contains("focusBlock"))
 								{
 									UnityEngine.Object.Destroy(objects[index]);
 								}
@@ -218,7 +215,7 @@ public partial class ShopMenuControll : MonoBehaviour
 							otherCount = otherObjects.Length;
 							for (; otherIndex < otherCount; otherIndex++)
 							{
-								if ((bool)otherObjects[otherIndex] && otherObjects[otherIndex].transform.parent == null && otherObjects[otherIndex].name.Contains("focusBlock") == flag)
+								if ((bool)otherObjects[otherIndex] && otherObjects[otherIndex].transform.parent == null && otherObjects[otherIndex].name.Contains("focusBlock"))
 								{
 									UnityEngine.Object.Destroy(otherObjects[otherIndex]);
 								}
@@ -275,7 +272,6 @@ public partial class ShopMenuControll : MonoBehaviour
 
 			public override bool MoveNext()
 			{
-				bool flag = true;
 				switch (_state)
 				{
 					case 1:
@@ -290,7 +286,7 @@ public partial class ShopMenuControll : MonoBehaviour
 						count = objects.Length;
 						for (; index < count; index++)
 						{
-							if ((bool)objects[index] && objects[index].transform.parent == null && objects[index].name.Contains("focusBlock") == flag)
+							if ((bool)objects[index] && objects[index].transform.parent == null && objects[index].name.Contains("focusBlock"))
 							{
 								UnityEngine.Object.Destroy(objects[index]);
 							}
@@ -599,7 +595,6 @@ public partial class ShopMenuControll : MonoBehaviour
 
 			public override bool MoveNext()
 			{
-				bool flag = true;
 				switch (_state)
 				{
 					case 1:
@@ -612,7 +607,7 @@ public partial class ShopMenuControll : MonoBehaviour
 					default:
 						// spamBtnSkinpopBlocker_bol blocks repeated close taps. It is only ever
 						// set to true here, so a later close needs it reset somewhere else.
-						if (owner.spamBtnSkinpopBlocker_bol == flag)
+						if (owner.spamBtnSkinpopBlocker_bol)
 						{
 							YieldDefault(1);
 							return false;
