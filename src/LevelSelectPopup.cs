@@ -283,9 +283,8 @@ public partial class LevelSelectPopup : MonoBehaviour
         this.item1LocalPos = this.item1.transform.localPosition;
         this.item2LocalPos = this.item2.transform.localPosition;
         this.item3LocalPos = this.item3.transform.localPosition;
-        int bla = 0;
         Color objColor = ((TextMesh)this.selectedStageCompleatedAlertTxt.GetComponent(typeof(TextMesh))).color;
-        objColor.a = bla;
+        objColor.a = 0;
         ((TextMesh)this.selectedStageCompleatedAlertTxt.GetComponent(typeof(TextMesh))).color = objColor;
         // GetComponentsInChildren also returns this object's own Transform. Every sprite and text
         // under the popup starts at alpha 0, ready to be faded in.
@@ -298,16 +297,14 @@ public partial class LevelSelectPopup : MonoBehaviour
             GameObject tSprite = ((Transform)tempObj[tempObj_I]).gameObject;
             if (tSprite.GetComponent(typeof(SpriteRenderer)))
             {
-                int bla2 = 0;
                 Color objColor2 = ((SpriteRenderer)tSprite.GetComponent(typeof(SpriteRenderer))).color;
-                objColor2.a = bla2;
+                objColor2.a = 0;
                 ((SpriteRenderer)tSprite.GetComponent(typeof(SpriteRenderer))).color = objColor2;
             }
             if (tSprite.GetComponent(typeof(TextMesh)))
             {
-                int bla3 = 0;
                 Color objColor3 = ((TextMesh)tSprite.GetComponent(typeof(TextMesh))).color;
-                objColor3.a = bla3;
+                objColor3.a = 0;
                 ((TextMesh)tSprite.GetComponent(typeof(TextMesh))).color = objColor3;
             }
             tempObj_I++;
