@@ -25,49 +25,49 @@ public partial class ShopMenuControll : MonoBehaviour
         skillIcoBotHolder.GetComponent<TransitionManager>().Opacity1Transition(showTime, skillIcoBotHolder, 1);
         skillPrice.GetComponent<TransitionManager>().TextMesh1TransitionOpacity(showTime, skillPrice, 1);
         UnityScript.Lang.Array skillInfo = null;
-        if ((Convert.ToDouble(btnNum) == Convert.ToDouble(0))) {
+        if (btnNum == 0) {
             skillInfo = gameObject.GetComponent<SkillLevelManager>().GetSkillInfo(1);
             SetLevelIcons(gameObject.GetComponent<SkillLevelManager>().redLaserLvl);
             this.focusSkillLvl = gameObject.GetComponent<SkillLevelManager>().redLaserLvl;
             this.focusBtnNym = 0;
         }
-        if ((Convert.ToDouble(btnNum) == Convert.ToDouble(1))) {
+        if (btnNum == 1) {
             skillInfo = gameObject.GetComponent<SkillLevelManager>().GetSkillInfo(2);
             SetLevelIcons(gameObject.GetComponent<SkillLevelManager>().blueSphereLvl);
             this.focusSkillLvl = gameObject.GetComponent<SkillLevelManager>().blueSphereLvl;
             this.focusBtnNym = 1;
         }
-        if ((Convert.ToDouble(btnNum) == Convert.ToDouble(2))) {
+        if (btnNum == 2) {
             skillInfo = gameObject.GetComponent<SkillLevelManager>().GetSkillInfo(3);
             SetLevelIcons(gameObject.GetComponent<SkillLevelManager>().splashLvl);
             this.focusSkillLvl = gameObject.GetComponent<SkillLevelManager>().splashLvl;
             this.focusBtnNym = 2;
         }
-        if ((Convert.ToDouble(btnNum) == Convert.ToDouble(3))) {
+        if (btnNum == 3) {
             skillInfo = gameObject.GetComponent<SkillLevelManager>().GetSkillInfo(4);
             SetLevelIcons(gameObject.GetComponent<SkillLevelManager>().shieldLvl);
             this.focusSkillLvl = gameObject.GetComponent<SkillLevelManager>().shieldLvl;
             this.focusBtnNym = 3;
         }
-        if ((Convert.ToDouble(btnNum) == Convert.ToDouble(4))) {
+        if (btnNum == 4) {
             skillInfo = gameObject.GetComponent<SkillLevelManager>().GetSkillInfo(5);
             SetLevelIcons(gameObject.GetComponent<SkillLevelManager>().beamLvl);
             this.focusSkillLvl = gameObject.GetComponent<SkillLevelManager>().beamLvl;
             this.focusBtnNym = 4;
         }
-        if ((Convert.ToDouble(btnNum) == Convert.ToDouble(5))) {
+        if (btnNum == 5) {
             skillInfo = gameObject.GetComponent<SkillLevelManager>().GetSkillInfo(6);
             SetLevelIcons(gameObject.GetComponent<SkillLevelManager>().cooldownLvl);
             this.focusSkillLvl = gameObject.GetComponent<SkillLevelManager>().cooldownLvl;
             this.focusBtnNym = 5;
         }
-        if ((Convert.ToDouble(btnNum) == Convert.ToDouble(6))) {
+        if (btnNum == 6) {
             skillInfo = gameObject.GetComponent<SkillLevelManager>().GetSkillInfo(7);
             SetLevelIcons(gameObject.GetComponent<SkillLevelManager>().voidLvl);
             this.focusSkillLvl = gameObject.GetComponent<SkillLevelManager>().voidLvl;
             this.focusBtnNym = 6;
         }
-        if ((Convert.ToDouble(btnNum) == Convert.ToDouble(7))) {
+        if (btnNum == 7) {
             skillInfo = gameObject.GetComponent<SkillLevelManager>().GetSkillInfo(8);
             SetLevelIcons(gameObject.GetComponent<SkillLevelManager>().explosionLvl);
             this.focusSkillLvl = gameObject.GetComponent<SkillLevelManager>().explosionLvl;
@@ -91,7 +91,7 @@ public partial class ShopMenuControll : MonoBehaviour
         // Button 5 shows its power as a percentage rather than the raw value. Raw 17 maps to 100%,
         // and each step down adds 10%, so 12 becomes 150% and 7 becomes 200%. A value outside
         // 7..17 leaves skillPow1 or skillPow2 null, which blanks the text.
-        if ((Convert.ToDouble(btnNum) == Convert.ToDouble(5))) {
+        if (btnNum == 5) {
             MonoBehaviour.print(skillInfo[4]);
             // Comparison is against the strings "17" to "7", so slots 4 and 5 must hold those
             // exact strings for a match.
@@ -136,7 +136,7 @@ public partial class ShopMenuControll : MonoBehaviour
         skillPrice.GetComponent<TextMesh>().text = (string) priceObj;
         // At level 10 or above the price is hidden and the max-level info is shown in its place.
         // This matches the ten level pips and the "/10" suffix.
-        if ((Convert.ToDouble(focusSkillLvl) >= Convert.ToDouble(10))) {
+        if (focusSkillLvl >= 10) {
             maxlvlBtnInfo_go.SetActive(true);
             skillPrice.SetActive(false);
         }
@@ -155,7 +155,7 @@ public partial class ShopMenuControll : MonoBehaviour
     /// </summary>
     public virtual void SaveFromCounter() {
         string money = Convert.ToString(moneyCounterTxt.GetComponent<TextMesh>().text);
-        if ((PlayerPrefs.GetInt("StartAgainGame") == Convert.ToDouble(1) && Convert.ToDouble(PlayerPrefs.GetInt("StartAnginCoins")) > Convert.ToDouble(0))) {
+        if (PlayerPrefs.GetInt("StartAgainGame") == 1 && PlayerPrefs.GetInt("StartAnginCoins") > 0) {
             // parseInt requires the counter text to be numeric. The result goes through
             // Convert.ToString of a double, so 200 becomes "200".
             money = Convert.ToString(UnityScript.Lang.UnityBuiltins.parseInt(money) - Convert.ToDouble(PlayerPrefs.GetInt("StartAnginCoins")));
@@ -178,16 +178,15 @@ public partial class ShopMenuControll : MonoBehaviour
         for (int lvlNum = 0; lvlNum < 10; lvlNum++) {
             // Only bars 1..8 take part in the fade, so levelBars needs at least 9 entries while
             // levelIcons needs 10. Bars not faded have their alpha set to 0 at once.
-            if ((lvlNum < 9)) if (((lvlNum > 0) && Convert.ToDouble(lvlNum) < Convert.ToDouble(lvl))) levelBars[lvlNum].GetComponent<TransitionManager>().Opacity1Transition(hideTime, levelBars[lvlNum], 1); else {
+            if ((lvlNum < 9)) if (((lvlNum > 0) && lvlNum < lvl)) levelBars[lvlNum].GetComponent<TransitionManager>().Opacity1Transition(hideTime, levelBars[lvlNum], 1); else {
                 {
-                    int value = 0;
                     Color barColor = levelBars[lvlNum].GetComponent<SpriteRenderer>().color;
-                    barColor.a = value;
+                    barColor.a = 0;
                     levelBars[lvlNum].GetComponent<SpriteRenderer>().color = barColor;
                 }
             }
             // (lvlNum + 1) > 0 is always true here, so only lvlNum < lvl decides the result.
-            if (((lvlNum + 1) > 0 && Convert.ToDouble(lvlNum) < Convert.ToDouble(lvl))) {
+            if (((lvlNum + 1) > 0 && lvlNum < lvl)) {
                 levelIcons[lvlNum].GetComponent<Animator>().SetBool("appear", true);
                 levelIcons[lvlNum].GetComponent<Animator>().SetBool("full", true);
             }
@@ -245,7 +244,7 @@ public partial class ShopMenuControll : MonoBehaviour
             string challCrystalNum = null;
             // The empty-string addition turns the product into text, and the Length check that
             // follows depends on that.
-            if (Convert.ToDouble(challNum) < Convert.ToDouble(gameObject.GetComponent<ChallengeSystemManager>().challengesStagesArr.Length)) challCrystalNum = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, gameObject.GetComponent<ChallengeSystemManager>().challengesStagesArr[challNum] * 6);
+            if (challNum < gameObject.GetComponent<ChallengeSystemManager>().challengesStagesArr.Length) challCrystalNum = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, gameObject.GetComponent<ChallengeSystemManager>().challengesStagesArr[challNum] * 6);
             else challCrystalNum = "36";
             if ((challCrystalNum.Length == 1)) challCrystalNum = Boo.Lang.Runtime.RuntimeServices.op_Addition("0", challCrystalNum);
             challengeCrystalNum_go.GetComponent<TextMesh>().text = challCrystalNum;
