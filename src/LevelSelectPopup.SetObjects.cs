@@ -485,9 +485,8 @@ public partial class LevelSelectPopup : MonoBehaviour {
 		} else {
 			// Row 2 is only moved to local y -5, not deactivated, so it keeps the contents of the
 			// last stage it showed. The branch above restores item2LocalPos.y.
-			var temp1 = -5;
 			Vector3 i2HiddenPos = item2.transform.localPosition;
-			i2HiddenPos.y = temp1;
+			i2HiddenPos.y = -5;
 			item2.transform.localPosition = i2HiddenPos;
 			
 		}
@@ -689,9 +688,8 @@ public partial class LevelSelectPopup : MonoBehaviour {
 		} else {
 			 // Row 3 is parked at local y -5 the same way as row 2, staying active with its old
 			 // contents.
-			 var temp3 = -5;
 			Vector3 i3HiddenPos = item3.transform.localPosition;
-			i3HiddenPos.y = temp3;
+			i3HiddenPos.y = -5;
 			item3.transform.localPosition = i3HiddenPos;
 			;
 		}

@@ -32,9 +32,8 @@ public partial class ShopMenuControll : MonoBehaviour
 
         // The info panels are hidden at once rather than faded. Alpha is set straight to 0 on the
         // sprite and on every TextMesh below it.
-        int sprite1 = 0;
         Color spriteCol1 = vendorInfoFish_go.GetComponent<SpriteRenderer>().color;
-        spriteCol1.a = sprite1;
+        spriteCol1.a = 0;
         vendorInfoFish_go.GetComponent<SpriteRenderer>().color = spriteCol1;
         // This includes the root's own TextMesh, if it has one. A panel with no TextMesh children
         // just skips the loop.
@@ -42,24 +41,21 @@ public partial class ShopMenuControll : MonoBehaviour
         int txtMeshOU1 = 0;
         while (txtMeshOU1 < txtMeshChildren1.Length)
         {
-            int txtMesh1 = 0;
             Color txtMeshCol1 = ((TextMesh)txtMeshChildren1[txtMeshOU1]).color;
-            txtMeshCol1.a = txtMesh1;
+            txtMeshCol1.a = 0;
             ((TextMesh)txtMeshChildren1[txtMeshOU1]).color = txtMeshCol1;
             txtMeshOU1++;
         }
 
-        int sprite2 = 0;
         Color spriteCol2 = skillInfoFish_go.GetComponent<SpriteRenderer>().color;
-        spriteCol2.a = sprite2;
+        spriteCol2.a = 0;
         skillInfoFish_go.GetComponent<SpriteRenderer>().color = spriteCol2;
         Component[] txtMeshChildren2 = skillInfoFish_go.GetComponentsInChildren(typeof(TextMesh));
         int txtMeshOU2 = 0;
         while (txtMeshOU2 < txtMeshChildren2.Length)
         {
-            int txtMesh2 = 0;
             Color txtMeshCol2 = ((TextMesh)txtMeshChildren2[txtMeshOU2]).color;
-            txtMeshCol2.a = txtMesh2;
+            txtMeshCol2.a = 0;
             ((TextMesh)txtMeshChildren2[txtMeshOU2]).color = txtMeshCol2;
             txtMeshOU2++;
         }
@@ -158,32 +154,28 @@ public partial class ShopMenuControll : MonoBehaviour
         // The info panels snap back to alpha 1 only after the bottom menu and exp info have
         // finished their transition.
         yield return new WaitForSeconds(sectionAnimTim1);
-        int sprite1 = 1;
         Color spriteCol1 = vendorInfoFish_go.GetComponent<SpriteRenderer>().color;
-        spriteCol1.a = sprite1;
+        spriteCol1.a = 1;
         vendorInfoFish_go.GetComponent<SpriteRenderer>().color = spriteCol1;
         Component[] txtMeshChildren1 = vendorInfoFish_go.GetComponentsInChildren(typeof(TextMesh));
         int txtMeshOU1 = 0;
         while (txtMeshOU1 < txtMeshChildren1.Length)
         {
-            int txtMesh1 = 1;
             Color txtMeshCol1 = ((TextMesh)txtMeshChildren1[txtMeshOU1]).color;
-            txtMeshCol1.a = txtMesh1;
+            txtMeshCol1.a = 1;
             ((TextMesh)txtMeshChildren1[txtMeshOU1]).color = txtMeshCol1;
             txtMeshOU1++;
         }
 
-        int sprite2 = 1;
         Color spriteCol2 = skillInfoFish_go.GetComponent<SpriteRenderer>().color;
-        spriteCol2.a = sprite2;
+        spriteCol2.a = 1;
         skillInfoFish_go.GetComponent<SpriteRenderer>().color = spriteCol2;
         Component[] txtMeshChildren2 = skillInfoFish_go.GetComponentsInChildren(typeof(TextMesh));
         int txtMeshOU2 = 0;
         while (txtMeshOU2 < txtMeshChildren2.Length)
         {
-            int txtMesh2 = 1;
             Color txtMeshCol2 = ((TextMesh)txtMeshChildren2[txtMeshOU2]).color;
-            txtMeshCol2.a = txtMesh2;
+            txtMeshCol2.a = 1;
             ((TextMesh)txtMeshChildren2[txtMeshOU2]).color = txtMeshCol2;
             txtMeshOU2++;
         }

@@ -16,9 +16,8 @@ public partial class ShopMenuControll : MonoBehaviour
         // WaitForSeconds in the chest coroutines follows timeScale and would never finish at 0.
         Time.timeScale = 1;
         this.PlayStartMusic();
-        float alpha = (float)1;
         Color backgroundColor = (BigBackgroundTop_go.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color;
-        backgroundColor.a = alpha;
+        backgroundColor.a = 1;
         (BigBackgroundTop_go.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = backgroundColor;
         // This is read once here. Update uses it to decide whether stars spawn.
         this.graphicQuality = (this.gameObject.GetComponent(typeof(GameManager)) as GameManager).graphicQuality;
@@ -208,9 +207,8 @@ public partial class ShopMenuControll : MonoBehaviour
     {
         (rewardChestObj_go.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).enabled = false;
         // Half alpha together with the disabled collider marks the chest as not clickable.
-        float alpha = 0.5f;
         Color chestColor = (rewardChestObj_go.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color;
-        chestColor.a = alpha;
+        chestColor.a = 0.5f;
         (rewardChestObj_go.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = chestColor;
         this.rewardChestGlow_go.SetActive(false);
         this.rewardchectRdyBar_go.SetActive(false);
@@ -219,9 +217,8 @@ public partial class ShopMenuControll : MonoBehaviour
     public virtual void RewardChectIsReady()
     {
         (rewardChestObj_go.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).enabled = true;
-        float alpha = (float)1;
         Color chestColor = (rewardChestObj_go.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color;
-        chestColor.a = alpha;
+        chestColor.a = 1;
         (rewardChestObj_go.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = chestColor;
         this.rewardChestGlow_go.SetActive(true);
         this.rewardchectRdyBar_go.SetActive(true);
@@ -246,9 +243,8 @@ public partial class ShopMenuControll : MonoBehaviour
     public virtual void RewardChestGiveReward()
     {
         (rewardChestObj_go.GetComponent(typeof(BoxCollider2D)) as BoxCollider2D).enabled = false;
-        float alpha = 0.5f;
         Color chestColor = (rewardChestObj_go.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color;
-        chestColor.a = alpha;
+        chestColor.a = 0.5f;
         (rewardChestObj_go.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = chestColor;
         this.rewardChestGlow_go.SetActive(false);
         GameObject moneyaddTemp = (GameObject)Instantiate(this.moneyaddPopup_prefab, new Vector3(this.moneyaddPopup_prefab.transform.position.x, this.moneyaddPopup_prefab.transform.position.y, this.moneyaddPopup_prefab.transform.position.z), new Quaternion(0, 0, 0, 0));

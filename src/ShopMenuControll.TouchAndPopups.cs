@@ -223,17 +223,15 @@ public partial class ShopMenuControll : MonoBehaviour
 		 // Only the exact string "2" enables the button. Any other value, null included, dims the
 		 // sprite to half alpha and turns off its collider and the chest glow.
 		 if ( tmp == "2" ) {
-			 int a = 1;
 			 Color color = FreeMoney_obj.GetComponent<SpriteRenderer> ().color;
 			 // The int 1 becomes alpha 1.0, which is fully opaque.
-			 color.a = a;
+			 color.a = 1;
 			 FreeMoney_obj.GetComponent<SpriteRenderer> ().color = color;
 			 FreeMoney_obj.GetComponent<BoxCollider2D> ().enabled = true;
 			rewardChestGlow_go.SetActive ( true );
 		 }else{
-			 float a = 0.5f;
 			 Color color = FreeMoney_obj.GetComponent<SpriteRenderer> ().color;
-			 color.a = a;
+			 color.a = 0.5f;
 			 FreeMoney_obj.GetComponent<SpriteRenderer> ().color = color;
 			 FreeMoney_obj.GetComponent<BoxCollider2D> ().enabled = false;
 			rewardChestGlow_go.SetActive ( false );
@@ -299,11 +297,10 @@ public partial class ShopMenuControll : MonoBehaviour
 	 public virtual void ShowLoadingScreen () //Show loading screen. Right after go to Level clicked
 	 {
 		 GameObject tmp_go = Instantiate( loadingImgPref, new Vector3 ( loadingImgPref.transform.position.x, loadingImgPref.transform.position.y, loadingImgPref.transform.position.z ), loadingImgPref.transform.rotation );
-		 int a = 0;
 		 Color color = tmp_go.GetComponent<SpriteRenderer> ().color;
 		 // Alpha starts at 0 so the fade below always runs from transparent, whatever alpha the
 		 // prefab has.
-		 color.a = a;
+		 color.a = 0;
 		 tmp_go.GetComponent<SpriteRenderer> ().color = color;
 		 // Fades to full opacity over 0.4 seconds. Nothing here removes the instance.
 		 tmp_go.GetComponent< TransitionManager > ().Opacity1Transition ( 0.4f, tmp_go, 1 ); //Show it to not dissapear
@@ -313,9 +310,8 @@ public partial class ShopMenuControll : MonoBehaviour
 	 {
 		GameObject focusElement = obj;
 		GameObject bgObj = Instantiate ( skillAnimBg_prefab, new Vector3 ( skillAnimBg_prefab.transform.position.x, skillAnimBg_prefab.transform.position.y, skillAnimBg_prefab.transform.position.z ), skillAnimBg_prefab.transform.rotation );
-		 int a = 0;
 		 Color color = bgObj.GetComponent<SpriteRenderer> ().color;
-		 color.a = a;
+		 color.a = 0;
 		 bgObj.GetComponent<SpriteRenderer> ().color = color;
 		// The original z is kept so the element can be put back at the end.
 		float preFocusZPos = focusElement.transform.position.z;
@@ -323,10 +319,9 @@ public partial class ShopMenuControll : MonoBehaviour
 		// the animation.
 		focusElement.transform.position = new Vector3 ( focusElement.transform.position.x, focusElement.transform.position.y, ( bgObj.transform.position.z-0.2f ) );
 		audioSourceObj.GetComponent< AudioSourceController > ().PlayEnergyshot ();
-		int to = 1;
 		Color color2 = focusElement.GetComponent<SpriteRenderer> ().color;
 		// Forces the element fully opaque in case it was faded before.
-		color2.a = to;
+		color2.a = 1;
 		focusElement.GetComponent<SpriteRenderer> ().color = color2;
 		//Anim
 		focusElement.GetComponent< Animator >().SetBool ( "appear", true );
