@@ -23,22 +23,22 @@ public partial class ShopMenuControll : MonoBehaviour
         this.graphicQuality = (this.gameObject.GetComponent(typeof(GameManager)) as GameManager).graphicQuality;
         // Indices 0 to 7 are fixed, so both arrays and fancyButtonsIcons_arr need at least eight
         // entries.
-        this.fancyButtonsOrgScale_arr[(int)(0)] = fancyButtonsIcons_arr[(int)((int)(0))].transform.localScale;
-        this.fancyButtonsOrgPos_arr[(int)(0)] = fancyButtonsIcons_arr[(int)((int)(0))].transform.localPosition;
-        this.fancyButtonsOrgScale_arr[(int)(1)] = fancyButtonsIcons_arr[(int)((int)(1))].transform.localScale;
-        this.fancyButtonsOrgPos_arr[(int)(1)] = fancyButtonsIcons_arr[(int)((int)(1))].transform.localPosition;
-        this.fancyButtonsOrgScale_arr[(int)(2)] = fancyButtonsIcons_arr[(int)((int)(2))].transform.localScale;
-        this.fancyButtonsOrgPos_arr[(int)(2)] = fancyButtonsIcons_arr[(int)((int)(2))].transform.localPosition;
-        this.fancyButtonsOrgScale_arr[(int)(3)] = fancyButtonsIcons_arr[(int)((int)(3))].transform.localScale;
-        this.fancyButtonsOrgPos_arr[(int)(3)] = fancyButtonsIcons_arr[(int)((int)(3))].transform.localPosition;
-        this.fancyButtonsOrgScale_arr[(int)(4)] = fancyButtonsIcons_arr[(int)((int)(4))].transform.localScale;
-        this.fancyButtonsOrgPos_arr[(int)(4)] = fancyButtonsIcons_arr[(int)((int)(4))].transform.localPosition;
-        this.fancyButtonsOrgScale_arr[(int)(5)] = fancyButtonsIcons_arr[(int)((int)(5))].transform.localScale;
-        this.fancyButtonsOrgPos_arr[(int)(5)] = fancyButtonsIcons_arr[(int)((int)(5))].transform.localPosition;
-        this.fancyButtonsOrgScale_arr[(int)(6)] = fancyButtonsIcons_arr[(int)((int)(6))].transform.localScale;
-        this.fancyButtonsOrgPos_arr[(int)(6)] = fancyButtonsIcons_arr[(int)((int)(6))].transform.localPosition;
-        this.fancyButtonsOrgScale_arr[(int)(7)] = fancyButtonsIcons_arr[(int)((int)(7))].transform.localScale;
-        this.fancyButtonsOrgPos_arr[(int)(7)] = fancyButtonsIcons_arr[(int)((int)(7))].transform.localPosition;
+        this.fancyButtonsOrgScale_arr[0] = fancyButtonsIcons_arr[0].transform.localScale;
+        this.fancyButtonsOrgPos_arr[0] = fancyButtonsIcons_arr[0].transform.localPosition;
+        this.fancyButtonsOrgScale_arr[1] = fancyButtonsIcons_arr[1].transform.localScale;
+        this.fancyButtonsOrgPos_arr[1] = fancyButtonsIcons_arr[1].transform.localPosition;
+        this.fancyButtonsOrgScale_arr[2] = fancyButtonsIcons_arr[2].transform.localScale;
+        this.fancyButtonsOrgPos_arr[2] = fancyButtonsIcons_arr[2].transform.localPosition;
+        this.fancyButtonsOrgScale_arr[3] = fancyButtonsIcons_arr[3].transform.localScale;
+        this.fancyButtonsOrgPos_arr[3] = fancyButtonsIcons_arr[3].transform.localPosition;
+        this.fancyButtonsOrgScale_arr[4] = fancyButtonsIcons_arr[4].transform.localScale;
+        this.fancyButtonsOrgPos_arr[4] = fancyButtonsIcons_arr[4].transform.localPosition;
+        this.fancyButtonsOrgScale_arr[5] = fancyButtonsIcons_arr[5].transform.localScale;
+        this.fancyButtonsOrgPos_arr[5] = fancyButtonsIcons_arr[5].transform.localPosition;
+        this.fancyButtonsOrgScale_arr[6] = fancyButtonsIcons_arr[6].transform.localScale;
+        this.fancyButtonsOrgPos_arr[6] = fancyButtonsIcons_arr[6].transform.localPosition;
+        this.fancyButtonsOrgScale_arr[7] = fancyButtonsIcons_arr[7].transform.localScale;
+        this.fancyButtonsOrgPos_arr[7] = fancyButtonsIcons_arr[7].transform.localPosition;
         this.CheckForCoinpile();
         // The debug ad button starts hidden with its collider off.
         this.CheckIsOpenDebugPlayAD(false);
@@ -90,10 +90,10 @@ public partial class ShopMenuControll : MonoBehaviour
 
     public virtual void LanguageGridReceived(UnityScript.Lang.Array arr)
     {
-        this.csvGrid = ((arr[(int)(1)] is string[,]) ? ((string[,])arr[(int)(1)]) : ((string[,])Boo.Lang.Runtime.RuntimeServices.Coerce(arr[(int)(1)], typeof(string[,]))));
+        this.csvGrid = ((arr[1] is string[,]) ? ((string[,])arr[1]) : ((string[,])Boo.Lang.Runtime.RuntimeServices.Coerce(arr[1], typeof(string[,]))));
         // arr[0] is the language row and arr[1] is the grid. Columns 10 to 14 of that row hold the
         // five rarity labels.
-        this.languageNumber = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(arr[(int)(0)]);
+        this.languageNumber = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(arr[0]);
         this.basicRarity_str = this.csvGrid[this.languageNumber, 10].ToUpper();
         this.commonRarity_str = this.csvGrid[this.languageNumber, 11].ToUpper();
         this.rareRarity_str = this.csvGrid[this.languageNumber, 12].ToUpper();
@@ -169,35 +169,35 @@ public partial class ShopMenuControll : MonoBehaviour
 
     public virtual IEnumerator ShowChestReady()
     {
-        yield return new WaitForSeconds((float)0.44f);
+        yield return new WaitForSeconds(0.44f);
         // The info spawns 2 units below the prefab, rises to the prefab's y, stays 2 s, slides
         // back down and is destroyed 1 s later.
         this.chestInfo_go = (GameObject)Instantiate(this.chestInfo_prefab, new Vector3(this.chestInfo_prefab.transform.position.x, this.chestInfo_prefab.transform.position.y - 2, this.chestInfo_prefab.transform.position.z), new Quaternion(0, 0, 0, 0));
         GameObject chestTimeTxt = GameObject.Find("chestTimerCD");
         chestTimeTxt.GetComponent<TextMesh>().text = "READY!";
         (chestTimeTxt.GetComponent(typeof(ColorSwapperTxtmesh)) as ColorSwapperTxtmesh).enabled = true;
-        (this.chestInfo_go.GetComponent(typeof(TransitionManager)) as TransitionManager).Move1Transition((float)0.44f, this.chestInfo_go, new Vector3(this.chestInfo_go.transform.position.x, this.chestInfo_prefab.transform.position.y, this.chestInfo_prefab.transform.position.z));
-        yield return new WaitForSeconds((float)2);
-        (this.chestInfo_go.GetComponent(typeof(TransitionManager)) as TransitionManager).Move1Transition((float)0.44f, this.chestInfo_go, new Vector3(this.chestInfo_go.transform.position.x, this.chestInfo_prefab.transform.position.y - 2, this.chestInfo_prefab.transform.position.z));
-        yield return new WaitForSeconds((float)1);
+        (this.chestInfo_go.GetComponent(typeof(TransitionManager)) as TransitionManager).Move1Transition(0.44f, this.chestInfo_go, new Vector3(this.chestInfo_go.transform.position.x, this.chestInfo_prefab.transform.position.y, this.chestInfo_prefab.transform.position.z));
+        yield return new WaitForSeconds(2);
+        (this.chestInfo_go.GetComponent(typeof(TransitionManager)) as TransitionManager).Move1Transition(0.44f, this.chestInfo_go, new Vector3(this.chestInfo_go.transform.position.x, this.chestInfo_prefab.transform.position.y - 2, this.chestInfo_prefab.transform.position.z));
+        yield return new WaitForSeconds(1);
         Destroy(this.chestInfo_go);
         yield break;
     }
 
     public virtual IEnumerator ShowChestTimeToOpen(string timerTime)
     {
-        yield return new WaitForSeconds((float)0.44f);
+        yield return new WaitForSeconds(0.44f);
         this.chestInfo_go = (GameObject)Instantiate(this.chestInfo_prefab, new Vector3(this.chestInfo_prefab.transform.position.x, this.chestInfo_prefab.transform.position.y - 2, this.chestInfo_prefab.transform.position.z), new Quaternion(0, 0, 0, 0));
         GameObject chestTimeTxt = GameObject.Find("chestTimerCD");
         chestTimeTxt.GetComponent<TextMesh>().text = timerTime;
         // Unity's bool conversion is false for a destroyed object. chestInfo_go is a field, so
         // each step after a wait checks it again.
         if ((bool)this.chestInfo_go && this.chestInfo_go != null)
-            (this.chestInfo_go.GetComponent(typeof(TransitionManager)) as TransitionManager).Move1Transition((float)0.44f, this.chestInfo_go, new Vector3(this.chestInfo_go.transform.position.x, this.chestInfo_prefab.transform.position.y, this.chestInfo_prefab.transform.position.z));
-        yield return new WaitForSeconds((float)2.35f);
+            (this.chestInfo_go.GetComponent(typeof(TransitionManager)) as TransitionManager).Move1Transition(0.44f, this.chestInfo_go, new Vector3(this.chestInfo_go.transform.position.x, this.chestInfo_prefab.transform.position.y, this.chestInfo_prefab.transform.position.z));
+        yield return new WaitForSeconds(2.35f);
         if ((bool)this.chestInfo_go && this.chestInfo_go != null)
-            (this.chestInfo_go.GetComponent(typeof(TransitionManager)) as TransitionManager).Move1Transition((float)0.44f, this.chestInfo_go, new Vector3(this.chestInfo_go.transform.position.x, this.chestInfo_prefab.transform.position.y - 2, this.chestInfo_prefab.transform.position.z));
-        yield return new WaitForSeconds((float)1);
+            (this.chestInfo_go.GetComponent(typeof(TransitionManager)) as TransitionManager).Move1Transition(0.44f, this.chestInfo_go, new Vector3(this.chestInfo_go.transform.position.x, this.chestInfo_prefab.transform.position.y - 2, this.chestInfo_prefab.transform.position.z));
+        yield return new WaitForSeconds(1);
         if ((bool)this.chestInfo_go && this.chestInfo_go != null)
             Destroy(this.chestInfo_go);
         yield break;
@@ -402,7 +402,7 @@ public partial class ShopMenuControll : MonoBehaviour
             // On other quality values no stars spawn and the countdown does not advance.
             if (this.graphicQuality == "mid" || this.graphicQuality == "high")
             {
-                this.starTransitionSpawnTime_curr -= (float)(1) * Time.deltaTime;
+                this.starTransitionSpawnTime_curr -= 1 * Time.deltaTime;
                 if (this.starTransitionSpawnTime_curr < 0)
                 {
                     this.StarsTransitionsSpawn();
@@ -431,26 +431,26 @@ public partial class ShopMenuControll : MonoBehaviour
     public virtual void StarsTransitionsSpawn()
     {
         // Random.Range with floats includes both ends.
-        float randomY = (float)(UnityEngine.Random.Range((float)(-1f), (float)(5.4f)));
-        float randomMove = (float)(UnityEngine.Random.Range((float)1.2f, (float)4));
-        float randomScale = (float)(UnityEngine.Random.Range((float)0.1f, (float)0.3f));
-        float randomColor = (float)(UnityEngine.Random.Range((float)0.25f, (float)1));
+        float randomY = UnityEngine.Random.Range(-1f, 5.4f);
+        float randomMove = UnityEngine.Random.Range(1.2f, 4);
+        float randomScale = UnityEngine.Random.Range(0.1f, 0.3f);
+        float randomColor = UnityEngine.Random.Range(0.25f, 1);
         // Stars start at x 6.2 and are sent to x -6.2. randomMove, from 1.2 to 4, goes both to
         // Move1Transition and to destroyAfter.
-        GameObject transition = (GameObject)Instantiate(this.starTransition_prefab, new Vector3((float)6.2f, (float)(randomY), this.starTransition_prefab.transform.position.z), this.starTransition_prefab.transform.rotation);
+        GameObject transition = (GameObject)Instantiate(this.starTransition_prefab, new Vector3(6.2f, randomY, this.starTransition_prefab.transform.position.z), this.starTransition_prefab.transform.rotation);
         Color transitionColor = (transition.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color;
         // randomScale sets the alpha (0.1 to 0.3), and randomColor below sets the x and y scale
         // (0.25 to 1).
-        transitionColor.a = (float)(randomScale);
+        transitionColor.a = randomScale;
         (transition.GetComponent(typeof(SpriteRenderer)) as SpriteRenderer).color = transitionColor;
-        (transition.GetComponent(typeof(TransitionManager)) as TransitionManager).Move1Transition(randomMove, transition, new Vector3((float)(-6.2f), transition.transform.position.y, transition.transform.position.z));
+        (transition.GetComponent(typeof(TransitionManager)) as TransitionManager).Move1Transition(randomMove, transition, new Vector3(-6.2f, transition.transform.position.y, transition.transform.position.z));
         (transition.GetComponent(typeof(DestroyAfterTime)) as DestroyAfterTime).enabled = true;
         (transition.GetComponent(typeof(DestroyAfterTime)) as DestroyAfterTime).destroyAfter = randomMove;
         Vector3 transitionScale = transition.transform.localScale;
-        transitionScale.x = (float)(randomColor);
+        transitionScale.x = randomColor;
         transition.transform.localScale = transitionScale;
         transitionScale = transition.transform.localScale;
-        transitionScale.y = (float)(randomColor);
+        transitionScale.y = randomColor;
         transition.transform.localScale = transitionScale;
     }
 
