@@ -42,26 +42,26 @@ public partial class ShopMenuControll : MonoBehaviour
 #endif
 
 	[Serializable]
-	internal sealed class nd : GenericGenerator<WaitForSeconds>
+	internal sealed class LockFunc8Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nd(ShopMenuControll self_)
+		public LockFunc8Generator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ne(owner);
+			return new LockFunc8Enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class ne : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class LockFunc8Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal ShopMenuControll owner;
 
-			public ne(ShopMenuControll self_)
+			public LockFunc8Enumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
@@ -94,22 +94,22 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class nf : GenericGenerator<WaitForSeconds>
+	internal sealed class UiCallbackFunc3Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nf(ShopMenuControll self_)
+		public UiCallbackFunc3Generator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ng(owner);
+			return new UiCallbackFunc3Enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class ng : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class UiCallbackFunc3Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal GameObject[] foundObjects;
 
@@ -133,16 +133,13 @@ public partial class ShopMenuControll : MonoBehaviour
 
 			internal ShopMenuControll owner;
 
-			public ng(ShopMenuControll self_)
+			public UiCallbackFunc3Enumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
 
 			public override bool MoveNext()
 			{
-				// flag stays true and is only compared against name.Contains, so the test matches
-				// names that contain "focusBlock".
-				bool flag = true;
 				switch (_state)
 				{
 					case 1:
@@ -202,7 +199,7 @@ public partial class ShopMenuControll : MonoBehaviour
 								// Only root objects are destroyed; a focusBlock that has a parent
 								// is kept. The bool check skips objects that were already
 								// destroyed.
-								if ((bool)objects[index] && objects[index].transform.parent == null && objects[index].name.Contains("focusBlock") == flag)
+								if ((bool)objects[index] && objects[index].transform.parent == null && objects[index].name.Contains("focusBlock"))
 								{
 									UnityEngine.Object.Destroy(objects[index]);
 								}
@@ -218,7 +215,7 @@ public partial class ShopMenuControll : MonoBehaviour
 							otherCount = otherObjects.Length;
 							for (; otherIndex < otherCount; otherIndex++)
 							{
-								if ((bool)otherObjects[otherIndex] && otherObjects[otherIndex].transform.parent == null && otherObjects[otherIndex].name.Contains("focusBlock") == flag)
+								if ((bool)otherObjects[otherIndex] && otherObjects[otherIndex].transform.parent == null && otherObjects[otherIndex].name.Contains("focusBlock"))
 								{
 									UnityEngine.Object.Destroy(otherObjects[otherIndex]);
 								}
@@ -239,22 +236,22 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class nh : GenericGenerator<WaitForSeconds>
+	internal sealed class UiCallbackFunc1Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nh(ShopMenuControll self_)
+		public UiCallbackFunc1Generator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ni(owner);
+			return new UiCallbackFunc1Enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class ni : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class UiCallbackFunc1Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal GameObject[] foundObjects;
 
@@ -268,14 +265,13 @@ public partial class ShopMenuControll : MonoBehaviour
 
 			internal ShopMenuControll owner;
 
-			public ni(ShopMenuControll self_)
+			public UiCallbackFunc1Enumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
 
 			public override bool MoveNext()
 			{
-				bool flag = true;
 				switch (_state)
 				{
 					case 1:
@@ -290,7 +286,7 @@ public partial class ShopMenuControll : MonoBehaviour
 						count = objects.Length;
 						for (; index < count; index++)
 						{
-							if ((bool)objects[index] && objects[index].transform.parent == null && objects[index].name.Contains("focusBlock") == flag)
+							if ((bool)objects[index] && objects[index].transform.parent == null && objects[index].name.Contains("focusBlock"))
 							{
 								UnityEngine.Object.Destroy(objects[index]);
 							}
@@ -315,26 +311,26 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class nj : GenericGenerator<WaitForSeconds>
+	internal sealed class UiCallbackFunc2Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nj(ShopMenuControll self_)
+		public UiCallbackFunc2Generator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new nk(owner);
+			return new UiCallbackFunc2Enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class nk : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class UiCallbackFunc2Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal ShopMenuControll owner;
 
-			public nk(ShopMenuControll self_)
+			public UiCallbackFunc2Enumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
@@ -365,22 +361,22 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class nl : GenericGenerator<WaitForSeconds>
+	internal sealed class BuySkillPositiveGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nl(ShopMenuControll self_)
+		public BuySkillPositiveGenerator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new nm(owner);
+			return new BuySkillPositiveEnumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class nm : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class BuySkillPositiveEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal int moneyChange;
 
@@ -392,7 +388,7 @@ public partial class ShopMenuControll : MonoBehaviour
 
 			internal ShopMenuControll owner;
 
-			public nm(ShopMenuControll self_)
+			public BuySkillPositiveEnumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
@@ -526,26 +522,26 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class nn : GenericGenerator<WaitForSeconds>
+	internal sealed class BuySkillNegative2Generator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public nn(ShopMenuControll self_)
+		public BuySkillNegative2Generator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new no(owner);
+			return new BuySkillNegative2Enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class no : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class BuySkillNegative2Enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal ShopMenuControll owner;
 
-			public no(ShopMenuControll self_)
+			public BuySkillNegative2Enumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
@@ -573,33 +569,32 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class np : GenericGenerator<WaitForSeconds>
+	internal sealed class HidePopupSkinsGenerator : GenericGenerator<WaitForSeconds>
 	{
 		internal ShopMenuControll owner;
 
-		public np(ShopMenuControll self_)
+		public HidePopupSkinsGenerator(ShopMenuControll self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new nq(owner);
+			return new HidePopupSkinsEnumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class nq : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class HidePopupSkinsEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal ShopMenuControll owner;
 
-			public nq(ShopMenuControll self_)
+			public HidePopupSkinsEnumerator(ShopMenuControll self_)
 			{
 				owner = self_;
 			}
 
 			public override bool MoveNext()
 			{
-				bool flag = true;
 				switch (_state)
 				{
 					case 1:
@@ -612,7 +607,7 @@ public partial class ShopMenuControll : MonoBehaviour
 					default:
 						// spamBtnSkinpopBlocker_bol blocks repeated close taps. It is only ever
 						// set to true here, so a later close needs it reset somewhere else.
-						if (owner.spamBtnSkinpopBlocker_bol == flag)
+						if (owner.spamBtnSkinpopBlocker_bol)
 						{
 							YieldDefault(1);
 							return false;
@@ -628,52 +623,52 @@ public partial class ShopMenuControll : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed partial class nr : GenericGenerator<WaitForSeconds>
+	internal sealed partial class CheckTouchGenerator : GenericGenerator<WaitForSeconds>
 	{
-		internal object cfg;
+		internal object pos;
 
-		internal ShopMenuControll cfh;
+		internal ShopMenuControll owner;
 
-		public nr(object pos, ShopMenuControll self_)
+		public CheckTouchGenerator(object pos, ShopMenuControll self_)
 		{
-			cfg = pos;
-			cfh = self_;
+			this.pos = pos;
+			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ns(cfg, cfh);
+			return new CheckTouchEnumerator(pos, owner);
 		}
 
 		[Serializable]
-		internal sealed partial class ns : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed partial class CheckTouchEnumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
-			internal Vector3 cfi;
+			internal Vector3 worldPos;
 
-			internal Vector2 cfj;
+			internal Vector2 unusedTouchPos;
 
-			internal Vector3 cfk;
+			internal Vector3 worldPos2;
 
-			internal Vector2 cfl;
+			internal Vector2 unusedTouchPos2;
 
-			internal Vector2 cfm;
+			internal Vector2 touchPos;
 
-			internal Vector2 cfn;
+			internal Vector2 touchPos2;
 
-			internal Collider2D cfo;
+			internal Collider2D hit;
 
-			internal Collider2D cfp;
+			internal Collider2D hit2;
 
-			internal AsyncOperation cfq;
+			internal AsyncOperation sceneLoad;
 
-			internal object cfr;
+			internal object pos;
 
-			internal ShopMenuControll cfs;
+			internal ShopMenuControll owner;
 
-			public ns(object pos, ShopMenuControll self_)
+			public CheckTouchEnumerator(object pos, ShopMenuControll self_)
 			{
-				cfr = pos;
-				cfs = self_;
+				this.pos = pos;
+				owner = self_;
 			}
 		}
 	}
