@@ -361,7 +361,6 @@ public class EnemyManager : MonoBehaviour
 
     public virtual void Start()
     {
-        bool showLog = true;
         // The first objects tagged "heart" and "catHead" are the strike targets. Both must exist
         // when Start runs, or every [0] lookup on them throws.
         killRangeObject = GameObject.FindGameObjectsWithTag("heart");
@@ -371,7 +370,7 @@ public class EnemyManager : MonoBehaviour
         if (((GameManager)Camera.main.GetComponent(typeof(GameManager))) && ((GameManager)Camera.main.GetComponent(typeof(GameManager))) != null)
             graphicQuality = ((GameManager)Camera.main.GetComponent(typeof(GameManager))).graphicQuality;
         // On portal levels the enemy has no gravity and no collider.
-        if (spacePortalLevel_bol == showLog)
+        if (spacePortalLevel_bol)
         {
             ((Rigidbody2D)gameObject.GetComponent(typeof(Rigidbody2D))).gravityScale = 0;
             ((BoxCollider2D)gameObject.GetComponent(typeof(BoxCollider2D))).enabled = false;
@@ -810,8 +809,7 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public virtual void DestroySpcialIcon()
     {
-        bool showLog = true;
-        if (specialIconOn_bol == showLog)
+        if (specialIconOn_bol)
         {
             if (specialIcon_obj && specialIcon_obj != null)
                 ((ShieldiconController)specialIcon_obj.GetComponent(typeof(ShieldiconController))).End();
@@ -820,10 +818,9 @@ public class EnemyManager : MonoBehaviour
 
     public virtual void FixedUpdate()
     {
-        bool showLog = true;
         // Walking runs only while objMove is set, the game is not globally disabled and no blink
         // is under way. It never runs on portal levels, where gravity is off.
-        if (objMove == showLog && globalDisable == false && assasinBlinkSeqOn_bol == false && spacePortalLevel_bol == false)
+        if (objMove && globalDisable == false && assasinBlinkSeqOn_bol == false && spacePortalLevel_bol == false)
         {
             if (side == "left")
             {
@@ -905,15 +902,14 @@ public class EnemyManager : MonoBehaviour
 
     public virtual void Update()
     {
-        bool showLog = true;
 
         // A body that is dead but still flagged to move is checked against the kill ranges again.
-        if (isDead == showLog && objMove == showLog)
+        if (isDead && objMove)
             CheckingKillRangeBug();
 
         // Taps are read only while a hyper enemy is flying at the heart. Only the first touch
         // counts, and only on the frame it begins.
-        if (hyperTouchActive_bol == showLog)
+        if (hyperTouchActive_bol)
         {
             if (platform == RuntimePlatform.IPhonePlayer || platform == RuntimePlatform.Android)
             {
@@ -932,20 +928,20 @@ public class EnemyManager : MonoBehaviour
                 checkTouch(Input.mousePosition);
         }
 
-        if (hyperMove1_bol == showLog)
+        if (hyperMove1_bol)
             HyperCount1();
 
-        if (hyperCountOn_bol == showLog)
+        if (hyperCountOn_bol)
             HyperSequenceFlightUpdate();
 
-        if (hyperEnemyRangeCheck_bol == showLog)
+        if (hyperEnemyRangeCheck_bol)
             HyperSequenceUpdate();
 
-        if (hyperSamuraiEnemyRangeCheck_bol == showLog)
+        if (hyperSamuraiEnemyRangeCheck_bol)
             HyperSamuraiSequenceUpdate();
 
 
-        if (move1_bol == showLog)
+        if (move1_bol)
         {
             // SmoothStep clamps its third argument to 0..1, so the position lands exactly on
             // move1EndPos once the duration has passed and the check below ends the move. The
@@ -958,7 +954,7 @@ public class EnemyManager : MonoBehaviour
 
         // The crosshair and explosion follow x and y only, keeping the z offset they were placed
         // with.
-        if (crosshairVisible_bol == showLog)
+        if (crosshairVisible_bol)
         {
             if (crosshairObject_obj && crosshairObject_obj != null)
             {
@@ -973,7 +969,7 @@ public class EnemyManager : MonoBehaviour
             }
         }
 
-        if (explosionVisible_bol == showLog)
+        if (explosionVisible_bol)
         {
             if (explosionObject_obj && explosionObject_obj != null)
             {
@@ -988,15 +984,15 @@ public class EnemyManager : MonoBehaviour
             }
         }
 
-        if (rotationDeath_bol == showLog)
+        if (rotationDeath_bol)
             transform.Rotate(0, 0, rotationDeathSpeed * Time.deltaTime);
 
         // Reports the x distance to the cat every frame for bullet time. Dead, assassin, hyper and
         // portal enemies do not report.
-        if (globalDisable != showLog && isDead != showLog && checkingBulletTime == showLog && assasinMode_bol != showLog && hyperEnemy_bol != showLog && spacePortalLevel_bol != showLog)
+        if (!globalDisable && !isDead && checkingBulletTime && !assasinMode_bol && !hyperEnemy_bol && !spacePortalLevel_bol)
             ((GameManager)Camera.main.GetComponent(typeof(GameManager))).SetBulletTimeDistance(Mathf.Abs(gameObject.transform.position.x - killRangeObject2[0].transform.position.x));
 
-        if (idleCount_bol == showLog)
+        if (idleCount_bol)
         {
             idleCount -= 1 * Time.deltaTime;
             if (idleCount < 0)
@@ -1006,7 +1002,7 @@ public class EnemyManager : MonoBehaviour
             }
         }
 
-        if (changingColorOverTimeAttr == showLog)
+        if (changingColorOverTimeAttr)
         {
             // Mathf.Lerp clamps its argument, so after the duration the colour equals the end
             // colour and the flag clears. This uses its own flag, so ChangeColor and
@@ -1034,7 +1030,7 @@ public class EnemyManager : MonoBehaviour
 
             // The flag is read from GameManager every frame, so a global disable halts living
             // enemies at once while dead ones keep falling.
-            if (globalDisable == showLog && isDead != showLog)
+            if (globalDisable && !isDead)
             {
                 objMove = false;
                 gameObject.GetComponent<Rigidbody2D>().velocity = new Vector3(0, 0, 0);
@@ -1045,7 +1041,7 @@ public class EnemyManager : MonoBehaviour
             if (gameObject.transform.position.y < destroyY)
                 Destroy(gameObject);
 
-            if (slowDurationOn == showLog)
+            if (slowDurationOn)
             {
                 // The move animation speed runs from 1 down to 0 over slowDownDuration, and the
                 // slow ends once it reaches 0.
@@ -1056,7 +1052,7 @@ public class EnemyManager : MonoBehaviour
                     slowDurationOn = false;
             }
 
-            if (knockBackOn_bol == showLog && globalDisable != showLog)
+            if (knockBackOn_bol && !globalDisable)
             {
                 knockBackTimeCountdown -= 1 * Time.deltaTime;
                 // objMove is held false every frame of the knockback, so FixedUpdate cannot
@@ -1066,7 +1062,7 @@ public class EnemyManager : MonoBehaviour
                 // This is the recovery from knockback, and also the path that starts walking on
                 // the first frame. A dead target, a blown-apart body or a global disable keeps the
                 // enemy standing still.
-                if (knockBackTimeCountdown < 0 && targetDead != showLog && blownToPieces != showLog && globalDisable != showLog)
+                if (knockBackTimeCountdown < 0 && !targetDead && !blownToPieces && !globalDisable)
                 {
                     GetComponent<Animation>().CrossFade(moveAnimation.name);
                     knockBackOn_bol = false;
@@ -1076,7 +1072,7 @@ public class EnemyManager : MonoBehaviour
                 }
             }
 
-            if (changingColorOverTime == showLog)
+            if (changingColorOverTime)
             {
                 // Same clamp as above. ChangeColor, ChangeColorSpecific and HideSpriteColor clear
                 // this flag, so a running fade cannot paint over them on the next frame.
@@ -1094,10 +1090,10 @@ public class EnemyManager : MonoBehaviour
                     changingColorOverTime = false;
             }
 
-            if (checkingKillRange_bol == showLog && hyperEnemy_bol != showLog && isDead != showLog)
+            if (checkingKillRange_bol && !hyperEnemy_bol && !isDead)
                 CheckingKillRange();
 
-            if (swappingColors_bol == showLog)
+            if (swappingColors_bol)
             {
                 // Steps one colour per frame through the four laser colours, wrapping from 3 back
                 // to 0.
@@ -1127,10 +1123,9 @@ public class EnemyManager : MonoBehaviour
 
     public virtual void BeenHit()
     {
-        bool showLog = true;
-        if (assasinMode_bol == showLog)
+        if (assasinMode_bol)
         {
-            if (assasinBlinkSeqOn_bol != showLog)
+            if (!assasinBlinkSeqOn_bol)
             {
                 KillRangeDisable();
                 StartCoroutine(AssasinBlinkOn());
@@ -1139,7 +1134,7 @@ public class EnemyManager : MonoBehaviour
 
         // Shielded, shield-wall and assassin enemies take no damage here. The shield flag is
         // cleared further down, so the hit that breaks a shield never also costs health.
-        if (shieldUpOn_bol != showLog && swallActive_bol != showLog && assasinMode_bol != showLog)
+        if (!shieldUpOn_bol && !swallActive_bol && !assasinMode_bol)
         {
             // Health only drops while above zero, and the kill comes on the next hit at zero. So
             // health N takes N+1 hits: with 2, the first two knock back and the third kills.
@@ -1148,7 +1143,7 @@ public class EnemyManager : MonoBehaviour
                 health -= 1;
                 ChangeColor();
                 KnockBack();
-                if (bossEnemy_bol == showLog)
+                if (bossEnemy_bol)
                 {
                     // Random.Range(0, 10) gives 0 to 9 and only 9 passes, so the boss line plays
                     // on 1 hit in 10.
@@ -1162,7 +1157,7 @@ public class EnemyManager : MonoBehaviour
                 DestroySpcialIcon();
                 KillRangeDisable();
                 Kill();
-                if (beenHitByLaser_2_bol != showLog && beenHitByBeam_bol != showLog)
+                if (!beenHitByLaser_2_bol && !beenHitByBeam_bol)
                     SpawnSoulFlyingObj();
 
                 // Random.Range(1, 10) gives 1 to 9, so the death sound plays on 2 of 9 kills. The
@@ -1181,9 +1176,9 @@ public class EnemyManager : MonoBehaviour
 
         // Runs after the damage branch so the shield absorbs exactly this one hit. Laser hits end
         // it with the laser variant.
-        if (shieldUpOn_bol == showLog)
+        if (shieldUpOn_bol)
         {
-            if (beenHitByLaser_2_bol == showLog)
+            if (beenHitByLaser_2_bol)
             {
                 ShieldDownLaser();
             }
@@ -1195,7 +1190,7 @@ public class EnemyManager : MonoBehaviour
         }
 
         //this is for samurai
-        if (swallActive_bol == showLog)
+        if (swallActive_bol)
         {
             if (!(health <= 0))
             {
@@ -1235,8 +1230,7 @@ public class EnemyManager : MonoBehaviour
 
     public virtual void KnockBack()
     {
-        bool showLog = true;
-        if (targetDead != showLog)
+        if (!targetDead)
         {
             objMove = false;
             knockBackTimeCountdown = knockBackTime;
@@ -1311,11 +1305,10 @@ public class EnemyManager : MonoBehaviour
     public virtual void Kill()
     {
 
-        bool showLog = true;
 
         if (!hyperEnemy_bol)
         {
-            if (bossEnemy_bol == showLog)
+            if (bossEnemy_bol)
                 ((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayBlackKnightDie();
 
             KillRangeDisable();
@@ -1323,7 +1316,7 @@ public class EnemyManager : MonoBehaviour
             gameObject.tag = "Untagged";
             isDead = true;
 
-            if (spacePortalLevel_bol != showLog)
+            if (!spacePortalLevel_bol)
             {
                 // Only values 51 to 99 pass, so smoke appears on 49 of 100 deaths.
                 int smokeChance = Random.Range(0, 100);
@@ -1345,14 +1338,14 @@ public class EnemyManager : MonoBehaviour
 
             int outBlowChance;//this is like roll number of a dice
 
-            if (spacePortalLevel_bol == showLog)
+            if (spacePortalLevel_bol)
                 outBlowChance = 0;
             else
             {
-                if (tutorialTriggerActive_bol == showLog)
+                if (tutorialTriggerActive_bol)
                     outBlowChance = 0;
 
-                if (beenHitByLaser_2_bol == showLog || beenHitByBeam_bol == showLog)
+                if (beenHitByLaser_2_bol || beenHitByBeam_bol)
                     outBlowChance = (int)(BlowChance - 10);
                 else
                     outBlowChance = Random.Range(0, 100);
@@ -1384,7 +1377,7 @@ public class EnemyManager : MonoBehaviour
                     rotationDeath_bol = true;
                 }
             }
-            if (goldRushModeOn_bol == showLog)
+            if (goldRushModeOn_bol)
                 Camera.main.SendMessage("GoldRushEnemyCoin", gameObject);
 
             ((GUIManager)Camera.main.GetComponent(typeof(GUIManager))).ScoreCountUp(type);
@@ -1473,8 +1466,7 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public virtual IEnumerator SuccedByVoidEnd()
     {
-        bool showLog = true;
-        if (succedByVoidBol == showLog)
+        if (succedByVoidBol)
         {
             BlowParts();
             ((GUIManager)Camera.main.GetComponent(typeof(GUIManager))).ScoreCountUp(type);
@@ -1513,9 +1505,8 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public virtual void KillCrystalSkill()
     {
-        bool showLog = true;
-        if (bossEnemy_bol != showLog && hyperEnemy_bol != showLog && gameObject.tag != "Untagged" && gameObject.tag != "EnemyDeadCrystal"
-            && isDead != showLog)
+        if (!bossEnemy_bol && !hyperEnemy_bol && gameObject.tag != "Untagged" && gameObject.tag != "EnemyDeadCrystal"
+            && !isDead)
         {
             ChangeColor();
             beenHitByLaser_2_bol = true;
@@ -1524,7 +1515,7 @@ public class EnemyManager : MonoBehaviour
 
 
             isDead = true;
-            if (shieldUpOn_bol == showLog)
+            if (shieldUpOn_bol)
                 ShieldDownLaser();
 
             DestroySpcialIcon();
@@ -1562,7 +1553,7 @@ public class EnemyManager : MonoBehaviour
             }
 
             int outBlowChance = Random.Range(0, 100);
-            if (tutorialTriggerActive_bol == showLog) outBlowChance = 0;
+            if (tutorialTriggerActive_bol) outBlowChance = 0;
             if (outBlowChance <= BlowChance)
                 BlowParts();
 
@@ -1609,9 +1600,8 @@ public class EnemyManager : MonoBehaviour
 
     public virtual void CheckForTagChange()
     {
-        bool showLog = true;
 
-        if (shieldUpOn_bol != showLog && assasinMode_bol != showLog)
+        if (!shieldUpOn_bol && !assasinMode_bol)
         {
             // Health at or below zero counts as dead.
             if (health == 0 || !(health >= 0))
@@ -1619,7 +1609,7 @@ public class EnemyManager : MonoBehaviour
                 gameObject.tag = "Untagged";
                 isDead = true;
             }
-            else if (swallActive_bol != showLog)
+            else if (!swallActive_bol)
             {
                 GetComponent<Animation>().Play(blockAnimation.name);
             }
@@ -1711,14 +1701,13 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public virtual IEnumerator ChangeColorOverTime()
     {
-        bool showLog = true;
         changingColorStartCol = new Color(1, 1, 1, 1);
         changingColorOverTime_startT = Time.time;
         changeColorEndCol = stage2Color;
         changingColorOverTime = true;
         changingColorOverTime_durationCurr = changingColorOverTime_duration;
 
-        if (shieldUpOn_bol == showLog)
+        if (shieldUpOn_bol)
             ShieldDownKillBlow();
 
         yield return new WaitForSeconds(changingColorOverTime_duration);
@@ -1763,12 +1752,11 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public virtual void initMovement()
     {
-        bool showLog = true;
 
         if (side == "left")
         {
             playerDeathAnimationOffset_Vector3 = new Vector3(0.4f, 0.5f, 0);
-            if (hyperEnemy_bol != showLog && bossEnemy_bol != showLog)
+            if (!hyperEnemy_bol && !bossEnemy_bol)
             {
                 int flip = -1;
                 Vector3 theScale = gameObject.transform.localScale;
@@ -1787,7 +1775,7 @@ public class EnemyManager : MonoBehaviour
         if (side == "right")
         {
             playerDeathAnimationOffset_Vector3 = new Vector3(-0.4f, 0.5f, 0);
-            if (hyperEnemy_bol != showLog && bossEnemy_bol != showLog)
+            if (!hyperEnemy_bol && !bossEnemy_bol)
             {
                 int flip = 1;
                 Vector3 theScale = gameObject.transform.localScale;
@@ -1828,15 +1816,15 @@ public class EnemyManager : MonoBehaviour
 
         // Hyper and hyper samurai enemies are untagged here, so tag lookups skip them during their
         // own sequences.
-        if (hyperEnemy_bol == showLog)
+        if (hyperEnemy_bol)
             HyperInit();
 
-        if (hyperSamuraiEnemy_bol == showLog)
+        if (hyperSamuraiEnemy_bol)
             HyperSamuraiInit();
         // Portal-level enemies get no bullet time, walk flag or walk animation here.
-        if (spacePortalLevel_bol != showLog)
+        if (!spacePortalLevel_bol)
         {
-            if (assasinMode_bol != showLog && hyperEnemy_bol != showLog)
+            if (!assasinMode_bol && !hyperEnemy_bol)
                 CheckingBulletTime_True();
 
             objMove = true;
@@ -1895,12 +1883,11 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public virtual void CheckingKillRange()
     {
-        bool showLog = true;
 
         killRangeDistanceCurrent = Mathf.Abs(gameObject.transform.position.x - killRangeObject[0].transform.position.x);
         killRangeDistanceCurrent2 = Mathf.Abs(gameObject.transform.position.x - killRangeObject2[0].transform.position.x);
         //void power when enemy aproaches
-        if (((GameManager)Camera.main.GetComponent(typeof(GameManager))).voidPowerActive_bol == showLog)
+        if (((GameManager)Camera.main.GetComponent(typeof(GameManager))).voidPowerActive_bol)
         {
             // Within 2.6 of the cat while void power is active, the enemy is pulled into the void.
             if (killRangeDistanceCurrent2 < 2.6f)
@@ -1910,11 +1897,11 @@ public class EnemyManager : MonoBehaviour
         }
 
         //counts for autokill function of cat auto mode
-        if (autoModeOn == showLog)
+        if (autoModeOn)
         {
             // Auto mode fires AutoShoot once when the enemy comes within autoKillDystance, and
             // kills it 0.1 closer. With 1.2, the shot goes at 1.2 and the kill at 1.1.
-            if (afterAutoAttack != showLog)
+            if (!afterAutoAttack)
             {
                 if (killRangeDistanceCurrent < autoKillDystance || killRangeDistanceCurrent2 < autoKillDystance)
                 {
@@ -1947,24 +1934,24 @@ public class EnemyManager : MonoBehaviour
         }
 
         // The samurai plants its shield wall once it is within swallRange of the heart.
-        if (killRangeDistanceCurrent < swallRange && swallMode_bol == showLog && swallActive_bol != showLog)
+        if (killRangeDistanceCurrent < swallRange && swallMode_bol && !swallActive_bol)
             ShieldwallModeOn();
 
-        if (killRangeDistanceCurrent < 1.2f || killRangeDistanceCurrent2 < 1.2f && assasinMode_bol != showLog && isDead != showLog)
+        if (killRangeDistanceCurrent < 1.2f || killRangeDistanceCurrent2 < 1.2f && !assasinMode_bol && !isDead)
         {
             if (!targetVisible_bol && !isDead)
                 TargetPlace();
         }
         else
         {
-            if (targetVisible_bol == showLog)
+            if (targetVisible_bol)
                 TargetDestroy();
         }
 
-        if (killRangeDistanceCurrent < 1.2f || killRangeDistanceCurrent2 < 1.2f && assasinMode_bol != showLog && swallActive_bol != showLog)
+        if (killRangeDistanceCurrent < 1.2f || killRangeDistanceCurrent2 < 1.2f && !assasinMode_bol && !swallActive_bol)
         {
             // The danger pose and sword sound play once each time the enemy enters the 1.2 band.
-            if (dangerAnimOn_bol != showLog)
+            if (!dangerAnimOn_bol)
             {
                 GetComponent<Animation>().Play(dangerAnimation.name);
                 GetComponent<Animation>()[dangerAnimation.name].speed = 1;
@@ -1974,13 +1961,13 @@ public class EnemyManager : MonoBehaviour
         }
         else
         {
-            if (dangerAnimOn_bol == showLog)
+            if (dangerAnimOn_bol)
                 dangerAnimOn_bol = false;
         }
 
         // At killRangeDistance from the heart the enemy strikes. targetDead stops knockback
         // recovery from setting it walking again.
-        if (killRangeDistanceCurrent < killRangeDistance && isDead != showLog && globalDisable != showLog && assasinMode_bol != showLog && spacePortalLevel_bol != showLog && spacePortalLevel_bol != showLog)
+        if (killRangeDistanceCurrent < killRangeDistance && !isDead && !globalDisable && !assasinMode_bol && !spacePortalLevel_bol && !spacePortalLevel_bol)
         {
             TargetDestroy();
             checkingKillRange_bol = false;
@@ -1991,12 +1978,12 @@ public class EnemyManager : MonoBehaviour
             EnemyKillRangeHeartCheck();
         }
 
-        if (killRangeDistanceCurrent2 < killRangeDistance2 && isDead != showLog && globalDisable != showLog)
+        if (killRangeDistanceCurrent2 < killRangeDistance2 && !isDead && !globalDisable)
         {
             globalShieldOn = ((GameManager)Camera.main.GetComponent(typeof(GameManager))).globalShieldOn_convar;
 
             // A global shield makes the enemy die instead of striking the cat.
-            if (globalShieldOn == showLog)
+            if (globalShieldOn)
             {
                 StartCoroutine(((GameManager)Camera.main.GetComponent(typeof(GameManager))).ShieldOffEnemy());
                 TargetDestroy();
@@ -2010,7 +1997,7 @@ public class EnemyManager : MonoBehaviour
                 SpawnSoulFlyingObj();
 
             }
-            else if (spacePortalLevel_bol != showLog)
+            else if (!spacePortalLevel_bol)
             {
                 checkingKillRange_bol = false;
                 ((GameManager)Camera.main.GetComponent(typeof(GameManager))).setEnemyKillingBlowGuy(gameObject, playerDeathAnimationOffset_Vector3);
@@ -2049,8 +2036,7 @@ public class EnemyManager : MonoBehaviour
 
     public virtual void EnemyKillRangeHyperCheck()
     {
-        bool showLog = true;
-        if (((GameManager)Camera.main.GetComponent(typeof(GameManager))).globalDiable_convar == showLog || ((GameManager)Camera.main.GetComponent(typeof(GameManager))).gameEnded_bol == showLog)
+        if (((GameManager)Camera.main.GetComponent(typeof(GameManager))).globalDiable_convar || ((GameManager)Camera.main.GetComponent(typeof(GameManager))).gameEnded_bol)
             Kill();
         else
         {
@@ -2074,10 +2060,9 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public virtual void EnemyKillRangeHeartCheck()
     {
-        bool showLog = true;
         checkingKillRange_bol = false;
 
-        if (((GameManager)Camera.main.GetComponent(typeof(GameManager))).globalDiable_convar == showLog || ((GameManager)Camera.main.GetComponent(typeof(GameManager))).gameEnded_bol == showLog)
+        if (((GameManager)Camera.main.GetComponent(typeof(GameManager))).globalDiable_convar || ((GameManager)Camera.main.GetComponent(typeof(GameManager))).gameEnded_bol)
             Kill();
         else
         {
@@ -2097,16 +2082,15 @@ public class EnemyManager : MonoBehaviour
             attackPar.setValue(enemyId);
             attackEv.start();
 
-            if (bossEnemy_bol == showLog)
+            if (bossEnemy_bol)
                 ((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayBlackKnightPlayerKill();
         }
     }
 
     public virtual void EnemyKillRangeCatCheck()
     {
-        bool showLog = true;
         checkingKillRange_bol = false;
-        if (((GameManager)Camera.main.GetComponent(typeof(GameManager))).globalDiable_convar == showLog || ((GameManager)Camera.main.GetComponent(typeof(GameManager))).gameEnded_bol == showLog)
+        if (((GameManager)Camera.main.GetComponent(typeof(GameManager))).globalDiable_convar || ((GameManager)Camera.main.GetComponent(typeof(GameManager))).gameEnded_bol)
             Kill();
         else
         {
@@ -2128,7 +2112,7 @@ public class EnemyManager : MonoBehaviour
                 attackPar.setValue(enemyId);
                 attackEv.start();
 
-                if (bossEnemy_bol == showLog)
+                if (bossEnemy_bol)
                     ((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayBlackKnightPlayerKill();
             }
         }
@@ -2140,10 +2124,9 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public virtual void DisableEnemyAll()
     {
-        bool showLog = true;
         KillRangeDisable();
 
-        if (shieldUpOn_bol == showLog)
+        if (shieldUpOn_bol)
         {
             ShieldDownKillBlow();
             shieldUpOn_bol = false;
@@ -2205,10 +2188,9 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public virtual void SplashDmgCheck(UnityScript.Lang.Array explosionange)
     {
-        bool showLog = true;
 
-        if (hyperEnemy_bol != showLog && gameObject.tag != "Untagged" && gameObject.tag != "EnemyDeadCrystal"
-            && isDead != showLog)
+        if (!hyperEnemy_bol && gameObject.tag != "Untagged" && gameObject.tag != "EnemyDeadCrystal"
+            && !isDead)
         {
             float killRangeDistanceCurrentX = Boo.Lang.Runtime.RuntimeServices.UnboxSingle(explosionange[1]);
             float killRangeDistanceCurrent2 = Mathf.Abs(gameObject.transform.position.x - killRangeDistanceCurrentX);
@@ -2225,8 +2207,7 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public virtual IEnumerator KillAnimationsSend(float time, string deadObj)
     {
-        bool showLog = true;
-        if (shieldUpOn_bol == showLog)
+        if (shieldUpOn_bol)
             ShieldDownKillBlow();
 
         yield return new WaitForSeconds(time);
@@ -2251,9 +2232,8 @@ public class EnemyManager : MonoBehaviour
     /// </summary>
     public virtual void FreezeInTimeAndSpace()
     {
-        bool showLog = true;
 
-        if (move1_bol == showLog)
+        if (move1_bol)
         {
             move1_bol = false;
             move1truebeforeFreeze = true;
@@ -2263,14 +2243,14 @@ public class EnemyManager : MonoBehaviour
             move1Duration = move1Duration + 0.6f; //to count for gameFreezDuration
         }
 
-        if (hyperCountOn_bol == showLog)
+        if (hyperCountOn_bol)
         {
             hyperCountOn_bol = false;
             hypercpunttruebeforeFreeze = true;
             hyperCountdownCurr = hyperCountdownCurr + 0.6f; //to count for gameFreezDuration
         }
 
-        if (hyperMove1_bol == showLog)
+        if (hyperMove1_bol)
         {
             hyperMove1_bol = false;
             hyperMove1_bolBeforeFreeze = true;
@@ -2303,34 +2283,33 @@ public class EnemyManager : MonoBehaviour
 
     public virtual void UnfreezeInTimeAndSpace()
     {
-        bool showLog = true;
 
-        if (hyperMove1_bolBeforeFreeze == showLog)
+        if (hyperMove1_bolBeforeFreeze)
         {
             hyperMove1_bol = true;
             hyperMove1_bolBeforeFreeze = false;
         }
 
-        if (move1truebeforeFreeze == showLog)
+        if (move1truebeforeFreeze)
         {
             move1_bol = true;
             move1truebeforeFreeze = false;
         }
 
-        if (hypercpunttruebeforeFreeze == showLog)
+        if (hypercpunttruebeforeFreeze)
         {
             hyperCountOn_bol = true;
             hypercpunttruebeforeFreeze = false;
         }
 
         // Kill-range checks come back unless the enemy is dead or already striking.
-        if (isDead != showLog && targetDead != showLog)
+        if (!isDead && !targetDead)
             checkingKillRange_bol = true;
         // A blinking assassin is left kinematic and still.
-        if (assasinBlinkSeqOn_bol != showLog)
+        if (!assasinBlinkSeqOn_bol)
         {
             // A shield-wall samurai stays planted.
-            if (swallActive_bol != showLog && isDead != showLog && targetDead != showLog)
+            if (!swallActive_bol && !isDead && !targetDead)
                 objMove = true;
 
             ((Rigidbody2D)gameObject.GetComponent(typeof(Rigidbody2D))).isKinematic = false;
@@ -2339,7 +2318,7 @@ public class EnemyManager : MonoBehaviour
 
             // Knockback resumes with the velocity saved at freeze. Shield-wall samurai have no
             // knockback.
-            if (knockBackTimeCountdown > 0 && swallActive_bol != showLog)
+            if (knockBackTimeCountdown > 0 && !swallActive_bol)
             {
                 ((Rigidbody2D)gameObject.GetComponent(typeof(Rigidbody2D))).velocity = knockCurrVelocity;
                 knockBackOn_bol = true;
@@ -2366,8 +2345,7 @@ public class EnemyManager : MonoBehaviour
 
     public virtual void SlowTimeCrystal(UnityScript.Lang.Array array)
     {
-        bool showLog = true;
-        if (hyperEnemy_bol != showLog)
+        if (!hyperEnemy_bol)
         {
             // array[0] is the speed factor, used for both velocity and animation speed. array[1]
             // is the tint colour.
@@ -2380,11 +2358,11 @@ public class EnemyManager : MonoBehaviour
             defaultMaxVelocity = maxVelocity;
             maxVelocity = defaultMaxVelocity * slowAmount;
 
-            if (assasinBlinkSeqOn_bol != showLog)
+            if (!assasinBlinkSeqOn_bol)
             {
                 GetComponent<Animation>()[moveAnimation.name].speed = slowAmount;
                 // During a fade only its end colour is swapped, so the fade finishes on the tint.
-                if (changingColorOverTime == showLog)
+                if (changingColorOverTime)
                     changeColorEndCol = slowEffectCol;
                 else
                 {
