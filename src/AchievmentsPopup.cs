@@ -211,14 +211,13 @@ public class AchievmentsPopup : MonoBehaviour
 
 	public void checkTouch(object pos)
 	{
-		bool flag = true;
 		Vector3 vector = default(Vector3);
 		Vector2 point = default(Vector2);
 		vector = cameraGUIObj.ScreenToWorldPoint((Vector3)pos);
 		point = new Vector2(vector.x, vector.y);
 		Collider2D collider2D = Physics2D.OverlapPoint(point);
 		// Only colliders whose object name contains "ach_item" receive ItemClicked.
-		if ((bool)collider2D && collider2D.transform.gameObject.name.Contains("ach_item") == flag)
+		if ((bool)collider2D && collider2D.transform.gameObject.name.Contains("ach_item"))
 		{
 			((Component)collider2D).SendMessage("ItemClicked");
 		}

@@ -141,7 +141,6 @@ public class AwardController : MonoBehaviour {
 
 	
 	void  Start (){
-		bool obool_yes = true;
 		gameControllerObj = GameObject.FindGameObjectsWithTag("MainCamera");
 		
 		currentLevel = (int) ((Component) gameControllerObj[0].GetComponent(typeof(GameManager))).GetComponent<GameManager>().currentLevel;//get current level
@@ -159,7 +158,7 @@ public class AwardController : MonoBehaviour {
 		
 		// The target is the player's position at this moment, kept at the crystal's own z. Later
 		// player movement is not followed.
-		if (moveToHeart_bol == obool_yes && foxMode == false)//movetoheart activate
+		if (moveToHeart_bol && foxMode == false)//movetoheart activate
 		{
 			((Component) gameObject.GetComponent(typeof(TransitionManager))).GetComponent<TransitionManager>().Move1Transition(awardFlySpeed, gameObject, new Vector3(rangeObject[0].transform.position.x, rangeObject[0].transform.position.y, gameObject.transform.position.z));//call move over time
 		}
@@ -192,7 +191,7 @@ public class AwardController : MonoBehaviour {
 		}
 		
 		//if laser do
-		if (crystalIsLaser == obool_yes)
+		if (crystalIsLaser)
 		{
 			// The object lives exactly as long as the laser, because DestroyAfterTime waits
 			// destroyYeld, set here to the same duration, e.g. 3 seconds for both.
@@ -207,7 +206,7 @@ public class AwardController : MonoBehaviour {
 			EndObject();
 		}
 		
-		if (crystalIsSkinSkill == obool_yes)
+		if (crystalIsSkinSkill)
 		{
 			destroyYeld = ((GameManager) gameControllerObj[0].GetComponent(typeof(GameManager))).GetComponent<GameManager>().ss_Duration;//set destroy yeld
 			
@@ -219,7 +218,7 @@ public class AwardController : MonoBehaviour {
 		}
 		
 		// Slows enemies around where this crystal appeared, then collects it straight away.
-		if (crystalIsLaserSlow == obool_yes)
+		if (crystalIsLaserSlow)
 		{
 			((GameManager) gameControllerObj[0].GetComponent(typeof(GameManager))).GetComponent<GameManager>().SlowEnemiesStart(gameObject.transform.position);
 			
@@ -289,21 +288,20 @@ public class AwardController : MonoBehaviour {
 	
 	// Update is called once per frame
 	void  Update (){
-		bool obool_yes = true;
 		//checking range
-		if (checkingRange_bol == obool_yes)
+		if (checkingRange_bol)
 		{
 			CheckingRange();
 		}
 		
 		
 		//if start spawning is on do
-		if (startsSpawning_bol == obool_yes)
+		if (startsSpawning_bol)
 		{
 		}
 		
 		//if moving to y or is close to destroy
-		if (verticalMove_bol == obool_yes)
+		if (verticalMove_bol)
 		{
 			// Uses the original start time, so time spent frozen still counts and the crystal
 			// jumps ahead when unfrozen.
@@ -316,7 +314,7 @@ public class AwardController : MonoBehaviour {
 		}
 		
 		//change color over 
-		if (changingColorOverTime == obool_yes && explosionBgSwapActive_bol == false)
+		if (changingColorOverTime && explosionBgSwapActive_bol == false)
 		{
 			// With duration 2 started at time 10, the colour is halfway at 11 and final at 12.
 			changecol_t = Mathf.Lerp(0, 1, (Time.time - changingColorOverTime_startT) / changingColorOverTime_duration);
@@ -332,7 +330,7 @@ public class AwardController : MonoBehaviour {
 		}
 		
 		//check for lifespan
-		if (crystalLifespanCountOn_bol == obool_yes)
+		if (crystalLifespanCountOn_bol)
 		{
 			crystalLifespanCurr -= 1 * Time.deltaTime;//countdown
 			
@@ -345,7 +343,7 @@ public class AwardController : MonoBehaviour {
 		}
 		
 		//laser
-		if (h_laserEnabled_bol == obool_yes && explosionBgSwapActive_bol == false)
+		if (h_laserEnabled_bol && explosionBgSwapActive_bol == false)
 		{
 			//color change
 			if (h_laserCurrCol < (h_laserColorsArr.Length - 1))
@@ -392,7 +390,7 @@ public class AwardController : MonoBehaviour {
 				{
 					// Red laser and skin skill send different kill messages, so enemies can react
 					// to each.
-					if (crystalIsLaser == obool_yes)
+					if (crystalIsLaser)
 					{
 						gameObject.SendMessage("KillCrystal", null, SendMessageOptions.DontRequireReceiver);
 					}
@@ -478,11 +476,10 @@ public class AwardController : MonoBehaviour {
 	//lifepsan end coroutine
 	public virtual IEnumerator LifespanOver ()
 	{
-		bool obool_no = false;
 		// Flags go off before the yield so Update stops checking range and starting more
 		// coroutines.
-		checkingRange_bol = obool_no;//turn off range check
-		crystalLifespanCountOn_bol = obool_no;//turn off lifespan check
+		checkingRange_bol = false;//turn off range check
+		crystalLifespanCountOn_bol = false;//turn off lifespan check
 		((Animator) gameObject.GetComponent(typeof(Animator))).SetBool("endExpired", true);//play expired animation
 		yield return new WaitForSeconds(lifespanDestroyDelay);//delay
 		Destroy(gameObject);//destroy
@@ -521,8 +518,7 @@ public class AwardController : MonoBehaviour {
 	/// </summary>
 	public virtual void EndObject ()
 	{
-		bool obool_yes = true;
-		if (explosionBgSwapActive_bol == obool_yes)
+		if (explosionBgSwapActive_bol)
 		{
 			gameControllerObj[0].SendMessage("CrystalBgSwapExplosion", null, SendMessageOptions.DontRequireReceiver);
 			explosionBgSwapActive_bol = false;
@@ -542,14 +538,14 @@ public class AwardController : MonoBehaviour {
 			shapeColor = endShapeAward_color;
 		}
 		
-		if (spaceCrystalMode_bol == obool_yes)
+		if (spaceCrystalMode_bol)
 		{
 			// Unlike the other messages, this one requires a receiver on the controller.
 			gameControllerObj[0].SendMessage("AwardsPlusOneSpacePortal");
 			FMODUnity.RuntimeManager.PlayOneShot ("event:/LKPP/GainCrystal" , new Vector3(0, 0, 0));	
 		}
 		
-		if (crystalIsShield == obool_yes)
+		if (crystalIsShield)
 		{
 			gameControllerObj[0].SendMessage("ShieldOn", null, SendMessageOptions.DontRequireReceiver);
 			shapeColor = shieldShapeAward_color;
@@ -565,7 +561,7 @@ public class AwardController : MonoBehaviour {
 			}	
 		}
 		
-		if (crystalIsEmpty == obool_yes)
+		if (crystalIsEmpty)
 		{
 			((AudioSourceController) audioSourceObj[0].GetComponent(typeof(AudioSourceController))).PlayBlackPickup();//call pickup sound
 			//use for gameobject end color
@@ -576,7 +572,7 @@ public class AwardController : MonoBehaviour {
 
 		}
 		
-		if (crystalIsAttack == obool_yes)
+		if (crystalIsAttack)
 		{
 			((AudioSourceController) audioSourceObj[0].GetComponent(typeof(AudioSourceController))).PlayRedPickup();//call pickup sound
 			
@@ -587,7 +583,7 @@ public class AwardController : MonoBehaviour {
 			((Component) Camera.main).SendMessage("PickuppowerPlus");//called when remote power pickup is gained
 		}
 		
-		if (crystalIsSlow == obool_yes)
+		if (crystalIsSlow)
 		{
 			((AudioSourceController) audioSourceObj[0].GetComponent(typeof(AudioSourceController))).PlayBluePickup();//call pickup sound
 			
@@ -597,7 +593,7 @@ public class AwardController : MonoBehaviour {
 			((Component) Camera.main).SendMessage("PickuppowerPlus");//called when remote power pickup is gained
 		}
 		
-		if (crystalIsVoid == obool_yes)
+		if (crystalIsVoid)
 		{
 			((Component) Camera.main).SendMessage("PickuppowerPlus");//called when remote power pickup is gained
 			
@@ -605,7 +601,7 @@ public class AwardController : MonoBehaviour {
 			shapeColor = voidShapeAward_color;	
 		}
 		
-		if (crystalIsBeam == obool_yes)
+		if (crystalIsBeam)
 		{
 			((Component) Camera.main).SendMessage("PickuppowerPlus");//called when remote power pickup is gained
 			
@@ -616,12 +612,12 @@ public class AwardController : MonoBehaviour {
 		//shape spawn
 		SpawnEndShapeAnim(shapeColor);
 
-		if (moveToHeart_bol == obool_yes) //turn off move transitions
+		if (moveToHeart_bol) //turn off move transitions
 		{
 			((TransitionManager) gameObject.GetComponent(typeof(TransitionManager))).ClearAnimations();//stop movement antyhing if used
 		}
 		
-		if (((V_Pos_Cycler) gameObject.GetComponent(typeof(V_Pos_Cycler))).enabled == obool_yes)
+		if (((V_Pos_Cycler) gameObject.GetComponent(typeof(V_Pos_Cycler))).enabled)
 		{
 			((V_Pos_Cycler) gameObject.GetComponent(typeof(V_Pos_Cycler))).enabled = false;//turn off v cycler
 		}
@@ -676,7 +672,6 @@ public class AwardController : MonoBehaviour {
 	//destroy visual when timer countdown
 	public virtual IEnumerator DestroyAfterTime (float time)
 	{
-		bool obool_yes = true;
 		yield return new WaitForSeconds(time);//delay
 
 		// Restarts the award countdowns for the remaining types only, such as plain, shield, void
@@ -689,12 +684,12 @@ public class AwardController : MonoBehaviour {
 		
 		
 		//tutorial
-		if (tutorialMode == obool_yes)
+		if (tutorialMode)
 		{
 			((TutorialManager) gameControllerObj[0].GetComponent(typeof(TutorialManager))).SequenceExecute();//call tutorialManager move to next sequence
 		}
 		
-		if (crystalIsEmpty == obool_yes)
+		if (crystalIsEmpty)
 		{
 			// Empty crystals refresh the award icon only after the delay, using the crystal's
 			// final position.

@@ -149,15 +149,14 @@ public class AwardManager : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isOn = true;
 		// Read every frame. While set, both countdowns freeze with their remaining time kept, but
 		// the perfect-coins timer keeps running.
 		globalDisable = ((GameManager)gameObject.GetComponent(typeof(GameManager))).globalDiable_convar;
-		if (perfectCoinsActive_bol == isOn)
+		if (perfectCoinsActive_bol)
 		{
 			PerfectCoinsUpdate();
 		}
-		if (updateCooldownOnBool == isOn && !globalDisable)
+		if (updateCooldownOnBool && !globalDisable)
 		{
 			spawnCooldownCurrent -= 1 * Time.deltaTime;
 			// Fires once when the timer drops below zero. The flag is cleared, so nothing spawns
@@ -168,7 +167,7 @@ public class AwardManager : MonoBehaviour
 				SpawnAwardObj();
 			}
 		}
-		if (updateCoinCooldownOnBool == isOn && !globalDisable)
+		if (updateCoinCooldownOnBool && !globalDisable)
 		{
 			spawnCoinCooldownCurrent -= 1 * Time.deltaTime;
 			if (!(spawnCoinCooldownCurrent >= 0))
@@ -279,8 +278,7 @@ public class AwardManager : MonoBehaviour
 
 	public virtual void SpacePortalSpawn()
 	{
-		bool isOn = true;
-		if (spawninSpacePortal_bol == isOn)
+		if (spawninSpacePortal_bol)
 		{
 			// Integer range 0..9, so roll > 5 passes on 6..9, which is 4 in 10.
 			int roll = UnityEngine.Random.Range(0, 10);
@@ -554,14 +552,13 @@ public class AwardManager : MonoBehaviour
 
 	public virtual void FxBurst(GameObject prefab, int iterations, GameObject focusObj, float force, float forceRandomModifier, bool sameLayer)
 	{
-		bool isOn = true;
 		for (int i = 0; i < iterations; i++)
 		{
 			Vector2 insideUnitCircle = UnityEngine.Random.insideUnitCircle;
 			// The random x and y components give each coin its own rotation, so pushing along
 			// transform.right scatters them.
 			GameObject burstObj = (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(focusObj.transform.position.x, focusObj.transform.position.y, (focusObj.transform.position.z - 0.2f)), new Quaternion(insideUnitCircle.x, insideUnitCircle.y, 0, 0));
-			if (sameLayer == isOn)
+			if (sameLayer)
 			{
 				burstObj.layer = focusObj.layer;
 			}
@@ -600,9 +597,8 @@ public class AwardManager : MonoBehaviour
 
 	public virtual void SpawnAttackAwardObj(float coord)
 	{
-		bool isOn = true;
 		// Attack crystals need level 2 or auto mode.
-		if (((LevelProgressManager)gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel >= 2 || ((GameManager)gameObject.GetComponent(typeof(GameManager))).autoMode_bol == isOn)
+		if (((LevelProgressManager)gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel >= 2 || ((GameManager)gameObject.GetComponent(typeof(GameManager))).autoMode_bol)
 		{
 			float spawnX = coord;
 			int crystalType = default(int);
@@ -651,19 +647,19 @@ public class AwardManager : MonoBehaviour
 				// in a row.
 				if (((LevelProgressManager)gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel >= ((GameManager)gameObject.GetComponent(typeof(GameManager))).blueLevel)
 				{
-					if (redCrystalWasLast_bol == isOn)
+					if (redCrystalWasLast_bol)
 					{
 						((System.Collections.CollectionBase)availableCrystalsArray).RemoveAt(0);
 					}
-					if (blueCrystalWasLast_bol == isOn)
+					if (blueCrystalWasLast_bol)
 					{
 						((System.Collections.CollectionBase)availableCrystalsArray).RemoveAt(1);
 					}
-					if (greenCrystalWasLast_bol == isOn)
+					if (greenCrystalWasLast_bol)
 					{
 						((System.Collections.CollectionBase)availableCrystalsArray).RemoveAt(2);
 					}
-					if (violetCrystalWasLast_bol == isOn)
+					if (violetCrystalWasLast_bol)
 					{
 						((System.Collections.CollectionBase)availableCrystalsArray).RemoveAt(3);
 					}
@@ -672,7 +668,7 @@ public class AwardManager : MonoBehaviour
 				crystalType = RuntimeServices.UnboxInt32(availableCrystalsArray[UnityEngine.Random.Range(0, availableCrystalsArray.length)]);
 			}
 			// Auto mode ignores the list and cycles through types 1, 3, 4, 2.
-			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).autoMode_bol == isOn)
+			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).autoMode_bol)
 			{
 				availableCrystalsArray = new Array(new int[4]
 				{

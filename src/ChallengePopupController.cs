@@ -596,8 +596,7 @@ public class ChallengePopupController : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (starTransition3_bol == flag)
+		if (starTransition3_bol)
 		{
 			// The countdown starts at 0, so the first star spawns on the first frame after the
 			// flag is set. After that, at most one star spawns per frame, every

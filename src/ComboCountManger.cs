@@ -133,8 +133,7 @@ public class ComboCountManger : MonoBehaviour		{
 	/// Counts only while the timer is running. Bonus is count times 5, so x3 shows BONUS:15.
 	/// </summary>
 	public virtual void  ComboCountAdd ()		{
-		bool trueBool = true;
-		if ( this.comboCounter_bol == trueBool ){
+		if ( this.comboCounter_bol ){
 			this.comboCounter_Count++;
 			((TextMesh)(this.comboCounter_Obj.GetComponent(typeof(TextMesh)))).text = (("x") + (this.comboCounter_Count)).ToString();
 			((TextMesh)(this.comboCounter_Obj2.GetComponent(typeof(TextMesh)))).text = (("x") + (this.comboCounter_Count)).ToString();
@@ -189,8 +188,7 @@ public class ComboCountManger : MonoBehaviour		{
 	/// the combo timer. A timer that expires this frame starts its delay next frame.
 	/// </summary>
 	public virtual void  Update ()		{
-		bool trueBool = true;
-		if ( this.hideDelay_bool == trueBool ){
+		if ( this.hideDelay_bool ){
 			// Counts down in real seconds scaled by Time.timeScale. When it goes below zero, the
 			// hide starts once and the flag clears.
 			this.hideDelayCurr -= 1 * Time.deltaTime;
@@ -209,7 +207,7 @@ public class ComboCountManger : MonoBehaviour		{
 		}
 		// All layers use one random offset, scaled differently per layer (1/3, 1/2, 1/1.5, 1). The
 		// offset is measured from the holder's position, so shaking follows the slide.
-		if ( this.shake_bool == trueBool ){
+		if ( this.shake_bool ){
 			this.counterShakePosOrg = this.comboCounterHolder_Obj.transform.position;
 			Vector3 counterMoveLeft = new Vector3(this.comboCounterHolder_Obj.transform.position.x, this.comboCounterHolder_Obj.transform.position.y, this.comboCounterHolder_Obj.transform.position.z);
 			Vector3 counterMoveRight = new Vector3(this.comboCounterHolder_Obj.transform.position.x, this.comboCounterHolder_Obj.transform.position.y, this.comboCounterHolder_Obj.transform.position.z + 1);
@@ -233,7 +231,7 @@ public class ComboCountManger : MonoBehaviour		{
 		// Each move runs from Time.time at its start over counterMove_Duration seconds. The ratio
 		// is clamped by Lerp to 0..1, so SmoothStep eases y from StartPos to EndPos. Example: with
 		// Duration 0.5, at 0.25 s t is 0.5 and y sits halfway.
-		if ( this.counterMove_bol == trueBool ){
+		if ( this.counterMove_bol ){
 			this.counterMove_t = Mathf.Lerp(0, 1, (Time.time - this.counterMove_StartTime) / this.counterMove_Duration);
 			float smooth = Mathf.SmoothStep(this.counterMove_StartPos, this.counterMove_EndPos, this.counterMove_t);
 			Vector3 tempPos = this.comboCounterHolder_Obj.transform.position;
@@ -262,7 +260,7 @@ public class ComboCountManger : MonoBehaviour		{
 			}
 		}
 		// When the combo time runs out, the hide delay starts instead of hiding at once.
-		if ( this.comboCounter_bol == trueBool ){
+		if ( this.comboCounter_bol ){
 			this.comboCounter_currCount -= 1 * Time.deltaTime;
 			if ( this.comboCounter_currCount >= 0 ){
 			}

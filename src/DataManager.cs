@@ -434,10 +434,9 @@ public class DataManager : MonoBehaviour
 	/// ninja, runner, samurai in that order.
 	/// </summary>
 	public Array SetEnemySkinLevel(int currlevel, bool nigtmaremode){
-		bool TierEnemyColor = true;
 		Array rndEnemyArr = null;
-		// TierEnemyColor is always true, so nightmare mode picks the Gold prefabs.
-		if (nigtmaremode == TierEnemyColor){
+		// Nightmare mode picks the Gold prefabs.
+		if (nigtmaremode){
 			if (currlevel >= 0) rndEnemyArr = new GameObject[] { knightNinjaGold, knightRunnerGold, knightSamuraiGold };
 			if (currlevel >= 1) rndEnemyArr = new GameObject[] { normalNinjaGold, runnerRunnerGold, heavySamuraiGold };
 			if (currlevel >= 2) rndEnemyArr = new GameObject[] { robotNinjaGold, robotRunnerGold, robotSamuraiGold };

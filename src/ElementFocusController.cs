@@ -116,7 +116,6 @@ public class ElementFocusController : MonoBehaviour
     /// </summary>
     public virtual void checkTouch(System.Object pos)
     {
-        bool z = true;
         Vector3 wp;
         Vector2 touchPos;
 
@@ -144,7 +143,7 @@ public class ElementFocusController : MonoBehaviour
         Collider2D hit2d = Physics2D.OverlapPoint(touchPos);
         Collider2D hit2dMoving = Physics2D.OverlapPoint(touchPos2);
         // The hit counts if the collider's object has the same name as the focus element.
-        if (hit2d && focusButtonActive_bol == z 
+        if (hit2d && focusButtonActive_bol 
             && hit2d.transform.gameObject.name == focusElement.gameObject.name
             && focusElement != null)
         {
@@ -157,7 +156,6 @@ public class ElementFocusController : MonoBehaviour
 
     public virtual IEnumerator HideFocus()
     {
-        bool on = true;
         bgObj.GetComponent<TransitionManager>().Opacity1Transition(0.2f, bgObj, 0f);
         catObj.GetComponent<TransitionManager>().Move1Transition(0.2f, catObj, new Vector3(catSpawnXPos, (catObj.transform).position.y, (catObj.transform).position.z));
         // Depth and visibility are restored and the objects destroyed only after the fade-out and
@@ -167,7 +165,7 @@ public class ElementFocusController : MonoBehaviour
         Vector3 b = focusElement.transform.position;
         b.z= z;
         focusElement.transform.position = b;
-        if (focusElement.GetComponent<SpriteRenderer>() && wasFocusRendererOff_bol == on)
+        if (focusElement.GetComponent<SpriteRenderer>() && wasFocusRendererOff_bol)
         {
             wasFocusRendererOff_bol = false;
             focusElement.GetComponent<SpriteRenderer>().enabled = false;

@@ -1106,11 +1106,10 @@ public class EndGUIControll : MonoBehaviour
 		
 		audioSourceObj.GetComponent<AudioSourceController>().PlayEndGuiCoinsCount();
 		
-		bool doubleIsOn = true;
 		
 		// With the double coins item active, the round's coins are doubled before everything else.
 		// Example: 15 becomes 30.
-		if(gameObject.GetComponent<VirtualGodsManager>().doubleIsOn_var == doubleIsOn)
+		if(gameObject.GetComponent<VirtualGodsManager>().doubleIsOn_var)
 		{
 			print("double money on, initial money: "+ScCoins);
 			ScCoins*=2;
@@ -1136,7 +1135,7 @@ public class EndGUIControll : MonoBehaviour
 		coinsTxt_txt.GetComponent<TransitionManager>().TextMesh1TransitionColor(coinSpawnTime*1.4f,coinsTxt_txt,ScoreEndColor);
 		
 		//double money
-		if(gameObject.GetComponent<VirtualGodsManager>().doubleIsOn_var == doubleIsOn)
+		if(gameObject.GetComponent<VirtualGodsManager>().doubleIsOn_var)
 		{
 			// The global counter text must hold a plain integer. Only the extra half (the coins
 			// before doubling) is added here. Example: 15.

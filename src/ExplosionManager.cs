@@ -15,8 +15,7 @@ public partial class ExplosionManager : MonoBehaviour {
 	/// so destroyAfter 2 lasts about two seconds unless paused.
 	/// </summary>
 	public virtual void Update() {
-		bool testvar = true;
-		if(countIsOn == testvar) {
+		if(countIsOn) {
 			destroyAfterCurr -= (1*Time.deltaTime);
 			if(!(destroyAfterCurr >= 0)){
 				Destroy(gameObject);

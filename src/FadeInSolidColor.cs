@@ -19,8 +19,7 @@ public partial class FadeInSolidColor : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update() {
-		bool testvar = true;
-		if(blacoutScreen_bol == testvar) {
+		if(blacoutScreen_bol) {
 			// Progress is eased by SmoothStep and clamped to 0..1, so after
 			// blackoutScreen_Duration seconds the colour reaches the end colour exactly.
 			blackoutScreen_t = Mathf.SmoothStep(0f, 1f, ((float)((Time.time - blackoutScreen_StartTime) / blackoutScreen_Duration)));

@@ -71,7 +71,6 @@ public partial class FlagsPopupController : MonoBehaviour {
 		
 	}
 	public virtual void checkTouch(System.Object pos) {
-		bool testvar = true;
 		Vector3 wp;
 		Vector3 wp2;
 		Vector2 tp;
@@ -96,7 +95,7 @@ public partial class FlagsPopupController : MonoBehaviour {
 				StartCoroutine(ClosePopup()); 
 				((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
 			}
-			if(((Object)((Transform)hit.transform).gameObject).name.Contains("flagBtn") == testvar){
+			if(((Object)((Transform)hit.transform).gameObject).name.Contains("flagBtn")){
 				AnimateBtns(((Transform)hit.transform).gameObject);
 				currentLanguage = ((flagBtn)((Transform)hit.transform).gameObject.GetComponent(typeof(flagBtn))).languageString;
 				((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
@@ -146,8 +145,7 @@ public partial class FlagsPopupController : MonoBehaviour {
 	/// Taps are ignored once closing has begun.
 	/// </summary>
 	public virtual void Update() {
-		bool testvar = true;
-		if(btnEnabled == testvar) {
+		if(btnEnabled) {
 			if((platform == RuntimePlatform.Android) || (platform == RuntimePlatform.IPhonePlayer)) {
 				if(Input.touchCount > 0) {
 			  		if(Input.GetTouch(0).phase == TouchPhase.Began) {

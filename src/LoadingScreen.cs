@@ -160,9 +160,8 @@ public class LoadingScreen : MonoBehaviour
 		 
 		public virtual void  Update()
 		{
-				var state = true;
 				
-				if(cattimer_bol == state)
+				if(cattimer_bol)
 				{
 					cattimerCurr -= 1 * Time.deltaTime;
 					

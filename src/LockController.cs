@@ -54,7 +54,6 @@ public class LockController : MonoBehaviour
 	}
 	
 	public virtual void  checkTouch ( object pos  ){
-		var result = true;
 		var touch_p3d = new Vector3 ();
 		var touch_p2d = new Vector2 ();
 		var touchEnd_p3d = new Vector3 ();
@@ -68,7 +67,7 @@ public class LockController : MonoBehaviour
 		// This matches by name, not by reference, so any collider whose object has this name opens
 		// this lock. Every lock in the scene runs this test on the same tap.
 		if (hit && ((hit.transform.gameObject).name == (gameObject.name))) {
-			if (lockIsEnabled_bol == result) {
+			if (lockIsEnabled_bol) {
 				lockIsEnabled_bol = false;
 				// Both flags drop before the animation starts. Further taps then neither reopen
 				// the lock nor play the failed shake before it is destroyed.
@@ -76,7 +75,7 @@ public class LockController : MonoBehaviour
 				StartCoroutine (OpenLock ());
 				((ShopMenuControll)gameManager.GetComponent (typeof(ShopMenuControll))).LockCallback (lockId);
 			} else {
-				if (disableClickEnabled_bol == result) {
+				if (disableClickEnabled_bol) {
 					StartCoroutine (LockFailed ());
 				}
 			}

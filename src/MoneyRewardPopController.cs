@@ -91,7 +91,6 @@ public class MoneyRewardPopController : MonoBehaviour
 	/// </summary>
 	virtual public IEnumerator checkTouch(object pos)
 	{
-		bool showEndGUI_bol = true;
 		Vector3 wp3 = default(Vector3);
 		Vector2 wp2 = default(Vector2);
 		Vector3 wp3_2 = default(Vector3);
@@ -157,7 +156,7 @@ public class MoneyRewardPopController : MonoBehaviour
 			}
 			// Stays true unless DisableShowEndGUI was called. When true, play resumes at 1.5x
 			// speed and the end screen is shown.
-			if (showEndOnClose_bol == showEndGUI_bol)
+			if (showEndOnClose_bol)
 			{
 				Time.timeScale = 1.5f;
 				Camera.main.SendMessage("ShowEndGUI", null, SendMessageOptions.DontRequireReceiver);

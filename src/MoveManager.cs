@@ -34,8 +34,7 @@ public class MoveManager : MonoBehaviour
 	
 	virtual public void Update()
 	{
-		bool showEndGUI_bol = true;
-		if (move1_bol == showEndGUI_bol)
+		if (move1_bol)
 		{
 			// SmoothStep clamps to 0..1, so the object lands exactly on the end point and the
 			// check below stops it. With duration 2, at 0.5 s t is 0.156.
