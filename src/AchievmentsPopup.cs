@@ -275,82 +275,82 @@ public class AchievmentsPopup : MonoBehaviour
 
 	public void PlaceItems()
 	{
-		int num = 0;
-		int num2 = 0;
-		List<GameObject> list = new List<GameObject>();
-		List<GameObject> list2 = new List<GameObject>();
+		int achievId = 0;
+		int tierId = 0;
+		List<GameObject> frontItems = new List<GameObject>();
+		List<GameObject> backItems = new List<GameObject>();
 		progressArray = ((AchievmentsManager)((Component)Camera.main).GetComponent(typeof(AchievmentsManager))).progressArray;
 		goals_arr = ((AchievmentsManager)((Component)Camera.main).GetComponent(typeof(AchievmentsManager))).goalsArray_inta;
-		string text = null;
-		int num3 = 0;
-		// Each achievement has three tiers, so icons_arr.Length * 3 items are built. num is the
-		// achievement index, num2 the tier and num3 the flat index into goals_arr. With 13 icons:
-		// num3 = 14 gives num = 1, num2 = 1.
-		while (num3 < icons_arr.Length * 3)
+		string completedKey = null;
+		int itemIndex = 0;
+		// Each achievement has three tiers, so icons_arr.Length * 3 items are built. achievId is the
+		// achievement index, tierId the tier and itemIndex the flat index into goals_arr. With 13 icons:
+		// itemIndex = 14 gives achievId = 1, tierId = 1.
+		while (itemIndex < icons_arr.Length * 3)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(itemPrefab, itemPrefab.transform.position, itemPrefab.transform.rotation);
+			GameObject itemGo = UnityEngine.Object.Instantiate<GameObject>(itemPrefab, itemPrefab.transform.position, itemPrefab.transform.rotation);
 			Sprite sprite = null;
 			Sprite spriteBg = null;
-			string text2 = null;
-			int num4 = default(int);
-			int num5 = default(int);
+			string desc = null;
+			int progress = default(int);
+			int goal = default(int);
 			Sprite coinpilesIco = null;
-			int num6 = default(int);
-			sprite = icons_arr[num];
-			text2 = description_arr[num];
-			// goals_arr is indexed by the flat counter, but progress, icon and text use num, so
+			int rewardAmount = default(int);
+			sprite = icons_arr[achievId];
+			desc = description_arr[achievId];
+			// goals_arr is indexed by the flat counter, but progress, icon and text use achievId, so
 			// all tiers of one achievement share the same progress value.
-			num5 = goals_arr[num3];
-			num4 = progressArray[num];
-			coinpilesIco = coinpilesIco_arr[num2];
-			spriteBg = badgeBg_arr[num2];
-			num6 = awardsAm_arr[num2];
-			((AchievItem)gameObject.GetComponent(typeof(AchievItem))).SetItem(sprite, spriteBg, text2, num4, num5, coinpilesIco, num6, num, num2);
+			goal = goals_arr[itemIndex];
+			progress = progressArray[achievId];
+			coinpilesIco = coinpilesIco_arr[tierId];
+			spriteBg = badgeBg_arr[tierId];
+			rewardAmount = awardsAm_arr[tierId];
+			((AchievItem)itemGo.GetComponent(typeof(AchievItem))).SetItem(sprite, spriteBg, desc, progress, goal, coinpilesIco, rewardAmount, achievId, tierId);
 			// Items still below their goal always go to the back list.
-			if (num4 < num5)
+			if (progress < goal)
 			{
-				list2.Add(gameObject);
+				backItems.Add(itemGo);
 			}
 			else
 			{
-				// Key for a reached tier, e.g. num = 0 and num2 = 2 gives "Achiev1_3Com". A stored
+				// Key for a reached tier, e.g. achievId = 0 and tierId = 2 gives "Achiev1_3Com". A stored
 				// 1 sends the item to the back list, otherwise it goes to the front.
-				text = "Achiev" + (num + 1) + "_" + (num2 + 1) + "Com";
-				if (PlayerPrefs.GetInt(text) == 1)
+				completedKey = "Achiev" + (achievId + 1) + "_" + (tierId + 1) + "Com";
+				if (PlayerPrefs.GetInt(completedKey) == 1)
 				{
-					list2.Add(gameObject);
+					backItems.Add(itemGo);
 				}
 				else
 				{
-					list.Add(gameObject);
+					frontItems.Add(itemGo);
 				}
 			}
-			if (num + 1 >= icons_arr.Length)
+			if (achievId + 1 >= icons_arr.Length)
 			{
-				num = 0;
-				num2++;
+				achievId = 0;
+				tierId++;
 			}
 			else
 			{
-				num++;
+				achievId++;
 			}
-			num3++;
+			itemIndex++;
 		}
 		// Reached tiers with no stored 1 come first, then the rest, each group in build order.
-		list.AddRange(list2);
-		int num7 = 0;
-		foreach (GameObject item in list)
+		frontItems.AddRange(backItems);
+		int row = 0;
+		foreach (GameObject item in frontItems)
 		{
 			GameObject gameObject2 = item;
 			gameObject2.transform.parent = itemHolder.transform;
 			gameObject2.transform.localPosition = new Vector3(0f, 0f, 0f);
 			// Items sit one local unit apart going down. The holder scroll uses yspaceLoop, so the
 			// two spacings are expected to agree.
-			int num8 = -num7;
+			int posY = -row;
 			Vector3 localPosition = gameObject2.transform.localPosition;
-			localPosition.y = num8;
+			localPosition.y = posY;
 			gameObject2.transform.localPosition = localPosition;
-			num7++;
+			row++;
 		}
 	}
 
