@@ -201,18 +201,18 @@ public class AchievItem : MonoBehaviour
 				// Any name containing "coin" also covers "coinpile". These parts follow the
 				// claimable state, and all other sprites fade to full opacity.
 				if (go.name.Contains("coinpile") == false && go.name.Contains("coin") == false && go.name.Contains("award_txt") == false)
-					((TransitionManager) go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.3f, go, (float) 1);
+					((TransitionManager) go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.3f, go, 1f);
 				else if (coinpileOpacityFull_bol == true)
-					((TransitionManager) go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.3f, go, (float) 1);
+					((TransitionManager) go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.3f, go, 1f);
 				else
 					((TransitionManager) go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.3f, go, 0.5f);
 			}
 			if ((bool) go.GetComponent(typeof(TextMesh)))
 			{
 				if (go.name.Contains("coinpile") == false && go.name.Contains("coin") == false && go.name.Contains("award_txt") == false)
-					((TransitionManager) go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(0.3f, go, (float) 1);
+					((TransitionManager) go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(0.3f, go, 1f);
 				else if (coinpileOpacityFull_bol == true)
-					((TransitionManager) go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(0.3f, go, (float) 1);
+					((TransitionManager) go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(0.3f, go, 1f);
 				else
 					((TransitionManager) go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(0.3f, go, 0.5f);
 			}
@@ -221,7 +221,7 @@ public class AchievItem : MonoBehaviour
 		yield return new WaitForSeconds(0.35f);
 		
 		if (coinpileOpacityFull_bol == true)
-			((TransitionManager)coinsico_go.GetComponent(typeof(TransitionManager))).ShakeObjectLocal(coinsico_go, 0.035f, (float) 0);
+			((TransitionManager)coinsico_go.GetComponent(typeof(TransitionManager))).ShakeObjectLocal(coinsico_go, 0.035f, 0f);
 	}
 
 	public virtual void Update()

@@ -104,10 +104,10 @@ public class AreaUnlockedPopup : MonoBehaviour {
         if(hit){
         	// The button is matched by name, so any collider whose object shares okBtn's name also
         	// closes the popup.
-        	if(((GameObject)hit.transform.gameObject).name==((GameObject)okBtn).name && btnactive_bol==enabled_bol){
+        	if(hit.transform.gameObject.name==okBtn.name && btnactive_bol==enabled_bol){
 				HidePopup();
 				Camera.main.SendMessage("EndChallengePopup");
-				yield return new WaitForSeconds((float)(1));
+				yield return new WaitForSeconds(1f);
 				// The one-second wait lets the fade finish before the popup is destroyed. If
 				// animTime is longer than one second, the fade is cut short.
 				Object.Destroy(gameObject);
@@ -142,10 +142,10 @@ public class AreaUnlockedPopup : MonoBehaviour {
 		// has run would use a null camera.
 		GameObject cameraGO = GameObject.Find("GuiCamera");
  		cameraGUIObj = (Camera)cameraGO.GetComponent(typeof(Camera));
- 		((TransitionManager)bgObj.GetComponent(typeof(TransitionManager))).Opacity1Transition((float)animTime, (GameObject)bgObj, (float)(0.95));
+ 		((TransitionManager)bgObj.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, bgObj, 0.95f);
 		
 		// Children begin to fade in halfway through the background's fade.
-		yield return new WaitForSeconds((float)(animTime/2));
+		yield return new WaitForSeconds(animTime/2);
 		
 		Component[] transformsTop=gameObject.GetComponentsInChildren(typeof(Transform));
 		foreach(Transform child in transformsTop) {
@@ -153,26 +153,26 @@ public class AreaUnlockedPopup : MonoBehaviour {
 			if(go_go.GetComponent(typeof(SpriteRenderer))){
 				// The glow sprite stops at half opacity, while every other sprite goes fully
 				// opaque.
-				if(((GameObject)go_go).name=="areasuperglow"){
-					((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition((float)animTime, (GameObject)go_go, (float)(0.5));
+				if(go_go.name=="areasuperglow"){
+					((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go, 0.5f);
 				}else{
-					((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition((float)animTime, (GameObject)go_go, (float)(1));
+					((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go, 1f);
 				}
 			}
 			if(go_go.GetComponent(typeof(TextMesh))){
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity((float)animTime, (GameObject)go_go, (float)(1));
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(animTime, go_go, 1f);
 			}
 		}
 		
 		// The OK collider is only enabled once the fade-in has ended, so a tap during the
 		// animation finds no button.
-		yield return new WaitForSeconds((float)(animTime));
+		yield return new WaitForSeconds(animTime);
 		
 		((BoxCollider2D)okBtn.GetComponent(typeof(BoxCollider2D))).enabled=true;
 	}
 
 	public void  HidePopup (){
-		((TransitionManager)bgObj.GetComponent(typeof(TransitionManager))).Opacity1Transition((float)animTime, (GameObject)bgObj, (float)(0));
+		((TransitionManager)bgObj.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, bgObj, 0f);
 		
 		Component[] transformsTop=gameObject.GetComponentsInChildren(typeof(Transform));
 		foreach(Transform child in transformsTop) {
@@ -180,10 +180,10 @@ public class AreaUnlockedPopup : MonoBehaviour {
 			// Sprites with no TransitionManager are left as they are. Every TextMesh child is
 			// expected to have one.
 			if(go_go.GetComponent(typeof(SpriteRenderer)) && ((TransitionManager)go_go.GetComponent(typeof(TransitionManager)))!=null){
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition((float)animTime, (GameObject)go_go, (float)(0));
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go, 0f);
 			}
 			if(go_go.GetComponent(typeof(TextMesh))){
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity((float)animTime, (GameObject)go_go, (float)(0));
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(animTime, go_go, 0f);
 			}
 		}
 	}

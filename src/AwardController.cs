@@ -255,8 +255,8 @@ public class AwardController : MonoBehaviour {
 	public virtual void SpawnStar ()
 	{
 		//spawning star
-		float offsetX = (float) Random.Range(-starsSpawnOffset_vec3.x, starsSpawnOffset_vec3.x);
-		float offsetY = (float) Random.Range(-starsSpawnOffset_vec3.y, starsSpawnOffset_vec3.y);
+		float offsetX = Random.Range(-starsSpawnOffset_vec3.x, starsSpawnOffset_vec3.x);
+		float offsetY = Random.Range(-starsSpawnOffset_vec3.y, starsSpawnOffset_vec3.y);
 		
 		float posX = starsSpawnTarget_obj.transform.position.x + offsetX;
 		float posY = starsSpawnTarget_obj.transform.position.y + offsetY;

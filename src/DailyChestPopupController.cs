@@ -85,7 +85,7 @@ public class DailyChestPopupController : MonoBehaviour
 
 		var bgr = bgObj.GetComponent(typeof(SpriteRenderer));
 		var c = ((SpriteRenderer)bgr).color;
-		var newtx = (float)0;
+		var newtx = 0f;
 		c.a = newtx;
 		((SpriteRenderer)bgr).color = c;
 
@@ -97,7 +97,7 @@ public class DailyChestPopupController : MonoBehaviour
 
 			if (go_go2.GetComponent(typeof(SpriteRenderer)) != null)
 			{
-				var sr2 = (float)0;
+				var sr2 = 0f;
 				var colorChange2 = ((SpriteRenderer)go_go2.GetComponent(typeof(SpriteRenderer))).color;
 				colorChange2.a = sr2;
 				((SpriteRenderer)go_go2.GetComponent(typeof(SpriteRenderer))).color = colorChange2;
@@ -105,7 +105,7 @@ public class DailyChestPopupController : MonoBehaviour
 
 			if (go_go2.GetComponent(typeof(TextMesh)) != null)
 			{
-				var tm2 = (float)0;
+				var tm2 = 0f;
 				var textColor2 = ((TextMesh)go_go2.GetComponent(typeof(TextMesh))).color;
 				textColor2.a = tm2;
 				((TextMesh)go_go2.GetComponent(typeof(TextMesh))).color = textColor2;
@@ -197,12 +197,12 @@ public class DailyChestPopupController : MonoBehaviour
 
 			StartCoroutine(HidePopup());
 
-			yield return new WaitForSeconds((float)1);
+			yield return new WaitForSeconds(1f);
 
 			Camera.main.SendMessage("SetShopInfoFishes", SendMessageOptions.DontRequireReceiver);
 			Camera.main.SendMessage("BuyBtnUpdateFishInfo");
 
-			yield return new WaitForSeconds((float)1.5);
+			yield return new WaitForSeconds(1.5f);
 
 			UnityEngine.Object.Destroy(this.gameObject);
 		}
@@ -267,7 +267,7 @@ public class DailyChestPopupController : MonoBehaviour
 		if (numberstring2.Length == 1) numberstring2 = "0" + crystalCap;
 		((TextMesh)txt2_Txt.GetComponent(typeof(TextMesh))).text = numberstring + "/" + numberstring2;
 
-		((TransitionManager)bgObj.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, bgObj, (float)0.95);
+		((TransitionManager)bgObj.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, bgObj, 0.95f);
 
 		yield return new WaitForSeconds(animTime / 2);
 
@@ -282,11 +282,11 @@ public class DailyChestPopupController : MonoBehaviour
 				// The super glow is skipped here. It stays hidden until GiveReward fades it to
 				// 0.73.
 				if (go_go2.name != "challsuperglow")
-					((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go2, (float)1);
+					((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go2, 1f);
 			}
 
 			if (go_go2.GetComponent(typeof(TextMesh)) != null)
-				((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(animTime, go_go2, (float)1);
+				((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(animTime, go_go2, 1f);
 		}
 
 		yield return new WaitForSeconds(animTime);
@@ -313,7 +313,7 @@ public class DailyChestPopupController : MonoBehaviour
 			// An all-zero quaternion is passed as the rotation.
 			var newcrystal = UnityEngine.Object.Instantiate<GameObject>(crystalPrefab,
 				new Vector3(newPosition.x, newPosition.y, lockObject.transform.position.z - 0.1f),
-				new Quaternion((float)0, (float)0, (float)0, (float)0));
+				new Quaternion(0f, 0f, 0f, 0f));
 
 			((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayScoreLoopSingle();
 			((TransitionManager)newcrystal.GetComponent(typeof(TransitionManager))).Move1Transition(this.animTimeCrystal, newcrystal, new Vector3(lockObject.transform.position.x, lockObject.transform.position.y, lockObject.transform.position.z));
@@ -322,7 +322,7 @@ public class DailyChestPopupController : MonoBehaviour
 			StartCoroutine(SetLockAnim(newcrystal));
 
 			// A 0.1 second gap separates spawns, so crystals arrive in a stream.
-			yield return new WaitForSeconds((float)0.1);
+			yield return new WaitForSeconds(0.1f);
 
 			// The loop stops at the last crystal or as soon as the chest reaches its cap. Any
 			// crystals past the cap are never spawned and are not added to the chest.
@@ -332,7 +332,7 @@ public class DailyChestPopupController : MonoBehaviour
 				// and the popup closes after the lock shakes.
 				if (i == amount - 1 && ((crystalsInChest + crystalCount_int) < crystalCap))
 				{
-					yield return new WaitForSeconds((float)1);
+					yield return new WaitForSeconds(1f);
 
 					// Writing crystalsInChest lets the next visit start the bar and counter from
 					// this total.
@@ -343,7 +343,7 @@ public class DailyChestPopupController : MonoBehaviour
 					((TransitionManager)lockObject.GetComponent(typeof(TransitionManager))).ShakeObject(lockObject, 0.2f, 0.006f);
 					((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayLockedLock();
 
-					yield return new WaitForSeconds((float)0.5);
+					yield return new WaitForSeconds(0.5f);
 
 					StartCoroutine(HidePopup());
 				}
@@ -394,25 +394,25 @@ public class DailyChestPopupController : MonoBehaviour
 	/// </summary>
 	public virtual System.Collections.IEnumerator GiveReward()
 	{
-		((TransitionManager)cameraGUIObj.GetComponent(typeof(TransitionManager))).CameraZoomAnimation((float)1.6, cameraGUIObj, (float)1.3);
-		((TransitionManager)superglow_go.GetComponent(typeof(TransitionManager))).Opacity1Transition((float)1.6, superglow_go, (float)0.73);
+		((TransitionManager)cameraGUIObj.GetComponent(typeof(TransitionManager))).CameraZoomAnimation(1.6f, cameraGUIObj, 1.3f);
+		((TransitionManager)superglow_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(1.6f, superglow_go, 0.73f);
 
 		((GameManager)Camera.main.GetComponent(typeof(GameManager))).FxYellowBurst(40, srp_fireworks1_go, 150, 50, true);
 		((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlaySendGuiExplo1();
-		yield return new WaitForSeconds((float)0.3);
+		yield return new WaitForSeconds(0.3f);
 
 		((GameManager)Camera.main.GetComponent(typeof(GameManager))).FxYellowBurst(40, srp_fireworks2_go, 150, 50, true);
 		((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlaySendGuiExplo2();
-		yield return new WaitForSeconds((float)0.3);
+		yield return new WaitForSeconds(0.3f);
 
 		((GameManager)Camera.main.GetComponent(typeof(GameManager))).FxYellowBurst(40, srp_fireworks3_go, 150, 50, true);
 		((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlaySendGuiExplo3();
-		yield return new WaitForSeconds((float)0.3);
+		yield return new WaitForSeconds(0.3f);
 
 		((GameManager)Camera.main.GetComponent(typeof(GameManager))).FxYellowBurst(40, srp_fireworks4_go, 150, 50, true);
 		((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlaySendGuiExplo4();
 
-		yield return new WaitForSeconds((float)0.5);
+		yield return new WaitForSeconds(0.5f);
 
 		if (graphicQuality == "mid" || graphicQuality == "high")
 			((GameManager)Camera.main.GetComponent(typeof(GameManager))).FxYellowBurst(300, lockObject, 200, 100, true);
@@ -428,13 +428,13 @@ public class DailyChestPopupController : MonoBehaviour
 			var go_go2 = transform.gameObject;
 
 			if (go_go2.GetComponent(typeof(SpriteRenderer)) != null)
-				((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).Opacity1Transition((float)0.3, go_go2, (float)0);
+				((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.3f, go_go2, 0f);
 
 			if (go_go2.GetComponent(typeof(TextMesh)) != null)
-				((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity((float)0.3, go_go2, (float)0);
+				((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(0.3f, go_go2, 0f);
 		}
 
-		yield return new WaitForSeconds((float)0.3);
+		yield return new WaitForSeconds(0.3f);
 
 		lockObject.SendMessage("OpenLock");
 
@@ -444,21 +444,21 @@ public class DailyChestPopupController : MonoBehaviour
 			var go_go = transform.gameObject;
 
 			if (go_go.GetComponent(typeof(SpriteRenderer)) != null)
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition((float)0.5, go_go, (float)0);
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.5f, go_go, 0f);
 		}
 
-		yield return new WaitForSeconds((float)1.8);
+		yield return new WaitForSeconds(1.8f);
 
 		((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayWoodCreak();
-		yield return new WaitForSeconds((float)0.2);
+		yield return new WaitForSeconds(0.2f);
 
-		((TransitionManager)chestObj.GetComponent(typeof(TransitionManager))).Opacity1Transition((float)0.5, chestObj, (float)0);
-		((TransitionManager)chestObjBot.GetComponent(typeof(TransitionManager))).Opacity1Transition((float)0.5, chestObjBot, (float)0);
-		((TransitionManager)chestObjBot.GetComponent(typeof(TransitionManager))).Move1Transition((float)0.5, chestObjBot, new Vector3(chestObjBot.transform.position.x, chestObjBot.transform.position.y - (float)0.8, chestObj.transform.position.z));
-		((TransitionManager)chestObj.GetComponent(typeof(TransitionManager))).Move1Transition((float)0.5, chestObj, new Vector3(chestObj.transform.position.x, chestObj.transform.position.y + (float)0.8, chestObj.transform.position.z));
-		((TransitionManager)cameraGUIObj.GetComponent(typeof(TransitionManager))).CameraZoomAnimation((float)0.5, cameraGUIObj, (float)1.6);
+		((TransitionManager)chestObj.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.5f, chestObj, 0f);
+		((TransitionManager)chestObjBot.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.5f, chestObjBot, 0f);
+		((TransitionManager)chestObjBot.GetComponent(typeof(TransitionManager))).Move1Transition(0.5f, chestObjBot, new Vector3(chestObjBot.transform.position.x, chestObjBot.transform.position.y - 0.8f, chestObj.transform.position.z));
+		((TransitionManager)chestObj.GetComponent(typeof(TransitionManager))).Move1Transition(0.5f, chestObj, new Vector3(chestObj.transform.position.x, chestObj.transform.position.y + 0.8f, chestObj.transform.position.z));
+		((TransitionManager)cameraGUIObj.GetComponent(typeof(TransitionManager))).CameraZoomAnimation(0.5f, cameraGUIObj, 1.6f);
 
-		yield return new WaitForSeconds((float)0.5);
+		yield return new WaitForSeconds(0.5f);
 
 		((Behaviour)chestObj.GetComponent(typeof(BoxCollider2D))).enabled = false;
 		((Behaviour)chestObjBot.GetComponent(typeof(BoxCollider2D))).enabled = false;
@@ -466,7 +466,7 @@ public class DailyChestPopupController : MonoBehaviour
 
 	public virtual System.Collections.IEnumerator HidePopup()
 	{
-		((TransitionManager)bgObj.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, bgObj, (float)0);
+		((TransitionManager)bgObj.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, bgObj, 0f);
 
 		var transformsAll = topholder_go.GetComponentsInChildren(typeof(Transform));
 
@@ -476,10 +476,10 @@ public class DailyChestPopupController : MonoBehaviour
 
 			// Sprites without a TransitionManager are skipped here. Texts still need one.
 			if (go_go2.GetComponent(typeof(SpriteRenderer)) != null && go_go2.GetComponent(typeof(TransitionManager)) != null)
-				((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go2, (float)0);
+				((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go2, 0f);
 
 			if (go_go2.GetComponent(typeof(TextMesh)) != null)
-				((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(animTime, go_go2, (float)0);
+				((TransitionManager)go_go2.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(animTime, go_go2, 0f);
 		}
 
 		yield return new WaitForSeconds(animTime / 2);

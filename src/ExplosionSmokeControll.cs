@@ -12,8 +12,8 @@ public partial class ExplosionSmokeControll : MonoBehaviour {
 	/// Rise and shrink speeds are picked once per puff, so each puff behaves differently.
 	/// </summary>
 	public virtual void Start () {
-		fSpeed = ((float)Random.Range(flightMinSpeed, flightMaxSpeed));
-		sSpeed = ((float)Random.Range(scaleMinSpeed, scaleMaxSpeed));
+		fSpeed = Random.Range(flightMinSpeed, flightMaxSpeed);
+		sSpeed = Random.Range(scaleMinSpeed, scaleMaxSpeed);
 	}
 	
 	// Update is called once per frame
@@ -21,12 +21,12 @@ public partial class ExplosionSmokeControll : MonoBehaviour {
 		// Movement is per frame, not per second, so the puff rises and shrinks faster at higher
 		// frame rates.
 		if(!freeze_bol) {
-			gameObject.transform.position = new Vector3(gameObject.transform.position.x, ((float)gameObject.transform.position.y + fSpeed), gameObject.transform.position.z); 
-			gameObject.transform.localScale = new Vector3(((float)gameObject.transform.localScale.x - sSpeed), gameObject.transform.localScale.y, gameObject.transform.localScale.z); 
-			gameObject.transform.localScale = new Vector3(gameObject.transform.localScale.x, ((float)gameObject.transform.localScale.y - sSpeed), gameObject.transform.localScale.z); 
+			gameObject.transform.position = new Vector3(gameObject.transform.position.x, (gameObject.transform.position.y + fSpeed), gameObject.transform.position.z); 
+			gameObject.transform.localScale = new Vector3((gameObject.transform.localScale.x - sSpeed), gameObject.transform.localScale.y, gameObject.transform.localScale.z); 
+			gameObject.transform.localScale = new Vector3(gameObject.transform.localScale.x, (gameObject.transform.localScale.y - sSpeed), gameObject.transform.localScale.z); 
 			// Both axes shrink by the same amount each frame, and the puff is destroyed once its y
 			// scale reaches zero or less.
-			if(!(((float)gameObject.transform.localScale.y > 0)))
+			if(!((gameObject.transform.localScale.y > 0)))
 			    Destroy(gameObject);
 		}
 	}

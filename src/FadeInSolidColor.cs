@@ -22,7 +22,7 @@ public partial class FadeInSolidColor : MonoBehaviour {
 		if(blacoutScreen_bol) {
 			// Progress is eased by SmoothStep and clamped to 0..1, so after
 			// blackoutScreen_Duration seconds the colour reaches the end colour exactly.
-			blackoutScreen_t = Mathf.SmoothStep(0f, 1f, ((float)((Time.time - blackoutScreen_StartTime) / blackoutScreen_Duration)));
+			blackoutScreen_t = Mathf.SmoothStep(0f, 1f, ((Time.time - blackoutScreen_StartTime) / blackoutScreen_Duration));
 			((SpriteRenderer)blackoutScreenObj.GetComponent(typeof(SpriteRenderer))).color = Color.Lerp(((Color)blackoutScreen_startCol), ((Color)blackoutScreen_endCol), blackoutScreen_t); 
 			// Only a fade ending at transparent white stops the update; after BlackInScreen the
 			// lerp keeps running at its end value.
@@ -35,13 +35,13 @@ public partial class FadeInSolidColor : MonoBehaviour {
 	/// Fades from the current colour to opaque white, starting at the current time.
 	/// </summary>
 	public virtual void BlackInScreen() {
-		blackoutScreen_StartTime = ((float)Time.time);
+		blackoutScreen_StartTime = Time.time;
 		blackoutScreen_startCol = ((Color)((SpriteRenderer)blackoutScreenObj.GetComponent(typeof(SpriteRenderer))).color);
 		blackoutScreen_endCol = new Color(1, 1, 1, 1);
 		blacoutScreen_bol = true;
 	}
 	public virtual void BlackoutScreen() {
-		blackoutScreen_StartTime = ((float)Time.time);
+		blackoutScreen_StartTime = Time.time;
 		blackoutScreen_startCol = ((Color)((SpriteRenderer)blackoutScreenObj.GetComponent(typeof(SpriteRenderer))).color);
 		blackoutScreen_endCol = new Color(1, 1, 1, 0);
 		blacoutScreen_bol = true;

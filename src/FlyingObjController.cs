@@ -22,9 +22,9 @@ public partial class FlyingObjController : MonoBehaviour {
 		// Any side other than "right" moves rightwards; the speed is per frame, not per second.
 		if(!freeze_bol) {
 			if(side == "right") {
-				gameObject.transform.position = new Vector3(((float)gameObject.transform.position.x - speed), gameObject.transform.position.y, gameObject.transform.position.z); 
+				gameObject.transform.position = new Vector3((gameObject.transform.position.x - speed), gameObject.transform.position.y, gameObject.transform.position.z); 
 			} else {
-				gameObject.transform.position = new Vector3(((float)gameObject.transform.position.x + speed), gameObject.transform.position.y, gameObject.transform.position.z); 
+				gameObject.transform.position = new Vector3((gameObject.transform.position.x + speed), gameObject.transform.position.y, gameObject.transform.position.z); 
 			}
 		}
 	}

@@ -47,7 +47,7 @@ public class LoadingScreen : MonoBehaviour
 					GameObject tempGO;
 					Renderer renderer;
 					
-					for (int i = (int)0; i < transforms.Length; i++)
+					for (int i = 0; i < transforms.Length; i++)
 					{
 						tempGO = ((Component)transforms[i]).gameObject;
 						
@@ -132,7 +132,7 @@ public class LoadingScreen : MonoBehaviour
 				
 				GameObject go_go;
 				
-				for (int i = (int)0; i < transforms.Length; i++)
+				for (int i = 0; i < transforms.Length; i++)
 				{
 					go_go = ((Component)transforms[i]).gameObject;
 					

@@ -206,11 +206,11 @@ public class NostaminaPopup : MonoBehaviour
 			// TransitionManager.
 			if (((SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer))))
 			{
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go, (int)1);
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go, 1);
 			}
 			if (((TextMesh)go_go.GetComponent(typeof(TextMesh))))
 			{
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(animTime, go_go, (int)1);
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(animTime, go_go, 1);
 			}
 		}
 		yield return new WaitForSeconds(animTime);
@@ -237,11 +237,11 @@ public class NostaminaPopup : MonoBehaviour
 			go_go = ((Component)transforms[i]).gameObject;
 			if (((SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer))))
 			{
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go, (int)0);
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go, 0);
 			}
 			if (((TextMesh)go_go.GetComponent(typeof(TextMesh))))
 			{
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(animTime, go_go, (int)0);
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(animTime, go_go, 0);
 			}
 		}
 		yield return new WaitForSeconds(animTime);
