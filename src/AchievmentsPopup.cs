@@ -219,7 +219,7 @@ public class AchievmentsPopup : MonoBehaviour
 		// Only colliders whose object name contains "ach_item" receive ItemClicked.
 		if ((bool)collider2D && collider2D.transform.gameObject.name.Contains("ach_item"))
 		{
-			((Component)collider2D).SendMessage("ItemClicked");
+			collider2D.SendMessage("ItemClicked");
 		}
 	}
 
@@ -229,7 +229,7 @@ public class AchievmentsPopup : MonoBehaviour
 		// object needs a TransitionManager.
 		for (int i = 0; i < gameObject.GetComponentsInChildren(typeof(Transform)).Length; i++)
 		{
-			GameObject go_go = ((Component)gameObject.GetComponentsInChildren(typeof(Transform))[i]).gameObject;
+			GameObject go_go = gameObject.GetComponentsInChildren(typeof(Transform))[i].gameObject;
 			if ((bool)go_go.GetComponent(typeof(SpriteRenderer)))
 			{
 				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.33f, go_go, 0f);
@@ -239,9 +239,9 @@ public class AchievmentsPopup : MonoBehaviour
 				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(0.33f, go_go, 0f);
 			}
 		}
-		((Component)Camera.main).SendMessage("CheckForUncollected");
-		((Component)Camera.main).SendMessage("SetShopInfoFishes");
-		((Component)Camera.main).SendMessage("BuyBtnUpdateFishInfo");
+		Camera.main.SendMessage("CheckForUncollected");
+		Camera.main.SendMessage("SetShopInfoFishes");
+		Camera.main.SendMessage("BuyBtnUpdateFishInfo");
 		// Waits for the 0.33 s fade to finish before destroying the popup.
 		yield return new WaitForSeconds(0.33f);
 		UnityEngine.Object.Destroy(gameObject);
@@ -256,7 +256,7 @@ public class AchievmentsPopup : MonoBehaviour
 			if ((bool)go.GetComponent(typeof(SpriteRenderer)))
 			{
 				// Objects named with "Glow" fade only to half opacity.
-				if (!((UnityEngine.Object)go).name.Contains("Glow"))
+				if (!go.name.Contains("Glow"))
 				{
 					((TransitionManager)go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.33f, go, 1f);
 				}
@@ -270,7 +270,7 @@ public class AchievmentsPopup : MonoBehaviour
 				((TransitionManager)go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(0.33f, go, 1f);
 			}
 		}
-		((Component)Camera.main).SendMessage("CallForLanguageVersion", gameObject);
+		Camera.main.SendMessage("CallForLanguageVersion", gameObject);
 	}
 
 	public void PlaceItems()
@@ -279,8 +279,8 @@ public class AchievmentsPopup : MonoBehaviour
 		int tierId = 0;
 		List<GameObject> frontItems = new List<GameObject>();
 		List<GameObject> backItems = new List<GameObject>();
-		progressArray = ((AchievmentsManager)((Component)Camera.main).GetComponent(typeof(AchievmentsManager))).progressArray;
-		goals_arr = ((AchievmentsManager)((Component)Camera.main).GetComponent(typeof(AchievmentsManager))).goalsArray_inta;
+		progressArray = ((AchievmentsManager)Camera.main.GetComponent(typeof(AchievmentsManager))).progressArray;
+		goals_arr = ((AchievmentsManager)Camera.main.GetComponent(typeof(AchievmentsManager))).goalsArray_inta;
 		string completedKey = null;
 		int itemIndex = 0;
 		// Each achievement has three tiers, so icons_arr.Length * 3 items are built. achievId is the

@@ -143,10 +143,10 @@ public class AwardController : MonoBehaviour {
 	void  Start (){
 		gameControllerObj = GameObject.FindGameObjectsWithTag("MainCamera");
 		
-		currentLevel = (int) ((Component) gameControllerObj[0].GetComponent(typeof(GameManager))).GetComponent<GameManager>().currentLevel;//get current level
-		awardFlySpeed = ((Component) gameControllerObj[0].GetComponent(typeof(GameManager))).GetComponent<GameManager>().awardFlySpeed;//get speed
+		currentLevel = (int) gameControllerObj[0].GetComponent(typeof(GameManager)).GetComponent<GameManager>().currentLevel;//get current level
+		awardFlySpeed = gameControllerObj[0].GetComponent(typeof(GameManager)).GetComponent<GameManager>().awardFlySpeed;//get speed
 		
-		graphicQuality = ((Component) gameControllerObj[0].GetComponent(typeof(GameManager))).GetComponent<GameManager>().graphicQuality;//get grapics quality
+		graphicQuality = gameControllerObj[0].GetComponent(typeof(GameManager)).GetComponent<GameManager>().graphicQuality;//get grapics quality
 
 		rangeObject = GameObject.FindGameObjectsWithTag("catHead");//get player catHead
 		audioSourceObj = GameObject.FindGameObjectsWithTag("AudioSource");//audio
@@ -160,7 +160,7 @@ public class AwardController : MonoBehaviour {
 		// player movement is not followed.
 		if (moveToHeart_bol && foxMode == false)//movetoheart activate
 		{
-			((Component) gameObject.GetComponent(typeof(TransitionManager))).GetComponent<TransitionManager>().Move1Transition(awardFlySpeed, gameObject, new Vector3(rangeObject[0].transform.position.x, rangeObject[0].transform.position.y, gameObject.transform.position.z));//call move over time
+			gameObject.GetComponent(typeof(TransitionManager)).GetComponent<TransitionManager>().Move1Transition(awardFlySpeed, gameObject, new Vector3(rangeObject[0].transform.position.x, rangeObject[0].transform.position.y, gameObject.transform.position.z));//call move over time
 		}
 		
 		//get  laser sprite
@@ -234,7 +234,7 @@ public class AwardController : MonoBehaviour {
 		// StopAnimations.
 		spaceCrystalMode_bol = true;
 		moveToHeart_bol = false;
-		((Component) gameObject.GetComponent(typeof(TransitionManager))).GetComponent<TransitionManager>().StopAnimations();
+		gameObject.GetComponent(typeof(TransitionManager)).GetComponent<TransitionManager>().StopAnimations();
 	}
 
 	//start of the star spawning
@@ -567,8 +567,8 @@ public class AwardController : MonoBehaviour {
 			//use for gameobject end color
 			shapeColor = emptyShapeAward_color;
 			//add to new popup display coinslist
-			((Component) Camera.main).SendMessage("CoinspickupPlus");//add coin to counter
-			((Component) Camera.main).SendMessage("PerfectCoinsPickUp");//count perfect coin
+			Camera.main.SendMessage("CoinspickupPlus");//add coin to counter
+			Camera.main.SendMessage("PerfectCoinsPickUp");//count perfect coin
 
 		}
 		
@@ -580,7 +580,7 @@ public class AwardController : MonoBehaviour {
 			gameControllerObj[0].SendMessage("ButtonAttackClicked", null, SendMessageOptions.DontRequireReceiver);
 
 			shapeColor = attackShapeAward_color;	
-			((Component) Camera.main).SendMessage("PickuppowerPlus");//called when remote power pickup is gained
+			Camera.main.SendMessage("PickuppowerPlus");//called when remote power pickup is gained
 		}
 		
 		if (crystalIsSlow)
@@ -590,12 +590,12 @@ public class AwardController : MonoBehaviour {
 			gameControllerObj[0].SendMessage("AwardsPlusOneEmptySlow", null, SendMessageOptions.DontRequireReceiver);
 			gameControllerObj[0].SendMessage("ButtonSlowClicked", null, SendMessageOptions.DontRequireReceiver);
 			shapeColor = slowShapeAward_color;	
-			((Component) Camera.main).SendMessage("PickuppowerPlus");//called when remote power pickup is gained
+			Camera.main.SendMessage("PickuppowerPlus");//called when remote power pickup is gained
 		}
 		
 		if (crystalIsVoid)
 		{
-			((Component) Camera.main).SendMessage("PickuppowerPlus");//called when remote power pickup is gained
+			Camera.main.SendMessage("PickuppowerPlus");//called when remote power pickup is gained
 			
 			gameControllerObj[0].SendMessage("PowerVoidStart", null, SendMessageOptions.DontRequireReceiver);
 			shapeColor = voidShapeAward_color;	
@@ -603,7 +603,7 @@ public class AwardController : MonoBehaviour {
 		
 		if (crystalIsBeam)
 		{
-			((Component) Camera.main).SendMessage("PickuppowerPlus");//called when remote power pickup is gained
+			Camera.main.SendMessage("PickuppowerPlus");//called when remote power pickup is gained
 			
 			gameControllerObj[0].SendMessage("PowerBeamStart", null, SendMessageOptions.DontRequireReceiver);
 			shapeColor = beamShapeAward_color;

@@ -91,13 +91,13 @@ public partial class FlagsPopupController : MonoBehaviour {
 		// A hit on the OK button closes the popup; a hit on any object whose name contains
 		// "flagBtn" selects its language without saving it here.
 		if(((bool)(hit))){
-			if(((Object)((Transform)hit.transform).gameObject).name == ((Object)okBtn).name){
+			if(hit.transform.gameObject.name == okBtn.name){
 				StartCoroutine(ClosePopup()); 
 				((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
 			}
-			if(((Object)((Transform)hit.transform).gameObject).name.Contains("flagBtn")){
-				AnimateBtns(((Transform)hit.transform).gameObject);
-				currentLanguage = ((flagBtn)((Transform)hit.transform).gameObject.GetComponent(typeof(flagBtn))).languageString;
+			if(hit.transform.gameObject.name.Contains("flagBtn")){
+				AnimateBtns(hit.transform.gameObject);
+				currentLanguage = ((flagBtn)hit.transform.gameObject.GetComponent(typeof(flagBtn))).languageString;
 				((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
 			}
 		}
@@ -108,7 +108,7 @@ public partial class FlagsPopupController : MonoBehaviour {
 	public virtual void AnimateBtns(GameObject go) {
 		int i;
 		for (i = 0; i < flags_goa.Length; ++i){
-			if(((Object)flags_goa[i]) != ((Object)go)) {
+			if(flags_goa[i] != go) {
 				((TransitionManager)flags_goa[i].GetComponent(typeof(TransitionManager))).Opacity1Transition(0.33f, flags_goa[i], 0.5f); 
 			}else{
 				((TransitionManager)flags_goa[i].GetComponent(typeof(TransitionManager))).Opacity1Transition(0.33f, flags_goa[i], 1); 

@@ -49,7 +49,7 @@ public class LoadingScreen : MonoBehaviour
 					
 					for (int i = 0; i < transforms.Length; i++)
 					{
-						tempGO = ((Component)transforms[i]).gameObject;
+						tempGO = transforms[i].gameObject;
 						
 						if (tempGO.GetComponent(typeof(TextMesh)))
 						{
@@ -134,7 +134,7 @@ public class LoadingScreen : MonoBehaviour
 				
 				for (int i = 0; i < transforms.Length; i++)
 				{
-					go_go = ((Component)transforms[i]).gameObject;
+					go_go = transforms[i].gameObject;
 					
 					// Every child with a SpriteRenderer or TextMesh must also carry a
 					// TransitionManager, or the cast result is null and the call throws.

@@ -59,7 +59,7 @@ public class NostaminaPopup : MonoBehaviour
 			Renderer renderer;
 			foreach (Transform innerObj in children)
 			{
-				go = ((Component)innerObj).gameObject;
+				go = innerObj.gameObject;
 				if (((TextMesh)go.GetComponent(typeof(TextMesh))))
 				{
 					((TextMesh)go.GetComponent(typeof(TextMesh))).font = customFont;
@@ -128,7 +128,7 @@ public class NostaminaPopup : MonoBehaviour
 		GameObject go;
 		foreach (Transform innerObj in children)
 		{
-			go = ((Component)innerObj).gameObject;
+			go = innerObj.gameObject;
 			if (((SpriteRenderer)go.GetComponent(typeof(SpriteRenderer))))
 			{
 				int varBtn;
@@ -201,7 +201,7 @@ public class NostaminaPopup : MonoBehaviour
 		GameObject go_go;
 		for (int i = 0; i < transforms.Length; i++) 
 		{
-			go_go = ((Component)transforms[i]).gameObject;
+			go_go = transforms[i].gameObject;
 			// Every child with a SpriteRenderer or TextMesh is assumed to also carry a
 			// TransitionManager.
 			if (((SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer))))
@@ -234,7 +234,7 @@ public class NostaminaPopup : MonoBehaviour
 		GameObject go_go;
 		for (int i = 0; i < transforms.Length; i++) 
 		{
-			go_go = ((Component)transforms[i]).gameObject;
+			go_go = transforms[i].gameObject;
 			if (((SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer))))
 			{
 				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime, go_go, 0);
