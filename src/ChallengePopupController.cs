@@ -662,30 +662,30 @@ public class ChallengePopupController : MonoBehaviour
 			}
 			else
 			{
-				int num = ChallengeManager.selectdStage;
-				print("area unlock num is: " + num);
+				int stage = ChallengeManager.selectdStage;
+				print("area unlock num is: " + stage);
 				// Stages 7, 16, 25, 34 and 43 open areas 2 to 6. In that case this popup stays up
 				// under the area popup, and the OK collider is switched off so it cannot be tapped
 				// again.
-				if (num == 7 || num == 16 || num == 25 || num == 34 || num == 43)
+				if (stage == 7 || stage == 16 || stage == 25 || stage == 34 || stage == 43)
 				{
-					if (num == 7)
+					if (stage == 7)
 					{
 						areaUnlockedInt = 2;
 					}
-					if (num == 16)
+					if (stage == 16)
 					{
 						areaUnlockedInt = 3;
 					}
-					if (num == 25)
+					if (stage == 25)
 					{
 						areaUnlockedInt = 4;
 					}
-					if (num == 34)
+					if (stage == 34)
 					{
 						areaUnlockedInt = 5;
 					}
-					if (num == 43)
+					if (stage == 43)
 					{
 						areaUnlockedInt = 6;
 					}

@@ -212,21 +212,21 @@ public class ComboCountManger : MonoBehaviour		{
 			Vector3 counterMoveLeft = new Vector3(this.comboCounterHolder_Obj.transform.position.x, this.comboCounterHolder_Obj.transform.position.y, this.comboCounterHolder_Obj.transform.position.z);
 			Vector3 counterMoveRight = new Vector3(this.comboCounterHolder_Obj.transform.position.x, this.comboCounterHolder_Obj.transform.position.y, this.comboCounterHolder_Obj.transform.position.z + 1);
 			Vector3 counterMoveforward = new Vector3(this.comboCounterHolder_Obj.transform.position.x, this.comboCounterHolder_Obj.transform.position.y, this.comboCounterHolder_Obj.transform.position.z + 2);
-			Vector3 j2 = Random.insideUnitSphere;
-			this.comboCounter_Obj.transform.position = this.counterShakePosOrg + (j2 * this.shake_intensityCurrent / 3);
-			this.comboCounter_Obj2.transform.position = this.counterShakePosOrg + (j2 * this.shake_intensityCurrent / 2);
-			this.comboCounter_Obj3.transform.position = this.counterShakePosOrg + (j2 * this.shake_intensityCurrent / 1.5f);
-			this.comboCounter_Obj4.transform.position = this.counterShakePosOrg + (j2 * this.shake_intensityCurrent);
+			Vector3 shakeDir = Random.insideUnitSphere;
+			this.comboCounter_Obj.transform.position = this.counterShakePosOrg + (shakeDir * this.shake_intensityCurrent / 3);
+			this.comboCounter_Obj2.transform.position = this.counterShakePosOrg + (shakeDir * this.shake_intensityCurrent / 2);
+			this.comboCounter_Obj3.transform.position = this.counterShakePosOrg + (shakeDir * this.shake_intensityCurrent / 1.5f);
+			this.comboCounter_Obj4.transform.position = this.counterShakePosOrg + (shakeDir * this.shake_intensityCurrent);
 			// The points row is offset from the holder by (-0.209, -0.419). Its front layer also
 			// sits 0.5 nearer in z.
 			Vector3 counterMove2 = new Vector3(this.counterShakePosOrg.x + -0.209f, this.counterShakePosOrg.y + -0.419f, this.counterShakePosOrg.z);
 			Vector3 counterMove2Left = new Vector3(this.comboCounterHolder_Obj.transform.position.x + -0.209f, this.comboCounterHolder_Obj.transform.position.y + -0.419f, this.comboCounterHolder_Obj.transform.position.z - 0.5f);
 			Vector3 counterMove2Right = new Vector3(this.comboCounterHolder_Obj.transform.position.x + -0.209f, this.comboCounterHolder_Obj.transform.position.y + -0.419f, this.comboCounterHolder_Obj.transform.position.z + 1);
 			Vector3 counterMove2forward = new Vector3(this.comboCounterHolder_Obj.transform.position.x + -0.209f, this.comboCounterHolder_Obj.transform.position.y + -0.419f, this.comboCounterHolder_Obj.transform.position.z + 2);
-			this.comboCounterPoints_Obj.transform.position = counterMove2Left + (j2 * this.shake_intensityCurrent / 4);
-			this.comboCounterPoints_Obj2.transform.position = counterMove2 + (j2 * this.shake_intensityCurrent / 3);
-			this.comboCounterPoints_Obj3.transform.position = counterMove2 + (j2 * this.shake_intensityCurrent / 2);
-			this.comboCounterPoints_Obj4.transform.position = counterMove2 + (j2 * this.shake_intensityCurrent / 1.5f);
+			this.comboCounterPoints_Obj.transform.position = counterMove2Left + (shakeDir * this.shake_intensityCurrent / 4);
+			this.comboCounterPoints_Obj2.transform.position = counterMove2 + (shakeDir * this.shake_intensityCurrent / 3);
+			this.comboCounterPoints_Obj3.transform.position = counterMove2 + (shakeDir * this.shake_intensityCurrent / 2);
+			this.comboCounterPoints_Obj4.transform.position = counterMove2 + (shakeDir * this.shake_intensityCurrent / 1.5f);
 		}
 		// Each move runs from Time.time at its start over counterMove_Duration seconds. The ratio
 		// is clamped by Lerp to 0..1, so SmoothStep eases y from StartPos to EndPos. Example: with
