@@ -90,7 +90,6 @@ public class AreaUnlockedPopup : MonoBehaviour {
 	}
 	
 	public IEnumerator  checkTouch ( object pos  ){
-		bool enabled_bol=true;
         var wp3=new Vector3();
         if(platform==RuntimePlatform.IPhonePlayer || platform==RuntimePlatform.Android){
             wp3 = cameraGUIObj.ScreenToWorldPoint((Vector3)pos);
@@ -104,7 +103,7 @@ public class AreaUnlockedPopup : MonoBehaviour {
         if(hit){
         	// The button is matched by name, so any collider whose object shares okBtn's name also
         	// closes the popup.
-        	if(hit.transform.gameObject.name==okBtn.name && btnactive_bol==enabled_bol){
+        	if(hit.transform.gameObject.name==okBtn.name && btnactive_bol){
 				HidePopup();
 				Camera.main.SendMessage("EndChallengePopup");
 				yield return new WaitForSeconds(1f);
