@@ -92,8 +92,8 @@ public class ComboCountManger : MonoBehaviour		{
 	/// colorsArray makes the index 0 and the lookup throws. The front layer is always white.
 	/// </summary>
 	public virtual void  ShowCounter ()		{
-		int colorUp = ((int)(Random.Range(0, this.colorsArray.Length)));
-		int colorDown = ((int)(Random.Range(0, this.colorsArray.Length)));
+		int colorUp = Random.Range(0, this.colorsArray.Length);
+		int colorDown = Random.Range(0, this.colorsArray.Length);
 		((TextMesh)(this.comboCounter_Obj.GetComponent(typeof(TextMesh)))).color = new Color(1, 1, 1, 1);
 		((TextMesh)(this.comboCounter_Obj2.GetComponent(typeof(TextMesh)))).color = this.colorsArray[colorUp];
 		((TextMesh)(this.comboCounter_Obj3.GetComponent(typeof(TextMesh)))).color = this.colorsArray2[colorUp];
@@ -143,8 +143,8 @@ public class ComboCountManger : MonoBehaviour		{
 			((TextMesh)(this.comboCounterPoints_Obj2.GetComponent(typeof(TextMesh)))).text = ("BONUS:") + ((this.comboCounter_Count * 5)).ToString();
 			((TextMesh)(this.comboCounterPoints_Obj3.GetComponent(typeof(TextMesh)))).text = ("BONUS:") + ((this.comboCounter_Count * 5)).ToString();
 			((TextMesh)(this.comboCounterPoints_Obj4.GetComponent(typeof(TextMesh)))).text = ("BONUS:") + ((this.comboCounter_Count * 5)).ToString();
-			int colorUp = ((int)(Random.Range(0, this.colorsArray.Length)));
-			int colorDown = ((int)(Random.Range(0, this.colorsArray.Length)));
+			int colorUp = Random.Range(0, this.colorsArray.Length);
+			int colorDown = Random.Range(0, this.colorsArray.Length);
 			((TextMesh)(this.comboCounter_Obj.GetComponent(typeof(TextMesh)))).color = new Color(1, 1, 1, 1);
 			((TextMesh)(this.comboCounter_Obj2.GetComponent(typeof(TextMesh)))).color = this.colorsArray[colorUp];
 			((TextMesh)(this.comboCounter_Obj3.GetComponent(typeof(TextMesh)))).color = this.colorsArray2[colorUp];

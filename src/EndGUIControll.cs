@@ -1054,7 +1054,7 @@ public class EndGUIControll : MonoBehaviour
 
 		// Requests the language grid, which comes back through LanguageGridReceivedSave. The text
 		// objects found above must exist before that reply.
-		Camera.main.SendMessage("CallForLanguageVersionSave",((GameObject)(this.gameObject)));
+		Camera.main.SendMessage("CallForLanguageVersionSave",this.gameObject);
 		
 		// A stored best of 0 and a missing key are treated the same.
 		if(PlayerPrefs.GetInt("CurrBest")!=0)
