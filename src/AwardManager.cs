@@ -243,7 +243,7 @@ public class AwardManager : MonoBehaviour
 	public virtual float RollCrystalSpawnX()
 	{
 		// Without a cat head the crystal spawns at x = 0.
-		if ((bool)(UnityEngine.Object)catHead && catHead != null)
+		if ((bool)catHead && catHead != null)
 		{
 			float result;
 			// Spawns on the side away from the cat, at least 1.5 from the centre. A cat at x = 0
@@ -286,12 +286,12 @@ public class AwardManager : MonoBehaviour
 			if (roll > 5)
 			{
 				float spawnX = RollCrystalSpawnX();
-				if ((UnityEngine.Object)GameObject.Find("spacePortalObject") == (UnityEngine.Object)null)
+				if (GameObject.Find("spacePortalObject") == null)
 				{
 					// The name set below is what the Find check above looks for, which keeps at
 					// most one portal alive.
 					GameObject portal = (GameObject)UnityEngine.Object.Instantiate(spacePortal_pref, new Vector3(spawnX, spawnPointY, spacePortal_pref.transform.position.z), new Quaternion(0, 0, 0, 0));
-					((UnityEngine.Object)portal).name = "spacePortalObject";
+					portal.name = "spacePortalObject";
 					FMODUnity.RuntimeManager.PlayOneShot("event:/LKPP/ShieldUp", new Vector3(0, 0, 0));
 				}
 			}
@@ -487,7 +487,7 @@ public class AwardManager : MonoBehaviour
 		perfectTxtInfo_go.SendMessage("Fly");
 		((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayGunshot();
 		// Lets the burst scatter before the coins are pulled to the counter.
-		yield return (object)new WaitForSeconds(0.25f);
+		yield return new WaitForSeconds(0.25f);
 		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(perfectCoins_lis);
 		while (enumerator.MoveNext())
 		{
@@ -520,7 +520,7 @@ public class AwardManager : MonoBehaviour
 		print(RuntimeServices.op_Addition("多少金币：", (object)global_coins_int_updated));
 		((TransitionManager)globalCoinsCounterTxt.GetComponent(typeof(TransitionManager))).TextstringTransition(1, globalCoinsCounterTxt, global_coins_int_updated, global_coins_int, string.Empty);
 		// Matches the 0.5 s move above, so coins are destroyed on arrival.
-		yield return (object)new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(0.5f);
 		System.Collections.IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(perfectCoins_lis);
 		while (enumerator2.MoveNext())
 		{
@@ -562,7 +562,7 @@ public class AwardManager : MonoBehaviour
 			{
 				burstObj.layer = focusObj.layer;
 			}
-			((UnityEngine.Object)burstObj).name = "perfectrewardcoin";
+			burstObj.name = "perfectrewardcoin";
 			// Force varies by ± the modifier. For the perfect burst that is 150 ± 20, so 130 to
 			// 170.
 			burstObj.GetComponent<Rigidbody2D>().AddForce(burstObj.transform.right * (force + UnityEngine.Random.Range(-forceRandomModifier, forceRandomModifier)));
@@ -776,7 +776,7 @@ public class AwardManager : MonoBehaviour
 		for (int i = 0; i < ((System.Array)awards).Length; i++)
 		{
 			GameObject award = awards[i];
-			award.SendMessage("ChangeColor", (object)new Array(new object[2]
+			award.SendMessage("ChangeColor", new Array(new object[2]
 			{
 				dataAttay[0],
 				dataAttay[1]
