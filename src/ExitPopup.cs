@@ -75,7 +75,7 @@ public partial class ExitPopup : MonoBehaviour {
 		Collider2D hit = Physics2D.OverlapPoint(tp);
 		Collider2D hit2 = Physics2D.OverlapPoint(tp2);
 		if(((Collider2D)hit)){  
-			if(((Object)((Transform)hit.transform).gameObject).name == ((Object)exitBtn).name){
+			if(hit.transform.gameObject.name == exitBtn.name){
 			    ((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick(); 
 				// The click sound is started right before quitting, so it may be cut off.
 				Application.Quit(); 
