@@ -85,8 +85,7 @@ public class DailyChestPopupController : MonoBehaviour
 
 		var bgr = bgObj.GetComponent(typeof(SpriteRenderer));
 		var c = ((SpriteRenderer)bgr).color;
-		var newtx = 0f;
-		c.a = newtx;
+		c.a = 0f;
 		((SpriteRenderer)bgr).color = c;
 
 		var transformsTop = this.gameObject.GetComponentsInChildren(typeof(Transform));
@@ -97,17 +96,15 @@ public class DailyChestPopupController : MonoBehaviour
 
 			if (go_go2.GetComponent(typeof(SpriteRenderer)) != null)
 			{
-				var sr2 = 0f;
 				var colorChange2 = ((SpriteRenderer)go_go2.GetComponent(typeof(SpriteRenderer))).color;
-				colorChange2.a = sr2;
+				colorChange2.a = 0f;
 				((SpriteRenderer)go_go2.GetComponent(typeof(SpriteRenderer))).color = colorChange2;
 			}
 
 			if (go_go2.GetComponent(typeof(TextMesh)) != null)
 			{
-				var tm2 = 0f;
 				var textColor2 = ((TextMesh)go_go2.GetComponent(typeof(TextMesh))).color;
-				textColor2.a = tm2;
+				textColor2.a = 0f;
 				((TextMesh)go_go2.GetComponent(typeof(TextMesh))).color = textColor2;
 			}
 		}
