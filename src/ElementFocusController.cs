@@ -54,19 +54,19 @@ public class ElementFocusController : MonoBehaviour
             bgObj = (GameObject)Instantiate(bgObj_prefab, new Vector3(bgObj_prefab.transform.position.x, bgObj_prefab.transform.position.y, bgObj_prefab.transform.position.z), bgObj_prefab.transform.rotation);
             bgObj.name = "focusCutsceneBg";
             // Alpha starts at 0 so the background fades in from transparent to 0.9 over 0.4 s.
-            int a = 0;
-            Color b = bgObj.GetComponent<SpriteRenderer>().color;
-            b.a = a;
-            bgObj.GetComponent<SpriteRenderer>().color = b;
+            int startAlpha = 0;
+            Color bgColor = bgObj.GetComponent<SpriteRenderer>().color;
+            bgColor.a = startAlpha;
+            bgObj.GetComponent<SpriteRenderer>().color = bgColor;
             // Saved before the z change so HideFocus can put the element back at its original
             // depth.
             preFocusZPos = (focusElement.transform).position.z; // to store where it was
             // Example: with the background at z 0, the element goes to z -0.2 and the cat to z
             // -0.5, so the order is background, then element, then cat.
-            float f = (bgObj.transform).position.z - 0.2f;
-            Vector3 c = focusElement.transform.position;
-            c.z = f;
-            focusElement.transform.position = c;
+            float focusZ = (bgObj.transform).position.z - 0.2f;
+            Vector3 focusPos = focusElement.transform.position;
+            focusPos.z = focusZ;
+            focusElement.transform.position = focusPos;
             bgObj.GetComponent<TransitionManager>().Opacity1Transition(0.4f, bgObj, 0.9f);
             // A hidden sprite is shown for the spotlight, and the flag lets HideFocus hide it
             // again.
@@ -162,9 +162,9 @@ public class ElementFocusController : MonoBehaviour
         // slide-out finish.
         yield return new WaitForSeconds(0.2f);
         float z = preFocusZPos;
-        Vector3 b = focusElement.transform.position;
-        b.z= z;
-        focusElement.transform.position = b;
+        Vector3 focusPos = focusElement.transform.position;
+        focusPos.z= z;
+        focusElement.transform.position = focusPos;
         if (focusElement.GetComponent<SpriteRenderer>() && wasFocusRendererOff_bol)
         {
             wasFocusRendererOff_bol = false;
