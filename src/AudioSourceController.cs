@@ -409,8 +409,8 @@ public virtual void MuteFx(int count)
     /// </summary>
     public virtual void PlayWackySound()
     {
-        int selekt = Random.Range(0, wackySounds.Length);
-        ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).PlayOneShot(wackySounds[selekt], 1);
+        int soundIndex = Random.Range(0, wackySounds.Length);
+        ((AudioSource)gameObject.GetComponent(typeof(AudioSource))).PlayOneShot(wackySounds[soundIndex], 1);
     }
     public virtual void PlayRicochet()
     {
@@ -623,8 +623,8 @@ public virtual void MuteFx(int count)
         // 3}. The same style therefore never plays on two levels in a row.
         int selectmusic = Random.Range(0, tacksArray.length);
         // The array is untyped, so each element is cast back to int.
-        int tacks = (int)tacksArray[selectmusic];
-        if (tacks == 0)
+        int track = (int)tacksArray[selectmusic];
+        if (track == 0)
         {
             if (gm1 == null)
             {
@@ -634,7 +634,7 @@ public virtual void MuteFx(int count)
             tacksArray = new int[] { 2, 3, 4 };
         }
 
-        if (tacks == 1)
+        if (track == 1)
         {
             if (gm2 == null)
             {
@@ -644,7 +644,7 @@ public virtual void MuteFx(int count)
             tacksArray = new int[] { 2, 3, 4 };
         }
 
-        if (tacks == 2)
+        if (track == 2)
         {
             if (gm3 == null)
             {
@@ -654,7 +654,7 @@ public virtual void MuteFx(int count)
             tacksArray = new int[] { 0, 1, 4 };
         }
 
-        if (tacks == 3)
+        if (track == 3)
         {
             if (gm4 == null)
             {
@@ -664,7 +664,7 @@ public virtual void MuteFx(int count)
             tacksArray = new int[] { 0, 1, 4 };
         }
 
-        if (tacks == 4)
+        if (track == 4)
         {
             if (gm5 == null)
             {
@@ -674,7 +674,7 @@ public virtual void MuteFx(int count)
             tacksArray = new int[] { 0, 1, 2, 3 };
         }
 
-        if (tacks == 5)
+        if (track == 5)
         {
             if (gm6 == null)
             {

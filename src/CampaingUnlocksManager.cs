@@ -101,10 +101,10 @@ public class CampaingUnlocksManager : UnityEngine.MonoBehaviour
 			string[] skinNames = ((SkinMenuPopupController) skinMenu.GetComponent(typeof(SkinMenuPopupController))).skinNames_sta;
 			UnityEngine.Color[] skinColors = ((SkinMenuPopupController) skinMenu.GetComponent(typeof(SkinMenuPopupController))).skinColors_cla;
 			UnityEngine.Sprite[] skinIcons = ((SkinMenuPopupController) skinMenu.GetComponent(typeof(SkinMenuPopupController))).skinIcons_spa;
-			var sn = skinNames[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
-			var sc = skinColors[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
-			var si = skinIcons[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
-			returnTab = new UnityScript.Lang.Array(new object[] { sn, sc, si});
+			var skinName = skinNames[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
+			var skinColor = skinColors[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
+			var skinIcon = skinIcons[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
+			returnTab = new UnityScript.Lang.Array(new object[] { skinName, skinColor, skinIcon});
 			return returnTab;
 		} else  {
 			// Callers tell the two shapes apart by content. A locked block gives three entries
@@ -120,10 +120,10 @@ public class CampaingUnlocksManager : UnityEngine.MonoBehaviour
 		int stagesBlock = ((int) UnityEngine.Mathf.Floor((float) (number / 9)));
 		UnityScript.Lang.Array returnTab = null;
 			// This ignores lock status, so it returns skin data for unlocked blocks too.
-			var sn = skinNames_sta_ThisPop[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
-			var sc = skinColors_cla_ThisPop[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
-			var si = skinIcons_cla_ThisPop[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
-			returnTab = new UnityScript.Lang.Array(new object[] { sn, sc, si});
+			var skinName = skinNames_sta_ThisPop[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
+			var skinColor = skinColors_cla_ThisPop[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
+			var skinIcon = skinIcons_cla_ThisPop[Boo.Lang.Runtime.RuntimeServices.UnboxInt32(lockedId[stagesBlock])];
+			returnTab = new UnityScript.Lang.Array(new object[] { skinName, skinColor, skinIcon});
 			return returnTab;
 	}
 

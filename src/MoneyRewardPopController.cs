@@ -145,8 +145,8 @@ public class MoneyRewardPopController : MonoBehaviour
 			// The fade started by HidePopup has this long to play before Destroy removes the popup
 			// and its children.
 			yield return new WaitForSeconds(3.2f);
-			GameObject gotem = GameObject.Find("START MENU");
-			if (gotem != null)
+			GameObject startMenu = GameObject.Find("START MENU");
+			if (startMenu != null)
 			{
 				Camera.main.SendMessage("SetShopInfoFishes", SendMessageOptions.DontRequireReceiver);
 				Camera.main.SendMessage("BuyBtnUpdateFishInfo");
