@@ -149,15 +149,14 @@ public class AwardManager : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isOn = true;
 		// Read every frame. While set, both countdowns freeze with their remaining time kept, but
 		// the perfect-coins timer keeps running.
 		globalDisable = ((GameManager)gameObject.GetComponent(typeof(GameManager))).globalDiable_convar;
-		if (perfectCoinsActive_bol == isOn)
+		if (perfectCoinsActive_bol)
 		{
 			PerfectCoinsUpdate();
 		}
-		if (updateCooldownOnBool == isOn && !globalDisable)
+		if (updateCooldownOnBool && !globalDisable)
 		{
 			spawnCooldownCurrent -= 1 * Time.deltaTime;
 			// Fires once when the timer drops below zero. The flag is cleared, so nothing spawns
@@ -168,7 +167,7 @@ public class AwardManager : MonoBehaviour
 				SpawnAwardObj();
 			}
 		}
-		if (updateCoinCooldownOnBool == isOn && !globalDisable)
+		if (updateCoinCooldownOnBool && !globalDisable)
 		{
 			spawnCoinCooldownCurrent -= 1 * Time.deltaTime;
 			if (!(spawnCoinCooldownCurrent >= 0))
@@ -244,7 +243,7 @@ public class AwardManager : MonoBehaviour
 	public virtual float RollCrystalSpawnX()
 	{
 		// Without a cat head the crystal spawns at x = 0.
-		if ((bool)(UnityEngine.Object)catHead && catHead != null)
+		if ((bool)catHead && catHead != null)
 		{
 			float result;
 			// Spawns on the side away from the cat, at least 1.5 from the centre. A cat at x = 0
@@ -279,8 +278,7 @@ public class AwardManager : MonoBehaviour
 
 	public virtual void SpacePortalSpawn()
 	{
-		bool isOn = true;
-		if (spawninSpacePortal_bol == isOn)
+		if (spawninSpacePortal_bol)
 		{
 			// Integer range 0..9, so roll > 5 passes on 6..9, which is 4 in 10.
 			int roll = UnityEngine.Random.Range(0, 10);
@@ -288,12 +286,12 @@ public class AwardManager : MonoBehaviour
 			if (roll > 5)
 			{
 				float spawnX = RollCrystalSpawnX();
-				if ((UnityEngine.Object)GameObject.Find("spacePortalObject") == (UnityEngine.Object)null)
+				if (GameObject.Find("spacePortalObject") == null)
 				{
 					// The name set below is what the Find check above looks for, which keeps at
 					// most one portal alive.
 					GameObject portal = (GameObject)UnityEngine.Object.Instantiate(spacePortal_pref, new Vector3(spawnX, spawnPointY, spacePortal_pref.transform.position.z), new Quaternion(0, 0, 0, 0));
-					((UnityEngine.Object)portal).name = "spacePortalObject";
+					portal.name = "spacePortalObject";
 					FMODUnity.RuntimeManager.PlayOneShot("event:/LKPP/ShieldUp", new Vector3(0, 0, 0));
 				}
 			}
@@ -489,7 +487,7 @@ public class AwardManager : MonoBehaviour
 		perfectTxtInfo_go.SendMessage("Fly");
 		((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayGunshot();
 		// Lets the burst scatter before the coins are pulled to the counter.
-		yield return (object)new WaitForSeconds(0.25f);
+		yield return new WaitForSeconds(0.25f);
 		System.Collections.IEnumerator enumerator = UnityRuntimeServices.GetEnumerator(perfectCoins_lis);
 		while (enumerator.MoveNext())
 		{
@@ -522,7 +520,7 @@ public class AwardManager : MonoBehaviour
 		print(RuntimeServices.op_Addition("多少金币：", (object)global_coins_int_updated));
 		((TransitionManager)globalCoinsCounterTxt.GetComponent(typeof(TransitionManager))).TextstringTransition(1, globalCoinsCounterTxt, global_coins_int_updated, global_coins_int, string.Empty);
 		// Matches the 0.5 s move above, so coins are destroyed on arrival.
-		yield return (object)new WaitForSeconds(0.5f);
+		yield return new WaitForSeconds(0.5f);
 		System.Collections.IEnumerator enumerator2 = UnityRuntimeServices.GetEnumerator(perfectCoins_lis);
 		while (enumerator2.MoveNext())
 		{
@@ -554,18 +552,17 @@ public class AwardManager : MonoBehaviour
 
 	public virtual void FxBurst(GameObject prefab, int iterations, GameObject focusObj, float force, float forceRandomModifier, bool sameLayer)
 	{
-		bool isOn = true;
 		for (int i = 0; i < iterations; i++)
 		{
 			Vector2 insideUnitCircle = UnityEngine.Random.insideUnitCircle;
 			// The random x and y components give each coin its own rotation, so pushing along
 			// transform.right scatters them.
 			GameObject burstObj = (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(focusObj.transform.position.x, focusObj.transform.position.y, (focusObj.transform.position.z - 0.2f)), new Quaternion(insideUnitCircle.x, insideUnitCircle.y, 0, 0));
-			if (sameLayer == isOn)
+			if (sameLayer)
 			{
 				burstObj.layer = focusObj.layer;
 			}
-			((UnityEngine.Object)burstObj).name = "perfectrewardcoin";
+			burstObj.name = "perfectrewardcoin";
 			// Force varies by ± the modifier. For the perfect burst that is 150 ± 20, so 130 to
 			// 170.
 			burstObj.GetComponent<Rigidbody2D>().AddForce(burstObj.transform.right * (force + UnityEngine.Random.Range(-forceRandomModifier, forceRandomModifier)));
@@ -600,9 +597,8 @@ public class AwardManager : MonoBehaviour
 
 	public virtual void SpawnAttackAwardObj(float coord)
 	{
-		bool isOn = true;
 		// Attack crystals need level 2 or auto mode.
-		if (((LevelProgressManager)gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel >= 2 || ((GameManager)gameObject.GetComponent(typeof(GameManager))).autoMode_bol == isOn)
+		if (((LevelProgressManager)gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel >= 2 || ((GameManager)gameObject.GetComponent(typeof(GameManager))).autoMode_bol)
 		{
 			float spawnX = coord;
 			int crystalType = default(int);
@@ -651,19 +647,19 @@ public class AwardManager : MonoBehaviour
 				// in a row.
 				if (((LevelProgressManager)gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel >= ((GameManager)gameObject.GetComponent(typeof(GameManager))).blueLevel)
 				{
-					if (redCrystalWasLast_bol == isOn)
+					if (redCrystalWasLast_bol)
 					{
 						((System.Collections.CollectionBase)availableCrystalsArray).RemoveAt(0);
 					}
-					if (blueCrystalWasLast_bol == isOn)
+					if (blueCrystalWasLast_bol)
 					{
 						((System.Collections.CollectionBase)availableCrystalsArray).RemoveAt(1);
 					}
-					if (greenCrystalWasLast_bol == isOn)
+					if (greenCrystalWasLast_bol)
 					{
 						((System.Collections.CollectionBase)availableCrystalsArray).RemoveAt(2);
 					}
-					if (violetCrystalWasLast_bol == isOn)
+					if (violetCrystalWasLast_bol)
 					{
 						((System.Collections.CollectionBase)availableCrystalsArray).RemoveAt(3);
 					}
@@ -672,7 +668,7 @@ public class AwardManager : MonoBehaviour
 				crystalType = RuntimeServices.UnboxInt32(availableCrystalsArray[UnityEngine.Random.Range(0, availableCrystalsArray.length)]);
 			}
 			// Auto mode ignores the list and cycles through types 1, 3, 4, 2.
-			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).autoMode_bol == isOn)
+			if (((GameManager)gameObject.GetComponent(typeof(GameManager))).autoMode_bol)
 			{
 				availableCrystalsArray = new Array(new int[4]
 				{
@@ -780,7 +776,7 @@ public class AwardManager : MonoBehaviour
 		for (int i = 0; i < ((System.Array)awards).Length; i++)
 		{
 			GameObject award = awards[i];
-			award.SendMessage("ChangeColor", (object)new Array(new object[2]
+			award.SendMessage("ChangeColor", new Array(new object[2]
 			{
 				dataAttay[0],
 				dataAttay[1]

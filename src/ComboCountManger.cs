@@ -92,8 +92,8 @@ public class ComboCountManger : MonoBehaviour		{
 	/// colorsArray makes the index 0 and the lookup throws. The front layer is always white.
 	/// </summary>
 	public virtual void  ShowCounter ()		{
-		int colorUp = ((int)(Random.Range(0, this.colorsArray.Length)));
-		int colorDown = ((int)(Random.Range(0, this.colorsArray.Length)));
+		int colorUp = Random.Range(0, this.colorsArray.Length);
+		int colorDown = Random.Range(0, this.colorsArray.Length);
 		((TextMesh)(this.comboCounter_Obj.GetComponent(typeof(TextMesh)))).color = new Color(1, 1, 1, 1);
 		((TextMesh)(this.comboCounter_Obj2.GetComponent(typeof(TextMesh)))).color = this.colorsArray[colorUp];
 		((TextMesh)(this.comboCounter_Obj3.GetComponent(typeof(TextMesh)))).color = this.colorsArray2[colorUp];
@@ -133,8 +133,7 @@ public class ComboCountManger : MonoBehaviour		{
 	/// Counts only while the timer is running. Bonus is count times 5, so x3 shows BONUS:15.
 	/// </summary>
 	public virtual void  ComboCountAdd ()		{
-		bool trueBool = true;
-		if ( this.comboCounter_bol == trueBool ){
+		if ( this.comboCounter_bol ){
 			this.comboCounter_Count++;
 			((TextMesh)(this.comboCounter_Obj.GetComponent(typeof(TextMesh)))).text = (("x") + (this.comboCounter_Count)).ToString();
 			((TextMesh)(this.comboCounter_Obj2.GetComponent(typeof(TextMesh)))).text = (("x") + (this.comboCounter_Count)).ToString();
@@ -144,8 +143,8 @@ public class ComboCountManger : MonoBehaviour		{
 			((TextMesh)(this.comboCounterPoints_Obj2.GetComponent(typeof(TextMesh)))).text = ("BONUS:") + ((this.comboCounter_Count * 5)).ToString();
 			((TextMesh)(this.comboCounterPoints_Obj3.GetComponent(typeof(TextMesh)))).text = ("BONUS:") + ((this.comboCounter_Count * 5)).ToString();
 			((TextMesh)(this.comboCounterPoints_Obj4.GetComponent(typeof(TextMesh)))).text = ("BONUS:") + ((this.comboCounter_Count * 5)).ToString();
-			int colorUp = ((int)(Random.Range(0, this.colorsArray.Length)));
-			int colorDown = ((int)(Random.Range(0, this.colorsArray.Length)));
+			int colorUp = Random.Range(0, this.colorsArray.Length);
+			int colorDown = Random.Range(0, this.colorsArray.Length);
 			((TextMesh)(this.comboCounter_Obj.GetComponent(typeof(TextMesh)))).color = new Color(1, 1, 1, 1);
 			((TextMesh)(this.comboCounter_Obj2.GetComponent(typeof(TextMesh)))).color = this.colorsArray[colorUp];
 			((TextMesh)(this.comboCounter_Obj3.GetComponent(typeof(TextMesh)))).color = this.colorsArray2[colorUp];
@@ -189,8 +188,7 @@ public class ComboCountManger : MonoBehaviour		{
 	/// the combo timer. A timer that expires this frame starts its delay next frame.
 	/// </summary>
 	public virtual void  Update ()		{
-		bool trueBool = true;
-		if ( this.hideDelay_bool == trueBool ){
+		if ( this.hideDelay_bool ){
 			// Counts down in real seconds scaled by Time.timeScale. When it goes below zero, the
 			// hide starts once and the flag clears.
 			this.hideDelayCurr -= 1 * Time.deltaTime;
@@ -209,31 +207,31 @@ public class ComboCountManger : MonoBehaviour		{
 		}
 		// All layers use one random offset, scaled differently per layer (1/3, 1/2, 1/1.5, 1). The
 		// offset is measured from the holder's position, so shaking follows the slide.
-		if ( this.shake_bool == trueBool ){
+		if ( this.shake_bool ){
 			this.counterShakePosOrg = this.comboCounterHolder_Obj.transform.position;
 			Vector3 counterMoveLeft = new Vector3(this.comboCounterHolder_Obj.transform.position.x, this.comboCounterHolder_Obj.transform.position.y, this.comboCounterHolder_Obj.transform.position.z);
 			Vector3 counterMoveRight = new Vector3(this.comboCounterHolder_Obj.transform.position.x, this.comboCounterHolder_Obj.transform.position.y, this.comboCounterHolder_Obj.transform.position.z + 1);
 			Vector3 counterMoveforward = new Vector3(this.comboCounterHolder_Obj.transform.position.x, this.comboCounterHolder_Obj.transform.position.y, this.comboCounterHolder_Obj.transform.position.z + 2);
-			Vector3 j2 = Random.insideUnitSphere;
-			this.comboCounter_Obj.transform.position = this.counterShakePosOrg + (j2 * this.shake_intensityCurrent / 3);
-			this.comboCounter_Obj2.transform.position = this.counterShakePosOrg + (j2 * this.shake_intensityCurrent / 2);
-			this.comboCounter_Obj3.transform.position = this.counterShakePosOrg + (j2 * this.shake_intensityCurrent / 1.5f);
-			this.comboCounter_Obj4.transform.position = this.counterShakePosOrg + (j2 * this.shake_intensityCurrent);
+			Vector3 shakeDir = Random.insideUnitSphere;
+			this.comboCounter_Obj.transform.position = this.counterShakePosOrg + (shakeDir * this.shake_intensityCurrent / 3);
+			this.comboCounter_Obj2.transform.position = this.counterShakePosOrg + (shakeDir * this.shake_intensityCurrent / 2);
+			this.comboCounter_Obj3.transform.position = this.counterShakePosOrg + (shakeDir * this.shake_intensityCurrent / 1.5f);
+			this.comboCounter_Obj4.transform.position = this.counterShakePosOrg + (shakeDir * this.shake_intensityCurrent);
 			// The points row is offset from the holder by (-0.209, -0.419). Its front layer also
 			// sits 0.5 nearer in z.
 			Vector3 counterMove2 = new Vector3(this.counterShakePosOrg.x + -0.209f, this.counterShakePosOrg.y + -0.419f, this.counterShakePosOrg.z);
 			Vector3 counterMove2Left = new Vector3(this.comboCounterHolder_Obj.transform.position.x + -0.209f, this.comboCounterHolder_Obj.transform.position.y + -0.419f, this.comboCounterHolder_Obj.transform.position.z - 0.5f);
 			Vector3 counterMove2Right = new Vector3(this.comboCounterHolder_Obj.transform.position.x + -0.209f, this.comboCounterHolder_Obj.transform.position.y + -0.419f, this.comboCounterHolder_Obj.transform.position.z + 1);
 			Vector3 counterMove2forward = new Vector3(this.comboCounterHolder_Obj.transform.position.x + -0.209f, this.comboCounterHolder_Obj.transform.position.y + -0.419f, this.comboCounterHolder_Obj.transform.position.z + 2);
-			this.comboCounterPoints_Obj.transform.position = counterMove2Left + (j2 * this.shake_intensityCurrent / 4);
-			this.comboCounterPoints_Obj2.transform.position = counterMove2 + (j2 * this.shake_intensityCurrent / 3);
-			this.comboCounterPoints_Obj3.transform.position = counterMove2 + (j2 * this.shake_intensityCurrent / 2);
-			this.comboCounterPoints_Obj4.transform.position = counterMove2 + (j2 * this.shake_intensityCurrent / 1.5f);
+			this.comboCounterPoints_Obj.transform.position = counterMove2Left + (shakeDir * this.shake_intensityCurrent / 4);
+			this.comboCounterPoints_Obj2.transform.position = counterMove2 + (shakeDir * this.shake_intensityCurrent / 3);
+			this.comboCounterPoints_Obj3.transform.position = counterMove2 + (shakeDir * this.shake_intensityCurrent / 2);
+			this.comboCounterPoints_Obj4.transform.position = counterMove2 + (shakeDir * this.shake_intensityCurrent / 1.5f);
 		}
 		// Each move runs from Time.time at its start over counterMove_Duration seconds. The ratio
 		// is clamped by Lerp to 0..1, so SmoothStep eases y from StartPos to EndPos. Example: with
 		// Duration 0.5, at 0.25 s t is 0.5 and y sits halfway.
-		if ( this.counterMove_bol == trueBool ){
+		if ( this.counterMove_bol ){
 			this.counterMove_t = Mathf.Lerp(0, 1, (Time.time - this.counterMove_StartTime) / this.counterMove_Duration);
 			float smooth = Mathf.SmoothStep(this.counterMove_StartPos, this.counterMove_EndPos, this.counterMove_t);
 			Vector3 tempPos = this.comboCounterHolder_Obj.transform.position;
@@ -262,7 +260,7 @@ public class ComboCountManger : MonoBehaviour		{
 			}
 		}
 		// When the combo time runs out, the hide delay starts instead of hiding at once.
-		if ( this.comboCounter_bol == trueBool ){
+		if ( this.comboCounter_bol ){
 			this.comboCounter_currCount -= 1 * Time.deltaTime;
 			if ( this.comboCounter_currCount >= 0 ){
 			}

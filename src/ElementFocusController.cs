@@ -54,19 +54,19 @@ public class ElementFocusController : MonoBehaviour
             bgObj = (GameObject)Instantiate(bgObj_prefab, new Vector3(bgObj_prefab.transform.position.x, bgObj_prefab.transform.position.y, bgObj_prefab.transform.position.z), bgObj_prefab.transform.rotation);
             bgObj.name = "focusCutsceneBg";
             // Alpha starts at 0 so the background fades in from transparent to 0.9 over 0.4 s.
-            int a = 0;
-            Color b = bgObj.GetComponent<SpriteRenderer>().color;
-            b.a = a;
-            bgObj.GetComponent<SpriteRenderer>().color = b;
+            int startAlpha = 0;
+            Color bgColor = bgObj.GetComponent<SpriteRenderer>().color;
+            bgColor.a = startAlpha;
+            bgObj.GetComponent<SpriteRenderer>().color = bgColor;
             // Saved before the z change so HideFocus can put the element back at its original
             // depth.
             preFocusZPos = (focusElement.transform).position.z; // to store where it was
             // Example: with the background at z 0, the element goes to z -0.2 and the cat to z
             // -0.5, so the order is background, then element, then cat.
-            float f = (bgObj.transform).position.z - 0.2f;
-            Vector3 c = focusElement.transform.position;
-            c.z = f;
-            focusElement.transform.position = c;
+            float focusZ = (bgObj.transform).position.z - 0.2f;
+            Vector3 focusPos = focusElement.transform.position;
+            focusPos.z = focusZ;
+            focusElement.transform.position = focusPos;
             bgObj.GetComponent<TransitionManager>().Opacity1Transition(0.4f, bgObj, 0.9f);
             // A hidden sprite is shown for the spotlight, and the flag lets HideFocus hide it
             // again.
@@ -116,7 +116,6 @@ public class ElementFocusController : MonoBehaviour
     /// </summary>
     public virtual void checkTouch(System.Object pos)
     {
-        bool z = true;
         Vector3 wp;
         Vector2 touchPos;
 
@@ -144,7 +143,7 @@ public class ElementFocusController : MonoBehaviour
         Collider2D hit2d = Physics2D.OverlapPoint(touchPos);
         Collider2D hit2dMoving = Physics2D.OverlapPoint(touchPos2);
         // The hit counts if the collider's object has the same name as the focus element.
-        if (hit2d && focusButtonActive_bol == z 
+        if (hit2d && focusButtonActive_bol 
             && hit2d.transform.gameObject.name == focusElement.gameObject.name
             && focusElement != null)
         {
@@ -157,17 +156,16 @@ public class ElementFocusController : MonoBehaviour
 
     public virtual IEnumerator HideFocus()
     {
-        bool on = true;
         bgObj.GetComponent<TransitionManager>().Opacity1Transition(0.2f, bgObj, 0f);
         catObj.GetComponent<TransitionManager>().Move1Transition(0.2f, catObj, new Vector3(catSpawnXPos, (catObj.transform).position.y, (catObj.transform).position.z));
         // Depth and visibility are restored and the objects destroyed only after the fade-out and
         // slide-out finish.
         yield return new WaitForSeconds(0.2f);
         float z = preFocusZPos;
-        Vector3 b = focusElement.transform.position;
-        b.z= z;
-        focusElement.transform.position = b;
-        if (focusElement.GetComponent<SpriteRenderer>() && wasFocusRendererOff_bol == on)
+        Vector3 focusPos = focusElement.transform.position;
+        focusPos.z= z;
+        focusElement.transform.position = focusPos;
+        if (focusElement.GetComponent<SpriteRenderer>() && wasFocusRendererOff_bol)
         {
             wasFocusRendererOff_bol = false;
             focusElement.GetComponent<SpriteRenderer>().enabled = false;

@@ -47,9 +47,9 @@ public class LoadingScreen : MonoBehaviour
 					GameObject tempGO;
 					Renderer renderer;
 					
-					for (int i = (int)0; i < transforms.Length; i++)
+					for (int i = 0; i < transforms.Length; i++)
 					{
-						tempGO = ((Component)transforms[i]).gameObject;
+						tempGO = transforms[i].gameObject;
 						
 						if (tempGO.GetComponent(typeof(TextMesh)))
 						{
@@ -132,9 +132,9 @@ public class LoadingScreen : MonoBehaviour
 				
 				GameObject go_go;
 				
-				for (int i = (int)0; i < transforms.Length; i++)
+				for (int i = 0; i < transforms.Length; i++)
 				{
-					go_go = ((Component)transforms[i]).gameObject;
+					go_go = transforms[i].gameObject;
 					
 					// Every child with a SpriteRenderer or TextMesh must also carry a
 					// TransitionManager, or the cast result is null and the call throws.
@@ -160,9 +160,8 @@ public class LoadingScreen : MonoBehaviour
 		 
 		public virtual void  Update()
 		{
-				var state = true;
 				
-				if(cattimer_bol == state)
+				if(cattimer_bol)
 				{
 					cattimerCurr -= 1 * Time.deltaTime;
 					
