@@ -255,8 +255,7 @@ public class TransitionManager : MonoBehaviour
     /// </summary>
     public virtual void Start ()
     {
-        bool flag50 = StickyShake_bol == true;
-        if (flag50) {
+        if (StickyShake_bol) {
             stickyShakePos_v3 = gameObject.transform.position;
         }
     }
@@ -319,9 +318,8 @@ public class TransitionManager : MonoBehaviour
     /// </summary>
     public virtual void ShakeObject ( GameObject obj, float intensity, float decay )
     {
-        bool flag109 = StickyShake_bol == true;
         shake_obj = obj;
-        if (flag109) {
+        if (StickyShake_bol) {
             shake_originPosition = stickyShakePos_v3;
         } else {
             shake_originPosition = shake_obj.transform.position;
@@ -336,9 +334,8 @@ public class TransitionManager : MonoBehaviour
     /// </summary>
     public virtual void ShakeCamera ( Camera obj, float intensity, float decay )
     {
-        bool flag122 = StickyShake_bol == true;
         shakeCam_obj = obj;
-        if (flag122) {
+        if (StickyShake_bol) {
             shakeCam_originPosition = stickyShakePos_v3;
         } else {
             shakeCam_originPosition = shakeCam_obj.transform.position;
@@ -564,8 +561,7 @@ public class TransitionManager : MonoBehaviour
         ((TextMesh)gameObject.GetComponent(typeof(TextMesh))).text = timestring;
         // The countdown ends on this per-frame sum of deltaTime, not on t reaching 1.
         ts_durationCount -= 1 * Time.deltaTime;
-        bool flag452 = ts_durationCount <= 0;
-        if (flag452) {
+        if (ts_durationCount <= 0) {
             tsCountdown = false;
         }
     }
@@ -576,26 +572,21 @@ public class TransitionManager : MonoBehaviour
     /// </summary>
     public virtual void Update ()
     {
-        bool flag455 = animationCameraTransform_bol == true;
-        if (flag455) {
+        if (animationCameraTransform_bol) {
             animationCameraTransform_t = Mathf.SmoothStep(0, 1, (Time.time - animationCameraTransformStartTime) / animationCameraTransformDuration);
             gameObject.transform.position = Vector3.Lerp(animationCameraTransformStartPos, animationCameraTransformEndPos, animationCameraTransform_t);
             animationCameraTransformDurationFix -= 1 * Time.deltaTime;
             // t is clamped to 1 once the elapsed time reaches the duration, so this ends the
             // channel. A zero or negative duration can keep t from ever reaching 1.
-            bool flag485 = animationCameraTransform_t >= 1;
-            if (flag485) {
+            if (animationCameraTransform_t >= 1) {
                 animationCameraTransform_bol = false;
             }
         }
-        bool flag492 = allAnimationsDisabled_bol == false;
-        if (flag492) {
-            bool flag497 = tsCountdown == true;
-            if (flag497) {
+        if (!allAnimationsDisabled_bol) {
+            if (tsCountdown) {
                 UpdateTimeString();
             }
-            bool flag505 = textstring_bol == true;
-            if (flag505) {
+            if (textstring_bol) {
                 textstring_t = Mathf.SmoothStep(0, 1, (Time.time - textstringStartTime) / textstringDuration);
                 // The cast truncates toward zero, so Round below does not change the value. From 0
                 // to 100, at a quarter of the duration t is 0.15625 and the label shows prefix +
@@ -606,65 +597,49 @@ public class TransitionManager : MonoBehaviour
                 textstringDurationFix -= 1 * Time.deltaTime;
                 // Unlike the other tweens, this channel ends on the summed deltaTime dropping
                 // below zero, not on t.
-                bool flag571 = textstringDurationFix < 0;
-                if (flag571) {
+                if (textstringDurationFix < 0) {
                     ((TextMesh)textstringObj.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(textstringAdditionalString, textstringEndPos);
                     textstring_bol = false;
                 }
             }
-            bool flag592 = outroCameraZoom_bol == true;
-            if (flag592) {
+            if (outroCameraZoom_bol) {
                 outroCameraZoom_t = Mathf.SmoothStep(0, 1, (Time.time - outroCameraZoomStartTime) / cameraZoomDuration);
                 cameraZoomGameObject.orthographicSize = Mathf.Lerp(cameraZoomStartPos, cameraZoomEndPos, outroCameraZoom_t);
                 cameraZoomDurationFix -= 1 * Time.deltaTime;
-                bool flag646 = outroCameraZoom_t >= 1;
-                if (flag646) {
+                if (outroCameraZoom_t >= 1) {
                     outroCameraZoom_bol = false;
                 }
             }
-            bool flag653 = outroCameraZoom_bol2 == true;
-            if (flag653) {
+            if (outroCameraZoom_bol2) {
                 outroCameraZoom_t2 = Mathf.SmoothStep(0, 1, (Time.time - outroCameraZoomStartTime2) / cameraZoomDuration2);
                 cameraZoomGameObject2.orthographicSize = Mathf.Lerp(cameraZoomStartPos2, cameraZoomEndPos2, outroCameraZoom_t2);
                 cameraZoomDuration2Fix -= 1 * Time.deltaTime;
-                bool flag707 = outroCameraZoom_t2 >= 1;
-                if (flag707) {
+                if (outroCameraZoom_t2 >= 1) {
                     outroCameraZoom_bol2 = false;
                 }
             }
-            bool flag714 = shakeCam_bool == true;
-            if (flag714) {
+            if (shakeCam_bool) {
                 // Intensity drops by decay once per frame, not per second, so the shake length
                 // depends on frame rate. Intensity 0.5 with decay 0.05 lasts 10 frames. A decay of
                 // zero or less never ends the shake.
-                bool flag719 = shakeCam_intensity > 0;
-                bool flag723 = shakeCam_obj;
-                if (flag719) {
-                    bool flag725 = flag723;
-                    if (flag725) {
+                if (shakeCam_intensity > 0) {
+                    if (shakeCam_obj) {
                         shakeCam_obj.transform.position = shakeCam_originPosition + UnityEngine.Random.insideUnitSphere * shakeCam_intensity;
                         shakeCam_intensity -= shakeCam_decay;
                     }
                 }
                 // If the camera has been destroyed, the flag stays set and this block does nothing
                 // on every later frame until the shake is restarted or stopped.
-                bool flag739 = shakeCam_intensity <= 0;
-                bool flag743 = shakeCam_obj;
-                if (flag739) {
-                    bool flag745 = flag743;
-                    if (flag745) {
+                if (shakeCam_intensity <= 0) {
+                    if (shakeCam_obj) {
                         shakeCam_obj.transform.position = shakeCam_originPosition;
                         shakeCam_bool = false;
                     }
                 }
             }
-            bool flag756 = shake_bool == true;
-            if (flag756) {
-                bool flag761 = shake_intensity > 0;
-                bool flag765 = shake_obj;
-                if (flag761) {
-                    bool flag767 = flag765;
-                    if (flag767) {
+            if (shake_bool) {
+                if (shake_intensity > 0) {
+                    if (shake_obj) {
                         // Only x and y receive the offset. z is left as it is, so 2D depth
                         // ordering by z is not disturbed.
                         Vector3 quakePos = UnityEngine.Random.insideUnitSphere * shake_intensity;
@@ -681,12 +656,9 @@ public class TransitionManager : MonoBehaviour
                         shake_intensity -= shake_decay;
                     }
                 }
-                bool flag10003 = shake_intensity <= 0;
-                bool flag10007 = shake_obj;
                 // Restores only x and y of the origin, matching the axes the shake changed.
-                if (flag10003) {
-                    bool flag10009 = flag10007;
-                    if (flag10009) {
+                if (shake_intensity <= 0) {
+                    if (shake_obj) {
                         Vector3 tempVec826 = shake_obj.transform.position;
                         Vector3 tempVec8210 = tempVec826;
                         float tempf8211 = shake_originPosition.x;
@@ -703,13 +675,9 @@ public class TransitionManager : MonoBehaviour
             }
             // Same per-frame decay rule as the other shakes, but applied in local space, so the
             // jitter follows a moving parent.
-            bool flag10028 = shakel_bool == true;
-            if (flag10028) {
-                bool flag10033 = shakel_intensity > 0;
-                bool flag10037 = shakel_obj;
-                if (flag10033) {
-                    bool flag10039 = flag10037;
-                    if (flag10039) {
+            if (shakel_bool) {
+                if (shakel_intensity > 0) {
+                    if (shakel_obj) {
                         Vector3 quakePos1034 = UnityEngine.Random.insideUnitSphere * shakel_intensity;
                         Vector3 tempVec1045 = shakel_obj.transform.localPosition;
                         Vector3 tempVec10410 = tempVec1045;
@@ -724,11 +692,8 @@ public class TransitionManager : MonoBehaviour
                         shakel_intensity -= shakel_decay;
                     }
                 }
-                bool flag10078 = shakel_intensity <= 0;
-                bool flag10082 = shakel_obj;
-                if (flag10078) {
-                    bool flag10084 = flag10082;
-                    if (flag10084) {
+                if (shakel_intensity <= 0) {
+                    if (shakel_obj) {
                         Vector3 tempVec1010 = shakel_obj.transform.localPosition;
                         Vector3 tempVec10114 = tempVec1010;
                         float tempf10115 = shakel_originPosition.x;
@@ -745,8 +710,7 @@ public class TransitionManager : MonoBehaviour
             }
             // Runs before the full-position moves. A move1 to move5 or move2 on the same object
             // overwrites this y in the same frame.
-            bool flag10102 = movesingley1_bol == true;
-            if (flag10102) {
+            if (movesingley1_bol) {
                 movesingley1_t = Mathf.SmoothStep(0, 1, (Time.time - movesingley1StartTime) / movesingley1Duration);
                 float yMove = Mathf.Lerp(movesingley1StartPos, movesingley1EndPos, movesingley1_t);
                 Vector3 tempVec1014 = movesingley1Obj.transform.position;
@@ -755,106 +719,90 @@ public class TransitionManager : MonoBehaviour
                 tempVec10115.y = tempf10116;
                 Vector3 tempvec48917 = movesingley1Obj.transform.position = tempVec10115;
                 movesingley1DurationFix -= 1 * Time.deltaTime;
-                bool flag10166 = movesingley1_t >= 1;
-                if (flag10166) {
+                if (movesingley1_t >= 1) {
                     movesingley1_bol = false;
                 }
             }
-            bool flag10173 = scale1_bol == true;
-            if (flag10173) {
+            if (scale1_bol) {
                 scale1_t = Mathf.SmoothStep(0, 1, (Time.time - scale1StartTime) / scale1Duration);
                 Vector3 tempVec1017 = scale1Obj.transform.localScale;
                 Vector3 tempVec10218 = Vector3.Lerp(scale1StartPos, scale1EndPos, scale1_t);
                 Vector3 tempvec49019 = tempVec1017 = tempVec10218;
                 scale1Obj.transform.localScale = tempVec1017;
                 // This channel has no duration counter. It ends only when t reaches 1.
-                bool flag10213 = scale1_t >= 1;
-                if (flag10213) {
+                if (scale1_t >= 1) {
                     scale1_bol = false;
                 }
             }
-            bool flag10220 = scale2_bol == true;
-            if (flag10220) {
+            if (scale2_bol) {
                 scale2_t = Mathf.SmoothStep(0, 1, (Time.time - scale2StartTime) / scale2Duration);
                 Vector3 tempVec1021 = scale2Obj.transform.localScale;
                 Vector3 tempVec10222 = Vector3.Lerp(scale2StartPos, scale2EndPos, scale2_t);
                 Vector3 tempvec49123 = tempVec1021 = tempVec10222;
                 scale2Obj.transform.localScale = tempVec1021;
                 scale2DurationFix -= 1 * Time.deltaTime;
-                bool flag10258 = scale2_t >= 1;
-                if (flag10258) {
+                if (scale2_t >= 1) {
                     scale2_bol = false;
                 }
             }
-            bool flag10265 = movelocal1_bol == true;
-            if (flag10265) {
+            if (movelocal1_bol) {
                 movelocal1_t = Mathf.SmoothStep(0, 1, (Time.time - movelocal1StartTime) / movelocal1Duration);
                 Vector3 tempVec1025 = movelocal1Obj.transform.localPosition;
                 Vector3 tempVec10226 = Vector3.Lerp(movelocal1StartPos, movelocal1EndPos, movelocal1_t);
                 Vector3 tempvec49227 = tempVec1025 = tempVec10226;
                 movelocal1Obj.transform.localPosition = tempVec1025;
                 movelocal1DurationFix -= 1 * Time.deltaTime;
-                bool flag10313 = movelocal1_t >= 1;
-                if (flag10313) {
+                if (movelocal1_t >= 1) {
                     movelocal1_bol = false;
                 }
             }
-            bool flag10320 = move1_bol == true;
-            if (flag10320) {
+            if (move1_bol) {
                 move1_t = Mathf.SmoothStep(0, 1, (Time.time - move1StartTime) / move1Duration);
                 Vector3 tempVec1034 = move1Obj.transform.position;
                 Vector3 tempVec10335 = Vector3.Lerp(move1StartPos, move1EndPos, move1_t);
                 Vector3 tempvec49346 = tempVec1034 = tempVec10335;
                 move1Obj.transform.position = tempVec1034;
                 move1DurationFix -= 1 * Time.deltaTime;
-                bool flag10366 = move1_t >= 1;
-                if (flag10366) {
+                if (move1_t >= 1) {
                     move1_bol = false;
                 }
             }
-            bool flag10373 = move3_bol == true;
-            if (flag10373) {
+            if (move3_bol) {
                 move3_t = Mathf.SmoothStep(0, 1, (Time.time - move3StartTime) / move3Duration);
                 Vector3 tempVec1037 = move3Obj.transform.position;
                 Vector3 tempVec10388 = Vector3.Lerp(move3StartPos, move3EndPos, move3_t);
                 Vector3 tempvec49399 = tempVec1037 = tempVec10388;
                 move3Obj.transform.position = tempVec1037;
                 move3DurationFix -= 1 * Time.deltaTime;
-                bool flag10419 = move3_t >= 1;
-                if (flag10419) {
+                if (move3_t >= 1) {
                     move3_bol = false;
                 }
             }
-            bool flag10426 = move4_bol == true;
-            if (flag10426) {
+            if (move4_bol) {
                 move4_t = Mathf.SmoothStep(0, 1, (Time.time - move4StartTime) / move4Duration);
                 Vector3 tempVec1043 = move4Obj.transform.position;
                 Vector3 tempVec10442 = Vector3.Lerp(move4StartPos, move4EndPos, move4_t);
                 Vector3 tempvec49452 = tempVec1043 = tempVec10442;
                 move4Obj.transform.position = tempVec1043;
                 move4DurationFix -= 1 * Time.deltaTime;
-                bool flag10472 = move4_t >= 1;
-                if (flag10472) {
+                if (move4_t >= 1) {
                     move4_bol = false;
                 }
             }
-            bool flag10479 = move5_bol == true;
-            if (flag10479) {
+            if (move5_bol) {
                 move5_t = Mathf.SmoothStep(0, 1, (Time.time - move5StartTime) / move5Duration);
                 Vector3 tempVec1049 = move5Obj.transform.position;
                 Vector3 tempVec10508 = Vector3.Lerp(move5StartPos, move5EndPos, move5_t);
                 Vector3 tempvec49589 = tempVec1049 = tempVec10508;
                 move5Obj.transform.position = tempVec1049;
                 move5DurationFix -= 1 * Time.deltaTime;
-                bool flag10525 = move5_t >= 1;
-                if (flag10525) {
+                if (move5_t >= 1) {
                     move5_bol = false;
                 }
             }
             // Runs before color1 and color2. A full colour tween on the same sprite replaces this
             // alpha every frame.
-            bool flag10532 = opacity1_bol == true;
-            if (flag10532) {
+            if (opacity1_bol) {
                 opacity1_t = Mathf.SmoothStep(0, 1, (Time.time - opacity1StartTime) / opacity1Duration);
                 float opacity1Color = Mathf.Lerp(opacity1StartPos, opacity1EndPos, opacity1_t);
                 // The sprite's current RGB is re-read each frame and only alpha is replaced.
@@ -864,25 +812,21 @@ public class TransitionManager : MonoBehaviour
                 tempVec10555.a = tempf10556;
                 Color tempvec49775 = ((SpriteRenderer)opacity1Obj.GetComponent(typeof(SpriteRenderer))).color = tempVec10555;
                 ot1_LF -= 1 * Time.deltaTime;
-                bool flag10572 = opacity1_t >= 1;
-                if (flag10572) {
+                if (opacity1_t >= 1) {
                     opacity1_bol = false;
                 }
             }
-            bool flag10579 = color1_bol == true;
-            if (flag10579) {
+            if (color1_bol) {
                 color1_t = Mathf.SmoothStep(0, 1, (Time.time - color1StartTime) / color1Duration);
                 ((SpriteRenderer)color1Obj.GetComponent(typeof(SpriteRenderer))).color = Color.Lerp(color1StartPos, color1EndPos, color1_t);
                 c1_FL -= 1 * Time.deltaTime;
-                bool flag10663 = color1_t >= 1;
-                if (flag10663) {
+                if (color1_t >= 1) {
                     color1_bol = false;
                 }
             }
             // Runs before textmeshcolor1. A colour tween on the same TextMesh overrides this
             // alpha.
-            bool flag10670 = textmesh1_bol == true;
-            if (flag10670) {
+            if (textmesh1_bol) {
                 textmesh1_t = Mathf.SmoothStep(0, 1, (Time.time - textmesh1StartTime) / textmesh1Duration);
                 float textmesh1Opacity = Mathf.Lerp(textmesh1StartPos, textmesh1EndPos, textmesh1_t);
                 Color tempVec10628 = ((TextMesh)textmesh1Obj.GetComponent(typeof(TextMesh))).color;
@@ -891,52 +835,43 @@ public class TransitionManager : MonoBehaviour
                 tempVec10639.a = tempf106310;
                 Color tempvec497810 = ((TextMesh)textmesh1Obj.GetComponent(typeof(TextMesh))).color = tempVec10639;
                 textmesh1DurationFix -= 1 * Time.deltaTime;
-                bool flag10725 = textmesh1_t >= 1;
-                if (flag10725) {
+                if (textmesh1_t >= 1) {
                     textmesh1_bol = false;
                 }
             }
-            bool flag10732 = textmeshcolor1_bol == true;
-            if (flag10732) {
+            if (textmeshcolor1_bol) {
                 textmeshcolor1_t = Mathf.SmoothStep(0, 1, (Time.time - textmeshcolor1StartTime) / textmeshcolor1Duration);
                 ((TextMesh)textmeshcolor1Obj.GetComponent(typeof(TextMesh))).color = Color.Lerp(textmeshcolor1StartPos, textmeshcolor1EndPos, textmeshcolor1_t);
                 textmeshcolor1DurationFix -= 1 * Time.deltaTime;
-                bool flag10804 = textmeshcolor1_t >= 1;
-                if (flag10804) {
+                if (textmeshcolor1_t >= 1) {
                     textmeshcolor1_bol = false;
                 }
             }
-            bool flag10811 = color2_bol == true;
-            if (flag10811) {
+            if (color2_bol) {
                 color2_t = Mathf.SmoothStep(0, 1, (Time.time - color2StartTime) / color2Duration);
                 ((SpriteRenderer)color2Obj.GetComponent(typeof(SpriteRenderer))).color = Color.Lerp(color2StartPos, color2EndPos, color2_t);
                 color2DurationFix -= 1 * Time.deltaTime;
-                bool flag10895 = color2_t >= 1;
-                if (flag10895) {
+                if (color2_t >= 1) {
                     color2_bol = false;
                 }
             }
-            bool flag10902 = move2_bol == true;
-            if (flag10902) {
+            if (move2_bol) {
                 move2_t = Mathf.SmoothStep(0, 1, (Time.time - move2StartTime) / move2Duration);
                 Vector3 tempVec1090 = move2Obj.transform.position;
                 Vector3 tempVec10910 = Vector3.Lerp(move2StartPos, move2EndPos, move2_t);
                 Vector3 tempvec500211 = tempVec1090 = tempVec10910;
                 move2Obj.transform.position = tempVec1090;
                 move2DurationFix -= 1 * Time.deltaTime;
-                bool flag10942 = move2_t >= 1;
-                if (flag10942) {
+                if (move2_t >= 1) {
                     move2_bol = false;
                 }
             }
             // Runs last, so no other channel here overwrites characterSize in the same frame.
-            bool flag10949 = textCharacterSize_bol == true;
-            if (flag10949) {
+            if (textCharacterSize_bol) {
                 textCharacterSize_t = Mathf.SmoothStep(0, 1, (Time.time - textCharacterSizeStartTime) / textCharacterSizeDuration);
                 ((TextMesh)textCharacterSizeObj.GetComponent(typeof(TextMesh))).characterSize = Mathf.Lerp(textCharacterSizeStartPos, textCharacterSizeEndPos, textCharacterSize_t);
                 textCharacterSizeDurationFix -= 1 * Time.deltaTime;
-                bool flag11003 = textCharacterSize_t >= 1;
-                if (flag11003) {
+                if (textCharacterSize_t >= 1) {
                     textCharacterSize_bol = false;
                 }
             }
