@@ -643,32 +643,24 @@ public class TransitionManager : MonoBehaviour
                         // Only x and y receive the offset. z is left as it is, so 2D depth
                         // ordering by z is not disturbed.
                         Vector3 quakePos = UnityEngine.Random.insideUnitSphere * shake_intensity;
-                        Vector3 tempVec946 = shake_obj.transform.position;
-                        Vector3 tempVec957 = tempVec946;
-                        float tempf958 = shake_originPosition.x + quakePos.x;
-                        tempVec957.x = tempf958;
-                        Vector3 tempvec4779 = shake_obj.transform.position = tempVec957;
-                        Vector3 tempVec979 = shake_obj.transform.position;
-                        Vector3 tempVec9810 = tempVec979;
-                        float tempf9811 = shake_originPosition.y + quakePos.y;
-                        tempVec9810.y = tempf9811;
-                        Vector3 tempvec4799 = shake_obj.transform.position = tempVec9810;
+                        Vector3 posX = shake_obj.transform.position;
+                        posX.x = shake_originPosition.x + quakePos.x;
+                        shake_obj.transform.position = posX;
+                        Vector3 posY = shake_obj.transform.position;
+                        posY.y = shake_originPosition.y + quakePos.y;
+                        shake_obj.transform.position = posY;
                         shake_intensity -= shake_decay;
                     }
                 }
                 // Restores only x and y of the origin, matching the axes the shake changed.
                 if (shake_intensity <= 0) {
                     if (shake_obj) {
-                        Vector3 tempVec826 = shake_obj.transform.position;
-                        Vector3 tempVec8210 = tempVec826;
-                        float tempf8211 = shake_originPosition.x;
-                        tempVec8210.x = tempf8211;
-                        Vector3 tempvec4823 = shake_obj.transform.position = tempVec8210;
-                        Vector3 tempVec844 = shake_obj.transform.position;
-                        Vector3 tempVec8412 = tempVec844;
-                        float tempf8413 = shake_originPosition.y;
-                        tempVec8412.y = tempf8413;
-                        Vector3 tempvec4842 = shake_obj.transform.position = tempVec8412;
+                        Vector3 posX = shake_obj.transform.position;
+                        posX.x = shake_originPosition.x;
+                        shake_obj.transform.position = posX;
+                        Vector3 posY = shake_obj.transform.position;
+                        posY.y = shake_originPosition.y;
+                        shake_obj.transform.position = posY;
                         shake_bool = false;
                     }
                 }
@@ -678,32 +670,24 @@ public class TransitionManager : MonoBehaviour
             if (shakel_bool) {
                 if (shakel_intensity > 0) {
                     if (shakel_obj) {
-                        Vector3 quakePos1034 = UnityEngine.Random.insideUnitSphere * shakel_intensity;
-                        Vector3 tempVec1045 = shakel_obj.transform.localPosition;
-                        Vector3 tempVec10410 = tempVec1045;
-                        float tempf10411 = shakel_originPosition.x + quakePos1034.x;
-                        tempVec10410.x = tempf10411;
-                        Vector3 tempvec48510 = shakel_obj.transform.localPosition = tempVec10410;
-                        Vector3 tempVec1059 = shakel_obj.transform.localPosition;
-                        Vector3 tempVec10512 = tempVec1059;
-                        float tempf10513 = shakel_originPosition.y + quakePos1034.y;
-                        tempVec10512.y = tempf10513;
-                        Vector3 tempvec48612 = shakel_obj.transform.localPosition = tempVec10512;
+                        Vector3 quakePos = UnityEngine.Random.insideUnitSphere * shakel_intensity;
+                        Vector3 posX = shakel_obj.transform.localPosition;
+                        posX.x = shakel_originPosition.x + quakePos.x;
+                        shakel_obj.transform.localPosition = posX;
+                        Vector3 posY = shakel_obj.transform.localPosition;
+                        posY.y = shakel_originPosition.y + quakePos.y;
+                        shakel_obj.transform.localPosition = posY;
                         shakel_intensity -= shakel_decay;
                     }
                 }
                 if (shakel_intensity <= 0) {
                     if (shakel_obj) {
-                        Vector3 tempVec1010 = shakel_obj.transform.localPosition;
-                        Vector3 tempVec10114 = tempVec1010;
-                        float tempf10115 = shakel_originPosition.x;
-                        tempVec10114.x = tempf10115;
-                        Vector3 tempvec48713 = shakel_obj.transform.localPosition = tempVec10114;
-                        Vector3 tempVec1028 = shakel_obj.transform.localPosition;
-                        Vector3 tempVec10216 = tempVec1028;
-                        float tempf10217 = shakel_originPosition.y;
-                        tempVec10216.y = tempf10217;
-                        Vector3 tempvec48816 = shakel_obj.transform.localPosition = tempVec10216;
+                        Vector3 posX = shakel_obj.transform.localPosition;
+                        posX.x = shakel_originPosition.x;
+                        shakel_obj.transform.localPosition = posX;
+                        Vector3 posY = shakel_obj.transform.localPosition;
+                        posY.y = shakel_originPosition.y;
+                        shakel_obj.transform.localPosition = posY;
                         shakel_bool = false;
                     }
                 }
@@ -713,11 +697,9 @@ public class TransitionManager : MonoBehaviour
             if (movesingley1_bol) {
                 movesingley1_t = Mathf.SmoothStep(0, 1, (Time.time - movesingley1StartTime) / movesingley1Duration);
                 float yMove = Mathf.Lerp(movesingley1StartPos, movesingley1EndPos, movesingley1_t);
-                Vector3 tempVec1014 = movesingley1Obj.transform.position;
-                Vector3 tempVec10115 = tempVec1014;
-                float tempf10116 = yMove;
-                tempVec10115.y = tempf10116;
-                Vector3 tempvec48917 = movesingley1Obj.transform.position = tempVec10115;
+                Vector3 posY = movesingley1Obj.transform.position;
+                posY.y = yMove;
+                movesingley1Obj.transform.position = posY;
                 movesingley1DurationFix -= 1 * Time.deltaTime;
                 if (movesingley1_t >= 1) {
                     movesingley1_bol = false;
@@ -725,10 +707,7 @@ public class TransitionManager : MonoBehaviour
             }
             if (scale1_bol) {
                 scale1_t = Mathf.SmoothStep(0, 1, (Time.time - scale1StartTime) / scale1Duration);
-                Vector3 tempVec1017 = scale1Obj.transform.localScale;
-                Vector3 tempVec10218 = Vector3.Lerp(scale1StartPos, scale1EndPos, scale1_t);
-                Vector3 tempvec49019 = tempVec1017 = tempVec10218;
-                scale1Obj.transform.localScale = tempVec1017;
+                scale1Obj.transform.localScale = Vector3.Lerp(scale1StartPos, scale1EndPos, scale1_t);
                 // This channel has no duration counter. It ends only when t reaches 1.
                 if (scale1_t >= 1) {
                     scale1_bol = false;
@@ -736,10 +715,7 @@ public class TransitionManager : MonoBehaviour
             }
             if (scale2_bol) {
                 scale2_t = Mathf.SmoothStep(0, 1, (Time.time - scale2StartTime) / scale2Duration);
-                Vector3 tempVec1021 = scale2Obj.transform.localScale;
-                Vector3 tempVec10222 = Vector3.Lerp(scale2StartPos, scale2EndPos, scale2_t);
-                Vector3 tempvec49123 = tempVec1021 = tempVec10222;
-                scale2Obj.transform.localScale = tempVec1021;
+                scale2Obj.transform.localScale = Vector3.Lerp(scale2StartPos, scale2EndPos, scale2_t);
                 scale2DurationFix -= 1 * Time.deltaTime;
                 if (scale2_t >= 1) {
                     scale2_bol = false;
@@ -747,10 +723,7 @@ public class TransitionManager : MonoBehaviour
             }
             if (movelocal1_bol) {
                 movelocal1_t = Mathf.SmoothStep(0, 1, (Time.time - movelocal1StartTime) / movelocal1Duration);
-                Vector3 tempVec1025 = movelocal1Obj.transform.localPosition;
-                Vector3 tempVec10226 = Vector3.Lerp(movelocal1StartPos, movelocal1EndPos, movelocal1_t);
-                Vector3 tempvec49227 = tempVec1025 = tempVec10226;
-                movelocal1Obj.transform.localPosition = tempVec1025;
+                movelocal1Obj.transform.localPosition = Vector3.Lerp(movelocal1StartPos, movelocal1EndPos, movelocal1_t);
                 movelocal1DurationFix -= 1 * Time.deltaTime;
                 if (movelocal1_t >= 1) {
                     movelocal1_bol = false;
@@ -758,10 +731,7 @@ public class TransitionManager : MonoBehaviour
             }
             if (move1_bol) {
                 move1_t = Mathf.SmoothStep(0, 1, (Time.time - move1StartTime) / move1Duration);
-                Vector3 tempVec1034 = move1Obj.transform.position;
-                Vector3 tempVec10335 = Vector3.Lerp(move1StartPos, move1EndPos, move1_t);
-                Vector3 tempvec49346 = tempVec1034 = tempVec10335;
-                move1Obj.transform.position = tempVec1034;
+                move1Obj.transform.position = Vector3.Lerp(move1StartPos, move1EndPos, move1_t);
                 move1DurationFix -= 1 * Time.deltaTime;
                 if (move1_t >= 1) {
                     move1_bol = false;
@@ -769,10 +739,7 @@ public class TransitionManager : MonoBehaviour
             }
             if (move3_bol) {
                 move3_t = Mathf.SmoothStep(0, 1, (Time.time - move3StartTime) / move3Duration);
-                Vector3 tempVec1037 = move3Obj.transform.position;
-                Vector3 tempVec10388 = Vector3.Lerp(move3StartPos, move3EndPos, move3_t);
-                Vector3 tempvec49399 = tempVec1037 = tempVec10388;
-                move3Obj.transform.position = tempVec1037;
+                move3Obj.transform.position = Vector3.Lerp(move3StartPos, move3EndPos, move3_t);
                 move3DurationFix -= 1 * Time.deltaTime;
                 if (move3_t >= 1) {
                     move3_bol = false;
@@ -780,10 +747,7 @@ public class TransitionManager : MonoBehaviour
             }
             if (move4_bol) {
                 move4_t = Mathf.SmoothStep(0, 1, (Time.time - move4StartTime) / move4Duration);
-                Vector3 tempVec1043 = move4Obj.transform.position;
-                Vector3 tempVec10442 = Vector3.Lerp(move4StartPos, move4EndPos, move4_t);
-                Vector3 tempvec49452 = tempVec1043 = tempVec10442;
-                move4Obj.transform.position = tempVec1043;
+                move4Obj.transform.position = Vector3.Lerp(move4StartPos, move4EndPos, move4_t);
                 move4DurationFix -= 1 * Time.deltaTime;
                 if (move4_t >= 1) {
                     move4_bol = false;
@@ -791,10 +755,7 @@ public class TransitionManager : MonoBehaviour
             }
             if (move5_bol) {
                 move5_t = Mathf.SmoothStep(0, 1, (Time.time - move5StartTime) / move5Duration);
-                Vector3 tempVec1049 = move5Obj.transform.position;
-                Vector3 tempVec10508 = Vector3.Lerp(move5StartPos, move5EndPos, move5_t);
-                Vector3 tempvec49589 = tempVec1049 = tempVec10508;
-                move5Obj.transform.position = tempVec1049;
+                move5Obj.transform.position = Vector3.Lerp(move5StartPos, move5EndPos, move5_t);
                 move5DurationFix -= 1 * Time.deltaTime;
                 if (move5_t >= 1) {
                     move5_bol = false;
@@ -806,11 +767,9 @@ public class TransitionManager : MonoBehaviour
                 opacity1_t = Mathf.SmoothStep(0, 1, (Time.time - opacity1StartTime) / opacity1Duration);
                 float opacity1Color = Mathf.Lerp(opacity1StartPos, opacity1EndPos, opacity1_t);
                 // The sprite's current RGB is re-read each frame and only alpha is replaced.
-                Color tempVec1054 = ((SpriteRenderer)opacity1Obj.GetComponent(typeof(SpriteRenderer))).color;
-                Color tempVec10555 = tempVec1054;
-                float tempf10556 = opacity1Color;
-                tempVec10555.a = tempf10556;
-                Color tempvec49775 = ((SpriteRenderer)opacity1Obj.GetComponent(typeof(SpriteRenderer))).color = tempVec10555;
+                Color color = ((SpriteRenderer)opacity1Obj.GetComponent(typeof(SpriteRenderer))).color;
+                color.a = opacity1Color;
+                ((SpriteRenderer)opacity1Obj.GetComponent(typeof(SpriteRenderer))).color = color;
                 ot1_LF -= 1 * Time.deltaTime;
                 if (opacity1_t >= 1) {
                     opacity1_bol = false;
@@ -829,11 +788,9 @@ public class TransitionManager : MonoBehaviour
             if (textmesh1_bol) {
                 textmesh1_t = Mathf.SmoothStep(0, 1, (Time.time - textmesh1StartTime) / textmesh1Duration);
                 float textmesh1Opacity = Mathf.Lerp(textmesh1StartPos, textmesh1EndPos, textmesh1_t);
-                Color tempVec10628 = ((TextMesh)textmesh1Obj.GetComponent(typeof(TextMesh))).color;
-                Color tempVec10639 = tempVec10628;
-                float tempf106310 = textmesh1Opacity;
-                tempVec10639.a = tempf106310;
-                Color tempvec497810 = ((TextMesh)textmesh1Obj.GetComponent(typeof(TextMesh))).color = tempVec10639;
+                Color color = ((TextMesh)textmesh1Obj.GetComponent(typeof(TextMesh))).color;
+                color.a = textmesh1Opacity;
+                ((TextMesh)textmesh1Obj.GetComponent(typeof(TextMesh))).color = color;
                 textmesh1DurationFix -= 1 * Time.deltaTime;
                 if (textmesh1_t >= 1) {
                     textmesh1_bol = false;
@@ -857,10 +814,7 @@ public class TransitionManager : MonoBehaviour
             }
             if (move2_bol) {
                 move2_t = Mathf.SmoothStep(0, 1, (Time.time - move2StartTime) / move2Duration);
-                Vector3 tempVec1090 = move2Obj.transform.position;
-                Vector3 tempVec10910 = Vector3.Lerp(move2StartPos, move2EndPos, move2_t);
-                Vector3 tempvec500211 = tempVec1090 = tempVec10910;
-                move2Obj.transform.position = tempVec1090;
+                move2Obj.transform.position = Vector3.Lerp(move2StartPos, move2EndPos, move2_t);
                 move2DurationFix -= 1 * Time.deltaTime;
                 if (move2_t >= 1) {
                     move2_bol = false;
