@@ -151,13 +151,13 @@ public class TranslationManager : UnityEngine.MonoBehaviour
             // keep their font, but only in this branch.
             UnityEngine.GameObject[] objects = (UnityEngine.GameObject[]) UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject));
             {
-                int index = (int)(0);
-                UnityEngine.GameObject[] list = (UnityEngine.GameObject[])(objects);
-                for (; index < ((System.Array)list).Length; index++)
+                int index = 0;
+                UnityEngine.GameObject[] list = objects;
+                for (; index < list.Length; index++)
                 {
-                    UnityEngine.GameObject obj = (UnityEngine.GameObject) list[index];
+                    UnityEngine.GameObject obj = list[index];
                     // Skips objects destroyed since the search.
-                    if ((bool) obj)
+                    if (obj)
                     {
                         if ((UnityEngine.Object)((UnityEngine.TextMesh) obj.GetComponent(typeof(UnityEngine.TextMesh))) != (UnityEngine.Object)null && !obj.name.Contains("_noswap"))
                         {
@@ -165,8 +165,8 @@ public class TranslationManager : UnityEngine.MonoBehaviour
                             // The renderer's material is replaced with the font's material;
                             // otherwise the mesh would keep drawing the previous font's glyph
                             // texture.
-                            UnityEngine.Renderer objRenderer = (UnityEngine.Renderer)((UnityEngine.Renderer) obj.GetComponent(typeof(UnityEngine.Renderer)));
-                            ((UnityEngine.Renderer) objRenderer).sharedMaterial = fontFile.material;
+                            UnityEngine.Renderer objRenderer = (UnityEngine.Renderer) obj.GetComponent(typeof(UnityEngine.Renderer));
+                            objRenderer.sharedMaterial = fontFile.material;
                             ((UnityEngine.TextMesh) obj.GetComponent(typeof(UnityEngine.TextMesh))).fontStyle = UnityEngine.FontStyle.Normal;
                         }
                     }
@@ -178,19 +178,19 @@ public class TranslationManager : UnityEngine.MonoBehaviour
             universalFontApplied = true;
             UnityEngine.GameObject[] objects = (UnityEngine.GameObject[]) UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject));
             {
-                int index = (int)(0);
-                UnityEngine.GameObject[] list = (UnityEngine.GameObject[])(objects);
-                for (; index < ((System.Array)list).Length; index++)
+                int index = 0;
+                UnityEngine.GameObject[] list = objects;
+                for (; index < list.Length; index++)
                 {
-                    UnityEngine.GameObject obj = (UnityEngine.GameObject) list[index];
-                    if ((bool) obj)
+                    UnityEngine.GameObject obj = list[index];
+                    if (obj)
                     {
                         // There is no "_noswap" exception here, unlike the English branch.
                         if ((UnityEngine.Object)((UnityEngine.TextMesh) obj.GetComponent(typeof(UnityEngine.TextMesh))) != (UnityEngine.Object)null)
                         {
                             ((UnityEngine.TextMesh) obj.GetComponent(typeof(UnityEngine.TextMesh))).font = fontFileUniversal;
-                            UnityEngine.Renderer objRenderer = (UnityEngine.Renderer)((UnityEngine.Renderer) obj.GetComponent(typeof(UnityEngine.Renderer)));
-                            ((UnityEngine.Renderer) objRenderer).sharedMaterial = fontFileUniversal.material;
+                            UnityEngine.Renderer objRenderer = (UnityEngine.Renderer) obj.GetComponent(typeof(UnityEngine.Renderer));
+                            objRenderer.sharedMaterial = fontFileUniversal.material;
                             ((UnityEngine.TextMesh) obj.GetComponent(typeof(UnityEngine.TextMesh))).fontStyle = UnityEngine.FontStyle.Bold;
                         }
                     }
