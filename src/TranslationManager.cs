@@ -21,11 +21,10 @@ public class TranslationManager : UnityEngine.MonoBehaviour
     public virtual void Update() {}
     public virtual void  ChangeLanguage( string @string)
     {
-        bool expected = true;
         // Reload the stored choice so prevLanguage reflects what was last saved.
-        if (UnityEngine.PlayerPrefs.HasKey("SelectedLanguage") == expected) language = UnityEngine.PlayerPrefs.GetString("SelectedLanguage");
+        if (UnityEngine.PlayerPrefs.HasKey("SelectedLanguage")) language = UnityEngine.PlayerPrefs.GetString("SelectedLanguage");
         // registering Prev Language -- for system font change
-        int prevLanguage = (int)default(int);
+        int prevLanguage = 0;
         // This is the same code-to-index table as in SetAvaiableTxt, so keep both in step. Unknown
         // codes count as English (0).
         if (language == "en") prevLanguage = 0; else if (language == "ch1") prevLanguage = 1; else if (language == "ch2") prevLanguage = 2; else if (language == "fr") prevLanguage = 3; else if (language == "gr") prevLanguage = 4; else if (language == "ita") prevLanguage = 5; else if (language == "jp") prevLanguage = 6; else if (language == "sk") prevLanguage = 7; else if (language == "pr") prevLanguage = 8; else if (language == "ru") prevLanguage = 9; else if (language == "sp") prevLanguage = 10; else if (language == "pl") prevLanguage = 11; else prevLanguage = 0;
@@ -43,7 +42,7 @@ public class TranslationManager : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  SendForGrid()
     {
-        ((UnityEngine.Component)this).gameObject.SendMessage("ReadAndReturn", (object)csv.text);
+        gameObject.SendMessage("ReadAndReturn", (object)csv.text);
     }
     public virtual void  ReturnCsvGrid( string[,] grid)
     {
@@ -71,7 +70,7 @@ public class TranslationManager : UnityEngine.MonoBehaviour
     {
         UnityScript.Lang.Array data = (UnityScript.Lang.Array)(System.Array)new object[] {languageNumber, csvGrid, fontFile, fontFileUniversal};
         // register for all possible target
-        if ((UnityEngine.Object)(GameManager)((UnityEngine.Component)this).gameObject.GetComponent(typeof(GameManager)) != (UnityEngine.Object)null || (UnityEngine.Object)(ShopControll)((UnityEngine.Component)this).gameObject.GetComponent(typeof(ShopControll)) != (UnityEngine.Object)null) ((UnityEngine.Component)this).gameObject.SendMessage("LanguageGridReceived", (object)data);
+        if ((UnityEngine.Object)(GameManager)gameObject.GetComponent(typeof(GameManager)) != (UnityEngine.Object)null || (UnityEngine.Object)(ShopControll)gameObject.GetComponent(typeof(ShopControll)) != (UnityEngine.Object)null) gameObject.SendMessage("LanguageGridReceived", (object)data);
         // Recipients are this object only when it holds GameManager or ShopControll, then the skin
         // menu and the instantiated popup, each found by name while active. SendMessage with
         // default options logs an error if a target has no LanguageGridReceived.
