@@ -121,7 +121,6 @@ public class PausePopup : MonoBehaviour
 
 	public virtual void Start()
 	{
-        bool Temp = true;
 
 
 		// Asks the main camera to send the language data back. The labels stay unset until
@@ -188,12 +187,12 @@ public class PausePopup : MonoBehaviour
 		audioSourceObj = GameObject.Find("AudioSource");
 
 		// A missing key counts as not muted, so the ticks stay on by default.
-		if (PlayerPrefs.HasKey("MuteSound") == Temp  && PlayerPrefs.GetInt("MuteSound") == 1)//静音
+		if (PlayerPrefs.HasKey("MuteSound") && PlayerPrefs.GetInt("MuteSound") == 1)//静音
 		{
 			soundTick.SetActive(false);
 		}
 
-		if (PlayerPrefs.HasKey("MuteMusic") == Temp  && PlayerPrefs.GetInt("MuteMusic") == 1)//静音
+		if (PlayerPrefs.HasKey("MuteMusic") && PlayerPrefs.GetInt("MuteMusic") == 1)//静音
 		{
 			musicTick.SetActive(false);
 		}

@@ -183,7 +183,6 @@ public class ShopControll : MonoBehaviour {
 	}
 
 	public IEnumerator Start () {
-		bool on = true;
 		//All DEPENDENCES INIT
 		audioSourceObj = GameObject.Find("AudioSource");
 		SetObjectOnEdges();
@@ -204,7 +203,7 @@ public class ShopControll : MonoBehaviour {
 		CameraZoomAnimation(1.6f, 1);
 		audioSourceObj.SendMessage("PlayVendorMusic");
 
-		if (shopTutorialOn_bol == on) {
+		if (shopTutorialOn_bol) {
 			// MAKE SURE CAN'T BUY SKINS
 			buttonsShopEnabled_bol = false;
 			yield return new WaitForSeconds(1.6f);

@@ -270,13 +270,12 @@ public class SpaceManager : MonoBehaviour
     /// </summary>
     public virtual void SpawnSprites( string objnamecontains,  string functiontype)
     {
-        bool go = true;
 
         GameObject[] gos = (GameObject[])FindObjectsOfType(typeof(GameObject));
         // This is a substring match over every object in the scene. "colstar" catches
         // blue_colstar, green_colstar and the others, and "BigShape" catches any name containing
         // it.
-        foreach (GameObject go2 in gos) if (go2 && go2.name.Contains(objnamecontains) == go)
+        foreach (GameObject go2 in gos) if (go2 && go2.name.Contains(objnamecontains))
             {
                 if (functiontype == "spawn")
                 {
@@ -317,10 +316,9 @@ public class SpaceManager : MonoBehaviour
     #region Graphic Manipulation Effects related to zoom
     public virtual void SaveBtnsOrgPos()
     {
-        bool w = true;
         string a = null;
         GameObject[] gam = (GameObject[])FindObjectsOfType(typeof(GameObject));
-        foreach (GameObject go in gam) if (go && go.name.Contains("btnLvl") == w)
+        foreach (GameObject go in gam) if (go && go.name.Contains("btnLvl"))
             {
                 // The last two characters of the name select the slot. Only the suffixes 01, 02
                 // and 03 are stored, and other buttons keep no original position.
@@ -378,25 +376,24 @@ public class SpaceManager : MonoBehaviour
 
     public virtual void HideStars( string zonename)
     {
-        bool match = true;
         GameObject[] gom = (GameObject[])FindObjectsOfType(typeof(GameObject));
         foreach (GameObject go in gom) if (go)
             {
                 //moves (disappearing & appearing)
                 if (go.name == "ultrastar" || go.name == "small" || go.name == "mid" || go.name == "medium" || go.name == "violet") go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
-                if (go.name.Contains("milk") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
-                if (go.name.Contains("glowshape") == match)
+                if (go.name.Contains("milk")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
+                if (go.name.Contains("glowshape"))
                 {
                     go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0); //stop effect to opacity
                     // The swapper is switched off so its own sequence does not fight the fade to
                     // 0. ShowStars re-enables it and restarts it.
                     go.GetComponent<OpacitySwapper>().activebol = false;
                 }
-                if (go.name.Contains("shine") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0.35f);
-                if (go.name.Contains("staticdummy") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
-                if (go.name.Contains("specialshapestars") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
+                if (go.name.Contains("shine")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0.35f);
+                if (go.name.Contains("staticdummy")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
+                if (go.name.Contains("specialshapestars")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
                 //BigShape's opacity
-                if (go.name.Contains("BigShape") == match)
+                if (go.name.Contains("BigShape"))
                 {
                     go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, bigShapeOpacityZoom); //sprites opacities
                     int count = 0;
@@ -414,21 +411,21 @@ public class SpaceManager : MonoBehaviour
                     }
 
                 }
-                if (go.name.Contains("colstar") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
-                if (go.name.Contains("SpaceUI") == match) go.GetComponent<TransitionManager>().TextMesh1TransitionOpacity(ZoneSwapDuration, go, 0);
-                if (go.name.Contains("bigstar") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
-                if (go.name.Contains("btnLvl") == match)
+                if (go.name.Contains("colstar")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
+                if (go.name.Contains("SpaceUI")) go.GetComponent<TransitionManager>().TextMesh1TransitionOpacity(ZoneSwapDuration, go, 0);
+                if (go.name.Contains("bigstar")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
+                if (go.name.Contains("btnLvl"))
                 {
                     go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
                     // The first spawner keeps its alpha, and only the second takes
                     // btnlvlOpacityZoom.
                     ChangeSpawnersOpacity(go, 0, btnlvlOpacityZoom);
                 }
-                if (go.name.Contains("starMark") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0.5f);
+                if (go.name.Contains("starMark")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0.5f);
                 // Parallax stars are created at alpha 0 and become visible only while zoomed in.
                 // ShowStars fades them back to 0.
-                if (go.name.Contains("pxs") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
-                if (go.name.Contains("pxb") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
+                if (go.name.Contains("pxs")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
+                if (go.name.Contains("pxb")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
 
             }
         SortUIBtns();
@@ -452,11 +449,10 @@ public class SpaceManager : MonoBehaviour
     //sort shared UI (Lvls Butoons)
     public virtual void SortUIBtns()
     {
-        bool by = true;
         GameObject[] gos = (GameObject[])FindObjectsOfType(typeof(GameObject));
         float num_f = default(float);
         string numStr = null;
-        foreach (GameObject go in gos) if (go && go.name.Contains("btnLvl") == by)
+        foreach (GameObject go in gos) if (go && go.name.Contains("btnLvl"))
             {
                 num_f = UnityScript.Lang.UnityBuiltins.parseFloat(go.name.Substring(go.name.Length - 2));
                 numStr = go.name.Substring(go.name.Length - 2);
@@ -464,7 +460,7 @@ public class SpaceManager : MonoBehaviour
                 GameObject[] gos2 = (GameObject[])FindObjectsOfType(typeof(GameObject));
                 // A button moves to each btnDummy whose name contains its two-character suffix
                 // anywhere, not only at the end. The nested scene scan costs buttons × objects.
-                foreach (GameObject go2 in gos2) if (go2 && go2.name.Contains("btnDummy") == by && go2.name.Contains(numStr)) go.GetComponent<TransitionManager>().Move1Transition(ZoneSwapDuration, go, go2.transform.position);
+                foreach (GameObject go2 in gos2) if (go2 && go2.name.Contains("btnDummy") && go2.name.Contains(numStr)) go.GetComponent<TransitionManager>().Move1Transition(ZoneSwapDuration, go, go2.transform.position);
 
             }
 
@@ -472,11 +468,10 @@ public class SpaceManager : MonoBehaviour
 
     public virtual void SortUIBtnsBack()
     {
-        bool w = true;
         float num_f = default(float);
         string numStr = null;
         GameObject[] gos = (GameObject[])FindObjectsOfType(typeof(GameObject));
-        foreach (GameObject go in gos) if (go && go.name.Contains("btnLvl") == w)
+        foreach (GameObject go in gos) if (go && go.name.Contains("btnLvl"))
             {
                 numStr = go.name.Substring(go.name.Length - 2);
 
@@ -495,28 +490,27 @@ public class SpaceManager : MonoBehaviour
     /// </summary>
     public virtual void ShowStars()
     {
-        bool match = true;
         GameObject[] gos = (GameObject[])FindObjectsOfType(typeof(GameObject));
         foreach (GameObject go in gos) if (go)
             {
-                if (go.name.Contains("staticdummy") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
-                if (go.name.Contains("specialshapestars") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
-                if (go.name.Contains("shine") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
+                if (go.name.Contains("staticdummy")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
+                if (go.name.Contains("specialshapestars")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
+                if (go.name.Contains("shine")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
                 if (go.name == "ultrastar") go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, ultraStar_opacity);
                 if (go.name == "mid") go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, midStar_opacity);
                 if (go.name == "small") go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, smallStar_opacity);
                 // Objects named "medium" come from star_medium markers, which use the bigStar
                 // settings.
                 if (go.name == "medium") go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, bigStar_opacity);
-                if (go.name.Contains("BigShape") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
-                if (go.name.Contains("glowshape") == match)
+                if (go.name.Contains("BigShape")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
+                if (go.name.Contains("glowshape"))
                 {
                     go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, GlowBSOpacity); //stop effect to opacity
                     go.GetComponent<OpacitySwapper>().activebol = true;
                     go.GetComponent<OpacitySwapper>().DoSequence();
                 }
-                if (go.name.Contains("milk") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
-                if (go.name.Contains("BigShape") == match)
+                if (go.name.Contains("milk")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 1);
+                if (go.name.Contains("BigShape"))
                 {
                     int count = 0;
                     Component[] spawners = null;
@@ -533,13 +527,13 @@ public class SpaceManager : MonoBehaviour
                         count++;
                     }
                 }
-                if (go.name.Contains("colstar") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, colorStar_opacity);
-                if (go.name.Contains("btnLvl") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0.5f);
-                if (go.name.Contains("starMark") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
-                if (go.name.Contains("SpaceUI") == match) go.GetComponent<TransitionManager>().TextMesh1TransitionOpacity(ZoneSwapDuration, go, 0.8f);
-                if (go.name.Contains("bigstar") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0.5f);
-                if (go.name.Contains("pxs") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
-                if (go.name.Contains("pxb") == match) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
+                if (go.name.Contains("colstar")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, colorStar_opacity);
+                if (go.name.Contains("btnLvl")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0.5f);
+                if (go.name.Contains("starMark")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
+                if (go.name.Contains("SpaceUI")) go.GetComponent<TransitionManager>().TextMesh1TransitionOpacity(ZoneSwapDuration, go, 0.8f);
+                if (go.name.Contains("bigstar")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0.5f);
+                if (go.name.Contains("pxs")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
+                if (go.name.Contains("pxb")) go.GetComponent<TransitionManager>().Opacity1Transition(ZoneSwapDuration, go, 0);
 
             }
 
@@ -767,7 +761,6 @@ public class SpaceManager : MonoBehaviour
     /// </summary>
     public virtual void PlaceStarts()
     {
-        bool dip = true;
 
         //find gameobjects that would be replace with real stars
         GameObject[] gos = (GameObject[])FindObjectsOfType(typeof(GameObject));
@@ -775,7 +768,7 @@ public class SpaceManager : MonoBehaviour
 
             {
                 //Glow Effect Properties Hold On StartUp
-                if (go.name.Contains("glowshape") == dip)
+                if (go.name.Contains("glowshape"))
                 {
                     // The glow starts at GlowBSOpacity, the same value ShowStars returns it to.
                     float opacityCtrlVar3 = GlowBSOpacity;
@@ -981,7 +974,7 @@ public class SpaceManager : MonoBehaviour
                 #endregion
 
                 #region ReplacingParlaxaStars
-                if (go.name.Contains("parlaxa") == dip)
+                if (go.name.Contains("parlaxa"))
                 {
 
                     GameObject blueStarSprite2 = null;

@@ -583,14 +583,13 @@ public class Stage2Manager : MonoBehaviour
 	/// </summary>
 	public void GlobalColorChangeDown()
 	{
-		bool tb = true;
 
 		int targetsEnabled = 0;
 		
 		foreach(GameObject tentacle in tentacles)
 		{
 			
-			if(((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsDuringKnockback == tb)
+			if(((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsDuringKnockback)
 				 targetsEnabled++;
 		}
 		
@@ -2281,7 +2280,6 @@ public class Stage2Manager : MonoBehaviour
 
 	public void LaserOff(string targetID)
 	{
-		bool tb = true;
 		
 		if(targetID == "TL"){
 
@@ -2322,7 +2320,7 @@ public class Stage2Manager : MonoBehaviour
 		foreach(GameObject tentacle in tentacles)
 		{
 			
-			if(((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsDuringKnockback == tb)
+			if(((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsDuringKnockback)
 				 targetsEnabled = true;
 		}
 		
@@ -2356,9 +2354,8 @@ public class Stage2Manager : MonoBehaviour
 	public void buttonClicked2(string side)
 	{
 		
-		bool tb = true;
 		
-		if(buttons2Active == tb && playerIsDead == false)
+		if(buttons2Active && playerIsDead == false)
 		{
 				int targetsAttacked = 0;
 				
@@ -2367,12 +2364,12 @@ public class Stage2Manager : MonoBehaviour
 					
 					// The count grows as the loop runs, so it includes only tentacles placed
 					// earlier in the array than the one hit.
-					if(((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsDuringKnockback == tb)
+					if(((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsDuringKnockback)
 						 targetsAttacked++;
 					
 					if(((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsDisabled == false
 					&& ((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleID == side
-					&& ((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsAttacking == tb
+					&& ((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsAttacking
 					&& ((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsDuringKnockback == false)
 					{
 					
@@ -2381,7 +2378,7 @@ public class Stage2Manager : MonoBehaviour
 						 
 						// This ends the level only on the final tap of the last sequence's combo.
 						// The buttons are switched off below, so no further tap counts.
-						if(currentAttackSeqenceIsLast == tb && comboProgressTapsCount == comboProgressTapsCountMax)
+						if(currentAttackSeqenceIsLast && comboProgressTapsCount == comboProgressTapsCountMax)
 						{
 							levelEnded = true;
 							
@@ -2486,7 +2483,7 @@ public class Stage2Manager : MonoBehaviour
 						}
 						else
 						{
-							if(currentAttackIsLastInCombo == tb && comboProgressTapsCount == comboProgressTapsCountMax)
+							if(currentAttackIsLastInCombo && comboProgressTapsCount == comboProgressTapsCountMax)
 							{
 								currentAttackIsLastInCombo = false;
 								
@@ -2728,7 +2725,6 @@ public class Stage2Manager : MonoBehaviour
 	/// </summary>
 	public void CameraMovementUpdate()
 	{
-		bool tb = true;
 		
 		if(tentacles[0] != null
 		&& tentacles[1] != null
@@ -2744,7 +2740,7 @@ public class Stage2Manager : MonoBehaviour
 			
 			foreach(GameObject tentacle in tentacles)
 			{
-				if(((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsEnabledForCamera == tb
+				if(((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsEnabledForCamera
 				&& ((TentacleManager)tentacle.GetComponent(typeof(TentacleManager))).tentacleIsDuringKnockback == false
 				)
 				{
@@ -2801,7 +2797,7 @@ public class Stage2Manager : MonoBehaviour
 			{
 				
 				// When several pairs match, the last matching block below wins.
-				if(cmTL == tb && cmTR == tb)
+				if(cmTL && cmTR)
 				{
 					movementX = 0;
 					movementY = cameraMovementOffsetY;
@@ -2810,7 +2806,7 @@ public class Stage2Manager : MonoBehaviour
 				}
 				
 				//RIGHT
-				if(cmTR == tb && cmBR == tb)
+				if(cmTR && cmBR)
 				{
 					movementX = cameraMovementOffsetX;
 					movementY = 0;
@@ -2819,7 +2815,7 @@ public class Stage2Manager : MonoBehaviour
 				}
 				
 				//BOTTOM
-				if(cmBR == tb && cmBL == tb)
+				if(cmBR && cmBL)
 				{
 					movementX = 0;
 					movementY = -cameraMovementOffsetY;
@@ -2828,7 +2824,7 @@ public class Stage2Manager : MonoBehaviour
 				}
 				
 				//LEFT
-				if(cmBL == tb && cmTL == tb)
+				if(cmBL && cmTL)
 				{
 					movementX = -cameraMovementOffsetX;
 					movementY = 0;
@@ -2837,7 +2833,7 @@ public class Stage2Manager : MonoBehaviour
 				}
 				
 				//1-3
-				if(cmTL == tb && cmBR == tb)
+				if(cmTL && cmBR)
 				{
 					movementX = 0;
 					movementY = 0;
@@ -2846,7 +2842,7 @@ public class Stage2Manager : MonoBehaviour
 				}
 				
 				//2-4
-				if(cmBL == tb && cmTR == tb)
+				if(cmBL && cmTR)
 				{
 					movementX = 0;
 					movementY = 0;
@@ -2860,7 +2856,7 @@ public class Stage2Manager : MonoBehaviour
 			{
 				
 				//TL
-				if(cmTL == tb)
+				if(cmTL)
 				{
 					movementX = -cameraMovementOffsetX;
 					movementY = cameraMovementOffsetY;
@@ -2869,7 +2865,7 @@ public class Stage2Manager : MonoBehaviour
 				}
 				
 				//TR
-				if(cmTR == tb)
+				if(cmTR)
 				{
 					movementX = cameraMovementOffsetX;
 					movementY = cameraMovementOffsetY;
@@ -2878,7 +2874,7 @@ public class Stage2Manager : MonoBehaviour
 				}
 				
 				//BL
-				if(cmBL == tb)
+				if(cmBL)
 				{
 					movementX = -cameraMovementOffsetX;
 					movementY = -cameraMovementOffsetY;
@@ -2887,7 +2883,7 @@ public class Stage2Manager : MonoBehaviour
 				}
 				
 				//BR
-				if(cmBR == tb)
+				if(cmBR)
 				{
 					movementX = cameraMovementOffsetX;
 					movementY = -cameraMovementOffsetY;

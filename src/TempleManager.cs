@@ -326,7 +326,6 @@ public class TempleManager : MonoBehaviour {
 	/// Rigidbody2D. The push is force plus or minus the modifier, so 300 and 100 give 200 to 400.
 	/// </summary>
 	public virtual void FxBurst(GameObject prefab, int iterations, GameObject focusObj, float force, float forceRandomModifier, bool sameLayer) {
-		bool sameLayerk = true;
 		int a = 0;
 		while (a < iterations) {
 			a++;
@@ -334,7 +333,7 @@ public class TempleManager : MonoBehaviour {
 			GameObject g = Instantiate(prefab, new Vector3(focusObj.transform.position.x, focusObj.transform.position.y, focusObj.transform.position.z-2), new Quaternion(rCircle.x, rCircle.y, 0, 0));
 			
 			// The focus object's layer is copied only when sameLayer is true.
-			if (sameLayerk == sameLayer) {
+			if (sameLayer) {
 				g.layer = focusObj.layer;
 			}
 			g.GetComponent<Rigidbody2D>().AddForce(g.transform.right * (force+Random.Range(-forceRandomModifier, forceRandomModifier)));
@@ -466,7 +465,6 @@ public class TempleManager : MonoBehaviour {
 	}
 
 	public virtual void checkTouch(object pos) {
-		bool a_bol = true;
 		Vector3 wp = new Vector3();
 		Vector2 touchPos = new Vector2();
 		Vector2 p = new Vector2();
@@ -484,7 +482,7 @@ public class TempleManager : MonoBehaviour {
 		if (hit) {
 			// The flag is cleared before the step starts, so extra taps do nothing until the step
 			// turns taps back on.
-			if (hit.transform.gameObject.name == "btnTemple" && sequenceBtnEnabled_bol == a_bol) {
+			if (hit.transform.gameObject.name == "btnTemple" && sequenceBtnEnabled_bol) {
 				// fire coroutine step
 				sequenceBtnEnabled_bol = false;
 				SequenceProgress();
@@ -514,10 +512,9 @@ public class TempleManager : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		bool a_bol = true;
 		
 		// cinematic camera movement animation
-		if (animationCameraTransform_bol == a_bol) {
+		if (animationCameraTransform_bol) {
 			// Lerp clamps t to 0..1, so the end is reached exactly and the equality check below
 			// can stop the glide.
 			animationCameraTransform_t = Mathf.Lerp(0, 1, (Time.time - animationCameraTransformStartTime) / animationCameraTransformDuration);
@@ -532,7 +529,7 @@ public class TempleManager : MonoBehaviour {
 		}
 
 		// pow spawn
-		if (powSpawnOn == a_bol) {
+		if (powSpawnOn) {
 			// powSpawnNextSpawn starts at 0, so the first pow appears at once, then one every
 			// powSpawnFrequency seconds.
 			if (Time.time > powSpawnNextSpawn) {
@@ -560,7 +557,7 @@ public class TempleManager : MonoBehaviour {
 			}
 		}
 
-		if (bgColor_bol == a_bol) {
+		if (bgColor_bol) {
 			opacityStep2_t = Mathf.Lerp(0, 1, (Time.time - bgColorStartTime) / bgColor_duration);
 			bgObj.GetComponent<SpriteRenderer>().color = Color.Lerp(bgColorStartPos, bgColorEndPos, opacityStep2_t);
 			darkObj.GetComponent<SpriteRenderer>().color = Color.Lerp(bgColorStartPos2, bgColorEndPos, opacityStep2_t);
@@ -570,7 +567,7 @@ public class TempleManager : MonoBehaviour {
 			}
 		}
 		int  a_int;
-		if (opacityStep2_bol == a_bol) {
+		if (opacityStep2_bol) {
 			opacityStep2_t = Mathf.Lerp(0, 1, (Time.time - opacityStep2StartTime) / opacityStep2Duration);
 			for (a_int = 0; a_int < (opacityCycleObj_arr.Length-1); a_int++) {
 				opacityCycleObj_arr[a_int].GetComponent<SpriteRenderer>().color = Color.Lerp(opacityStep2StartPos, opacityStep2EndPos, opacityStep2_t);
@@ -580,7 +577,7 @@ public class TempleManager : MonoBehaviour {
 			}
 		}
 		int  a_int2;
-		if (opacityCycle_bol == a_bol) {
+		if (opacityCycle_bol) {
 			opacityCycle_t = Mathf.Lerp(0, 1, (Time.time - opacityCycleStartTime) / opacityCycleDuration);
 			for (a_int2 = 0; a_int2 < (opacityCycleObj_arr.Length-1); a_int2++) {
 				opacityCycleObj_arr[a_int2].GetComponent<SpriteRenderer>().color = Color.Lerp(opacityCycleStartPos, opacityCycleEndPos, opacityCycle_t);
@@ -590,7 +587,7 @@ public class TempleManager : MonoBehaviour {
 				OpacityCycleStep();
 			}
 		}
-		if (outroCameraZoom_bol == a_bol) {
+		if (outroCameraZoom_bol) {
 			outroCameraZoom_t = Mathf.Lerp(0, 1, (Time.time - outroCameraZoomStartTime) / cameraZoomDuration);
 			// SmoothStep eases in and out between the sizes.
 			Camera.main.orthographicSize = Mathf.SmoothStep(cameraZoomStartPos, cameraZoomEndPos, outroCameraZoom_t);
@@ -598,7 +595,7 @@ public class TempleManager : MonoBehaviour {
 				RuntimeServices.EqualityOperator(outroCameraZoom_t, false);
 			}
 		}
-		if (spriteChange_bol == a_bol) {
+		if (spriteChange_bol) {
 			spriteChangeTimerCurr -= 1 * Time.deltaTime;
 			if (!(spriteChangeTimerCurr >= 0)) {
 				// Wraps the index back to 0, so spritesArray must not be empty.
@@ -608,11 +605,11 @@ public class TempleManager : MonoBehaviour {
 				else {
 					iteratorSprite = 0;
 				}
-				if (spriteChangeOnly_bol == a_bol) {
+				if (spriteChangeOnly_bol) {
 					spriteRendererObj.GetComponent<SpriteRenderer>().sprite = spritesArray[iteratorSprite];
 				}
 				// The pling follows the sprite ticks, and only between Sequence2 and Sequence3.
-				if (playTempleObjectPling_bol == a_bol) {
+				if (playTempleObjectPling_bol) {
 					audioSourceObj2.GetComponent<AudioSourceController>().PlayTo1();
 				}
 				spriteChangeTimerCurr = spriteChangeTimer;
@@ -631,7 +628,7 @@ public class TempleManager : MonoBehaviour {
 		}
 
 		// camera shake
-		if (camera_shake_bool == a_bol) {
+		if (camera_shake_bool) {
 			if (!(shake_intensity_curr <= 0)) {
 				// insideUnitSphere also jitters z.
 				transform.position = originPosition + Random.insideUnitSphere * shake_intensity_curr;
@@ -662,7 +659,7 @@ public class TempleManager : MonoBehaviour {
 		}
 
 		// fly temple object
-		if (objFly_bol == a_bol) {
+		if (objFly_bol) {
 			objFly_t = Mathf.Lerp(0, 1, (Time.time - objFlyStartTime) / objFlyDuration);
 			templeObj_obj.transform.position = Vector3.Lerp(objFlyStartPos, objFlyEndPos, objFly_t);
 			if (templeTop_obj.transform.position == objFlyEndPos) {

@@ -231,8 +231,7 @@ public class TentacleManager : MonoBehaviour
 	/// </summary>
 	public virtual void OnDisable()
 	{
-		bool isTrue = true;
-		if (explosionObj.activeSelf == isTrue)
+		if (explosionObj.activeSelf)
 			explosionObj.SetActive(false);
 	}
 
@@ -247,8 +246,7 @@ public class TentacleManager : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
-		if (color1_bol == isTrue)
+		if (color1_bol)
 		{
 			// SmoothStep clamps to 1 once the elapsed time reaches the duration. Lerp then returns
 			// the end colour exactly, and the check below ends the fade.
@@ -264,7 +262,7 @@ public class TentacleManager : MonoBehaviour
 			globalPlayerDead = ((Stage2Manager)gameControllerObj[0].GetComponent(typeof(Stage2Manager))).playerIsDead;
 			globalLevelEnded = ((Stage2Manager)gameControllerObj[0].GetComponent(typeof(Stage2Manager))).levelEnded;
 		}
-		if (tentacleMoving == isTrue)
+		if (tentacleMoving)
 		{
 			// With startMoveDuration 1.5, after 0.75 s the ratio is 0.5 and SmoothStep gives 0.5,
 			// so the tentacle is halfway.
@@ -288,7 +286,7 @@ public class TentacleManager : MonoBehaviour
 				gameControllerObj[0].SendMessage("TentacleInPlace", null, SendMessageOptions.DontRequireReceiver);
 			}
 		}
-		if (idleMoving == isTrue)
+		if (idleMoving)
 		{
 			t = Mathf.SmoothStep(0, 1, (Time.time - moveStartTime) / moveDuration);
 			float newX = Mathf.Lerp(moveStartPos.x, moveEndPosX, t);
@@ -301,7 +299,7 @@ public class TentacleManager : MonoBehaviour
 			gameObject.transform.position = position;
 			// Only the first idle move after an attack fades the colour, toward the stage's
 			// current global tentacle colour.
-			if (regainColorAffterAttack == isTrue && globalPlayerDead != isTrue)
+			if (regainColorAffterAttack && !globalPlayerDead)
 				spriteRenderer.color = Color.Lerp(currentColor, (Color)((Stage2Manager)gameControllerObj[0].GetComponent(typeof(Stage2Manager))).globalColor_tentacleArray[((Stage2Manager)gameControllerObj[0].GetComponent(typeof(Stage2Manager))).globalColorLevel], t);
 			if (gameObject.transform.position == new Vector3(moveEndPosX, moveEndPosY, gameObject.transform.position.z))
 			{
@@ -319,7 +317,7 @@ public class TentacleManager : MonoBehaviour
 		}
 		// The blocks run in order, so a phase that ends here starts the next one, which also
 		// advances this same frame.
-		if (attackPhase1 == isTrue)
+		if (attackPhase1)
 		{
 			t = Mathf.SmoothStep(0, 1, (Time.time - moveStartTime) / moveDuration);
 			float newX = Mathf.Lerp(moveStartPos.x, moveEndPosX, t);
@@ -337,7 +335,7 @@ public class TentacleManager : MonoBehaviour
 				AttackPhase2();
 			}
 		}
-		if (attackPhase2 == isTrue)
+		if (attackPhase2)
 		{
 			t = Mathf.SmoothStep(0, 1, (Time.time - moveStartTime) / moveDuration);
 			float newX = Mathf.Lerp(moveStartPos.x, moveEndPosX, t);
@@ -349,7 +347,7 @@ public class TentacleManager : MonoBehaviour
 			position.y = newY;
 			gameObject.transform.position = position;
 			// If the player dies or the level ends mid-lunge, the tentacle heads home instead.
-			if (globalPlayerDead == isTrue || globalLevelEnded == isTrue)
+			if (globalPlayerDead || globalLevelEnded)
 			{
 				attackPhase2 = false;
 				AttackPhase3();
@@ -362,7 +360,7 @@ public class TentacleManager : MonoBehaviour
 				AttackPhase3();
 			}
 		}
-		if (attackPhase3 == isTrue)
+		if (attackPhase3)
 		{
 			t = Mathf.SmoothStep(0, 1, (Time.time - moveStartTime) / moveDuration);
 			float newX = Mathf.Lerp(moveStartPos.x, moveEndPosX, t);
@@ -373,7 +371,7 @@ public class TentacleManager : MonoBehaviour
 			position = gameObject.transform.position;
 			position.y = newY;
 			gameObject.transform.position = position;
-			if (globalPlayerDead != isTrue)
+			if (!globalPlayerDead)
 				spriteRenderer.color = Color.Lerp(currentColor, nextColor, t);
 			if (gameObject.transform.position == new Vector3(moveEndPosX, moveEndPosY, gameObject.transform.position.z))
 			{
@@ -384,7 +382,7 @@ public class TentacleManager : MonoBehaviour
 				PrepareRandomValues();
 			}
 		}
-		if (attackKnockback == isTrue)
+		if (attackKnockback)
 		{
 			t = Mathf.SmoothStep(0, 1, (Time.time - moveStartTime) / moveDuration);
 			float newX = Mathf.Lerp(moveStartPos.x, moveEndPosX, t);
@@ -411,7 +409,7 @@ public class TentacleManager : MonoBehaviour
 			spriteRenderer.color = laserColorCurrent;
 			// On player death the tentacle returns home at once. Only a completed knockback calls
 			// LaserOff and GlobalColorChangeDown and clears tentacleIsDuringKnockback.
-			if (globalPlayerDead == isTrue)
+			if (globalPlayerDead)
 			{
 				attackKnockback = false;
 				explosionObj.SetActive(false);

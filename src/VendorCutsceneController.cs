@@ -277,7 +277,6 @@ public class VendorCutsceneController : MonoBehaviour {
     {
 
 		float severFlyingCoef = 0.5f;
-		bool Aa = true;
 
 		owlObj.GetComponent<TransitionManager>().Movelocal1Transition(0.2f, owlObj, new Vector3(0.957f, 0.054f, owlObj.transform.position.z));
 		// (int)0.5 truncates to 0, so PlaceButterflyies3 receives 0.
@@ -337,7 +336,7 @@ public class VendorCutsceneController : MonoBehaviour {
 		// Runs on its own, so the 0.5 s wait below overlaps the rebuild and its own 0.01 s wait.
 		StartCoroutine(ResetObjects()); 
 
-		if (tutorialSequenceOn_bol == Aa)
+		if (tutorialSequenceOn_bol)
 		{
 			tutorialSequenceOn_bol = false;
 		}
@@ -352,7 +351,6 @@ public class VendorCutsceneController : MonoBehaviour {
 	public IEnumerator SetUpStage()
 	{
 		
-		bool typeTrue = true;
 
 		audioSourceObj.GetComponent<AudioSourceController>().Playtabledrag();
 
@@ -385,7 +383,7 @@ public class VendorCutsceneController : MonoBehaviour {
 		torch_icon.GetComponent<BoxCollider2D>().enabled = true;
 		// With auto-skip on, the icon is not tappable, so a player tap cannot start the stage a
 		// second time next to the automatic click.
-		if (skipIsOn_bol == typeTrue)
+		if (skipIsOn_bol)
 		{
 			torch_icon.GetComponent<BoxCollider2D>().enabled = false;
 		}
@@ -393,7 +391,7 @@ public class VendorCutsceneController : MonoBehaviour {
 		yield return new WaitForSeconds(0.3f);
 		torch_icon.GetComponent<Animation>().Play(torchicon_anim.name);
 
-		if (skipIsOn_bol == typeTrue)
+		if (skipIsOn_bol)
 		{
 			gameObject.GetComponent<ShopControll>().SkipSequenceBtnClick("torch");
 		}
@@ -455,7 +453,6 @@ public class VendorCutsceneController : MonoBehaviour {
 	/// tutorial, duplicate or new skin.
 	/// </summary>
 	public IEnumerator CourtainSequence(){
-        bool typeTrue = true;
 
 		// Resets the 2.5 speed-up from StartSequence so the snare roll and reveal play at normal
 		// speed. It rises to 1.5 further down.
@@ -659,7 +656,7 @@ public class VendorCutsceneController : MonoBehaviour {
 
 		// For a duplicate skin, select, back and shop clicking stay off until the coin payout
 		// below has finished.
-		if (alreadyOwned_bol == typeTrue)
+		if (alreadyOwned_bol)
 		{
 			bpopSelectBtn.GetComponent<BoxCollider2D>().enabled = false;
 			bpopBackBtn.GetComponent<BoxCollider2D>().enabled = false;
@@ -693,13 +690,13 @@ public class VendorCutsceneController : MonoBehaviour {
 		// The tutorial check comes first. If a skin is both a tutorial prize and already owned, no
 		// coins are paid. This branch enables only the select button and sets Time.timeScale back
 		// to 1.
-		if (tutorialSequenceOn_bol == typeTrue)
+		if (tutorialSequenceOn_bol)
 		{
 			Time.timeScale = 1f;
 			StartCoroutine(gameObject.GetComponent<ElementFocusController>().SetFocusElement(bpopSelectBtn, "right"));
 			bpopSelectBtn.GetComponent<BoxCollider2D>().enabled = true;
 			tutorialSequenceOn_bol = false;
-		}else if (alreadyOwned_bol == typeTrue)
+		}else if (alreadyOwned_bol)
 		{
 
 			alreadyOwnedInfoGuy_go.GetComponent<TransitionManager>().Move1Transition(0.44f,alreadyOwnedInfoGuy_go,new Vector3(alreadyOwnedInfoGuy_go.transform.position.x,0.925f,alreadyOwnedInfoGuy_go.transform.position.z));
@@ -787,7 +784,6 @@ public class VendorCutsceneController : MonoBehaviour {
 	}
 
 	public IEnumerator AlchemySequence(){
-	  bool typeTrue = true;
 	  // Set to 0 while the stage plays, so an auto-skip cannot fire this stage again. It is set to
 	  // the next stage's number at the end.
 	  skipWaitingForSequence = 0;
@@ -875,7 +871,7 @@ public class VendorCutsceneController : MonoBehaviour {
       courtainsicon.GetComponent<BoxCollider2D>().enabled = true;
 
 
-		if (skipIsOn_bol == typeTrue)
+		if (skipIsOn_bol)
 		{
 			gameObject.GetComponent<ShopControll>().SkipSequenceBtnClick("courtains");
 		}
@@ -886,7 +882,6 @@ public class VendorCutsceneController : MonoBehaviour {
 	
 	public IEnumerator HammerSequence(){
 
-	   bool typeTrue = true;
 	   skipWaitingForSequence = 0;
 
        hammer_icon.GetComponent<Animation>().Stop();
@@ -968,7 +963,7 @@ public class VendorCutsceneController : MonoBehaviour {
 		alchemyicon.GetComponent<Animation>().Play();
 		alchemyicon.GetComponent<BoxCollider2D>().enabled = true;
 
-		if (skipIsOn_bol == typeTrue)
+		if (skipIsOn_bol)
 		{
 			gameObject.GetComponent<ShopControll>().SkipSequenceBtnClick("alchemy");
 		}
@@ -985,7 +980,6 @@ public class VendorCutsceneController : MonoBehaviour {
 
 	public IEnumerator TorchSequence()
 	{
-      bool intTrue = true;
       skipWaitingForSequence = 0;
       torch_icon.GetComponent<Animation>().Stop();
       torch_icon.GetComponent<BoxCollider2D>().enabled = false;
@@ -1067,7 +1061,7 @@ public class VendorCutsceneController : MonoBehaviour {
       Opacity1Transition(0.3f, hammer_icon, 1); 
       // Same guard as the torch icon: with auto-skip on, a tap must not start the hammer stage
       // alongside the automatic click.
-      if (skipIsOn_bol == intTrue)
+      if (skipIsOn_bol)
 	    { 
 		  hammer_icon.GetComponent<BoxCollider2D>().enabled = false;
 	    }
@@ -1076,7 +1070,7 @@ public class VendorCutsceneController : MonoBehaviour {
       hammer_icon.GetComponent<Animation>().Play();
       hammer_icon.GetComponent<BoxCollider2D>().enabled = true;
 
-		if (skipIsOn_bol == intTrue)
+		if (skipIsOn_bol)
 		{
 			gameObject.GetComponent<ShopControll>().SkipSequenceBtnClick("hammer");
 		}
@@ -1194,37 +1188,36 @@ public class VendorCutsceneController : MonoBehaviour {
     /// </summary>
     public virtual void Update()
     {
-		bool typeTrue = true;
 
-        if(move1_bol == typeTrue){
+        if(move1_bol){
 			move1_t = Mathf.SmoothStep(0, 1, (Time.time - move1StartTime) / move1Duration);
 			move1Obj.transform.position = Vector3.Lerp(move1StartPos, move1EndPos, move1_t);
 			if(move1Obj.transform.position == move1EndPos){
             move1_bol = false; 
             }
 		}
-		if(move3_bol == typeTrue){
+		if(move3_bol){
 			move3_t = Mathf.SmoothStep(0, 1, (Time.time - move3StartTime) / move3Duration);
 			move3Obj.transform.position = Vector3.Lerp(move3StartPos, move3EndPos, move3_t);
 			if(move3Obj.transform.position == move3EndPos){
             move3_bol = false; 
             }
 		}
-		if(move4_bol == typeTrue){
+		if(move4_bol){
 			move4_t = Mathf.SmoothStep(0, 1, (Time.time - move4StartTime) / move4Duration);
 			move4Obj.transform.position = Vector3.Lerp(move4StartPos, move4EndPos, move4_t);
 			if(move4Obj.transform.position == move4EndPos){
             move4_bol = false; 
             }
 		}
-		if(move5_bol == typeTrue){
+		if(move5_bol){
 			move5_t = Mathf.SmoothStep(0, 1, (Time.time - move5StartTime) / move5Duration);
 			move5Obj.transform.position = Vector3.Lerp(move5StartPos, move5EndPos, move5_t);
 			if(move5Obj.transform.position == move5EndPos){
             move5_bol = false; 
             }
 		}
-		if(move6_bol == typeTrue){
+		if(move6_bol){
 			move6_t = Mathf.SmoothStep(0, 1, (Time.time - move6StartTime) / move6Duration);
 			move6Obj.transform.position = Vector3.Lerp(move6StartPos, move6EndPos, move6_t);
 			if(move6Obj.transform.position == move6EndPos){
@@ -1233,7 +1226,7 @@ public class VendorCutsceneController : MonoBehaviour {
 		}
 
 
-		if(opacity1_bol == typeTrue){
+		if(opacity1_bol){
 			opacity1_t = Mathf.SmoothStep(0, 1, (Time.time - opacity1StartTime) / opacity1Duration);
 			float tempFloat = Mathf.Lerp(opacity1StartPos, opacity1EndPos, opacity1_t);
 
@@ -1246,7 +1239,7 @@ public class VendorCutsceneController : MonoBehaviour {
 				opacity1_bol = false;
 			}
 		}
-		if(color1_bol == typeTrue){
+		if(color1_bol){
 			color1_t = Mathf.SmoothStep(0, 1, (Time.time - color1StartTime) / color1Duration);
 			color1Obj.GetComponent<SpriteRenderer>().color = Color.Lerp(color1StartPos, color1EndPos, color1_t);
 			if(color1Obj.GetComponent<SpriteRenderer>().color == color1EndPos){
@@ -1254,7 +1247,7 @@ public class VendorCutsceneController : MonoBehaviour {
             }
 		}
 
-		if(color2_bol == typeTrue){
+		if(color2_bol){
 			color2_t = Mathf.SmoothStep(0, 1, (Time.time - color2StartTime) / color2Duration);
 			color2Obj.GetComponent<SpriteRenderer>().color = Color.Lerp(color2StartPos, color2EndPos, color2_t);
 			if(color2Obj.GetComponent<SpriteRenderer>().color == color2EndPos){
@@ -1262,7 +1255,7 @@ public class VendorCutsceneController : MonoBehaviour {
             }
 		}
 
-		if(color3_bol == typeTrue){
+		if(color3_bol){
 			color3_t = Mathf.SmoothStep(0, 1, (Time.time - color3StartTime) / color3Duration);
 			color3Obj.GetComponent<SpriteRenderer>().color = Color.Lerp(color3StartPos, color3EndPos, color3_t);
 			if(color3Obj.GetComponent<SpriteRenderer>().color == color3EndPos){
@@ -1271,7 +1264,7 @@ public class VendorCutsceneController : MonoBehaviour {
 		}
 
 
-		if(move2_bol == typeTrue){
+		if(move2_bol){
 			move2_t = Mathf.SmoothStep(0, 1, (Time.time - move2StartTime) / move2Duration);
 			move2Obj.transform.position = Vector3.Lerp(move2StartPos, move2EndPos, move2_t);
 			if(move2Obj.transform.position == move2EndPos){
@@ -1279,7 +1272,7 @@ public class VendorCutsceneController : MonoBehaviour {
             }
 		}
 
-		if (camera_shake_bool == typeTrue) 
+		if (camera_shake_bool) 
 		{
 			if (shake_intensity_curr > 0) 
 			{
@@ -1297,7 +1290,7 @@ public class VendorCutsceneController : MonoBehaviour {
 			}
 		}
 
-		if(startsSpawning_bol == typeTrue)
+		if(startsSpawning_bol)
 		{
 			// The counter starts at 0, so the first star spawns on the first frame. After that,
 			// one star spawns each time starstSpawnCount seconds of scaled time pass. For example,
@@ -1647,7 +1640,6 @@ public class VendorCutsceneController : MonoBehaviour {
     /// </summary>
     public virtual void FxBurst(GameObject prefab, int iterations, GameObject focusObj, float force, float forceRandomModifier, bool sameLayer)
     {
-        bool boolTrue = true;
 
         if(focusObj && focusObj != null)
         {
@@ -1662,7 +1654,7 @@ public class VendorCutsceneController : MonoBehaviour {
                 
                 GameObj = (GameObject)Instantiate(prefab, new Vector3(focusObj.transform.position.x, focusObj.transform.position.y, focusObj.transform.position.z - 0.2f), new Quaternion(circle.x, circle.y, 0, 0));
                 
-                if (sameLayer == boolTrue){
+                if (sameLayer){
                     
                     GameObj.layer = focusObj.layer;
                     

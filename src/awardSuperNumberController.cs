@@ -42,7 +42,6 @@ public class awardSuperNumberController : MonoBehaviour {
 	}
 
 	public virtual void Update() {
-		bool obj = true;
 		// Same eased rise as the award number: t is clamped to 0..1 over moveDuration.
 		t = Mathf.SmoothStep(0f, 1f, (Time.time - moveStartTime) / moveDuration);
 		float num = Mathf.Lerp(moveStartPos, moveEndPos, t);
@@ -51,7 +50,7 @@ public class awardSuperNumberController : MonoBehaviour {
 		position.y = num2 = num;
 		Vector3 vector2;
 		gameObject.transform.position = vector2 = position;
-		if (spriteChange_bol == obj) {
+		if (spriteChange_bol) {
 			colorChangeTimerCurr -= 1 * Time.deltaTime;
 			if (!(colorChangeTimerCurr >= 0)) {
 				// The index wraps around: with 3 colours it goes 1, 2, 0, 1 and so on.

@@ -131,15 +131,13 @@ public class MoneyBoostPopup : MonoBehaviour
 	/// </summary>
 	public virtual void  FxBurst(GameObject prefab, int iterations, GameObject focusObj, float force, float forceRandomModifier, bool sameLayer)
 	{
-		bool matchLayer = true;
 		Vector2 rot;
 		GameObject obj;
 		for (int i = 0; i < iterations; i++)
 		{
 			rot = UnityEngine.Random.insideUnitCircle;
 			obj = (GameObject)UnityEngine.Object.Instantiate(prefab, new Vector3(focusObj.transform.position.x, focusObj.transform.position.y, focusObj.transform.position.z - 0.2f), new Quaternion(rot.x, rot.y, 0, 0));
-			// matchLayer is always true, so this only tests sameLayer.
-			if (sameLayer == matchLayer)
+			if (sameLayer)
 			{
 				obj.layer = focusObj.layer;
 			}

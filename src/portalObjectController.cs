@@ -28,8 +28,7 @@ public class portalObjectController : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		bool ct = true;
-		if (objMove_bol == ct)
+		if (objMove_bol)
 		{
 			// Moves left by moveSpeed units per physics step, so speed depends on the fixed
 			// timestep, not frame rate.

@@ -41,8 +41,7 @@ public class runnerPatrol : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool a = true;
-		if (objMove == a)
+		if (objMove)
 		{
 			// Lerp clamps to 0..1, so t holds at 1 after duration seconds and the position settles
 			// on endPoint, letting the equality check below succeed.
@@ -66,8 +65,7 @@ public class runnerPatrol : MonoBehaviour
 				}
 			}
 		}
-		bool av = attackSeqOn == a;
-		if (av)
+		if (attackSeqOn)
 		{
 			moveDelayCurr -= 1 * Time.deltaTime;
 			// Once moveDelay seconds of pause have elapsed after the stab, the runner heads back
