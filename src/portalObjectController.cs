@@ -34,8 +34,7 @@ public class portalObjectController : MonoBehaviour
 			// timestep, not frame rate.
 			gameObject.transform.position = new Vector3(gameObject.transform.position.x - moveSpeed, gameObject.transform.position.y, gameObject.transform.position.z);
 			// Removed once x falls below -7.87; until StartMoving runs it never moves.
-			bool r = !(gameObject.transform.position.x >= -7.87f);
-			if (r)
+			if (!(gameObject.transform.position.x >= -7.87f))
 			{
 				UnityEngine.Object.Destroy(gameObject);
 			}

@@ -47,14 +47,12 @@ public class runnerPatrol : MonoBehaviour
 			// on endPoint, letting the equality check below succeed.
 			t = Mathf.Lerp((float)0, 1f, (Time.time - startTime) / duration);
 			gameObject.transform.position = Vector3.Lerp(startPoint, endPoint, t);
-			bool cond = gameObject.transform.position == endPoint;
-			if (cond)
+			if (gameObject.transform.position == endPoint)
 			{
 				objMove = false;
 				// Arriving at the left end starts a stab; arriving at the right end turns round
 				// and runs left again.
-				bool c = moveDirection == "left";
-				if (c)
+				if (moveDirection == "left")
 				{
 					doAttack();
 				}
@@ -70,8 +68,7 @@ public class runnerPatrol : MonoBehaviour
 			moveDelayCurr -= 1 * Time.deltaTime;
 			// Once moveDelay seconds of pause have elapsed after the stab, the runner heads back
 			// right.
-			bool p = !(moveDelayCurr > 0);
-			if (p)
+			if (!(moveDelayCurr > 0))
 			{
 				moveDirection = "right";
 				initMovement();
@@ -91,8 +88,7 @@ public class runnerPatrol : MonoBehaviour
 	{
 		startPoint = gameObject.transform.position;
 		startTime = Time.time;
-		bool a = moveDirection == "right";
-		if (a)
+		if (moveDirection == "right")
 		{
 			endPoint = startPoint + MoveVector;
 			int b = -1;
@@ -100,8 +96,7 @@ public class runnerPatrol : MonoBehaviour
 			// is lost.
 			gameObject.transform.localScale = new Vector3(b, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
 		}
-		bool c = moveDirection == "left";
-		if (c)
+		if (moveDirection == "left")
 		{
 			endPoint = startPoint - MoveVector;
 			int d = 1;

@@ -71,13 +71,11 @@ public class skinBonusInfoFish : MonoBehaviour
 		while (i < length)
 		{
 			GameObject go_go = ((Component)array[i]).gameObject;
-			bool bol = (UnityEngine.Object)(SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer));
-			if (bol)
+			if (go_go.GetComponent(typeof(SpriteRenderer)))
 			{
 				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(moveTime1, go_go, (float)1);
 			}
-			bool boo = (UnityEngine.Object)(TextMesh)go_go.GetComponent(typeof(TextMesh));
-			if (boo)
+			if (go_go.GetComponent(typeof(TextMesh)))
 			{
 				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(moveTime1, go_go, (float)1);
 			}
@@ -104,13 +102,11 @@ public class skinBonusInfoFish : MonoBehaviour
 		for (int i = 0; i < length; i++)
 		{
 			GameObject go_go = ((Component)array[i]).gameObject;
-			bool bol = (UnityEngine.Object)(SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer));
-			if (bol)
+			if (go_go.GetComponent(typeof(SpriteRenderer)))
 			{
 				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(moveTime3, go_go, (float)0);
 			}
-			bool boo = (UnityEngine.Object)(TextMesh)go_go.GetComponent(typeof(TextMesh));
-			if (boo)
+			if (go_go.GetComponent(typeof(TextMesh)))
 			{
 				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(moveTime3, go_go, (float)0);
 			}
@@ -127,16 +123,14 @@ public class skinBonusInfoFish : MonoBehaviour
 		for (int length = ((System.Array)array).Length; i < length; i++)
 		{
 			GameObject go_go = ((Component)array[i]).gameObject;
-			bool bol = (UnityEngine.Object)(SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer));
-			if (bol)
+			if (go_go.GetComponent(typeof(SpriteRenderer)))
 			{
 				int a = 0;
 				Color aC = ((SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer))).color;
 				aC.a = a;
 				((SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer))).color = aC;
 			}
-			bool boo = (UnityEngine.Object)(TextMesh)go_go.GetComponent(typeof(TextMesh));
-			if (boo)
+			if (go_go.GetComponent(typeof(TextMesh)))
 			{
 				int b = 0;
 				Color bC = ((TextMesh)go_go.GetComponent(typeof(TextMesh))).color;
