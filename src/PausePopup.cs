@@ -135,51 +135,42 @@ public class PausePopup : MonoBehaviour
 		// their prefab alpha.
 		string qualityTmp = ((GameManager)Camera.main.GetComponent(typeof(GameManager))).graphicQuality;
 		if (qualityTmp == "low") {
-			int temp3 = 1;
 			Color tempC3 = lowTick_go.GetComponent<SpriteRenderer>().color;
-			tempC3.a = temp3;
+			tempC3.a = 1;
 			lowTick_go.GetComponent<SpriteRenderer>().color = tempC3;
 
-			int temp4 = 0;
 			Color tempC4 = midTick_go.GetComponent<SpriteRenderer>().color;
-			tempC4.a = temp4;
+			tempC4.a = 0;
 			midTick_go.GetComponent<SpriteRenderer>().color = tempC4;
 
-			int temp5 = 0;
 			Color tempC5 = highTick_go.GetComponent<SpriteRenderer>().color;
-			tempC5.a = temp5;
+			tempC5.a = 0;
 			highTick_go.GetComponent<SpriteRenderer>().color = tempC5;
 		}
 		if (qualityTmp == "mid") {
-			int temp3 = 0;
 			Color tempC3 = lowTick_go.GetComponent<SpriteRenderer>().color;
-			tempC3.a = temp3;
+			tempC3.a = 0;
 			lowTick_go.GetComponent<SpriteRenderer>().color = tempC3;
 
-			int temp4 = 1;
 			Color tempC4 = midTick_go.GetComponent<SpriteRenderer>().color;
-			tempC4.a = temp4;
+			tempC4.a = 1;
 			midTick_go.GetComponent<SpriteRenderer>().color = tempC4;
 
-			int temp5 = 0;
 			Color tempC5 = highTick_go.GetComponent<SpriteRenderer>().color;
-			tempC5.a = temp5;
+			tempC5.a = 0;
 			highTick_go.GetComponent<SpriteRenderer>().color = tempC5;
 		}
 		if (qualityTmp == "high") {
-			int temp3 = 0;
 			Color tempC3 = lowTick_go.GetComponent<SpriteRenderer>().color;
-			tempC3.a = temp3;
+			tempC3.a = 0;
 			lowTick_go.GetComponent<SpriteRenderer>().color = tempC3;
 
-			int temp4 = 0;
 			Color tempC4 = midTick_go.GetComponent<SpriteRenderer>().color;
-			tempC4.a = temp4;
+			tempC4.a = 0;
 			midTick_go.GetComponent<SpriteRenderer>().color = tempC4;
 
-			int temp5 = 1;
 			Color tempC5 = highTick_go.GetComponent<SpriteRenderer>().color;
-			tempC5.a = temp5;
+			tempC5.a = 1;
 			highTick_go.GetComponent<SpriteRenderer>().color = tempC5;
 		}
 

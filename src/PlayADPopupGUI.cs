@@ -148,9 +148,8 @@ public class PlayADPopupGUI : MonoBehaviour
 		// Only "2" unlocks the button. Any other value, including empty, locks it again.
 		if (tmp == "2") {
 			playADBtn.GetComponent <BoxCollider2D> ().enabled = true;
-			int temp1 = 0;
 			Color tempC = btnBlock.GetComponent<SpriteRenderer>().color;
-			tempC.a = temp1;
+			tempC.a = 0;
 			btnBlock.GetComponent<SpriteRenderer>().color = tempC;
 		} else {
 			playADBtn.GetComponent <BoxCollider2D> ().enabled = false;

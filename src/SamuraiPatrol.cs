@@ -93,17 +93,15 @@ public class SamuraiPatrol : MonoBehaviour
 		if (moveDirection == "right") {
 			// Flips the sprite by forcing localScale.x to ±1, which drops any other X scale.
 			endPoint = startPoint + MoveVector;
-			int temp1 = 1;
 			Vector3 temp2 = gameObject.transform.localScale;
-			temp2.x = temp1;
+			temp2.x = 1;
 			gameObject.transform.localScale = temp2;
 		}
 
 		if (moveDirection == "left") {
 			endPoint = startPoint - MoveVector;
-			int temp3 = -1;
 			Vector3 temp4 = gameObject.transform.localScale;
-			temp4.x = temp3;
+			temp4.x = -1;
 			gameObject.transform.localScale = temp4;
 		}
 

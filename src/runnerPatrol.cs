@@ -91,16 +91,14 @@ public class runnerPatrol : MonoBehaviour
 		if (moveDirection == "right")
 		{
 			endPoint = startPoint + MoveVector;
-			int b = -1;
 			// x scale is set outright to -1 or 1 to face the move direction, so any other x scale
 			// is lost.
-			gameObject.transform.localScale = new Vector3(b, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
+			gameObject.transform.localScale = new Vector3(-1, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
 		}
 		if (moveDirection == "left")
 		{
 			endPoint = startPoint - MoveVector;
-			int d = 1;
-			gameObject.transform.localScale = new Vector3(d, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
+			gameObject.transform.localScale = new Vector3(1, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
 		}
 		objMove = true;
 		((Animation)GetComponent(typeof(Animation))).CrossFade("runner-run");

@@ -125,16 +125,14 @@ public class skinBonusInfoFish : MonoBehaviour
 			GameObject go_go = ((Component)array[i]).gameObject;
 			if (go_go.GetComponent(typeof(SpriteRenderer)))
 			{
-				int a = 0;
 				Color aC = ((SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer))).color;
-				aC.a = a;
+				aC.a = 0;
 				((SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer))).color = aC;
 			}
 			if (go_go.GetComponent(typeof(TextMesh)))
 			{
-				int b = 0;
 				Color bC = ((TextMesh)go_go.GetComponent(typeof(TextMesh))).color;
-				bC.a = b;
+				bC.a = 0;
 				((TextMesh)go_go.GetComponent(typeof(TextMesh))).color = bC;
 			}
 		}
