@@ -42,18 +42,15 @@ public class skinBonusInfoFish : MonoBehaviour
 		((TextMesh)AmountTxt_go.GetComponent(typeof(TextMesh))).text = RuntimeServices.op_Addition(RuntimeServices.op_Addition("+", amount), " ");
 		// Only the RGB channels are copied; the background keeps its own alpha so the fades alone
 		// decide visibility.
-		float a = color.r;
-		Color b = ((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color;
-		b.r = a;
-		((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color = b;
-		float g = color.g;
-		Color r = ((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color;
-		r.g = g;
-		((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color = r;
-		float t = color.b;
-		Color w = ((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color;
-		w.b = t;
-		((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color = w;
+		Color withRed = ((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color;
+		withRed.r = color.r;
+		((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color = withRed;
+		Color withGreen = ((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color;
+		withGreen.g = color.g;
+		((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color = withGreen;
+		Color withBlue = ((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color;
+		withBlue.b = color.b;
+		((SpriteRenderer)bgObj_go.GetComponent(typeof(SpriteRenderer))).color = withBlue;
 		((SpriteRenderer)bgCatIco_go.GetComponent(typeof(SpriteRenderer))).sprite = icon;
 		// Runs in the same frame as the text and colour changes, so the popup is never shown with
 		// old values.
@@ -66,18 +63,17 @@ public class skinBonusInfoFish : MonoBehaviour
 		// a SpriteRenderer or TextMesh also needs a TransitionManager, or the call on it fails.
 		Component[] transformsTop = gameObject.GetComponentsInChildren(typeof(Transform));
 		int i = 0;
-		Component[] array = transformsTop;
-		int length = ((System.Array)array).Length;
+		int length = transformsTop.Length;
 		while (i < length)
 		{
-			GameObject go_go = ((Component)array[i]).gameObject;
+			GameObject go_go = transformsTop[i].gameObject;
 			if (go_go.GetComponent(typeof(SpriteRenderer)))
 			{
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(moveTime1, go_go, (float)1);
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(moveTime1, go_go, 1);
 			}
 			if (go_go.GetComponent(typeof(TextMesh)))
 			{
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(moveTime1, go_go, (float)1);
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(moveTime1, go_go, 1);
 			}
 			i++;
 		}
@@ -97,18 +93,17 @@ public class skinBonusInfoFish : MonoBehaviour
 	{
 		((TransitionManager)gameObject.GetComponent(typeof(TransitionManager))).Movelocal1Transition(moveTime3, gameObject, new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y + moveValue3, gameObject.transform.localPosition.z));
 		Component[] transformsTop = gameObject.GetComponentsInChildren(typeof(Transform));
-		Component[] array = transformsTop;
-		int length = ((System.Array)array).Length;
+		int length = transformsTop.Length;
 		for (int i = 0; i < length; i++)
 		{
-			GameObject go_go = ((Component)array[i]).gameObject;
+			GameObject go_go = transformsTop[i].gameObject;
 			if (go_go.GetComponent(typeof(SpriteRenderer)))
 			{
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(moveTime3, go_go, (float)0);
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(moveTime3, go_go, 0);
 			}
 			if (go_go.GetComponent(typeof(TextMesh)))
 			{
-				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(moveTime3, go_go, (float)0);
+				((TransitionManager)go_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(moveTime3, go_go, 0);
 			}
 		}
 	}
@@ -119,10 +114,9 @@ public class skinBonusInfoFish : MonoBehaviour
 		// fades it in.
 		Component[] transformsTop = gameObject.GetComponentsInChildren(typeof(Transform));
 		int i = 0;
-		Component[] array = transformsTop;
-		for (int length = ((System.Array)array).Length; i < length; i++)
+		for (int length = transformsTop.Length; i < length; i++)
 		{
-			GameObject go_go = ((Component)array[i]).gameObject;
+			GameObject go_go = transformsTop[i].gameObject;
 			if (go_go.GetComponent(typeof(SpriteRenderer)))
 			{
 				Color aC = ((SpriteRenderer)go_go.GetComponent(typeof(SpriteRenderer))).color;
