@@ -111,7 +111,7 @@ public class RateUsManager : UnityEngine.MonoBehaviour
 		// The count includes this instance. A second one means another copy arrived with a loaded
 		// scene, and the newer one removes itself.
 		if (UnityEngine.Object.FindObjectsOfType(GetType()).Length > 1) {
-			UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 

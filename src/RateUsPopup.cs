@@ -35,7 +35,7 @@ public class RateUsPopup : UnityEngine.MonoBehaviour
 	public virtual void  Start()
 	{
 		// Passes this object along with the language request.
-		UnityEngine.Camera.main.SendMessage("CallForLanguageVersion", ((UnityEngine.Component) this).gameObject);
+		UnityEngine.Camera.main.SendMessage("CallForLanguageVersion", gameObject);
 		// Looked up by exact name. If it is missing, the SendMessage calls in checkTouch throw.
 		rateusManagerObj = UnityEngine.GameObject.Find("rateusmanager");
 		var cameraGUI = UnityEngine.GameObject.Find("GuiCamera");
@@ -81,7 +81,7 @@ public class RateUsPopup : UnityEngine.MonoBehaviour
 		// passed font, the font's material and Normal style. Without that material the glyphs
 		// would draw from the old atlas.
 		if (languageNumber == 0) {
-			var children = ((UnityEngine.Component) this).gameObject.GetComponentsInChildren(typeof(UnityEngine.Transform));
+			var children = gameObject.GetComponentsInChildren(typeof(UnityEngine.Transform));
 			foreach (UnityEngine.Transform childTransform in children)
 			{
 				var child = childTransform.gameObject;
@@ -160,7 +160,7 @@ public class RateUsPopup : UnityEngine.MonoBehaviour
 		((TransitionManager) bgObj.GetComponent(typeof(TransitionManager))).Opacity1Transition(animTime / 2, bgObj, (float) 0);
 		yield return new UnityEngine.WaitForSeconds(animTime / 2);
 		UnityEngine.Camera.main.SendMessage("ShowMenuAfterLoad");
-		UnityEngine.Object.Destroy(((UnityEngine.Component) this).gameObject);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 

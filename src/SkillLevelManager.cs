@@ -453,7 +453,7 @@ public class SkillLevelManager : MonoBehaviour
         string shieldValue = this.shieldValues[this.shieldLvl].TrimEnd('%');
         string beamValue;
         string voidValue;
-        if (((Component)this).gameObject.GetComponent(typeof(GameManager)) != null)
+        if (gameObject.GetComponent(typeof(GameManager)) != null)
         {
             // The first three characters drop the unit, so "1.4s" becomes "1.4" and parses to
             // 1.4f.
@@ -468,21 +468,21 @@ public class SkillLevelManager : MonoBehaviour
             shieldValue = this.shieldValues[this.shieldLvl].TrimEnd('%');
             beamValue = this.beamValues[this.beamLvl].Substring(0, 3);
             voidValue = this.voidValues[this.voidLvl].Substring(0, 3);
-            ((GameManager)((Component)this).gameObject.GetComponent(typeof(GameManager))).slowSequenceTime = UnityBuiltins.parseFloat(blueSphereValue);
-            ((GameManager)((Component)this).gameObject.GetComponent(typeof(GameManager))).redLaserDuration = UnityBuiltins.parseFloat(redLaserValue);
-            ((GameManager)((Component)this).gameObject.GetComponent(typeof(GameManager))).splashDmgChance = UnityBuiltins.parseInt(splashValue);
-            ((GameManager)((Component)this).gameObject.GetComponent(typeof(GameManager))).crystalExplosionChance = UnityBuiltins.parseInt(explosionValue);
-            ((GameManager)((Component)this).gameObject.GetComponent(typeof(GameManager))).beamPowerDuration = UnityBuiltins.parseFloat(beamValue);
-            ((GameManager)((Component)this).gameObject.GetComponent(typeof(GameManager))).voidPowerDuration = UnityBuiltins.parseFloat(voidValue);
+            ((GameManager)gameObject.GetComponent(typeof(GameManager))).slowSequenceTime = UnityBuiltins.parseFloat(blueSphereValue);
+            ((GameManager)gameObject.GetComponent(typeof(GameManager))).redLaserDuration = UnityBuiltins.parseFloat(redLaserValue);
+            ((GameManager)gameObject.GetComponent(typeof(GameManager))).splashDmgChance = UnityBuiltins.parseInt(splashValue);
+            ((GameManager)gameObject.GetComponent(typeof(GameManager))).crystalExplosionChance = UnityBuiltins.parseInt(explosionValue);
+            ((GameManager)gameObject.GetComponent(typeof(GameManager))).beamPowerDuration = UnityBuiltins.parseFloat(beamValue);
+            ((GameManager)gameObject.GetComponent(typeof(GameManager))).voidPowerDuration = UnityBuiltins.parseFloat(voidValue);
         }
         // shieldValue and cooldownValue are filled before the GameManager branch above.
-        if (((Component)this).gameObject.GetComponent(typeof(AwardManager)) != null)
+        if (gameObject.GetComponent(typeof(AwardManager)) != null)
         {
-            ((AwardManager)((Component)this).gameObject.GetComponent(typeof(AwardManager))).specialCrystalSpawnChance = UnityBuiltins.parseInt(shieldValue);
+            ((AwardManager)gameObject.GetComponent(typeof(AwardManager))).specialCrystalSpawnChance = UnityBuiltins.parseInt(shieldValue);
         }
-        if (((Component)this).gameObject.GetComponent(typeof(GUIManager)) != null)
+        if (gameObject.GetComponent(typeof(GUIManager)) != null)
         {
-            ((GUIManager)((Component)this).gameObject.GetComponent(typeof(GUIManager))).attackCrystalSpawnDivider = UnityBuiltins.parseInt(cooldownValue);
+            ((GUIManager)gameObject.GetComponent(typeof(GUIManager))).attackCrystalSpawnDivider = UnityBuiltins.parseInt(cooldownValue);
         }
     }
 

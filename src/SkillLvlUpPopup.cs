@@ -64,7 +64,7 @@ public class SkillLvlUpPopup : MonoBehaviour
 		// language index 0; other languages keep the fonts already assigned.
 		if (this.languageNumber == 0)
 		{
-			componentsInChildren = ((Component)this).gameObject.GetComponentsInChildren(typeof(Transform));
+			componentsInChildren = gameObject.GetComponentsInChildren(typeof(Transform));
 			Transform child;
 			GameObject childGo;
 			Renderer rend;
@@ -94,17 +94,17 @@ public class SkillLvlUpPopup : MonoBehaviour
 		GameObject gO = GameObject.Find("GuiCamera");
 		this.audioSourceObj = GameObject.Find("AudioSource");
 		this.cameraGUIObj = (Camera)gO.GetComponent(typeof(Camera));
-		float newX = ((Component)this).gameObject.transform.position.x + 8;
-		Vector3 newPos = ((Component)this).gameObject.transform.position;
+		float newX = gameObject.transform.position.x + 8;
+		Vector3 newPos = gameObject.transform.position;
 		newPos.x = newX;
-		((Component)this).gameObject.transform.position = newPos;
+		gameObject.transform.position = newPos;
 		((TextMesh)this.skillName_txt.GetComponent(typeof(TextMesh))).text = name;
 		((TextMesh)this.skillLvl_txt.GetComponent(typeof(TextMesh))).text = lvl;
 		((TextMesh)this.skillAttr_txt.GetComponent(typeof(TextMesh))).text = attr;
 		((SpriteRenderer)this.skillIcoHolder_go.GetComponent(typeof(SpriteRenderer))).sprite = ico;
 		((TransitionManager)this.bgObj.GetComponent(typeof(TransitionManager))).Opacity1Transition(this.animTime, this.bgObj, 0.95f);
 		yield return new WaitForSeconds(this.animTime);
-		Component[] componentsInChildren = ((Component)this).gameObject.GetComponentsInChildren(typeof(Transform));
+		Component[] componentsInChildren = gameObject.GetComponentsInChildren(typeof(Transform));
 		GameObject go_go;
 		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
@@ -142,7 +142,7 @@ public class SkillLvlUpPopup : MonoBehaviour
 	public virtual IEnumerator HidePopup()
 	{
 		((AudioSourceController)this.audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayClick();
-		Component[] componentsInChildren = ((Component)this).gameObject.GetComponentsInChildren(typeof(Transform));
+		Component[] componentsInChildren = gameObject.GetComponentsInChildren(typeof(Transform));
 		GameObject go_go;
 		for (int i = 0; i < componentsInChildren.Length; i++)
 		{
@@ -159,8 +159,8 @@ public class SkillLvlUpPopup : MonoBehaviour
 		((TransitionManager)this.masterCat_go.GetComponent(typeof(TransitionManager))).Move1Transition(this.animTime, this.masterCat_go, new Vector3(this.masterCat_go.transform.position.x + 2, this.masterCat_go.transform.position.y, this.masterCat_go.transform.position.z));
 		// Waiting animTime lets the fade-out and the slide finish before the popup is destroyed.
 		yield return new WaitForSeconds(this.animTime);
-		((Component)Camera.main).SendMessage("PopupSkillLvlCloseFunc", null, SendMessageOptions.DontRequireReceiver);
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		Camera.main.SendMessage("PopupSkillLvlCloseFunc", null, SendMessageOptions.DontRequireReceiver);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 
 	/// <summary>
@@ -190,10 +190,10 @@ public class SkillLvlUpPopup : MonoBehaviour
 
 	public virtual void Start()
 	{
-		((Component)Camera.main).SendMessage("CallForLanguageVersion", ((Component)this).gameObject);
+		Camera.main.SendMessage("CallForLanguageVersion", gameObject);
 		// Every sprite and text child starts fully transparent, so nothing shows until ShowPopup
 		// fades it in.
-		Component[] componentsInChildren = ((Component)this).gameObject.GetComponentsInChildren(typeof(Transform));
+		Component[] componentsInChildren = gameObject.GetComponentsInChildren(typeof(Transform));
 		Transform child;
 		GameObject childGo;
 		for (int i = 0; i < componentsInChildren.Length; i++)

@@ -59,9 +59,9 @@ public class SkinBtn : MonoBehaviour
             this.staminaIco.SetActive(true);
             // Element 0 is shown as the current stamina and element 1 as the maximum, joined as
             // "current/max", e.g. 3 and 5 give "3/5".
-            this.staminaDataArray = ((StaminaManager)((Component)Camera.main).GetComponent(typeof(StaminaManager))).GetStaminaInfoSpecific(idvar);
+            this.staminaDataArray = ((StaminaManager)Camera.main.GetComponent(typeof(StaminaManager))).GetStaminaInfoSpecific(idvar);
             ((TextMesh)this.staminaTxt1.GetComponent(typeof(TextMesh))).text = RuntimeServices.Coerce(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.staminaDataArray[0], "/"), this.staminaDataArray[1]), typeof(string)) as string;
-            ((Component)Camera.main).SendMessage("CallForLanguageVersion", ((Component)this).gameObject);
+            Camera.main.SendMessage("CallForLanguageVersion", gameObject);
         }
         // Compares against the id just assigned, so the highlight follows the new look and not the
         // previous one.
@@ -79,7 +79,7 @@ public class SkinBtn : MonoBehaviour
         }
         // A null result means the look has no campaign entry, and the lock is hidden. Otherwise
         // the lock shows only when element 0 is exactly 1.
-        Array lockedCampaingInfo = ((CampaingUnlocksManager)((Component)Camera.main).GetComponent(typeof(CampaingUnlocksManager))).CheckForLock(id);
+        Array lockedCampaingInfo = ((CampaingUnlocksManager)Camera.main.GetComponent(typeof(CampaingUnlocksManager))).CheckForLock(id);
         if (!RuntimeServices.EqualityOperator(lockedCampaingInfo, null)) {
             int lockedInt = 0;
             lockedInt = RuntimeServices.UnboxInt32(lockedCampaingInfo[0]);
@@ -111,9 +111,9 @@ public class SkinBtn : MonoBehaviour
             this.staminaIco.SetActive(true);
             // The stamina text is rebuilt every time the look is set, so it shows the value read
             // at that moment and is not updated later.
-            this.staminaDataArray = ((StaminaManager)((Component)Camera.main).GetComponent(typeof(StaminaManager))).GetStaminaInfoSpecific(idvar);
+            this.staminaDataArray = ((StaminaManager)Camera.main.GetComponent(typeof(StaminaManager))).GetStaminaInfoSpecific(idvar);
             ((TextMesh)this.staminaTxt1.GetComponent(typeof(TextMesh))).text = RuntimeServices.Coerce(RuntimeServices.op_Addition(RuntimeServices.op_Addition(this.staminaDataArray[0], "/"), this.staminaDataArray[1]), typeof(string)) as string;
-            ((Component)Camera.main).SendMessage("CallForLanguageVersion", ((Component)this).gameObject);
+            Camera.main.SendMessage("CallForLanguageVersion", gameObject);
         }
         if (selectedskinid == this.id) {
             Color selectedColor = ((SpriteRenderer)this.selectedIco.GetComponent(typeof(SpriteRenderer))).color;
@@ -130,7 +130,7 @@ public class SkinBtn : MonoBehaviour
         // The lock state is read again on each call and is not cached, so a campaign unlock shows
         // up the next time the button is set.
         Array lockInfo;
-        lockInfo = ((CampaingUnlocksManager)((Component)Camera.main).GetComponent(typeof(CampaingUnlocksManager))).CheckForLock(id);
+        lockInfo = ((CampaingUnlocksManager)Camera.main.GetComponent(typeof(CampaingUnlocksManager))).CheckForLock(id);
         if (!RuntimeServices.EqualityOperator(lockInfo, null)) {
             int lockedInt = 0;
             lockedInt = RuntimeServices.UnboxInt32(lockInfo[0]);
@@ -159,7 +159,7 @@ public class SkinBtn : MonoBehaviour
         if (this.languageNumber == 0) {
             // The search includes the button itself and inactive children are skipped, so a
             // stamina text that is hidden now keeps its old font.
-            childList = ((Component)this).gameObject.GetComponentsInChildren(typeof(Transform));
+            childList = gameObject.GetComponentsInChildren(typeof(Transform));
             GameObject obj;
             Renderer ren;
             for (int i = 0; i < childList.Length; ++i) {

@@ -15,7 +15,7 @@ public class newBestController : MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        ((Component)Camera.main).SendMessage("CallForLanguageVersion", (object)((Component)this).gameObject);
+        Camera.main.SendMessage("CallForLanguageVersion", (object)gameObject);
     }
 
     public virtual void Update()
