@@ -93,16 +93,16 @@ public class SamuraiPatrol : MonoBehaviour
 		if (moveDirection == "right") {
 			// Flips the sprite by forcing localScale.x to ±1, which drops any other X scale.
 			endPoint = startPoint + MoveVector;
-			Vector3 temp2 = gameObject.transform.localScale;
-			temp2.x = 1;
-			gameObject.transform.localScale = temp2;
+			Vector3 scale = gameObject.transform.localScale;
+			scale.x = 1;
+			gameObject.transform.localScale = scale;
 		}
 
 		if (moveDirection == "left") {
 			endPoint = startPoint - MoveVector;
-			Vector3 temp4 = gameObject.transform.localScale;
-			temp4.x = -1;
-			gameObject.transform.localScale = temp4;
+			Vector3 scale = gameObject.transform.localScale;
+			scale.x = -1;
+			gameObject.transform.localScale = scale;
 		}
 
 		objMove = true;
