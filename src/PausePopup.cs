@@ -309,9 +309,8 @@ public class PausePopup : MonoBehaviour
 
 				// With no stamina left, Restart is dimmed to half alpha and its collider is turned
 				// off, so the taps cannot reach it. Nothing in this class turns it back on.
-				var tempAlpha = 0.5f;
 				var tempColor = startAgainObj.GetComponent <SpriteRenderer> ().color;
-				tempColor.a = tempAlpha;
+				tempColor.a = 0.5f;
 				startAgainObj.GetComponent <SpriteRenderer> ().color = tempColor;
 
 				startAgainObj.GetComponent <BoxCollider2D> ().enabled = false;

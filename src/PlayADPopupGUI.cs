@@ -66,9 +66,8 @@ public class PlayADPopupGUI : MonoBehaviour
 		// Starts locked, with no collider and a 0.65-alpha cover, before asking the helper for a
 		// video.
 		playADBtn.GetComponent <BoxCollider2D> ().enabled = false;
-		var tempAlpha = 0.65f;
 		var tempColor = btnBlock.GetComponent <SpriteRenderer> ().color;
-		tempColor.a = tempAlpha;
+		tempColor.a = 0.65f;
 		btnBlock.GetComponent <SpriteRenderer> ().color = tempColor;
 
 		//GetObj
@@ -153,9 +152,8 @@ public class PlayADPopupGUI : MonoBehaviour
 			btnBlock.GetComponent<SpriteRenderer>().color = tempC;
 		} else {
 			playADBtn.GetComponent <BoxCollider2D> ().enabled = false;
-			var tempAlpha = 0.65f;
 			var tempColor = btnBlock.GetComponent <SpriteRenderer> ().color;
-			tempColor.a = tempAlpha;
+			tempColor.a = 0.65f;
 			btnBlock.GetComponent <SpriteRenderer> ().color = tempColor;
 		}
 	}

@@ -43,12 +43,10 @@ public class RateUsPopup : UnityEngine.MonoBehaviour
 		cameraGUIObj = ((UnityEngine.Camera) cameraGUI.GetComponent(typeof(UnityEngine.Camera)));
 		// Background and glow start fully transparent. ShowPopup fades them to 0.95 and 0.75.
 		var tempCol = ((UnityEngine.SpriteRenderer) bgObj.GetComponent(typeof(UnityEngine.SpriteRenderer))).color;
-		var zero = 0;
-		tempCol.a = zero;
+		tempCol.a = 0;
 		((UnityEngine.SpriteRenderer) bgObj.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = tempCol;
 		var tempCol2 = ((UnityEngine.SpriteRenderer) glowObj.GetComponent(typeof(UnityEngine.SpriteRenderer))).color;
-		var zero2 = 0;
-		tempCol2.a = zero2;
+		tempCol2.a = 0;
 		((UnityEngine.SpriteRenderer) glowObj.GetComponent(typeof(UnityEngine.SpriteRenderer))).color = tempCol2;
 		// Capture the on-screen positions before moving the holders 8 units off. Every slide-in
 		// returns to these, and every slide-out offsets from them.
