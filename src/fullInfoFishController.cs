@@ -31,29 +31,29 @@ public class fullInfoFishController : MonoBehaviour
     {
         // Only red, green and blue are copied from bgColor; the renderer keeps its own alpha.
         var red = bgColor.r;
-        var colorWithRed = ((SpriteRenderer)(object)bg_go.GetComponent(typeof(SpriteRenderer))).color;
-        colorWithRed.r = (float)red;
-        ((SpriteRenderer)(object)bg_go.GetComponent(typeof(SpriteRenderer))).color = (Color)colorWithRed;
+        var colorWithRed = ((SpriteRenderer)bg_go.GetComponent(typeof(SpriteRenderer))).color;
+        colorWithRed.r = red;
+        ((SpriteRenderer)bg_go.GetComponent(typeof(SpriteRenderer))).color = colorWithRed;
         var green = bgColor.g;
-        var colorWithGreen = ((SpriteRenderer)(object)bg_go.GetComponent(typeof(SpriteRenderer))).color;
-        colorWithGreen.g = (float)green;
-        ((SpriteRenderer)(object)bg_go.GetComponent(typeof(SpriteRenderer))).color = (Color)colorWithGreen;
+        var colorWithGreen = ((SpriteRenderer)bg_go.GetComponent(typeof(SpriteRenderer))).color;
+        colorWithGreen.g = green;
+        ((SpriteRenderer)bg_go.GetComponent(typeof(SpriteRenderer))).color = colorWithGreen;
         var blue = bgColor.b;
-        var colorWithBlue = ((SpriteRenderer)(object)bg_go.GetComponent(typeof(SpriteRenderer))).color;
-        colorWithBlue.b = (float)blue;
-        ((SpriteRenderer)(object)bg_go.GetComponent(typeof(SpriteRenderer))).color = (Color)colorWithBlue;
+        var colorWithBlue = ((SpriteRenderer)bg_go.GetComponent(typeof(SpriteRenderer))).color;
+        colorWithBlue.b = blue;
+        ((SpriteRenderer)bg_go.GetComponent(typeof(SpriteRenderer))).color = colorWithBlue;
         // Each unit of posx shifts the card 0.9 world units, so posx 2 moves it 1.8 right of where
         // it already is.
         var newX = gameObject.transform.position.x + posx * 0.9f;
         var newPosition = gameObject.transform.position;
-        newPosition.x = (float)newX;
-        gameObject.transform.position = (Vector3)newPosition;
-        ((SpriteRenderer)(object)ico_go.GetComponent(typeof(SpriteRenderer))).sprite = icon;
-        ((TransitionManager)(object)gameObject.GetComponent(typeof(TransitionManager))).Movelocal1Transition(moveTime1, gameObject, new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y - moveValue1, gameObject.transform.localPosition.z));
+        newPosition.x = newX;
+        gameObject.transform.position = newPosition;
+        ((SpriteRenderer)ico_go.GetComponent(typeof(SpriteRenderer))).sprite = icon;
+        ((TransitionManager)gameObject.GetComponent(typeof(TransitionManager))).Movelocal1Transition(moveTime1, gameObject, new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y - moveValue1, gameObject.transform.localPosition.z));
         // The rise starts moveDelay1 after the drop began, not after it finished; if moveDelay1 is
         // less than moveTime1, it starts from a partly dropped position.
         yield return new WaitForSeconds(moveDelay1);
-        ((TransitionManager)(object)gameObject.GetComponent(typeof(TransitionManager))).Movelocal1Transition(moveTime1, gameObject, new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y + moveValue1, gameObject.transform.localPosition.z));
+        ((TransitionManager)gameObject.GetComponent(typeof(TransitionManager))).Movelocal1Transition(moveTime1, gameObject, new Vector3(gameObject.transform.localPosition.x, gameObject.transform.localPosition.y + moveValue1, gameObject.transform.localPosition.z));
     }
 
     public virtual void Hide()
