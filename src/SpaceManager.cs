@@ -316,16 +316,16 @@ public class SpaceManager : MonoBehaviour
     #region Graphic Manipulation Effects related to zoom
     public virtual void SaveBtnsOrgPos()
     {
-        string a = null;
+        string suffix = null;
         GameObject[] gam = (GameObject[])FindObjectsOfType(typeof(GameObject));
         foreach (GameObject go in gam) if (go && go.name.Contains("btnLvl"))
             {
                 // The last two characters of the name select the slot. Only the suffixes 01, 02
                 // and 03 are stored, and other buttons keep no original position.
-                a = go.name.Substring(go.name.Length - 2);
-                if (a == "01") btn1_Org_v3 = go.transform.position;
-                if (a == "02") btn2_Org_v3 = go.transform.position;
-                if (a == "03") btn3_Org_v3 = go.transform.position;
+                suffix = go.name.Substring(go.name.Length - 2);
+                if (suffix == "01") btn1_Org_v3 = go.transform.position;
+                if (suffix == "02") btn2_Org_v3 = go.transform.position;
+                if (suffix == "03") btn3_Org_v3 = go.transform.position;
 
             }
     }
