@@ -121,7 +121,6 @@ public class PausePopup : MonoBehaviour
 
 	public virtual void Start()
 	{
-        bool Temp = true;
 
 
 		// Asks the main camera to send the language data back. The labels stay unset until
@@ -136,51 +135,42 @@ public class PausePopup : MonoBehaviour
 		// their prefab alpha.
 		string qualityTmp = ((GameManager)Camera.main.GetComponent(typeof(GameManager))).graphicQuality;
 		if (qualityTmp == "low") {
-			int temp3 = 1;
 			Color tempC3 = lowTick_go.GetComponent<SpriteRenderer>().color;
-			tempC3.a = temp3;
+			tempC3.a = 1;
 			lowTick_go.GetComponent<SpriteRenderer>().color = tempC3;
 
-			int temp4 = 0;
 			Color tempC4 = midTick_go.GetComponent<SpriteRenderer>().color;
-			tempC4.a = temp4;
+			tempC4.a = 0;
 			midTick_go.GetComponent<SpriteRenderer>().color = tempC4;
 
-			int temp5 = 0;
 			Color tempC5 = highTick_go.GetComponent<SpriteRenderer>().color;
-			tempC5.a = temp5;
+			tempC5.a = 0;
 			highTick_go.GetComponent<SpriteRenderer>().color = tempC5;
 		}
 		if (qualityTmp == "mid") {
-			int temp3 = 0;
 			Color tempC3 = lowTick_go.GetComponent<SpriteRenderer>().color;
-			tempC3.a = temp3;
+			tempC3.a = 0;
 			lowTick_go.GetComponent<SpriteRenderer>().color = tempC3;
 
-			int temp4 = 1;
 			Color tempC4 = midTick_go.GetComponent<SpriteRenderer>().color;
-			tempC4.a = temp4;
+			tempC4.a = 1;
 			midTick_go.GetComponent<SpriteRenderer>().color = tempC4;
 
-			int temp5 = 0;
 			Color tempC5 = highTick_go.GetComponent<SpriteRenderer>().color;
-			tempC5.a = temp5;
+			tempC5.a = 0;
 			highTick_go.GetComponent<SpriteRenderer>().color = tempC5;
 		}
 		if (qualityTmp == "high") {
-			int temp3 = 0;
 			Color tempC3 = lowTick_go.GetComponent<SpriteRenderer>().color;
-			tempC3.a = temp3;
+			tempC3.a = 0;
 			lowTick_go.GetComponent<SpriteRenderer>().color = tempC3;
 
-			int temp4 = 0;
 			Color tempC4 = midTick_go.GetComponent<SpriteRenderer>().color;
-			tempC4.a = temp4;
+			tempC4.a = 0;
 			midTick_go.GetComponent<SpriteRenderer>().color = tempC4;
 
-			int temp5 = 1;
 			Color tempC5 = highTick_go.GetComponent<SpriteRenderer>().color;
-			tempC5.a = temp5;
+			tempC5.a = 1;
 			highTick_go.GetComponent<SpriteRenderer>().color = tempC5;
 		}
 
@@ -188,12 +178,12 @@ public class PausePopup : MonoBehaviour
 		audioSourceObj = GameObject.Find("AudioSource");
 
 		// A missing key counts as not muted, so the ticks stay on by default.
-		if (PlayerPrefs.HasKey("MuteSound") == Temp  && PlayerPrefs.GetInt("MuteSound") == 1)//静音
+		if (PlayerPrefs.HasKey("MuteSound") && PlayerPrefs.GetInt("MuteSound") == 1)//静音
 		{
 			soundTick.SetActive(false);
 		}
 
-		if (PlayerPrefs.HasKey("MuteMusic") == Temp  && PlayerPrefs.GetInt("MuteMusic") == 1)//静音
+		if (PlayerPrefs.HasKey("MuteMusic") && PlayerPrefs.GetInt("MuteMusic") == 1)//静音
 		{
 			musicTick.SetActive(false);
 		}
@@ -319,9 +309,8 @@ public class PausePopup : MonoBehaviour
 
 				// With no stamina left, Restart is dimmed to half alpha and its collider is turned
 				// off, so the taps cannot reach it. Nothing in this class turns it back on.
-				var tempAlpha = 0.5f;
 				var tempColor = startAgainObj.GetComponent <SpriteRenderer> ().color;
-				tempColor.a = tempAlpha;
+				tempColor.a = 0.5f;
 				startAgainObj.GetComponent <SpriteRenderer> ().color = tempColor;
 
 				startAgainObj.GetComponent <BoxCollider2D> ().enabled = false;

@@ -66,9 +66,8 @@ public class PlayADPopupGUI : MonoBehaviour
 		// Starts locked, with no collider and a 0.65-alpha cover, before asking the helper for a
 		// video.
 		playADBtn.GetComponent <BoxCollider2D> ().enabled = false;
-		var tempAlpha = 0.65f;
 		var tempColor = btnBlock.GetComponent <SpriteRenderer> ().color;
-		tempColor.a = tempAlpha;
+		tempColor.a = 0.65f;
 		btnBlock.GetComponent <SpriteRenderer> ().color = tempColor;
 
 		//GetObj
@@ -148,15 +147,13 @@ public class PlayADPopupGUI : MonoBehaviour
 		// Only "2" unlocks the button. Any other value, including empty, locks it again.
 		if (tmp == "2") {
 			playADBtn.GetComponent <BoxCollider2D> ().enabled = true;
-			int temp1 = 0;
 			Color tempC = btnBlock.GetComponent<SpriteRenderer>().color;
-			tempC.a = temp1;
+			tempC.a = 0;
 			btnBlock.GetComponent<SpriteRenderer>().color = tempC;
 		} else {
 			playADBtn.GetComponent <BoxCollider2D> ().enabled = false;
-			var tempAlpha = 0.65f;
 			var tempColor = btnBlock.GetComponent <SpriteRenderer> ().color;
-			tempColor.a = tempAlpha;
+			tempColor.a = 0.65f;
 			btnBlock.GetComponent <SpriteRenderer> ().color = tempColor;
 		}
 	}

@@ -21,11 +21,10 @@ public class TranslationManager : UnityEngine.MonoBehaviour
     public virtual void Update() {}
     public virtual void  ChangeLanguage( string @string)
     {
-        bool expected = true;
         // Reload the stored choice so prevLanguage reflects what was last saved.
-        if (UnityEngine.PlayerPrefs.HasKey("SelectedLanguage") == expected) language = UnityEngine.PlayerPrefs.GetString("SelectedLanguage");
+        if (UnityEngine.PlayerPrefs.HasKey("SelectedLanguage")) language = UnityEngine.PlayerPrefs.GetString("SelectedLanguage");
         // registering Prev Language -- for system font change
-        int prevLanguage = (int)default(int);
+        int prevLanguage = 0;
         // This is the same code-to-index table as in SetAvaiableTxt, so keep both in step. Unknown
         // codes count as English (0).
         if (language == "en") prevLanguage = 0; else if (language == "ch1") prevLanguage = 1; else if (language == "ch2") prevLanguage = 2; else if (language == "fr") prevLanguage = 3; else if (language == "gr") prevLanguage = 4; else if (language == "ita") prevLanguage = 5; else if (language == "jp") prevLanguage = 6; else if (language == "sk") prevLanguage = 7; else if (language == "pr") prevLanguage = 8; else if (language == "ru") prevLanguage = 9; else if (language == "sp") prevLanguage = 10; else if (language == "pl") prevLanguage = 11; else prevLanguage = 0;
@@ -43,7 +42,7 @@ public class TranslationManager : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void  SendForGrid()
     {
-        ((UnityEngine.Component)this).gameObject.SendMessage("ReadAndReturn", (object)csv.text);
+        gameObject.SendMessage("ReadAndReturn", (object)csv.text);
     }
     public virtual void  ReturnCsvGrid( string[,] grid)
     {
@@ -71,7 +70,7 @@ public class TranslationManager : UnityEngine.MonoBehaviour
     {
         UnityScript.Lang.Array data = (UnityScript.Lang.Array)(System.Array)new object[] {languageNumber, csvGrid, fontFile, fontFileUniversal};
         // register for all possible target
-        if ((UnityEngine.Object)(GameManager)((UnityEngine.Component)this).gameObject.GetComponent(typeof(GameManager)) != (UnityEngine.Object)null || (UnityEngine.Object)(ShopControll)((UnityEngine.Component)this).gameObject.GetComponent(typeof(ShopControll)) != (UnityEngine.Object)null) ((UnityEngine.Component)this).gameObject.SendMessage("LanguageGridReceived", (object)data);
+        if ((UnityEngine.Object)(GameManager)gameObject.GetComponent(typeof(GameManager)) != (UnityEngine.Object)null || (UnityEngine.Object)(ShopControll)gameObject.GetComponent(typeof(ShopControll)) != (UnityEngine.Object)null) gameObject.SendMessage("LanguageGridReceived", (object)data);
         // Recipients are this object only when it holds GameManager or ShopControll, then the skin
         // menu and the instantiated popup, each found by name while active. SendMessage with
         // default options logs an error if a target has no LanguageGridReceived.
@@ -151,13 +150,13 @@ public class TranslationManager : UnityEngine.MonoBehaviour
             // keep their font, but only in this branch.
             UnityEngine.GameObject[] objects = (UnityEngine.GameObject[]) UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject));
             {
-                int index = (int)(0);
-                UnityEngine.GameObject[] list = (UnityEngine.GameObject[])(objects);
-                for (; index < ((System.Array)list).Length; index++)
+                int index = 0;
+                UnityEngine.GameObject[] list = objects;
+                for (; index < list.Length; index++)
                 {
-                    UnityEngine.GameObject obj = (UnityEngine.GameObject) list[index];
+                    UnityEngine.GameObject obj = list[index];
                     // Skips objects destroyed since the search.
-                    if ((bool) obj)
+                    if (obj)
                     {
                         if ((UnityEngine.Object)((UnityEngine.TextMesh) obj.GetComponent(typeof(UnityEngine.TextMesh))) != (UnityEngine.Object)null && !obj.name.Contains("_noswap"))
                         {
@@ -165,8 +164,8 @@ public class TranslationManager : UnityEngine.MonoBehaviour
                             // The renderer's material is replaced with the font's material;
                             // otherwise the mesh would keep drawing the previous font's glyph
                             // texture.
-                            UnityEngine.Renderer objRenderer = (UnityEngine.Renderer)((UnityEngine.Renderer) obj.GetComponent(typeof(UnityEngine.Renderer)));
-                            ((UnityEngine.Renderer) objRenderer).sharedMaterial = fontFile.material;
+                            UnityEngine.Renderer objRenderer = (UnityEngine.Renderer) obj.GetComponent(typeof(UnityEngine.Renderer));
+                            objRenderer.sharedMaterial = fontFile.material;
                             ((UnityEngine.TextMesh) obj.GetComponent(typeof(UnityEngine.TextMesh))).fontStyle = UnityEngine.FontStyle.Normal;
                         }
                     }
@@ -178,19 +177,19 @@ public class TranslationManager : UnityEngine.MonoBehaviour
             universalFontApplied = true;
             UnityEngine.GameObject[] objects = (UnityEngine.GameObject[]) UnityEngine.Object.FindObjectsOfType(typeof(UnityEngine.GameObject));
             {
-                int index = (int)(0);
-                UnityEngine.GameObject[] list = (UnityEngine.GameObject[])(objects);
-                for (; index < ((System.Array)list).Length; index++)
+                int index = 0;
+                UnityEngine.GameObject[] list = objects;
+                for (; index < list.Length; index++)
                 {
-                    UnityEngine.GameObject obj = (UnityEngine.GameObject) list[index];
-                    if ((bool) obj)
+                    UnityEngine.GameObject obj = list[index];
+                    if (obj)
                     {
                         // There is no "_noswap" exception here, unlike the English branch.
                         if ((UnityEngine.Object)((UnityEngine.TextMesh) obj.GetComponent(typeof(UnityEngine.TextMesh))) != (UnityEngine.Object)null)
                         {
                             ((UnityEngine.TextMesh) obj.GetComponent(typeof(UnityEngine.TextMesh))).font = fontFileUniversal;
-                            UnityEngine.Renderer objRenderer = (UnityEngine.Renderer)((UnityEngine.Renderer) obj.GetComponent(typeof(UnityEngine.Renderer)));
-                            ((UnityEngine.Renderer) objRenderer).sharedMaterial = fontFileUniversal.material;
+                            UnityEngine.Renderer objRenderer = (UnityEngine.Renderer) obj.GetComponent(typeof(UnityEngine.Renderer));
+                            objRenderer.sharedMaterial = fontFileUniversal.material;
                             ((UnityEngine.TextMesh) obj.GetComponent(typeof(UnityEngine.TextMesh))).fontStyle = UnityEngine.FontStyle.Bold;
                         }
                     }

@@ -41,21 +41,18 @@ public class runnerPatrol : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool a = true;
-		if (objMove == a)
+		if (objMove)
 		{
 			// Lerp clamps to 0..1, so t holds at 1 after duration seconds and the position settles
 			// on endPoint, letting the equality check below succeed.
 			t = Mathf.Lerp((float)0, 1f, (Time.time - startTime) / duration);
 			gameObject.transform.position = Vector3.Lerp(startPoint, endPoint, t);
-			bool cond = gameObject.transform.position == endPoint;
-			if (cond)
+			if (gameObject.transform.position == endPoint)
 			{
 				objMove = false;
 				// Arriving at the left end starts a stab; arriving at the right end turns round
 				// and runs left again.
-				bool c = moveDirection == "left";
-				if (c)
+				if (moveDirection == "left")
 				{
 					doAttack();
 				}
@@ -66,14 +63,12 @@ public class runnerPatrol : MonoBehaviour
 				}
 			}
 		}
-		bool av = attackSeqOn == a;
-		if (av)
+		if (attackSeqOn)
 		{
 			moveDelayCurr -= 1 * Time.deltaTime;
 			// Once moveDelay seconds of pause have elapsed after the stab, the runner heads back
 			// right.
-			bool p = !(moveDelayCurr > 0);
-			if (p)
+			if (!(moveDelayCurr > 0))
 			{
 				moveDirection = "right";
 				initMovement();
@@ -93,21 +88,17 @@ public class runnerPatrol : MonoBehaviour
 	{
 		startPoint = gameObject.transform.position;
 		startTime = Time.time;
-		bool a = moveDirection == "right";
-		if (a)
+		if (moveDirection == "right")
 		{
 			endPoint = startPoint + MoveVector;
-			int b = -1;
 			// x scale is set outright to -1 or 1 to face the move direction, so any other x scale
 			// is lost.
-			gameObject.transform.localScale = new Vector3(b, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
+			gameObject.transform.localScale = new Vector3(-1, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
 		}
-		bool c = moveDirection == "left";
-		if (c)
+		if (moveDirection == "left")
 		{
 			endPoint = startPoint - MoveVector;
-			int d = 1;
-			gameObject.transform.localScale = new Vector3(d, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
+			gameObject.transform.localScale = new Vector3(1, gameObject.transform.localScale.y, gameObject.transform.localScale.z);
 		}
 		objMove = true;
 		((Animation)GetComponent(typeof(Animation))).CrossFade("runner-run");
