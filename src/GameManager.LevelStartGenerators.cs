@@ -22,9 +22,9 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                         // The holder is destroyed only when it still exists. A later run finds it
                         // gone and skips this step.
                         if ((bool)((UnityEngine.Object)arf.HeadStartMenuHolder) && (UnityEngine.Object)arf.HeadStartMenuHolder != (UnityEngine.Object)null) UnityEngine.Object.Destroy((UnityEngine.Object)arf.HeadStartMenuHolder);
-                        ((TransitionManager)(object)arf.tutorialControllsIcon.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.5f, arf.tutorialControllsIcon, 1);
-                        ((TransitionManager)(object)arf.tutorialControllsIcoBg.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.5f, arf.tutorialControllsIcoBg, 0.95f);
-                        ((TransitionManager)(object)arf.tutorialControllsIconTxt_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(0.35f, arf.tutorialControllsIconTxt_go, 1);
+                        ((TransitionManager)arf.tutorialControllsIcon.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.5f, arf.tutorialControllsIcon, 1);
+                        ((TransitionManager)arf.tutorialControllsIcoBg.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.5f, arf.tutorialControllsIcoBg, 0.95f);
+                        ((TransitionManager)arf.tutorialControllsIconTxt_go.GetComponent(typeof(TransitionManager))).TextMesh1TransitionOpacity(0.35f, arf.tutorialControllsIconTxt_go, 1);
                         return Yield(3, new UnityEngine.WaitForSeconds(0.5f));
                     case 3:
                         arf.standardButtonsOn = true;
@@ -46,9 +46,9 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                 arf.tutorialCurrScenario = are;
                 if (are == 1) {
                     arf.reflexAmount = 0;
-                    ((UnityEngine.SpriteRenderer)(object)arf.reflexIcon1_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
-                    ((UnityEngine.SpriteRenderer)(object)arf.reflexIcon2_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
-                    ((UnityEngine.SpriteRenderer)(object)arf.reflexIcon3_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+                    ((UnityEngine.SpriteRenderer)arf.reflexIcon1_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+                    ((UnityEngine.SpriteRenderer)arf.reflexIcon2_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+                    ((UnityEngine.SpriteRenderer)arf.reflexIcon3_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
                     // This raise is relative to the current position, so each time this block runs
                     // the part rises another 2 units. The crystal and score offsets are taken from
                     // stored original positions, so repeating those gives the same result.
@@ -84,11 +84,11 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                 // This reads currentLevel from the LevelProgressManager component, which is a
                 // different field from GameManager.currentLevel. That field is the one the
                 // tutorial start sets to 1. Scenario 1 and level 0 apply the same layout.
-                if (((LevelProgressManager)(object)((UnityEngine.Component)arf).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel < 1) {
+                if (((LevelProgressManager)((UnityEngine.Component)arf).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel < 1) {
                     arf.reflexAmount = 0;
-                    ((UnityEngine.SpriteRenderer)(object)arf.reflexIcon1_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
-                    ((UnityEngine.SpriteRenderer)(object)arf.reflexIcon2_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
-                    ((UnityEngine.SpriteRenderer)(object)arf.reflexIcon3_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+                    ((UnityEngine.SpriteRenderer)arf.reflexIcon1_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+                    ((UnityEngine.SpriteRenderer)arf.reflexIcon2_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+                    ((UnityEngine.SpriteRenderer)arf.reflexIcon3_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
                     aqq = arf.leftGuiPart_go.transform.position.y + 2;
                     aqr = arf.leftGuiPart_go.transform.position;
                     aqr.y = aqq;
@@ -102,13 +102,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                     aqv.y = aqu;
                     arf.totalScoreText_obj.transform.position = aqv;
                 }
-                if (((LevelProgressManager)(object)((UnityEngine.Component)arf).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel < 2) {
+                if (((LevelProgressManager)((UnityEngine.Component)arf).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel < 2) {
                     aqw = arf.leftGuiPowerMeter_go.transform.position.y + 2;
                     aqx = arf.leftGuiPowerMeter_go.transform.position;
                     aqx.y = aqw;
                     arf.leftGuiPowerMeter_go.transform.position = aqx;
                 }
-                if (((LevelProgressManager)(object)((UnityEngine.Component)arf).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel == 2) {
+                if (((LevelProgressManager)((UnityEngine.Component)arf).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel == 2) {
                     aqy = arf.crystalCountBot_orgpos.y - 1;
                     aqz = arf.crystalCountBot_go.transform.position;
                     aqz.y = aqy;
@@ -118,17 +118,17 @@ public partial class GameManager : UnityEngine.MonoBehaviour {
                     arb.y = ara;
                     arf.totalScoreText_obj.transform.position = arb;
                     arf.reflexAmount = 1;
-                    ((UnityEngine.SpriteRenderer)(object)arf.reflexIcon2_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
-                    ((UnityEngine.SpriteRenderer)(object)arf.reflexIcon3_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+                    ((UnityEngine.SpriteRenderer)arf.reflexIcon2_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+                    ((UnityEngine.SpriteRenderer)arf.reflexIcon3_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
                     arf.awardFlySpeed = 3.7f;
                 }
                 arf.PlayStartMusic();
                 arf.CameraZoomAnimation(arf.cameraGameZoomInPos, 1);
-                ((MoveManager)(object)arf.cinemaBlockTop.GetComponent(typeof(MoveManager))).Move1Transition(1.5f, new UnityEngine.Vector3(arf.cinemaBlockTop.transform.position.x, 8.28f, arf.cinemaBlockTop.transform.position.z));
-                ((MoveManager)(object)arf.cinemaBlockBot.GetComponent(typeof(MoveManager))).Move1Transition(1.5f, new UnityEngine.Vector3(arf.cinemaBlockBot.transform.position.x, -4, arf.cinemaBlockBot.transform.position.z));
+                ((MoveManager)arf.cinemaBlockTop.GetComponent(typeof(MoveManager))).Move1Transition(1.5f, new UnityEngine.Vector3(arf.cinemaBlockTop.transform.position.x, 8.28f, arf.cinemaBlockTop.transform.position.z));
+                ((MoveManager)arf.cinemaBlockBot.GetComponent(typeof(MoveManager))).Move1Transition(1.5f, new UnityEngine.Vector3(arf.cinemaBlockBot.transform.position.x, -4, arf.cinemaBlockBot.transform.position.z));
                 // This overrides the 3.7 set above on every level except 2, so the faster award
                 // flight is used only on level 2.
-                if (((LevelProgressManager)(object)((UnityEngine.Component)arf).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel != 2) arf.awardFlySpeed = 1.5f;
+                if (((LevelProgressManager)((UnityEngine.Component)arf).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel != 2) arf.awardFlySpeed = 1.5f;
                 // Timeline: the cinema blocks slide for 1.5 s, and the controls start fading in at
                 // 1 s. The icon collider is enabled only after another 0.5 s, at about 1.5 s, so
                 // the icon cannot be tapped while it is still fading.

@@ -5,7 +5,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // This is the same level check as the re-enable after a successful reflex. Change both
         // together, or the skin skill is stopped without being restarted, or restarted without
         // having been stopped.
-        if (((LevelProgressManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel >= skinSkillLevel)
+        if (((LevelProgressManager)gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel >= skinSkillLevel)
         {
             SkinSkillDeactivate();
             ss_BtnR_go.SendMessage("StopCount");
@@ -15,8 +15,8 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // The global disable and the paused award countdowns are undone in ReflexEventSucc.
         globalDiable_convar = true;
         guiManager.PlayCounterStop();
-        ((AwardManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(AwardManager))).PauseCountdown();
-        ((AwardManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(AwardManager))).PauseCountdownCoin();
+        ((AwardManager)gameObject.GetComponent(typeof(AwardManager))).PauseCountdown();
+        ((AwardManager)gameObject.GetComponent(typeof(AwardManager))).PauseCountdownCoin();
         reflexTapCountCurr = 0;
         float xpos_offset = 0;
         float xpos_cameraOffset = 0;
@@ -25,7 +25,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 
         // The offsets are mirrored by side. With the enemy on the left at x = 2, the button sits
         // at 1.4, the up-meters at 1.1 and the meter at 0.9.
-        if (((EnemyManager)(object)enemyKillingBlowGuy_obj.GetComponent(typeof(EnemyManager))).side == "left")
+        if (((EnemyManager)enemyKillingBlowGuy_obj.GetComponent(typeof(EnemyManager))).side == "left")
         {
             xpos_offset = -0.6f;
             xpos_offset_up = -0.9f;
@@ -57,17 +57,17 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         cameraPosUpdate_bol = false;
         guiManager.HideIncomingAlert();
         StopCat();
-        ((TransitionManager)(object)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Color1Transition(reflexAnimTime, backgroundGroundLeft, reflexBackgroundsColor);
-        ((TransitionManager)(object)backgroundGroundRight.GetComponent(typeof(TransitionManager))).Color1Transition(reflexAnimTime, backgroundGroundRight, reflexBackgroundsColor);
-        ((UnityEngine.Behaviour)(TransitionManager)(object)lightObject.GetComponent(typeof(TransitionManager))).enabled = true;
-        ((TransitionManager)(object)lightObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, lightObject, 0.85f);
-        ((TransitionManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(TransitionManager))).StopAnimations();
+        ((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Color1Transition(reflexAnimTime, backgroundGroundLeft, reflexBackgroundsColor);
+        ((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).Color1Transition(reflexAnimTime, backgroundGroundRight, reflexBackgroundsColor);
+        ((UnityEngine.Behaviour)(TransitionManager)lightObject.GetComponent(typeof(TransitionManager))).enabled = true;
+        ((TransitionManager)lightObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, lightObject, 0.85f);
+        ((TransitionManager)gameObject.GetComponent(typeof(TransitionManager))).StopAnimations();
         animationCameraTransform_bol = false;
         ClearCameraFunc();
         // The stop-and-clear pair is repeated on both sides of the freeze, so the camera holds
         // still before and after timeScale drops to 0.
         UnityEngine.Time.timeScale = 0;
-        ((TransitionManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(TransitionManager))).StopAnimations();
+        ((TransitionManager)gameObject.GetComponent(typeof(TransitionManager))).StopAnimations();
         animationCameraTransform_bol = false;
         ClearCameraFunc();
         // Time.timeScale is 0 at this point, so a scaled WaitForSeconds would never finish. The
@@ -76,7 +76,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         UnityEngine.Time.timeScale = 1;
         CameraZoomAnimation(reflexminigameZoomInCam_fl, reflexAnimTime);
         CameraMoveToObject(enemyKillingBlowGuy_obj, enemyKillingBlowGuyOffset_vector3, reflexAnimTime);
-        ((AudioSourceController)(object)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayReflexOn();
+        ((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayReflexOn();
         UnityEngine.GameObject reflexHeartBreak_go = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(reflexHeartBreak_prefab, reflexHeartBreak_prefab.transform.position, reflexHeartBreak_prefab.transform.rotation);
         // This waits 0.2 s less than the zoom, so the minigame pieces begin fading in just before
         // the camera arrives.
@@ -92,10 +92,10 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         UnityEngine.Vector3 meterUpScale = reflexMeterUp_clone2.transform.localScale;
         meterUpScale.y = 1;
         reflexMeterUp_clone2.transform.localScale = meterUpScale;
-        ((TransitionManager)(object)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexBtn_go, 1);
-        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexMeter_clone, 0.8f);
-        ((TransitionManager)(object)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexMeterUp_clone, 1);
-        ((TransitionManager)(object)reflexMeterUp_clone2.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexMeterUp_clone2, 0.35f);
+        ((TransitionManager)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexBtn_go, 1);
+        ((TransitionManager)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexMeter_clone, 0.8f);
+        ((TransitionManager)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexMeterUp_clone, 1);
+        ((TransitionManager)reflexMeterUp_clone2.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexAnimTime, reflexMeterUp_clone2, 0.35f);
         yield return new UnityEngine.WaitForSeconds(reflexAnimTime);
         StartReflexMinigame();
         // This runs after StartReflexMinigame, so the pan and zoom use the already decayed
@@ -106,12 +106,12 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 
     public virtual void StartReflexMinigame()
     {
-        ((TransitionManager)(object)reflexBtn_go.GetComponent(typeof(TransitionManager))).ShakeObject(reflexBtn_go, 0.08f, 0.002f);
-        ((TransitionManager)(object)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexDuration, reflexBtn_go, 0);
-        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Scale1Transition(reflexDuration, reflexMeter_clone, new UnityEngine.Vector3(1, 0, 1));
-        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).ShakeObject(reflexMeter_clone, 0.06f, 0.002f);
-        ((TransitionManager)(object)reflexMeterUp_clone2.GetComponent(typeof(TransitionManager))).ShakeObject(reflexMeterUp_clone2, 0.06f, 0.002f);
-        ((TransitionManager)(object)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).ShakeObject(reflexMeterUp_clone, 0.06f, 0.002f);
+        ((TransitionManager)reflexBtn_go.GetComponent(typeof(TransitionManager))).ShakeObject(reflexBtn_go, 0.08f, 0.002f);
+        ((TransitionManager)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexDuration, reflexBtn_go, 0);
+        ((TransitionManager)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Scale1Transition(reflexDuration, reflexMeter_clone, new UnityEngine.Vector3(1, 0, 1));
+        ((TransitionManager)reflexMeter_clone.GetComponent(typeof(TransitionManager))).ShakeObject(reflexMeter_clone, 0.06f, 0.002f);
+        ((TransitionManager)reflexMeterUp_clone2.GetComponent(typeof(TransitionManager))).ShakeObject(reflexMeterUp_clone2, 0.06f, 0.002f);
+        ((TransitionManager)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).ShakeObject(reflexMeterUp_clone, 0.06f, 0.002f);
         // This passes the duration and target scale for the enemy's reflex animation. Option 1
         // means an enemy without the handler is skipped silently.
         UnityScript.Lang.Array animationArgs = (UnityScript.Lang.Array)(System.Array)new object[] { reflexDuration, new UnityEngine.Vector3(2.5f, 2.5f, 1.0f) };
@@ -146,13 +146,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // -1 marks a failed reflex. ReflexClear resets it to 0, and a continue sets it to 1.
         reflexAmount = -1;
         enemyKillingBlowGuy_obj.SendMessage("KillAnimationPlay", (object)null, (UnityEngine.SendMessageOptions)1);
-        ((TransitionManager)(object)lightObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.01f, lightObject, 0);
-        ((TransitionManager)(object)backgroundGroundRight.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundRight, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
-        ((TransitionManager)(object)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundLeft, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
-        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeter_clone, 0);
-        ((TransitionManager)(object)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeterUp_clone, 0);
-        ((TransitionManager)(object)reflexMeterUp_clone2.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeterUp_clone2, 0);
-        ((TransitionManager)(object)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexBtn_go, 0);
+        ((TransitionManager)lightObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.01f, lightObject, 0);
+        ((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundRight, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
+        ((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundLeft, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
+        ((TransitionManager)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeter_clone, 0);
+        ((TransitionManager)reflexMeterUp_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeterUp_clone, 0);
+        ((TransitionManager)reflexMeterUp_clone2.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeterUp_clone2, 0);
+        ((TransitionManager)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexBtn_go, 0);
         StartCoroutine(EnemyKillRange());
         // The 0.2 s wait matches the fade-outs above, so the pieces are destroyed only after they
         // are transparent. Destroying them earlier would cut the fade short.
@@ -171,8 +171,8 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // In tutorial mode the award countdowns, spawning and game buttons are not resumed here.
         if (!tutorialMode_global)
         {
-            ((AwardManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(AwardManager))).ResumeCountdown();
-            ((AwardManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(AwardManager))).ResumeCountdownCoin();
+            ((AwardManager)gameObject.GetComponent(typeof(AwardManager))).ResumeCountdown();
+            ((AwardManager)gameObject.GetComponent(typeof(AwardManager))).ResumeCountdownCoin();
         }
 
         UnityEngine.Object.Destroy((UnityEngine.Object)reflexBtn_go);
@@ -182,7 +182,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         globalDiable_convar = false;
         cameraPosUpdate_bol = true;
         ClearCameraFunc();
-        buttonClicked(((EnemyManager)(object)enemyKillingBlowGuy_obj.GetComponent(typeof(EnemyManager))).side);
+        buttonClicked(((EnemyManager)enemyKillingBlowGuy_obj.GetComponent(typeof(EnemyManager))).side);
 
         if (!tutorialMode_global)
             EnableGameBtns();
@@ -191,11 +191,11 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         cutsceneOn_bol = true;
         CameraZoomAnimation(cameraGameZoomInPos, 0.35f);
         CameraMoveToPosition(cameraMainOrgPos, new UnityEngine.Vector3(0, 0, 0), 0.35f);
-        ((TransitionManager)(object)lightObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, lightObject, 0);
-        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeter_clone, 0);
-        ((TransitionManager)(object)reflexMeter_clone.GetComponent(typeof(TransitionManager))).PauseScaleAnimations();
-        ((TransitionManager)(object)backgroundGroundRight.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundRight, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
-        ((TransitionManager)(object)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundLeft, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
+        ((TransitionManager)lightObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, lightObject, 0);
+        ((TransitionManager)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Opacity1Transition(0.2f, reflexMeter_clone, 0);
+        ((TransitionManager)reflexMeter_clone.GetComponent(typeof(TransitionManager))).PauseScaleAnimations();
+        ((TransitionManager)backgroundGroundRight.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundRight, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
+        ((TransitionManager)backgroundGroundLeft.GetComponent(typeof(TransitionManager))).Color1Transition(0.2f, backgroundGroundLeft, new UnityEngine.Color(1.0f, 1.0f, 1.0f, 1.0f));
 
         if (!tutorialMode_global)
             initSpawn(0.8f);
@@ -222,7 +222,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // The tutorial callback fires once, and the flag is cleared right after.
         if (tutorialReflexCallback_bol)
         {
-            ((TutorialManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(TutorialManager))).reflexCallbackFunction();
+            ((TutorialManager)gameObject.GetComponent(typeof(TutorialManager))).reflexCallbackFunction();
             tutorialReflexCallback_bol = false;
         }
 
@@ -241,7 +241,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
             EnableGameBtns();
             EnableGameButtons();
 
-            if (((LevelProgressManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel >= skinSkillLevel)
+            if (((LevelProgressManager)gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel >= skinSkillLevel)
                 StartCoroutine(SkinSkillEnable());
         }
 
@@ -274,12 +274,12 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 
         // The single reflex charge is granted only in a challenge run past level 0. Icon 1 shows
         // it, and icons 2 and 3 are cleared.
-        if (((ChallengeSystemManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(ChallengeSystemManager))).currChallengeIteration != 0 && ((LevelProgressManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel > 0)
+        if (((ChallengeSystemManager)gameObject.GetComponent(typeof(ChallengeSystemManager))).currChallengeIteration != 0 && ((LevelProgressManager)gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel > 0)
         {
             reflexAmount = 1;
-            ((UnityEngine.SpriteRenderer)(object)reflexIcon1_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = reflexIconSprite;
-            ((UnityEngine.SpriteRenderer)(object)reflexIcon3_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
-            ((UnityEngine.SpriteRenderer)(object)reflexIcon2_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+            ((UnityEngine.SpriteRenderer)reflexIcon1_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = reflexIconSprite;
+            ((UnityEngine.SpriteRenderer)reflexIcon3_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+            ((UnityEngine.SpriteRenderer)reflexIcon2_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
         }
 
         // This counts continues across calls and is not reset here. From the second continue on,
@@ -302,9 +302,9 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         string substageText = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)currentLevel);
         // The event name is followed by key/value pairs.
         string[] eventArgs = new string[] { "continueGame", "currStage", stageText, "currSubstage", substageText };
-        ((UnityEngine.Component)this).gameObject.SendMessage("RegisterEvent", (object)eventArgs);
-        if (((ChallengeSystemManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(ChallengeSystemManager))).currChallengeIteration != 0)
-            ((AchievmentsManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(AchievmentsManager))).SpecialpowerPlus();
+        gameObject.SendMessage("RegisterEvent", (object)eventArgs);
+        if (((ChallengeSystemManager)gameObject.GetComponent(typeof(ChallengeSystemManager))).currChallengeIteration != 0)
+            ((AchievmentsManager)gameObject.GetComponent(typeof(AchievmentsManager))).SpecialpowerPlus();
         globalDiable_convar = false;
         ResetBulletTimeDistance();
         bulletTimePossible_bol = true;
@@ -313,12 +313,12 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         tapInfoPossible_bol = true;
         CameraZoomAnimation(1.0f, 0.5f);
         CameraMoveToPosition(cameraMainOrgPos, new UnityEngine.Vector3(0, 0, 0), 0.5f);
-        if (((ChallengeSystemManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(ChallengeSystemManager))).currChallengeIteration != 0 && ((LevelProgressManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel > 0)
+        if (((ChallengeSystemManager)gameObject.GetComponent(typeof(ChallengeSystemManager))).currChallengeIteration != 0 && ((LevelProgressManager)gameObject.GetComponent(typeof(LevelProgressManager))).currentLevel > 0)
         {
             reflexAmount = 1;
-            ((UnityEngine.SpriteRenderer)(object)reflexIcon1_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = reflexIconSprite;
-            ((UnityEngine.SpriteRenderer)(object)reflexIcon3_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
-            ((UnityEngine.SpriteRenderer)(object)reflexIcon2_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+            ((UnityEngine.SpriteRenderer)reflexIcon1_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = reflexIconSprite;
+            ((UnityEngine.SpriteRenderer)reflexIcon3_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
+            ((UnityEngine.SpriteRenderer)reflexIcon2_go.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = (UnityEngine.Sprite)null;
         }
 
         gameContinueUsed_Tow++;
@@ -347,41 +347,41 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         FMODUnity.RuntimeManager.PlayOneShot("event:/LKPP/Pow", new UnityEngine.Vector3(0, 0, 0));
         catHeadAnimator.SetBool("idle", false);
         catHeadAnimator.SetBool("shoting", true);
-        ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)(object)laserMask.GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = true;
+        ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)laserMask.GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = true;
         SpawnShotText();
-        ((UnityEngine.Animator)(object)catEyeR[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", true);
-        ((UnityEngine.Animator)(object)catEyeL[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", true);
+        ((UnityEngine.Animator)catEyeR[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", true);
+        ((UnityEngine.Animator)catEyeL[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", true);
         yield return new UnityEngine.WaitForSeconds(0.1f);
         catHeadAnimator.SetBool("idle", true);
         catHeadAnimator.SetBool("shoting", false);
-        ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)(object)laserMask.GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = false;
-        ((UnityEngine.Animator)(object)catEyeR[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", false);
-        ((UnityEngine.Animator)(object)catEyeL[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", false);
+        ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)laserMask.GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = false;
+        ((UnityEngine.Animator)catEyeR[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", false);
+        ((UnityEngine.Animator)catEyeL[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", false);
         yield return new UnityEngine.WaitForSeconds(0.3f);
         FMODUnity.RuntimeManager.PlayOneShot("event:/LKPP/Pow", new UnityEngine.Vector3(0, 0, 0));
         catHeadAnimator.SetBool("idle", false);
         catHeadAnimator.SetBool("shoting", true);
-        ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)(object)laserMask.GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = true;
+        ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)laserMask.GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = true;
         SpawnShotText();
-        ((UnityEngine.Animator)(object)catEyeR[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", true);
-        ((UnityEngine.Animator)(object)catEyeL[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", true);
+        ((UnityEngine.Animator)catEyeR[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", true);
+        ((UnityEngine.Animator)catEyeL[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", true);
         yield return new UnityEngine.WaitForSeconds(0.1f);
-        ((UnityEngine.Animator)(object)catEyeR[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", false);
-        ((UnityEngine.Animator)(object)catEyeL[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", false);
+        ((UnityEngine.Animator)catEyeR[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", false);
+        ((UnityEngine.Animator)catEyeL[0].GetComponent(typeof(UnityEngine.Animator))).SetBool("active", false);
         catHeadAnimator.SetBool("idle", true);
         catHeadAnimator.SetBool("shoting", false);
-        ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)(object)laserMask.GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = false;
+        ((UnityEngine.Renderer)(UnityEngine.SpriteRenderer)laserMask.GetComponent(typeof(UnityEngine.SpriteRenderer))).enabled = false;
         CameraZoomAnimation(cameraGameZoomInPos, 0.5f);
         CameraMoveToPosition(cameraMainOrgPos, new UnityEngine.Vector3(0, 0, 0), 0.5f);
-        ((UnityEngine.Behaviour)(UnityEngine.Animator)(object)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).enabled = true;
-        ((UnityEngine.Animator)(object)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).SetBool("continue", true);
-        ((UnityEngine.Animator)(object)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).SetBool("deathIsOnTentacle", false);
-        ((UnityEngine.Animator)(object)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).SetBool("deathIsOn", false);
-        ((AudioSourceController)(object)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayChime();
+        ((UnityEngine.Behaviour)(UnityEngine.Animator)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).enabled = true;
+        ((UnityEngine.Animator)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).SetBool("continue", true);
+        ((UnityEngine.Animator)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).SetBool("deathIsOnTentacle", false);
+        ((UnityEngine.Animator)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).SetBool("deathIsOn", false);
+        ((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayChime();
         yield return new UnityEngine.WaitForSeconds(0.5f);
-        ((AudioSourceController)(object)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayTentacleAttack2();
+        ((AudioSourceController)audioSourceObj.GetComponent(typeof(AudioSourceController))).PlayTentacleAttack2();
         yield return new UnityEngine.WaitForSeconds(0.25f);
-        ((TransitionManager)(object)heartObjectRenderer.GetComponent(typeof(TransitionManager))).ShakeObject(heartObjectRenderer, 0.1f, 0.006f);
+        ((TransitionManager)heartObjectRenderer.GetComponent(typeof(TransitionManager))).ShakeObject(heartObjectRenderer, 0.1f, 0.006f);
         ShakeSmallNoConflict();
         spawnCurrentCount = 0;
         ((UnityEngine.Component)guiManager).SendMessage("changeGUIColor", (object)new UnityScript.Lang.Array((System.Collections.IEnumerable)(new float[] { 1.5f, 1 })), (UnityEngine.SendMessageOptions)1);
@@ -393,7 +393,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // revival sequence.
         EnableGameBtns();
         EnableGameButtons();
-        ((UnityEngine.Animator)(object)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).SetBool("continue", false);
+        ((UnityEngine.Animator)heartObjectRenderer.GetComponent(typeof(UnityEngine.Animator))).SetBool("continue", false);
     }
 
     public virtual void ClearTrash()
@@ -412,10 +412,10 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 
     public virtual void ShowContinuePopup()
     {
-        string stageText = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)((GameManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(GameManager))).currBiggestStageSelected);
-        string substageText = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)((GameManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(GameManager))).currentLevel);
+        string stageText = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)((GameManager)gameObject.GetComponent(typeof(GameManager))).currBiggestStageSelected);
+        string substageText = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, (object)((GameManager)gameObject.GetComponent(typeof(GameManager))).currentLevel);
         string[] eventArgs = new string[] { "playerDied", "currStage", stageText, "currSubstage", substageText };
-        ((UnityEngine.Component)this).gameObject.SendMessage("RegisterEvent", (object)eventArgs);
+        gameObject.SendMessage("RegisterEvent", (object)eventArgs);
         continuePopup = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(continuePopup_prefab, continuePopup_prefab.transform.position, continuePopup_prefab.transform.rotation);
         // Option 1 means there is no error if the popup has no SetUpPopup handler.
         continuePopup.SendMessage("SetUpPopup", (object)null, (UnityEngine.SendMessageOptions)1);
@@ -428,7 +428,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         if ((UnityEngine.Object)continuePopup == (UnityEngine.Object)null)
             return;
 
-        ((continuePopupController)(object)continuePopup.GetComponent(typeof(continuePopupController))).CallForAdCallback(tmp);
+        ((continuePopupController)continuePopup.GetComponent(typeof(continuePopupController))).CallForAdCallback(tmp);
     }
 
     public virtual void Unity_PlayAdCallBack(string strParam)
@@ -439,19 +439,19 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         int coinAmount = UnityEngine.Random.Range(200, 450);
 
         if (strParam == "PlayADCoin")
-            StartCoroutine(((MoneyBoostPopup)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(MoneyBoostPopup))).CoinAdd(coinAmount));
+            StartCoroutine(((MoneyBoostPopup)gameObject.GetComponent(typeof(MoneyBoostPopup))).CoinAdd(coinAmount));
         else if (strParam == "PlayADContinue")
-            ((continuePopupController)(object)continuePopup.GetComponent(typeof(continuePopupController))).addPlayVideoContinue();
+            ((continuePopupController)continuePopup.GetComponent(typeof(continuePopupController))).addPlayVideoContinue();
         else if (strParam == "PlayADDoubleCoin")
-            ((EndGUIControll)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(EndGUIControll))).DoubleCoinsClick();
+            ((EndGUIControll)gameObject.GetComponent(typeof(EndGUIControll))).DoubleCoinsClick();
         else if (strParam == "PlayADEndGameCoin")
-            StartCoroutine(((MoneyBoostPopup)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(MoneyBoostPopup))).CoinAdd(UnityEngine.Random.Range(200, 500)));
+            StartCoroutine(((MoneyBoostPopup)gameObject.GetComponent(typeof(MoneyBoostPopup))).CoinAdd(UnityEngine.Random.Range(200, 500)));
         else if (strParam == "PlayADShopCoin")
-            StartCoroutine(((MoneyBoostPopup)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(MoneyBoostPopup))).CoinAdd(coinAmount));
+            StartCoroutine(((MoneyBoostPopup)gameObject.GetComponent(typeof(MoneyBoostPopup))).CoinAdd(coinAmount));
         else if (strParam == "PlayADRandomCat")
-            ((ShopMenuControll)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(ShopMenuControll))).GetPlayADShowRandomCatMenu();
+            ((ShopMenuControll)gameObject.GetComponent(typeof(ShopMenuControll))).GetPlayADShowRandomCatMenu();
         else if (strParam == "PlayADNostamina")
-            ((ShopMenuControll)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(ShopMenuControll))).GetPlayADNostaminaMenu();
+            ((ShopMenuControll)gameObject.GetComponent(typeof(ShopMenuControll))).GetPlayADNostaminaMenu();
     }
 
     public virtual void TimeScaleUp(float rate, float timeendvalue)
@@ -467,7 +467,7 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // The start time and current colour are captured so the fade runs from the colour on
         // screen now. The duration is copied into blackoutScreen_DurationFix at this moment.
         blackoutScreen_StartTime = UnityEngine.Time.time;
-        blackoutScreen_startCol = ((UnityEngine.SpriteRenderer)(object)blackoutScreenObj.GetComponent(typeof(UnityEngine.SpriteRenderer))).color;
+        blackoutScreen_startCol = ((UnityEngine.SpriteRenderer)blackoutScreenObj.GetComponent(typeof(UnityEngine.SpriteRenderer))).color;
         blackoutScreen_DurationFix = blackoutScreen_Duration;
         blacoutScreen_bol = true;
     }
@@ -483,13 +483,13 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // after it still runs on this object.
         UnityEngine.PlayerPrefs.Save();
         UnityEngine.SceneManagement.SceneManager.LoadScene("level6");
-        ((GameManager)(object)((UnityEngine.Component)this).gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(1);
+        ((GameManager)gameObject.GetComponent(typeof(GameManager))).SetExitGamePlayerPrefas(1);
     }
 
     public virtual void HeadDeadAnim()
     {
         catHeadAnimator.SetBool("dead", true);
-        ((UnityEngine.Animator)(object)cloudMain.GetComponent(typeof(UnityEngine.Animator))).SetBool("end", true);
+        ((UnityEngine.Animator)cloudMain.GetComponent(typeof(UnityEngine.Animator))).SetBool("end", true);
         catIsDeat_bol = true;
     }
 

@@ -37,8 +37,8 @@ public class heartWhiteShapeController : MonoBehaviour
 
     public virtual System.Collections.IEnumerator AnimateOnce()
     {
-        ((TransitionManager)(object)gameObject.GetComponent(typeof(TransitionManager))).Scale1Transition(ScaleEndTime, gameObject, ScaleEnd);
-        ((TransitionManager)(object)gameObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(TimeOpacityStepOne, gameObject, SpriteOpacityStepOne);
+        ((TransitionManager)gameObject.GetComponent(typeof(TransitionManager))).Scale1Transition(ScaleEndTime, gameObject, ScaleEnd);
+        ((TransitionManager)gameObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(TimeOpacityStepOne, gameObject, SpriteOpacityStepOne);
         // Waits only for the opacity step; if ScaleEndTime is longer, the reset below can cut the
         // scale short.
         yield return new WaitForSeconds(TimeOpacityStepOne + 0);
@@ -53,9 +53,9 @@ public class heartWhiteShapeController : MonoBehaviour
         // same state.
         gameObject.transform.localScale = new Vector3(1, 1, 1);
         var opacity = startOpacity;
-        var spriteColorValue = ((SpriteRenderer)(object)gameObject.GetComponent(typeof(SpriteRenderer))).color;
+        var spriteColorValue = ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color;
         spriteColorValue.a = (float)opacity;
-        ((SpriteRenderer)(object)gameObject.GetComponent(typeof(SpriteRenderer))).color = (Color)spriteColorValue;
+        ((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).color = (Color)spriteColorValue;
         OnAnimationEnd();
     }
 

@@ -17,7 +17,7 @@ public class hideColorsListener : MonoBehaviour
     /// </summary>
     public virtual void HideSpriteColor()
     {
-        ((Renderer)(SpriteRenderer)(object)gameObject.GetComponent(typeof(SpriteRenderer))).enabled = false;
+        ((Renderer)(SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).enabled = false;
     }
 
     public virtual void Main()

@@ -29,7 +29,7 @@ public class newBestController : MonoBehaviour
     {
         csvGrid = (string[,])Boo.Lang.Runtime.RuntimeServices.Coerce(arr[1], typeof(string[,]));
         languageNumber = Boo.Lang.Runtime.RuntimeServices.UnboxInt32(arr[0]);
-        ((TextMesh)(object)txt1_go.GetComponent(typeof(TextMesh))).text = csvGrid[languageNumber, 138].ToUpper() + "!";
+        ((TextMesh)txt1_go.GetComponent(typeof(TextMesh))).text = csvGrid[languageNumber, 138].ToUpper() + "!";
         Font font = (Font)Boo.Lang.Runtime.RuntimeServices.Coerce(arr[2], typeof(Font));
         // The font is only swapped for language 0; other languages keep the existing font.
         if (languageNumber == 0)
@@ -43,11 +43,11 @@ public class newBestController : MonoBehaviour
                 sibling = child.gameObject;
                 if (sibling.GetComponent(typeof(TextMesh)))
                 {
-                    ((TextMesh)(object)sibling.GetComponent(typeof(TextMesh))).font = font;
-                    rend = (Renderer)(object)sibling.GetComponent(typeof(Renderer));
+                    ((TextMesh)sibling.GetComponent(typeof(TextMesh))).font = font;
+                    rend = (Renderer)sibling.GetComponent(typeof(Renderer));
                     // The renderer material must match the new font, or the text can draw wrong.
                     rend.sharedMaterial = font.material;
-                    ((TextMesh)(object)sibling.GetComponent(typeof(TextMesh))).fontStyle = FontStyle.Normal;
+                    ((TextMesh)sibling.GetComponent(typeof(TextMesh))).fontStyle = FontStyle.Normal;
                 }
             }
         }
