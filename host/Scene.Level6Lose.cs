@@ -28,11 +28,6 @@ public static partial class Scenes
                 if (!Array.Exists(enemy.GetComponentsInChildren<Transform>(), t => t.name == "hand")) Art("hand").transform.parent = enemy.transform;
             }
 
-        // The shield a ninja may carry, and its icon.
-        var shield = Carry<ShieldController>("shield_prefab");
-        if (!shield.GetComponent<Rigidbody2D>()) shield.AddComponent<Rigidbody2D>().gravityScale = 0f;
-        Carry<ShieldiconController>("shieldicon_prefab");
-
         // The crystals are named as the death sequence's clean-up (ClearTrash) looks for them.
         var award = cam.GetComponent<AwardManager>();
         foreach (var f in typeof(AwardManager).GetFields())

@@ -91,18 +91,9 @@ public static partial class Scenes
             && (f.Name.Contains("Ninja") || f.Name.Contains("Runner") || f.Name.Contains("Samurai"))))
         {
             var enemy = (GameObject)f.GetValue(data);
-            Engine.MakeAsset(enemy);
-            enemy.AddComponent<Rigidbody2D>();
-            enemy.AddComponent<BoxCollider2D>();
-            enemy.AddComponent<Animation>();
-            enemy.AddComponent<Ground>();
+            EnemyBody(enemy);
             var em = enemy.AddComponent<EnemyManager>();
-            // Its weapons leave a trail of sprites while it strikes; the shield takes the hand's arm.
-            em.weaponObj1 = Part(enemy, "weapon1");
-            em.weaponObj2 = Part(enemy, "weapon2");
-            foreach (var w in new[] { em.weaponObj1, em.weaponObj2 })
-                Fill(w.AddComponent<SpriteSpawner>()).enabled = false;
-            Part(Part(enemy, "arm"), "hand");
+            EnemyParts(em);
             Fill(em);
             em.type = f.Name.Contains("Ninja") ? "ninja" : f.Name.Contains("Runner") ? "runner" : "samurai";
             TuneEnemy(em);
@@ -249,6 +240,26 @@ public static partial class Scenes
         var go = (GameObject)Make(field, typeof(GameObject));
         if (!go.GetComponent<T>()) Fill(go.AddComponent<T>());
         return go;
+    }
+
+    // An enemy prefab's body: it walks on the ground, is hit and animated.
+    static void EnemyBody(GameObject enemy)
+    {
+        Engine.MakeAsset(enemy);
+        enemy.AddComponent<Rigidbody2D>();
+        enemy.AddComponent<BoxCollider2D>();
+        enemy.AddComponent<Animation>();
+        enemy.AddComponent<Ground>();
+    }
+
+    // An enemy's weapons leave a trail of sprites while it strikes; the shield takes the hand's arm.
+    static void EnemyParts(EnemyManager em)
+    {
+        em.weaponObj1 = Part(em.gameObject, "weapon1");
+        em.weaponObj2 = Part(em.gameObject, "weapon2");
+        foreach (var w in new[] { em.weaponObj1, em.weaponObj2 })
+            Fill(w.AddComponent<SpriteSpawner>()).enabled = false;
+        Part(Part(em.gameObject, "arm"), "hand");
     }
 
     // A blank art part under the object.

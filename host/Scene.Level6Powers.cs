@@ -54,23 +54,15 @@ public static partial class Scenes
         // The hyper enemy: a ninja that rises, then flies at the heart in its circles, leaving a
         // trail; its own tap button.
         var hyper = Art("hyperEnemy");
-        Engine.MakeAsset(hyper);
-        hyper.AddComponent<Rigidbody2D>();
-        hyper.AddComponent<BoxCollider2D>();
-        hyper.AddComponent<Animation>();
-        hyper.AddComponent<Ground>();
+        EnemyBody(hyper);
         var trail = Fill(hyper.AddComponent<SpriteSpawner>());
         trail.enabled = false;
         var em = hyper.AddComponent<EnemyManager>();
-        em.weaponObj1 = Part(hyper, "weapon1");
-        em.weaponObj2 = Part(hyper, "weapon2");
-        foreach (var w in new[] { em.weaponObj1, em.weaponObj2 })
-            Fill(w.AddComponent<SpriteSpawner>()).enabled = false;
+        EnemyParts(em);
         em.hyperBtn = Part(hyper, "hyperBtn");
         em.hyperBtn.AddComponent<BoxCollider2D>().enabled = false;
         em.hyperCyrcles = Part(hyper, "hyperCyrcles");
         em.hyperCyrcles.GetComponent<Animator>().enabled = false;
-        Part(Part(hyper, "arm"), "hand");
         Fill(em);
         em.type = "ninja";
         em.hyperEnemy_bol = true;

@@ -24,11 +24,6 @@ public static partial class Scenes
         // stage that ended at 5 ends at 6 like the later ones; the demo (level 1) and shorter stages keep theirs.
         if (data.bossLevels == null) data.bossLevels = new[] { 5, 0, 0, 0, 0, 0 };
 
-        // The enemy sets DataManager hands out: prefabs that walk in from the spawn points.
-        foreach (var f in typeof(DataManager).GetFields())
-            if (f.FieldType == typeof(GameObject) && (f.Name.Contains("Ninja") || f.Name.Contains("Runner") || f.Name.Contains("Samurai")))
-                Enemy((GameObject)f.GetValue(data));
-
         // The crystals AwardManager hands out fly to the cat and are collected near it.
         var award = cam.GetComponent<AwardManager>();
         foreach (var f in typeof(AwardManager).GetFields())
@@ -91,16 +86,6 @@ public static partial class Scenes
         foreach (var f in script.GetType().GetFields(System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance))
             if (f.FieldType == typeof(Color[]) && (f.GetValue(script) == null || ((Color[])f.GetValue(script)).Length == 0))
                 f.SetValue(script, Enumerable.Repeat(new Color(1, 1, 1, 1), 7).ToArray());
-    }
-
-    static void Enemy(GameObject prefab)
-    {
-        if (prefab.GetComponent<EnemyManager>()) return;
-        Engine.MakeAsset(prefab);
-        prefab.AddComponent<Rigidbody2D>();
-        prefab.AddComponent<BoxCollider2D>();
-        prefab.AddComponent<Animation>();
-        Fill(prefab.AddComponent<EnemyManager>());
     }
 
     static void Crystal(GameObject prefab)

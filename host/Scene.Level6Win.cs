@@ -1,6 +1,5 @@
 // The level6 scene, the winning part: the level caps, the challenge popup, the coin reward, the
 // area and skin popups, the boss knight and its banner.
-using System.Linq;
 using UnityEngine;
 
 public static partial class Scenes
@@ -64,26 +63,15 @@ public static partial class Scenes
 
         // The boss: a black knight walking in like the enemies, that takes more hits.
         var bossEnemy = game.bossPrefab_pref;
-        Engine.MakeAsset(bossEnemy);
         bossEnemy.layer = 8;
-        bossEnemy.AddComponent<Rigidbody2D>();
-        bossEnemy.AddComponent<BoxCollider2D>();
-        bossEnemy.AddComponent<Animation>();
-        bossEnemy.AddComponent<Ground>();
+        EnemyBody(bossEnemy);
         var bm = bossEnemy.AddComponent<EnemyManager>();
-        bm.weaponObj1 = Part(bossEnemy, "weapon1");
-        bm.weaponObj2 = Part(bossEnemy, "weapon2");
-        foreach (var w in new[] { bm.weaponObj1, bm.weaponObj2 }) Fill(w.AddComponent<SpriteSpawner>()).enabled = false;
-        Part(Part(bossEnemy, "arm"), "hand");
+        EnemyParts(bm);
         Fill(bm);
         bm.type = "samurai";
         TuneEnemy(bm);
         bm.bossEnemy_bol = true;
         bm.health = 3;
-
-        // The assassin's blink marker follows it as the shield icon does.
-        foreach (var em in Engine.Objects.Select(o => o.GetComponent<EnemyManager>()).Where(e => e != null).ToList())
-            if (!em.assBlinking_pref.GetComponent<ShieldiconController>()) Fill(em.assBlinking_pref.AddComponent<ShieldiconController>());
 
         // The boss and miniboss banner shown before a boss stage's last level.
         var boss = Prefab("bossAnimPopup_pref", typeof(BossAnimPopup));
