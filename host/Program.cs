@@ -79,7 +79,7 @@ public static class Program
     }
 
     // A press at `from`, then a release at `to` (screen pixels).
-    static void Stroke(Vector3 from, Vector3 to)
+    public static void Stroke(Vector3 from, Vector3 to)
     {
         Engine.Press(from);
         Engine.Frame();

@@ -17,10 +17,7 @@ public class Level6EyeTests
                 if (!Fields.Get<bool>(t, "attackPhase2")) continue;
                 var b = GameObject.Find(buttons[t.tentacleID]);
                 var screen = Camera.main.WorldToScreenPoint(b.transform.position);
-                Engine.Press(screen);
-                Engine.Frame();
-                Engine.Release(screen);
-                Engine.Frame();
+                Program.Stroke(screen, screen);
             }
             run.Steps("wait", "0.05");
         }

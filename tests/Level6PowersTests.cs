@@ -15,14 +15,14 @@ public class Level6PowersTests
             .Steps(Play.Fight("item2", "4.5")).Steps(more);
     }
 
-    // The skin skill: from its unlock level (3) key q fires it: a skin-skill crystal at the cat,
-    // counted as a special power used.
     // Shooting both ways for about 3.5 s: the skill's 3 s cool-down runs out while the enemies are held off.
     static string[] Shoot()
     {
         return Enumerable.Range(0, 5).SelectMany(i => new[] { "tap", "btnL", "wait", "0.35", "tap", "btnR", "wait", "0.35" }).ToArray();
     }
 
+    // The skin skill: from its unlock level (3) key q fires it: a skin-skill crystal at the cat,
+    // counted as a special power used.
     [Fact]
     public void KeyQFiresTheSkinSkill()
     {
