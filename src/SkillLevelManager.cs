@@ -449,6 +449,7 @@ public class SkillLevelManager : MonoBehaviour
         string explosionValue;
         // Only these two are set here, because AwardManager and GUIManager may be present
         // without a GameManager. The other locals are assigned inside the GameManager branch.
+        // The cooldown value is used whole. Level 0 gives 17 and level 3 gives 14.
         string cooldownValue = this.cooldownValues[this.cooldownLvl];
         string shieldValue = this.shieldValues[this.shieldLvl].TrimEnd('%');
         string beamValue;
@@ -463,9 +464,6 @@ public class SkillLevelManager : MonoBehaviour
             // 5.
             splashValue = this.splashValues[this.splashLvl].Substring(0, 2);
             explosionValue = this.explosionValues[this.explosionLvl].TrimEnd('%');
-            // The cooldown value is used whole. Level 0 gives 17 and level 3 gives 14.
-            cooldownValue = this.cooldownValues[this.cooldownLvl];
-            shieldValue = this.shieldValues[this.shieldLvl].TrimEnd('%');
             beamValue = this.beamValues[this.beamLvl].Substring(0, 3);
             voidValue = this.voidValues[this.voidLvl].Substring(0, 3);
             ((GameManager)gameObject.GetComponent(typeof(GameManager))).slowSequenceTime = UnityBuiltins.parseFloat(blueSphereValue);
