@@ -90,15 +90,6 @@ public class ShieldController : MonoBehaviour {
 						// offset of 0.5 becomes -0.5.
 						followOffset.x = -followOffset.x;
 				}
-				
-		// The countdown also advances while Follow is being called.
-		if (DestroyCount_bol == true) {
-			DestroyCount -= 1 * Time.deltaTime;
-			if (DestroyCount < 0) {
-				Destroy(gameObject);
-				DestroyCount_bol = false;
-			};
-		};
 
     }
 	
