@@ -127,9 +127,9 @@ FMOD.Studio.EventInstance menumusicEv;
 /// <summary>
 /// Plays the muteFx event with parameter muteFxPar set to 0 or 1. Any count other than 0 or 1
 /// leaves the parameter alone and does not start the event. Start calls this with the saved
-/// MuteMusic preference.
+/// MuteSound preference.
 /// </summary>
-public virtual void MuteMusic(int count)
+public virtual void MuteFx(int count)
 {
     // The parameter handle is fetched before the branch because both branches write through it.
     // muteFxEv must already exist, which is why Start creates it before calling here.
@@ -155,9 +155,9 @@ public virtual void MuteMusic(int count)
 
 /// <summary>
 /// Plays the muteMusic event with parameter muteMusicPar set to 0 or 1. Any other count does
-/// nothing. Start calls this with the saved MuteSound preference.
+/// nothing. Start calls this with the saved MuteMusic preference.
 /// </summary>
-public virtual void MuteFx(int count)
+public virtual void MuteMusic(int count)
 {
     // muteMusicEv is created in Start, so this method must not run before Start.
     muteMusicEv.getParameter("muteMusicPar", out muteMusicPar);

@@ -69,7 +69,11 @@ public class Level6MenuTests
     public void OptionsMuteSoundAndMusic()
     {
         var run = new HostRun("level6", Player()).Steps("wait", "3", "tap", "sic_optionsbtn", "wait", "1",
-            "tap", "soundTxt", "wait", "0.5", "tap", "musicTxt", "wait", "0.5");
+            "tap", "soundTxt", "wait", "0.5");
+        // The sound's mute silences the effects, not the music.
+        Assert.Equal("FMOD event:/LKPP/muteFx muteFxPar = 1", run.Log.Last(l => l.Contains("mute")));
+        run.Steps("tap", "musicTxt", "wait", "0.5");
+        Assert.Equal("FMOD event:/LKPP/muteMusic muteMusicPar = 1", run.Log.Last(l => l.Contains("mute")));
         Assert.Equal(1, PlayerPrefs.GetInt("MuteSound"));
         Assert.Equal(1, PlayerPrefs.GetInt("MuteMusic"));
         Assert.Empty(run.Errors());
@@ -112,7 +116,12 @@ public class Level6MenuTests
     public void FullChestPaysAndStartsTheCoolDown()
     {
         var run = new HostRun("level6", Player("showCrystalChest", 1, "chestCrystalsCollected", 7, "crystalsInChest", 45))
-            .Steps("wait", "8", "tap", "moneyPile_go", "wait", "4");
+            .Steps("wait", "8");
+        int tapped = run.Log.Count;
+        run.Steps("tap", "moneyPile_go", "wait", "4");
+        // The skill badges and the buy button are updated a second after the tap, before the
+        // popup goes, and again when the menu comes back.
+        Assert.Equal(4, run.Log.Skip(tapped).Count(l => l.StartsWith("focusBtnNym")));
         int coins = int.Parse(PlayerPrefs.GetString("TotalCoin2"));
         Assert.InRange(coins, 5400, 5949);
         Assert.Equal(1, PlayerPrefs.GetInt("chestDuringCooldown"));

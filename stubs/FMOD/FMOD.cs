@@ -1,4 +1,4 @@
-// Stands in for FMOD (RESULT), FMOD.Studio (EventInstance, ParameterInstance, STOP_MODE, Bank) and FMODUnity.RuntimeManager: events are logged by path, nothing is played.
+// Stands in for FMOD (RESULT), FMOD.Studio (EventInstance, ParameterInstance, STOP_MODE, Bank) and FMODUnity.RuntimeManager: events and parameter values are logged by path, nothing is played.
 namespace FMOD
 {
 	public enum RESULT
@@ -20,6 +20,8 @@ namespace FMOD.Studio
 
 	public class EventInstance
 	{
+		internal string path;
+
 		public RESULT start()
 		{
 			return RESULT.OK;
@@ -32,15 +34,18 @@ namespace FMOD.Studio
 
 		public RESULT getParameter(string name, out ParameterInstance instance)
 		{
-			instance = new ParameterInstance();
+			instance = new ParameterInstance { name = path + " " + name };
 			return RESULT.OK;
 		}
 	}
 
 	public class ParameterInstance
 	{
+		internal string name;
+
 		public RESULT setValue(float value)
 		{
+			UnityEngine.Debug.Log("FMOD " + name + " = " + value);
 			return RESULT.OK;
 		}
 	}
@@ -61,7 +66,7 @@ namespace FMODUnity
 		public static EventInstance CreateInstance(string path)
 		{
 			Debug.Log("FMOD instance " + path);
-			return new EventInstance();
+			return new EventInstance { path = path };
 		}
 	}
 }
