@@ -1,6 +1,6 @@
 /// <summary>
-/// Gives the player level at which the skin skill unlocks. Read once, by GameManager's field
-/// initializer, so it must not touch the scene.
+/// Gives the player level at which the skin skill unlocks. Read once, by GameManager's Awake, so
+/// it must not touch the scene.
 /// </summary>
 public static class AD5LevelScaling {
 

@@ -322,6 +322,12 @@ public partial class GameManager : MonoBehaviour
 
 	public virtual void Awake()
 	{
+		redLevel = int.Parse((PlayerPrefs.GetInt("Red").ToString()));
+		blueLevel = int.Parse((PlayerPrefs.GetInt("Blue").ToString()));
+		greenLevel = int.Parse((PlayerPrefs.GetInt("Green").ToString()));
+		voidLevel = int.Parse((PlayerPrefs.GetInt("VoidP").ToString()));
+		skinSkillLevel = AD5LevelScaling.giveMeNumber((PlayerPrefs.GetInt("skinSkillLevel").ToString()));
+		graphicQuality = PlayerPrefs.GetString("GraphicsQualitySettings");
 		// Quality is resolved in Awake so it is already set before any Start runs.
 		GetGraphicQuality();
 	}

@@ -18,33 +18,33 @@ public partial class GameManager : MonoBehaviour
 	public Camera foregroundCamera_cam;
 	public bool autoMode_bol = false;
 	/// <summary>
-	/// Read once, when this component instance is created. Later saves to the "Red" key are not
-	/// picked up by this field. A key that was never saved reads as 0.
+	/// Read once, in Awake (the engine forbids reading saved values in a field initializer). Later
+	/// saves to the "Red" key are not picked up by this field. A key that was never saved reads as 0.
 	/// </summary>
-	public int redLevel = int.Parse((PlayerPrefs.GetInt("Red").ToString()));
+	public int redLevel;
 	/// <summary>
 	/// Same rule as redLevel, for the "Blue" key. A level that was never saved starts at 0.
 	/// </summary>
-	public int blueLevel = int.Parse((PlayerPrefs.GetInt("Blue").ToString()));
+	public int blueLevel;
 	/// <summary>
 	/// Same rule as redLevel, for the "Green" key.
 	/// </summary>
-	public int greenLevel = int.Parse((PlayerPrefs.GetInt("Green").ToString()));
+	public int greenLevel;
 	/// <summary>
 	/// Same rule as redLevel, but the key is "VoidP", not "Void". Keep that spelling, or saved
 	/// progress will no longer match.
 	/// </summary>
-	public int voidLevel = int.Parse((PlayerPrefs.GetInt("VoidP").ToString()));
+	public int voidLevel;
 	/// <summary>
 	/// The stored int is turned into a string and passed through AD5LevelScaling.giveMeNumber, so
 	/// this field can differ from the raw saved value.
 	/// </summary>
-	public int skinSkillLevel = AD5LevelScaling.giveMeNumber((PlayerPrefs.GetInt("skinSkillLevel").ToString()));
+	public int skinSkillLevel;
 	/// <summary>
-	/// Read once at creation. Code comparing this string must use the same spelling as the writer
+	/// Read once in Awake. Code comparing this string must use the same spelling as the writer
 	/// of "GraphicsQualitySettings".
 	/// </summary>
-	public string graphicQuality = PlayerPrefs.GetString("GraphicsQualitySettings");
+	public string graphicQuality;
 	public int playtimeStartValue;
 	public float enemiesSpeedLevelDecay;
 	public float cameraGameZoomInPos;

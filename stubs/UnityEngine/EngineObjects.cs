@@ -327,7 +327,7 @@ namespace UnityEngine
 			foreach (Component c in source.engineComponents)
 			{
 				if (c is Transform) continue;
-				Component copy = (Component)Activator.CreateInstance(c.GetType(), true);
+				Component copy = GameObject.EngineMake(c.GetType());
 				if (c is Behaviour) ((Behaviour)copy).engineEnabled = ((Behaviour)c).engineEnabled;
 				go.EngineAttach(copy, false);
 				map[c] = copy;

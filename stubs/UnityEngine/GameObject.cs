@@ -124,13 +124,26 @@ namespace UnityEngine
 			return (T[])(object)GetComponentsInChildren(typeof(T));
 		}
 
-		// The component is made by its public parameterless constructor.
+		// The component is made by its parameterless constructor.
 		public Component AddComponent(Type componentType)
 		{
 			EngineCheckAlive();
-			Component c = (Component)Activator.CreateInstance(componentType);
+			Component c = EngineMake(componentType);
 			EngineAttach(c, true);
 			return c;
+		}
+
+		internal static Component EngineMake(Type componentType)
+		{
+			PlayerPrefs.engineRefused = true;
+			try
+			{
+				return (Component)Activator.CreateInstance(componentType, true);
+			}
+			finally
+			{
+				PlayerPrefs.engineRefused = false;
+			}
 		}
 
 		public T AddComponent<T>() where T : Component

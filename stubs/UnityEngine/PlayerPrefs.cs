@@ -8,36 +8,49 @@ namespace UnityEngine
 	public static class PlayerPrefs
 	{
 		internal static readonly Dictionary<string, object> engineValues = new Dictionary<string, object>();
+		// Set while a component is made: the engine refuses saved values to its constructor and field initializers.
+		internal static bool engineRefused;
+
+		static void EngineCheckCaller()
+		{
+			if (engineRefused) throw new System.InvalidOperationException("PlayerPrefs is not allowed to be called from a MonoBehaviour constructor (or instance field initializer), call it in Awake or Start instead.");
+		}
 
 		public static int GetInt(string key)
 		{
+			EngineCheckCaller();
 			object v;
 			return engineValues.TryGetValue(key, out v) && v is int ? (int)v : 0;
 		}
 
 		public static void SetInt(string key, int value)
 		{
+			EngineCheckCaller();
 			engineValues[key] = value;
 		}
 
 		public static string GetString(string key)
 		{
+			EngineCheckCaller();
 			object v;
 			return engineValues.TryGetValue(key, out v) && v is string ? (string)v : "";
 		}
 
 		public static void SetString(string key, string value)
 		{
+			EngineCheckCaller();
 			engineValues[key] = value;
 		}
 
 		public static bool HasKey(string key)
 		{
+			EngineCheckCaller();
 			return engineValues.ContainsKey(key);
 		}
 
 		public static void Save()
 		{
+			EngineCheckCaller();
 			Engine.SavePrefs();
 		}
 
