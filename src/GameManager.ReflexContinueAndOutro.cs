@@ -106,6 +106,9 @@ public partial class GameManager : UnityEngine.MonoBehaviour
 
     public virtual void StartReflexMinigame()
     {
+        // Each minigame is shorter than the last by reflexDecay, and no lower bound is applied
+        // here. The shake, fade and shrink below run on the same reduced time as the countdown.
+        reflexDuration -= reflexDecay;
         ((TransitionManager)reflexBtn_go.GetComponent(typeof(TransitionManager))).ShakeObject(reflexBtn_go, 0.08f, 0.002f);
         ((TransitionManager)reflexBtn_go.GetComponent(typeof(TransitionManager))).Opacity1Transition(reflexDuration, reflexBtn_go, 0);
         ((TransitionManager)reflexMeter_clone.GetComponent(typeof(TransitionManager))).Scale1Transition(reflexDuration, reflexMeter_clone, new UnityEngine.Vector3(1, 0, 1));
@@ -116,11 +119,6 @@ public partial class GameManager : UnityEngine.MonoBehaviour
         // means an enemy without the handler is skipped silently.
         UnityScript.Lang.Array animationArgs = (UnityScript.Lang.Array)(System.Array)new object[] { reflexDuration, new UnityEngine.Vector3(2.5f, 2.5f, 1.0f) };
         enemyKillingBlowGuy_obj.SendMessage("TargetObjectRefleAnimation", (object)animationArgs, (UnityEngine.SendMessageOptions)1);
-        // Each minigame shortens the next one by reflexDecay, and no lower bound is applied here.
-        // The shake, fade and shrink above were started with the value before this subtraction,
-        // but the countdown uses the reduced one. With reflexDuration 3 and reflexDecay 0.25, the
-        // button fades over 3 s while the timer fails after 2.75 s.
-        reflexDuration -= reflexDecay;
         reflexDurationCurr = reflexDuration;
         reflexEventOn_bol = true;
     }

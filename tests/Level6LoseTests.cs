@@ -26,6 +26,9 @@ public class Level6LoseTests
     {
         var run = Run(Veteran(), "wait", "1");
         Assert.True(Fields.Get<bool>(Game, "reflexEventOn_bol"));
+        // The meter runs empty over the time the reflex is failed in.
+        var meter = Fields.Get<GameObject>(Game, "reflexMeter_clone").GetComponent<TransitionManager>();
+        Assert.Equal(Game.reflexDuration, Fields.Get<float>(meter, "scale1Duration"));
         for (int i = 0; i < 5; i++) run.Steps("tap", "reflexBtn_pref(Clone)", "wait", "0.1");
         Assert.False(Fields.Get<bool>(Game, "reflexEventOn_bol"));
         float end = Time.time + 4;
