@@ -192,12 +192,14 @@ public class DailyChestPopupController : MonoBehaviour
 			Camera.main.SendMessage("SetChestCooldown", SendMessageOptions.DontRequireReceiver);
 			Camera.main.SendMessage("SaveMoneyFixAmount", moneyamount);
 
-			StartCoroutine(HidePopup());
-
 			yield return new WaitForSeconds(1f);
 
 			Camera.main.SendMessage("SetShopInfoFishes", SendMessageOptions.DontRequireReceiver);
 			Camera.main.SendMessage("BuyBtnUpdateFishInfo");
+
+			// HidePopup destroys the popup, which ends this coroutine, so it starts after the
+			// messages above.
+			StartCoroutine(HidePopup());
 
 			yield return new WaitForSeconds(1.5f);
 
