@@ -11,7 +11,7 @@ public class tapIcoControll : MonoBehaviour
 	// Use this for initialization
 	public virtual void Start()
 	{
-		((TransitionManager)gameObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(opacityAnimTime, gameObject, 0);
+		((TransitionManager)gameObject.GetComponent(typeof(TransitionManager))).Opacity1Transition(opacityAnimTime, gameObject, 1);
 		((TransitionManager)gameObject.GetComponent(typeof(TransitionManager))).ShakeObject(gameObject, 0.06f, 0.002f);
 	}
 
