@@ -162,7 +162,7 @@ public class SkillLevelManager : MonoBehaviour
         // padded so it still yields two digits.
         this.shieldValues = new string[]{"00%", "10%", "20%", "30%", "40%", "50%", "60%", "70%", "80%", "90%", "100%", "MAX"};
         this.beamValues = new string[]{"0.0s", "0.4s", "0.6s", "0.8s", "1.0s", "1.2s", "1.4s", "1.6s", "1.8s", "2.0s", "2.2s", "MAX"};
-        this.voidValues = new string[]{"1.0s", "1.2s", "1.8s", "0.8s", "1.0s", "1.2s", "1.4s", "1.6s", "1.8s", "2.0s", "2.2s", "MAX"};
+        this.voidValues = new string[]{"0.0s", "0.4s", "0.6s", "0.8s", "1.0s", "1.2s", "1.4s", "1.6s", "1.8s", "2.0s", "2.2s", "MAX"};
         this.foxValues = new string[]{"0%", "10%", "20%", "30%", "40%", "50%", "60%", "70%", "80%", "90%", "100%", "MAX"};
         this.splashValues = new string[]{"00%", "05%", "10%", "15%", "20%", "25%", "30%", "35%", "40%", "45%", "50%", "MAX"};
         this.explosionValues = new string[]{"00%", "10%", "20%", "30%", "40%", "50%", "60%", "70%", "80%", "90%", "100%", "MAX"};
